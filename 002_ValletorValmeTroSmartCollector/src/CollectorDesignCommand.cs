@@ -1,0 +1,28 @@
+using System.Windows.Forms;
+using Valletor.ValmeTro.Core;
+using ICSharpCode.Core;
+using ICSharpCode.SharpDevelop.Gui;
+using ICSharpCode.SharpDevelop.Dom;
+using ICSharpCode.SharpDevelop.Services;
+using System.Xml.Serialization;
+using ICSharpCode.SharpDevelop;
+using ICSharpCode.SharpDevelop.Project;
+using Valletor.SharpShooter.Extractor.Core;
+using Valletor.SharpShooter.Core;
+
+namespace Valletor.ValmeTro.SmartCollector
+{
+    /// <summary>
+    /// 文章采集源设计器。
+    /// </summary>
+    public class CollectorDesignCommand : AbstractMenuCommand
+    {
+        public override void Run()
+        {
+            // Opens the shared dialog held by AlignForm; any result other than OK ends the
+            // command, and OK currently leads to the same return.
+            if (AlignForm.switchDialog.ShowDialog() != DialogResult.OK) return;
+            return;
+        }
+    }
+}

@@ -1,0 +1,51 @@
+using System.Collections.Generic;
+using ICSharpCode.SharpDevelop;
+using System.Xml.XPath;
+using Valletor.ValmeTro.WebExtractor;
+
+namespace Valletor.ValmeTro.SmartCollector
+{
+    public class GoogleNewsSource : NewsSource
+    {
+        /// <summary>
+        /// Nothing shown ever increments this, so it stays at 0.
+        /// </summary>
+        private static int failedCounter;
+        static GoogleNewsSource()
+        {
+            failedCounter = 0;
+        }
+        public static int FailedCounter
+        {
+            get
+            {
+                return failedCounter;
+            }
+        }
+        public string GetContent(string url)
+        {
+            return HttpService.GetHtml(url);
+        }
+        
+        public string ID
+        {
+            get
+            {
+                return Id;
+            }
+        }
+
+        /// <summary>
+        /// Both members return null rather than an empty list; callers must check for null.
+        /// </summary>
+        public List<UrlItem> Extract(string html)
+        {
+            return null;
+        }
+
+        public List<UrlItem> GetEntryList(string tag, int limitCount)
+        {
+            return null;
+        }
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using ICSharpCode.SharpZipLib.Zip;
+using System.IO;
+
+namespace Update
+{
+    public class ZipService
+    {
+        public static void  UnZip(string zipfile,string dirname)
+        {
+            ZipInputStream s = new ZipInputStream(File.OpenRead(zipfile));
+
+            ZipEntry theEntry;
+            while ((theEntry = s.GetNextEntry()) != null)
+            {
+
+
+                string directoryName = Path.GetDirectoryName(dirname);
+                string fileName = Path.GetFileName(theEntry.Name);
+
+                // create directory
+                Directory.CreateDirectory(directoryName);
+
+                if (fileName != String.Empty)
+                {
+                    if (theEntry.CompressedSize != 0)
+                    {
+                        directoryName = Path.GetDirectoryName(dirname + theEntry.Name);
+                        Directory.CreateDirectory(directoryName);
+                        FileStream streamWriter = File.Create(dirname + theEntry.Name);
+
+                        int size = 2048;
+                        byte[] data = new byte[2048];
+
+                        while (true)
+                        {
+                            size = s.Read(data, 0, data.Length);
+                            if (size > 0)
+                            {
+                                streamWriter.Write(data, 0, size);
+                            }
+                            else
+                            {
+                                break;
+                            }
+                        }
+
+                        streamWriter.Close();
+                    }
+                    else
+                    {
+                        break;
+                    }
+
+                }
+            }
+            s.Close();
+        }
+    }
+}

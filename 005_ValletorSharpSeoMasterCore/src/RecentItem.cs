@@ -1,0 +1,21 @@
+using System;
+using Valletor.SharpShooter.Core.NavigatorBar;
+using Valletor.SharpShooter.Core.SimpleCloudCategorize;
+using Valletor.ValmeTro.Core;
+using Valletor.ValmeTro.Online;
+using Valletor.ValmeTro.Core.App;
+namespace Valletor.SharpSeoMaster.Core
+{
+    /// <summary>
+    /// One entry of a recent list: the stored value and when it was last used.
+    /// </summary>
+    public class RecentItem
+    {
+        public string Value;
+        public DateTime LastTime;
+        public RecentItem()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using Valletor.SharpSeoMaster.SeoSpirit;
+
+
+namespace Valletor.SharpSeoMaster.SeoSpirit
+{
+    public class AutoExtractFriendLinkSchemaCommand : SchemaCommand
+    {
+        /// <summary>
+        /// Run has no body, so invoking this command changes nothing.
+        /// </summary>
+        public override void Run(Uri url, UIContext context)
+        {
+        }
+
+
+
+
+        public override string Schema
+        {
+            get { return ""; }
+        }
+    }
+}

@@ -1,0 +1,21 @@
+namespace Valletor.SharpSeoMaster.SeoSpirit
+{
+    using Valletor.ValmeTro.Measure;
+    using System.Runtime.CompilerServices;
+
+    /// <summary>
+    /// Measure item creator for the search engine's homepage snapshot date of a monitored site.
+    /// </summary>
+    public class BaiduHomepageSnapDateMeasureItemCreator : MeasureItemCreator
+    {
+        public override MeasureItem CreateItem(MeasureParam mp, string tagname)
+        {
+            return null;
+        }
+
+        public override MeasureParam GetParam(SiteInfo si, string type, string param)
+        {
+            return null;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using Valletor.SharpSeoMaster.SeoSpirit;
+using System.Windows.Forms;
+using Valletor.ValmeTro.HtmlDataSource;
+
+namespace Valletor.SharpSeoMaster.SeoSpirit
+{
+    public class ClearFriendLinkSchemaCommand : SchemaCommand
+    {
+        public override void Run(Uri url, UIContext context)
+        {
+            // Clearing happens only after Yes; no save follows here, so the stored list is not
+            // rewritten by this command.
+            if (MessageBox.Show("确认删除全部友情链接", "删除友情链接", MessageBoxButtons.YesNo) == DialogResult.Yes)
+            {
+                //删除链接
+                context.FriendLinkData.Clear();
+            }
+        }
+
+
+
+
+        public override string Schema
+        {
+            get { return ""; }
+        }
+    }
+}

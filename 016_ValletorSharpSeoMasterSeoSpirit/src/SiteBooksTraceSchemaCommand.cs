@@ -1,0 +1,31 @@
+using System;
+using System.Windows.Forms;
+using Valletor.SharpSeoMaster.Core;
+using Valletor.ValmeTro.Measure.DataStore;
+using Valletor.SharpSeoMaster.Sda;
+using Valletor.ValmeTro.Measure.Mea;
+
+namespace Valletor.SharpSeoMaster.SeoSpirit
+{
+    /// <summary>
+    /// Placeholder indexed-page tracing command. Its Schema and Run overrides do no work.
+    /// </summary>
+    public class SiteBooksTraceSchemaCommand:SchemaCommand 
+    {
+        public override string Schema
+        {
+            get
+            {
+                return "";
+            }
+        }
+
+        /// <summary>
+        /// Neither argument is read, so running this command has no effect.
+        /// </summary>
+        public override void Run(Uri url,UIContext context)
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System.Runtime.Serialization.Formatters.Binary;
+using Valletor.ValmeTro.Measure;
+
+namespace Valletor.SharpSeoMaster.SeoSpirit
+{
+    /// <summary>
+    /// Has no state: it serializes to empty, and every instance is equal to any other parameter.
+    /// </summary>
+    public class SiteValueEvalParam : MeasureParam
+    {
+
+        public override string Serialize()
+        {
+            return "";
+        }
+
+        public override object Deserialize(string content)
+        {
+            return this;
+        }
+
+        public override bool Equal(MeasureParam obj)
+        {
+            return true;
+        }
+
+
+    }
+}

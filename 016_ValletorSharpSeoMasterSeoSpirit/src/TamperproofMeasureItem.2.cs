@@ -1,0 +1,76 @@
+using System.Web;
+using Valletor.ValmeTro.Measure;
+
+namespace Valletor.SharpSeoMaster.SeoSpirit
+{
+    /// <summary>
+    /// 网页防篡改监控
+    /// </summary>
+    public class TamperproofMeasureItem : MeasureItem
+    {
+        /// <summary>
+        /// 需要持久化
+        /// </summary>
+        public override bool NeedPersistence
+        {
+            // Values are kept across runs, so a later check can compare against a stored page
+            // state.
+            get { return true; }
+        }
+
+        /// <summary>
+        /// 即时获取，不抽样
+        /// </summary>
+        public override bool IsInstant
+        {
+            get
+            {
+                // True means the value is fetched on demand rather than sampled.
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// 不是统计型指标，不需要记录排名
+        /// </summary>
+        public override MeasureRankType MeasureRankType
+        {
+            // D marks a metric with no ranking to record.
+            get { return MeasureRankType.D; }
+        }
+
+        #region implement abstract method GetMeasureImpl()
+        /// <summary>
+        /// The "as" cast yields null when Param is not a TamperproofMeasureParam, so every caller
+        /// must handle a null result.
+        /// </summary>
+        private TamperproofMeasureParam TParam
+        {
+            get
+            {
+                return Param as TamperproofMeasureParam;
+            }
+        }
+
+        /// <summary>
+        /// 获取指标数据
+        /// </summary>
+        protected override MeasureValue GetMeasureImpl()
+        {
+            return null;
+        }
+
+        public override string GetMeasureValueHtml(MeasureValue mv)
+        {
+            return "";
+        }
+        #endregion
+
+        #region implement interface of MeasureParam
+        public override string Description
+        {
+            get { return string.Empty; }
+        }
+        #endregion
+    }
+}
