@@ -180,7 +180,7 @@ namespace Valletor.ValmeTro.Online
                 //生成解压目录
                 if (fileName != String.Empty)
                 {
-                    if (entry.CompressedSize == 0)
+                    if (entry.CompressedSize != 0)
                     {
                         string targetPath = Path.GetFullPath(dirname + entry.Name);
                         if (!targetPath.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase))
@@ -205,10 +205,6 @@ namespace Valletor.ValmeTro.Online
                             }
                         }
                         streamWriter.Close();
-                    }
-                    else
-                    {
-                        break;
                     }
                 }
             }
@@ -285,12 +281,13 @@ namespace Valletor.ValmeTro.Online
                     Directory.CreateDirectory(appDir);
                 }
                 String localPath = appDir+"data.stp";
-                if (HttpService.DownloadFile(downloadPath, localPath))
+                if (!HttpService.DownloadFile(downloadPath, localPath))
                 {
-                    DirectoryInfo myDir = new DirectoryInfo(dataDir);
-                    String parentOfDataDir = myDir.Parent.FullName + "\\";
-                    ZipService.UnZip(localPath, parentOfDataDir);
+                    return false;
                 }
+                DirectoryInfo myDir = new DirectoryInfo(dataDir);
+                String parentOfDataDir = myDir.Parent.FullName + "\\";
+                ZipService.UnZip(localPath, parentOfDataDir);
                 Directory.Delete(dataDir + "\\plugins\\",true);
                 //更新版本号
                 WriteVersion(newVersion, dataDir);
