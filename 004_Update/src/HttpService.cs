@@ -41,6 +41,7 @@ namespace Update
                 builderHtmlString.Append(str);
                 readChars = readerHtml.Read(charArr, 0, 256);
             }
+            response.Close();
   
             return builderHtmlString.ToString();
         }

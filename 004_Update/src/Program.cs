@@ -9,17 +9,13 @@ namespace Update
             System.IO.FileInfo exeInfo = new System.IO.FileInfo(System.Windows.Forms.Application.StartupPath);
 
             string dataDir = exeInfo.Directory.FullName + "\\Data";
-         
-            Console.Out.Write(args.Length);
-            Console.ReadLine();
-
 
             if (args.Length == 2)
             {
                 string exeFilename = args[0];
-                string version = args[1];
+                string versionUrl = args[1];
 
-                Updater commandUpdate = new Updater(version,dataDir, @"\startpage\version.txt");
+                Updater commandUpdate = new Updater(versionUrl,dataDir, @"\startpage\version.txt");
                 commandUpdate.Upgrade();
 
                 System.Diagnostics.Process.Start(exeFilename, "update:false");

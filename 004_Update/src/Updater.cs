@@ -44,6 +44,7 @@ namespace Update
         public void WriteVersion(string version)
         {
             string versionPath = this.dataDir + this.versionFilename;
+            Directory.CreateDirectory(versionPath.Substring(0, versionPath.LastIndexOf('\\')));
             File.WriteAllText(versionPath, version);
 
         }
@@ -88,8 +89,7 @@ namespace Update
                     string localHash = GetFileHash(filename);
                     if (serverHash.Trim() != localHash)
                     {
-                        MessageBox.Show("升级包下载失败，本次无法正常升级，重启软件会再次升级。", "升级失败", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                        return true;
+                        return false;
                     }
 
                     DirectoryInfo dInfo = new DirectoryInfo(this.dataDir);

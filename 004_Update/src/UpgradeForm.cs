@@ -42,19 +42,23 @@ namespace Update
         private void Upgrade()
         {
 
-            if (command.UpgradeNewVersion() == false)
+            bool upgraded = command.UpgradeNewVersion();
+            this.BeginInvoke(new MethodInvoker(delegate
             {
-                this.Finished = true;
-                this.lblInfo.Text = "更新失败！";
-                MessageBox.Show("更新失败！");
-            }
-            else
-            {
-                this.Finished = true;
-                this.lblInfo.Text = "更新完成。";
-            }
+                if (upgraded == false)
+                {
+                    this.Finished = true;
+                    this.lblInfo.Text = "更新失败！";
+                    MessageBox.Show("更新失败！");
+                }
+                else
+                {
+                    this.Finished = true;
+                    this.lblInfo.Text = "更新完成。";
+                }
 
-            this.Close();
+                this.Close();
+            }));
         }
 
 

@@ -23,7 +23,6 @@ namespace Update
 
                 if (fileName != String.Empty)
                 {
-                    if (theEntry.CompressedSize != 0)
                     {
                         directoryName = Path.GetDirectoryName(dirname + theEntry.Name);
                         Directory.CreateDirectory(directoryName);
@@ -46,10 +45,6 @@ namespace Update
                         }
 
                         streamWriter.Close();
-                    }
-                    else
-                    {
-                        break;
                     }
 
                 }

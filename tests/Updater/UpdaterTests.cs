@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography;
+using System.Threading;
+using ICSharpCode.SharpZipLib.Zip;
+using Xunit;
+
+namespace Tests.Updater
+{
+    // Update.exe's job: a newer version served on 127.0.0.1 is downloaded, checked and unpacked over the install.
+    public class UpdaterTests : IDisposable
+    {
+        readonly string root = Path.Combine(Path.GetTempPath(), "upd" + Guid.NewGuid().ToString("N"));
+        readonly HttpListener listener = new HttpListener();
+        readonly string baseUrl;
+        byte[] zip;
+        string versionFile;
+
+        public UpdaterTests()
+        {
+            Directory.CreateDirectory(Path.Combine(root, "Data"));
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            baseUrl = "http://127.0.0.1:" + port + "/";
+            listener.Prefixes.Add(baseUrl);
+            listener.Start();
+            new Thread(Serve) { IsBackground = true }.Start();
+        }
+
+        void Serve()
+        {
+            while (listener.IsListening)
+            {
+                HttpListenerContext ctx;
+                try { ctx = listener.GetContext(); } catch { return; }
+                byte[] body = ctx.Request.Url.AbsolutePath.EndsWith(".zip") ? zip : System.Text.Encoding.UTF8.GetBytes(versionFile);
+                ctx.Response.OutputStream.Write(body, 0, body.Length);
+                ctx.Response.Close();
+            }
+        }
+
+        void Publish(int version, string md5)
+        {
+            var ms = new MemoryStream();
+            using (var z = new ZipOutputStream(ms))
+            {
+                z.PutNextEntry(new ZipEntry("empty.txt"));
+                z.PutNextEntry(new ZipEntry("bin/app.txt"));
+                byte[] data = System.Text.Encoding.UTF8.GetBytes("patched");
+                z.Write(data, 0, data.Length);
+            }
+            zip = ms.ToArray();
+            md5 = md5 ?? BitConverter.ToString(MD5.Create().ComputeHash(zip)).Replace("-", "");
+            versionFile = version + "|" + baseUrl + "patch.zip|" + md5;
+        }
+
+        global::Update.Updater NewUpdater()
+        {
+            return new global::Update.Updater(baseUrl + "version.txt", Path.Combine(root, "Data"), @"\startpage\version.txt");
+        }
+
+        [Fact]
+        public void NewerVersionIsUnpackedAndWritten()
+        {
+            Publish(5, null);
+            NewUpdater().Upgrade();
+            Assert.Equal("patched", File.ReadAllText(Path.Combine(root, "bin", "app.txt")));
+            Assert.True(File.Exists(Path.Combine(root, "empty.txt")));
+            Assert.Equal("5", File.ReadAllText(Path.Combine(root, "Data", "startpage", "version.txt")));
+        }
+
+        [Fact]
+        public void WrongMd5LeavesVersionUnchanged()
+        {
+            Directory.CreateDirectory(Path.Combine(root, "Data", "startpage"));
+            File.WriteAllText(Path.Combine(root, "Data", "startpage", "version.txt"), "3");
+            Publish(5, "00000000000000000000000000000000");
+            Assert.False(NewUpdater().UpgradeNewVersion());
+            Assert.Equal("3", File.ReadAllText(Path.Combine(root, "Data", "startpage", "version.txt")));
+            Assert.False(File.Exists(Path.Combine(root, "bin", "app.txt")));
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
+            try { Directory.Delete(root, true); } catch { }
+        }
+    }
+}
