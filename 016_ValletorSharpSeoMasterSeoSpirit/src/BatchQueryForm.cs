@@ -8,7 +8,6 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Web;
 using System.Windows.Forms;
-using Crownwood.DotNetMagic.Docking;
 using Crownwood.DotNetMagic.Forms;
 using Valletor.SharpSeoMaster.Core;
 using Valletor.SharpSeoMaster.Sda;

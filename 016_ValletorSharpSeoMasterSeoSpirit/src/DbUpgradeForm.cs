@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Controls;
-using Crownwood.DotNetMagic.Docking;
 using Crownwood.DotNetMagic.Forms;
 using Valletor.SharpSeoMaster.Core;
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.ComponentModel;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Common;
-using Crownwood.DotNetMagic.Docking;
 using Valletor.ValmeTro;
 using Valletor.SharpSeoMaster.Common;
 using Valletor.SharpSeoMaster.Core;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Valletor.SharpSeoMaster;
 using Valletor.SharpSeoMaster.SeoSpirit;
-using Crownwood.DotNetMagic.Docking;
 using Valletor.ValmeTro.Online;
 
 using Crownwood.DotNetMagic.Common;
