@@ -5,6 +5,9 @@ namespace Valletor.ValmeTro.Measure
   /// </summary>
   public enum MeasureRankType
     {
-      从大到小, 从小到大, 无
+      从大到小, 从小到大, 无,
+      Value = 从大到小, 分数 = 从大到小,
+      Cost = 从小到大, 排名 = 从小到大, 关键词排名 = 从小到大,
+      D = 无, 网站统计数据 = 无
   }
 }

@@ -5,6 +5,7 @@ namespace Valletor.ValmeTro.Measure
    /// </summary>
    public enum MeasureState
     {
-        无数据, 数据可用, 正在刷新数据
+        无数据, 数据可用, 正在刷新数据,
+        成功 = 数据可用, 更新中 = 正在刷新数据
     }
 }

@@ -1,0 +1,9 @@
+namespace Valletor.ValmeTro.Measure
+{
+    /// <summary>
+    /// A message handed on by NotifyMessageEventHandler.
+    /// </summary>
+    public class NotifyMessage
+    {
+    }
+}
