@@ -125,9 +125,20 @@ namespace Valletor.ValmeTro.Measure
             return true;
         }
 
+        /// <summary>
+        /// The newest value of today, else the last daily record.
+        /// </summary>
         protected virtual MeasureValue GetValueFromDB()
         {
-            return MeasureManager.Persistence.GetLastMeasureValue(Param);
+            MeasureValue last = null;
+            foreach (MeasureValue mv in MeasureManager.Persistence.GetTodayMeasureValues(Param))
+            {
+                if (last == null || mv.DateTime >= last.DateTime)
+                {
+                    last = mv;
+                }
+            }
+            return last ?? MeasureManager.Persistence.GetLastMeasureValue(Param);
         }
 
         internal void LoadFromDB()

@@ -12,6 +12,8 @@ namespace Valletor.ValmeTro.Measure
     {
         public static IMeasurePersistence Persistence = new SqlitePersistence();
 
+        private readonly object sessionLock = new object();
+
         public MeasureManager(MeasureEngine engine)
         {
             RuningEngine = engine;
@@ -94,19 +96,23 @@ namespace Valletor.ValmeTro.Measure
 
         /// <summary>
         /// One refresh session over the items; old records of their sites are cleared first.
+        /// Sessions run one after another.
         /// </summary>
         public void Refresh(List<MeasureItem> items)
         {
-            SessionID = Guid.NewGuid().ToString();
-            List<SiteInfo> sites = new List<SiteInfo>();
-            foreach (MeasureItem mi in items)
+            lock (sessionLock)
             {
-                if (!sites.Contains(mi.Param.Site))
+                SessionID = Guid.NewGuid().ToString();
+                List<SiteInfo> sites = new List<SiteInfo>();
+                foreach (MeasureItem mi in items)
                 {
-                    sites.Add(mi.Param.Site);
-                    Persistence.ClearHistroyRecord(mi.Param.Site);
+                    if (!sites.Contains(mi.Param.Site))
+                    {
+                        sites.Add(mi.Param.Site);
+                        Persistence.ClearHistroyRecord(mi.Param.Site);
+                    }
+                    Refresh(mi);
                 }
-                Refresh(mi);
             }
         }
 
