@@ -12,7 +12,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
     }
 
     [Serializable]
-    public class NotifyBox
+    public partial class NotifyBox
     {   
         public List<NotifyItem> ItemsRoll;
          public List<NotifyItem> ItemsStat;
