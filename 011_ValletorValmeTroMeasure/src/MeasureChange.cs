@@ -28,6 +28,22 @@ namespace Valletor.ValmeTro.Measure
             get { return MeasureItem.Param.Site; }
         }
 
+        /// <summary>
+        /// The entry of the site list that holds the changed site.
+        /// </summary>
+        public SiteInfo GetSite(System.Collections.Generic.List<SiteInfo> siteList)
+        {
+            return siteList.Find(si => si.Host == Site.Host) ?? Site;
+        }
+
+        /// <summary>
+        /// The short text without the item's name, for the popup.
+        /// </summary>
+        public string ToShortStringNa()
+        {
+            return Site.Host + "：" + OldValue.Value + " → " + NewValue.Value;
+        }
+
         public string ToShortString()
         {
             return MeasureItem.Description + "：" + OldValue.Value + " → " + NewValue.Value;

@@ -45,6 +45,19 @@ namespace Valletor.ValmeTro.Measure
         /// </summary>
         public MeasureValue MeasureValue { get; set; }
 
+        /// <summary>
+        /// Page shown while the item refreshes.
+        /// </summary>
+        public virtual string LinkParam
+        {
+            get { return Param.Site.Url; }
+        }
+
+        /// <summary>
+        /// Result of a batch query item, read by the main window when the item is done.
+        /// </summary>
+        public object BatchQueryResult { get; set; }
+
         public MeasureState State { get; internal set; }
 
         public abstract string Description { get; }

@@ -11,6 +11,11 @@ namespace Valletor.ValmeTro.Measure
 
         public string Value { get; set; }
 
+        public string StringValue
+        {
+            get { return Value; }
+        }
+
         public DateTime DateTime { get; set; }
 
         public MeasureStatus Status { get; set; }

@@ -5,11 +5,11 @@ namespace Valletor.ValmeTro.Measure
     /// <summary>
     /// A monitored site. Its ID names the site's own measure database.
     /// </summary>
-    public class SiteInfo
+    public partial class SiteInfo
     {
         public SiteInfo()
         {
-            ID = Guid.NewGuid().ToString();
+            ID = System.Guid.NewGuid().ToString();
         }
 
         public string ID { get; set; }
