@@ -49,7 +49,6 @@ namespace Tests.Measure
         {
             SqliteHelper.DataDirectory = dir;
             MeasureFactory.Register("计数", new CountItemCreator());
-            MeasureFactory.Register("网站关键字排名", new MeasureItemCreator(typeof(CountItem), typeof(RankParam)));
         }
 
         public void Dispose()
