@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 using ICSharpCode.Core;
 using System.Security.Cryptography;
+using Lorveto.RapidDevelopSuit.Utilities;
 namespace Valletor.ValmeTro.Core
 {
     /// <summary>
@@ -143,6 +144,7 @@ namespace Valletor.ValmeTro.Core
         /// <param name="path"></param>
         public void Save(T item, string path)
         {
+            item.Location = path;
             // Appends a trailing slash so that the file name can be joined directly onto the path.
             if (!path.EndsWith("/"))
             {

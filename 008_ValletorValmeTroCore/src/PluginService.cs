@@ -4,7 +4,8 @@ using System.Text;
 using System.Xml.Serialization;
 using System.IO;
 using ICSharpCode.Core;
-using ICSharpCode.SharpZipLib.Zip;
+using Lorveto.RapidDevelopSuit.Utilities;
+using Valletor.ValmeTro.Online;
 namespace Valletor.ValmeTro.Core
 {
     public class PluginService
@@ -35,11 +36,19 @@ namespace Valletor.ValmeTro.Core
         }
 
         /// <summary>
+        /// 插件服务器地址（插件列表和插件包所在目录），可由设置 ValmeTro.PluginService.Url 改变。
+        /// </summary>
+        static string ServerUrl
+        {
+            get { return PropertyService.Get("ValmeTro.PluginService.Url", "http://plugins.example/plugin/"); }
+        }
+
+        /// <summary>
         /// 更新插件列表。
         /// </summary>
         static public void UpdatePluginList()
         {
-            string xml = HttpService.GetHtml("http://plugins.example/plugin/pluginlist.xml", "utf-8");
+            string xml = HttpService.GetHtml(ServerUrl + "pluginlist.xml", "utf-8");
             PluginList pl = XmlSerializationHelper.DeserializeObject<PluginList>(new StringBuilder(xml));
             PluginList.Items.Clear();
             PluginList.Items.AddRange(pl.Items.ToArray());
@@ -61,7 +70,7 @@ namespace Valletor.ValmeTro.Core
             string filename = localdir + @"data.plugin";
             try
             {
-                if (HttpService.DownloadFile("http://plugins.example/plugin/" + id + ".rar", filename))
+                if (HttpService.DownloadFile(ServerUrl + id + ".rar", filename))
                 {
                     if (item.PluginType == PluginType.Package)
                     {
@@ -74,8 +83,7 @@ namespace Valletor.ValmeTro.Core
                     }
                     else
                     {
-                        string frompath = PropertyService.DataDirectory;
-                        string topath = frompath.Substring(0, frompath.Length-11);
+                        string topath = Path.GetFullPath(Path.Combine(PropertyService.DataDirectory, "..")) + Path.DirectorySeparatorChar;
                         ZipService.UnZip(filename, topath);
                     }
                     PluginList.SetupItems.Add(id);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Text;
+using Lorveto.RapidDevelopSuit.Utilities;
 
 namespace Valletor.ValmeTro.Core
 {
@@ -51,7 +52,7 @@ namespace Valletor.ValmeTro.Core
     
         public static void UpdateProductList()
         {
-            string s = HttpService.GetHtml("http://updates.example/plugin/productlist.xml","utf-8");
+            string s = HttpService.GetHtml(ICSharpCode.Core.PropertyService.Get("ValmeTro.ProductionService.Url", "http://updates.example/plugin/") + "productlist.xml","utf-8");
             ProductList productlist =  XmlSerializationHelper.DeserializeObject<ProductList>(new StringBuilder(s)) ;
 			ProductList.Items.Clear();
 			ProductList.Items.AddRange(productlist.Items.ToArray());

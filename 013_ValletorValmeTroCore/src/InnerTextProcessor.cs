@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
+using Lorveto.RapidDevelopSuit.Utilities;
 namespace Valletor.ValmeTro.Core
 {
     public class InnerTextProcessor : AbstractStringProcessor

@@ -172,6 +172,22 @@ namespace Lorveto.RapidDevelopSuit.Utilities
 			object des = xmlSerializer.Deserialize(XmlReader.Create(reader));
 			return des;
 		}
+
+		/// <summary>
+		/// 文本转为 UTF-8 的 Base64 编码（null 视为空串）
+		/// </summary>
+		public static string EncodeBase64(string value)
+		{
+			return Convert.ToBase64String(Encoding.UTF8.GetBytes(value ?? ""));
+		}
+
+		/// <summary>
+		/// 还原 EncodeBase64 的结果（null 视为空串）
+		/// </summary>
+		public static string DecodeBase64(string value)
+		{
+			return Encoding.UTF8.GetString(Convert.FromBase64String(value ?? ""));
+		}
 		
 	}
 }
