@@ -19,6 +19,7 @@ namespace ICSharpCode.Core
 			doozers["ToolbarItem"] = new ToolbarItemDoozer();
 			doozers["Pad"] = new ICSharpCode.SharpDevelop.PadDoozer();
 			doozers["DialogPanel"] = new DialogPanelDoozer();
+			doozers["SchemeExtension"] = new ICSharpCode.SharpDevelop.BrowserDisplayBinding.SchemeExtensionDoozer();
 		}
 
 		public static IList<AddIn> AddIns { get { return addIns.AsReadOnly(); } }
