@@ -65,6 +65,34 @@ namespace Valletor.ValmeTro.Core
             child.Parent = null;
         }
 
+        /// <summary>
+        /// 数据源和数据存储随任务保存为 "类型|内容"：数据源用 getContent/load，数据存储用 Serialize/Deserialize。
+        /// </summary>
+        public string[] NodeContents
+        {
+            get
+            {
+                List<string> contents = new List<string>();
+                foreach (Node child in children)
+                {
+                    string content = child is DataSource ? ((DataSource)child).getContent() : ((DataStoreProvider)child).Serialize();
+                    contents.Add(child.GetType().AssemblyQualifiedName + "|" + content);
+                }
+                return contents.ToArray();
+            }
+            set
+            {
+                children.Clear();
+                foreach (string item in value)
+                {
+                    int index = item.IndexOf('|');
+                    object prototype = Activator.CreateInstance(Type.GetType(item.Substring(0, index), true));
+                    string content = item.Substring(index + 1);
+                    addChild(prototype is DataSource ? (Node)((DataSource)prototype).load(content) : ((DataStoreProvider)prototype).Deserialize(content));
+                }
+            }
+        }
+
         [XmlIgnore]
         public Node[] Children
         {
