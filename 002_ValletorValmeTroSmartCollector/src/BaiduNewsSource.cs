@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Valletor.ValmeTro;
-using Valletor.ValmeTro.Forms;
-using Valletor.ValmeTro.Panels;
+using Valletor.ValmeTro.Core;
 
 namespace Valletor.ValmeTro.SmartCollector
 {

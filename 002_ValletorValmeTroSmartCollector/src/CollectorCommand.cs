@@ -8,7 +8,6 @@ using ICSharpCode.SharpDevelop.Project;
 using System.Xml.Serialization;
 using ICSharpCode.SharpDevelop;
 using Valletor.ValmeTro.Core;
-using Valletor.SharpShooter.Extractor.Core;
 using Valletor.SharpShooter.Core;
 
 namespace Valletor.ValmeTro.SmartCollector
@@ -20,6 +19,7 @@ namespace Valletor.ValmeTro.SmartCollector
         /// </summary>
         public override void Run()
         {
+            SmartCollectorPad.OpenOrCreate();
         }
     }
 }

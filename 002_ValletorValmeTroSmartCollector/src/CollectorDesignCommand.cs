@@ -7,7 +7,6 @@ using ICSharpCode.SharpDevelop.Services;
 using System.Xml.Serialization;
 using ICSharpCode.SharpDevelop;
 using ICSharpCode.SharpDevelop.Project;
-using Valletor.SharpShooter.Extractor.Core;
 using Valletor.SharpShooter.Core;
 
 namespace Valletor.ValmeTro.SmartCollector

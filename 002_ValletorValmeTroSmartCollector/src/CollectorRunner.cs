@@ -8,18 +8,8 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using ICSharpCode.Core;
 using Valletor.ValmeTro.Core;
-using Valletor.ValmeTro.Core.Store;
-using Valletor.ValmeTro.HtmlDataSource;
-using Valletor.ValmeTro.HtmlDataSource.Utils;
-using Valletor.ValmeTro.MetaWeblog;
-using Valletor.ValmeTro.SmartCollector.Controls;
 using Valletor.ValmeTro.SmartCollector.Utils;
-using Valletor.ValmeTro.WebExtractor.Core;
-using Valletor.ValmeTro.WebExtractor.SogouApi;
 using CookComputing.XmlRpc;
-using Valletor.ValmeTro.WebExtractor.Core.Extractors;
-using Valletor.ValmeTro.WebExtractor.Core.Utils;
-using Valletor.ValmeTro.Core.Analayzer;
 using Valletor.ValmeTro.SmartCollector.Properties;
 
 namespace Valletor.ValmeTro.SmartCollector

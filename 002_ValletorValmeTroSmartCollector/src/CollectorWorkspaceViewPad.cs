@@ -15,7 +15,7 @@ namespace Valletor.ValmeTro.SmartCollector {
         }
 
         static void InitializeInstance() {
-            instance = (CollectorWorkspaceViewPad)WorkbenchSingleton.Workbench.GetPad(typeof(CollectorWorkspaceViewPad));
+            instance = (CollectorWorkspaceViewPad)WorkbenchSingleton.Workbench.GetPad(typeof(CollectorWorkspaceViewPad)).PadContent;
         }
 
         private static CollectorWorkspaceViewPad instance;
@@ -23,7 +23,7 @@ namespace Valletor.ValmeTro.SmartCollector {
             // The last collected site is checked before the pad is shown and refreshed, so Refresh
             // sees the state after that check.
             Valletor.ValmeTro.SmartCollector.CollectControlCommands.CheckLastCollectorSite();
-            WorkbenchSingleton.Workbench.ShowPad(this);
+            WorkbenchSingleton.Workbench.ShowPad(WorkbenchSingleton.Workbench.GetPad(typeof(CollectorWorkspaceViewPad)));
             WorkspaceViewControl.Refresh();
         }
         #region Constructors

@@ -8,7 +8,7 @@ namespace Valletor.ValmeTro.SmartCollector
 	/// <summary>
 	/// 栏目配置
 	/// </summary>
-	public class ColumnConfig
+	public partial class ColumnConfig : Column
 	{
 		#region 栏目配置
 		/// <summary>
@@ -18,8 +18,7 @@ namespace Valletor.ValmeTro.SmartCollector
 		//栏目中文全路径
 		public string ColumnFullname
 		{
-			// Returns an empty string, not a path built from channel and column names.
-			get { return ""; }
+			get { return ChannelName + "/" + ColumnName; }
 		}
 		/// <summary>
 		/// 栏目名称
@@ -120,18 +119,19 @@ namespace Valletor.ValmeTro.SmartCollector
 		{
 		}
 		
-		/// <summary>
-		/// Leaves Keywords unchanged for any input.
-		/// </summary>
 		public void AddKeywords(string newkeywords)
 		{
+			Keywords = string.IsNullOrEmpty(Keywords) ? newkeywords : Keywords.TrimEnd(';') + ";" + newkeywords;
 		}
-		/// <summary>
-		/// Returns null, not a copy, so callers must check the result.
-		/// </summary>
 		public ColumnConfig Clone()
 		{
-			return null;
+			ColumnConfig config = (ColumnConfig)MemberwiseClone();
+			config.SearchEngineList = SearchEngineList == null ? null : new List<string>(SearchEngineList);
+			config.CustomCollectorList = CustomCollectorList == null ? null : new List<string>(CustomCollectorList);
+			config.Properties = Properties == null ? null : new List<string>(Properties);
+			config.LinkKeywords = LinkKeywords == null ? null : new List<string>(LinkKeywords);
+			config.keywordQueue = null;
+			return config;
 		}
 	}
 }

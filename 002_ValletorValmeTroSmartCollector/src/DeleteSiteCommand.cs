@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Valletor.ValmeTro.Core;
 using ICSharpCode.Core;
+using ICSharpCode.SharpDevelop.Gui;
 using ICSharpCode.Core.WinForms;
 using ICSharpCode.SharpDevelop;
 using ICSharpCode.SharpDevelop.Dom;
@@ -17,6 +18,7 @@ namespace Valletor.ValmeTro.SmartCollector
 		/// </summary>
 		public override void Run()
 		{
+			var Owner = this.Owner as ValletorResNode;
 			if (Owner == null)
 			{
 				return;

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Valletor.ValmeTro.Core;
 using ICSharpCode.Core;
+using ICSharpCode.SharpDevelop.Gui;
 using ICSharpCode.SharpDevelop;
 using ICSharpCode.SharpDevelop.Dom;
 using ICSharpCode.SharpDevelop.Gui.OptionPanels;
@@ -17,6 +18,7 @@ namespace Valletor.ValmeTro.SmartCollector
 		/// </summary>
 		public override void Run()
 		{
+			var Owner = this.Owner as ValletorResNode;
 			IValletorResPad workspace = WorkbenchSingleton.Workbench.ActiveContent as IValletorResPad;
 			if (Owner != null)
 			{

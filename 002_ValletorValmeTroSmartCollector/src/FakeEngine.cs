@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Scorpion;
 using HtmlAgilityPack;
 using Valletor.ValmeTro.Core;
 namespace Valletor.ValmeTro.SmartCollector

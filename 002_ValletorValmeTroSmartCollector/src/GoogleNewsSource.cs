@@ -1,7 +1,6 @@
 using System.Collections.Generic;
-using ICSharpCode.SharpDevelop;
+using Valletor.ValmeTro.Core;
 using System.Xml.XPath;
-using Valletor.ValmeTro.WebExtractor;
 
 namespace Valletor.ValmeTro.SmartCollector
 {

@@ -5,10 +5,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using Valletor.ValmeTro.Core;
 using System.IO;
-using System.IO.Compression;
-using System.Xml.Serialization;
-using Valletor.ValmeTro.HtmlDataSource;
-using Valletor.ValmeTro.WebExtractor;
 
 namespace Valletor.ValmeTro.SmartCollector
 {
@@ -78,6 +74,8 @@ namespace Valletor.ValmeTro.SmartCollector
 
                 // The first anchor for each absolute URL wins; later duplicates and their text are
                 // dropped, and the check is a linear scan per anchor.
+                if (!string.IsNullOrEmpty(urlpattern) && !Regex.IsMatch(u.AbsoluteUri, urlpattern, RegexOptions.IgnoreCase))
+                    continue;
                 if(!urllist.Exists(x=>x.Url==u.AbsoluteUri))
                 {
                     ui.Url = u.AbsoluteUri;
@@ -94,10 +92,9 @@ namespace Valletor.ValmeTro.SmartCollector
         /// </summary>
         public static string GetPageEncoding(string url)
         {
-            string src = GetHtml(url);
-            // This holds a fixed "charset=UTF-8", so the test below is always true and the method
-            // returns "utf-8" without looking at the page source.
-            string HttpContentType = "charset=UTF-8";
+            var headers = new Dictionary<string, string> { { "Content-Type", "" } };
+            string src = GetHtml(url, "UTF-8", "", DefaultAgent, null, null, "", "", headers, true) ?? "";
+            string HttpContentType = headers["Content-Type"] ?? "";
             Encoding HttpCharSet = null;//获取服务器响应字符集.
 
             // LastIndexOf gives 0 for "charset=" at the start, so the check has to be "> 0" and
@@ -351,7 +348,7 @@ namespace Valletor.ValmeTro.SmartCollector
         /// Only the Uri construction is outside the try; a malformed url throws to the caller.
         /// </summary>
         public static string GetHtml(string url, string encoding, string cookie, string agent, CookieContainer cookieContianer, byte[] postdata, string contentType, string referer,
-                                     Dictionary<string, string> fetchHeaders, bool fetchContent)
+                                     Dictionary<string, string> fetchHeaders, bool fetchContent, IWebProxy proxy = null)
         {
             string page = null;
             Uri u = new Uri(url);
@@ -365,6 +362,8 @@ namespace Valletor.ValmeTro.SmartCollector
                 req.ContentType = contentType;
                 req.Referer = referer;
                 req.UserAgent = agent;
+                if (proxy != null)
+                    req.Proxy = proxy;
                 if (!string.IsNullOrEmpty(cookie))
                 {
                     req.CookieContainer = new CookieContainer();

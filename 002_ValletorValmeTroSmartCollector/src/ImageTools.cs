@@ -4,9 +4,7 @@ using System.Net;
 using System.IO;
 using System.Text.RegularExpressions;
 using Valletor.ValmeTro.SmartCollector;
-using Valletor.ValmeTro.WebExtractor.Xstandard;
 using System.Threading;
-using Valletor.ValmeTro.Extractor;
 using System.Text;
 
 namespace Valletor.ValmeTro.SmartCollector {

@@ -2,7 +2,6 @@
 
 using System;
 using System.Collections.Generic;
-using Valletor.ValmeTro.WebExtractor.Core;
 #endregion
 
 namespace Valletor.ValmeTro.SmartCollector

@@ -2,11 +2,9 @@
 
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Valletor.ValmeTro.WebExtractor.Core;
 using ICSharpCode.SharpDevelop.Project;
 using ICSharpCode.Core;
 using ICSharpCode.SharpDevelop;
-using Valletor.ValmeTro.WebExtractor;
 using IKAnalyzerNet;
 using Lucene.Net.Analysis;
 using Wintellect.PowerCollections;

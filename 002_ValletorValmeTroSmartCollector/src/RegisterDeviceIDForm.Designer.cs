@@ -50,7 +50,7 @@ namespace Valletor.ValmeTro.SmartCollector
 			btnOK.TabIndex = 1;
 			btnOK.Text = "开始使用";
 			btnOK.UseVisualStyleBackColor = true;
-			btnOK.Click += delegate { SmartCollectorPad.OpenOrCreate(); };
+			btnOK.Click += delegate { SmartCollectorPad.DeviceID = txtDeviceID.Text.Trim(); SmartCollectorPad.OpenOrCreate(); };
 			// 
 			// lblInfo
 			// 

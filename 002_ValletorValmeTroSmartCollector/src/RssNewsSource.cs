@@ -3,8 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Xml;
 using Valletor.ValmeTro;
-using Valletor.ValmeTro.Forms;
-using Valletor.ValmeTro.Panels;
+using Valletor.ValmeTro.Core;
 
 namespace Valletor.ValmeTro.SmartCollector
 {
@@ -54,7 +53,7 @@ namespace Valletor.ValmeTro.SmartCollector
         /// RssNewsSource的构造函数。
         /// </summary>
         /// <param name="strUrl">对应的Rss源地址（URL）。</param>
-        public RssNewsSource(string strUrl) : base()
+        public RssNewsSource(string strUrl) : base(strUrl)
         {
             rssTitle = "";
             rssLink = "";

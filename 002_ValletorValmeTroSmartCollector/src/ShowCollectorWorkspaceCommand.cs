@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using ICSharpCode.Core;
+using ICSharpCode.SharpDevelop.Gui;
 using ICSharpCode.SharpDevelop;
 using ICSharpCode.SharpDevelop.Dom;
 using ICSharpCode.SharpDevelop.Gui.OptionPanels;
@@ -15,6 +16,7 @@ namespace Valletor.ValmeTro.SmartCollector
 		/// </summary>
 		public override void Run()
 		{
+			var Owner = this.Owner as ValletorResNode;
 			if (WorkbenchSingleton.Workbench.ActiveContent is SmartCollectorPad)
 			{
 				#region 添加单元格
@@ -49,7 +51,7 @@ namespace Valletor.ValmeTro.SmartCollector
 				}
 				else
 				{
-					var content = folder.Nodes[index2] as IContent;
+					var content = folder.Nodes[index2] as IViewContent;
 					if (content == null)
 					{
 						// A matching node that is not an IContent is ignored silently.

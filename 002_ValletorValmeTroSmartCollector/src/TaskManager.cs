@@ -3,23 +3,12 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Timers;
 using ICSharpCode.Core;
-using Valletor.ValmeTro.Collector.Properties;
 using Valletor.ValmeTro.Core;
-using Valletor.ValmeTro.SmartCollector.CustomCollector;
-using Valletor.ValmeTro.WebExtractor.Core;
-using PowerCollections;
-using Valletor.ValmeTro.Compiler;
-using Lucene.Net.QueryParsers;
 using Lucene.Net.Analysis;
-using Lucene.Net.Search;
-using Lucene.Net.Analysis.Standard;
-using Lucene.Net.Documents;
 using Valletor.ValmeTro.HtmlDataSource;
 using System.Web;
 using System.Web.Security;
 using IKAnalyzerNet;
-using Lucene.Net.Index;
-using Valletor.ValmeTro.MetaWeblog;
 
 namespace Valletor.ValmeTro.SmartCollector
 {

@@ -1,5 +1,4 @@
 using System.Web;
-using Valletor.ValmeTro.WebExtractor.Core;
 using Valletor.ValmeTro.HtmlDataSource;
 
 namespace Valletor.ValmeTro.SmartCollector

@@ -1,5 +1,4 @@
 using System.Web;
-using Valletor.ValmeTro.WebExtractor.Core;
 
 namespace Valletor.ValmeTro.SmartCollector
 {
