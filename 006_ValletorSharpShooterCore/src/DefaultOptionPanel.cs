@@ -4,12 +4,10 @@ using System.Management;
 using ICSharpCode.SharpDevelop;
 using ICSharpCode.SharpDevelop.Gui;
 using System.Windows.Forms;
-using ICSharpCode.SharpDevelop.Dom.CSharp;
 using System.Web.Services.Discovery;
 using Microsoft.CSharp;
 using System.CodeDom.Compiler;
 using System.Reflection;
-using ICSharpCode.SharpDevelop.Gui.Pads;
 using ICSharpCode.SharpDevelop.Project;
 
 namespace Valletor.SharpShooter.Core

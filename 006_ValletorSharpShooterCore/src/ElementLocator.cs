@@ -28,7 +28,7 @@ namespace Valletor.SharpShooter.Core
 			
 			foreach(HtmlElement e in form.GetElementsByTagName("input"))
 			{
-				HTMLButtonElement button = e.DomElement as HTMLButtonElement;
+				HTMLInputElement button = e.DomElement as HTMLInputElement;
 				if(button != null && button.type=="submit")
 				{
 					index++;

@@ -1,7 +1,6 @@
 using System.Web.Services.Protocols;
 using ICSharpCode.Core;
 using System.Windows.Forms;
-using Valletor.ValmeTro.Core.Util;
 
 namespace Valletor.SharpShooter.Core
 {

@@ -17,6 +17,13 @@ namespace Valletor.SharpShooter.Core
     [Serializable]
     public class OptionField:Field
     {
+        /// <summary>
+        /// Selects the option of the select element whose value is the given value.
+        /// </summary>
+        protected override void SetElementValue(HtmlElement element, string value)
+        {
+            element.SetAttribute("value", value);
+        }
     }
 
 }

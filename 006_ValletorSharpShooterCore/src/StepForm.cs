@@ -20,10 +20,11 @@ namespace Valletor.SharpShooter.Core
 		}
 		
         /// <summary>
-        /// Only reaches the step running at that moment and does nothing when none runs.
+        /// Ends the step running at that moment, and no later step starts.
         /// </summary>
         public  void Stop()
         {
+        	isStop = true;
         	if (currentRunner != null) {
         		currentRunner.Finished = true;
         	}
@@ -40,6 +41,10 @@ namespace Valletor.SharpShooter.Core
 			}
 			isStop = false;
 			foreach (string id in Steps) {
+				if (isStop) {
+					currentRunner = null;
+					return false;
+				}
 				WebForm step = CacheManager<WebForm>.Instance.GetItem(id);
 				if (step != null) {
 					// Runs a clone rather than the cached instance.

@@ -4,15 +4,12 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Valletor.ValmeTro.Core;
-using Valletor.SharpShooter.Core.TaskBar;
 using Valletor.ValmeTro.Nface;
 using ICSharpCode.Core;
 using ICSharpCode.SharpDevelop.BrowserDisplayBinding;
 using ICSharpCode.SharpDevelop.Dom;
 using ICSharpCode.SharpDevelop.Gui;
 using Microsoft.Win32;
-using SHDocVw;
-using Valletor.ValmeTro.Core.Util;
 using mshtml;
 using Application = System.Windows.Forms.Application;
 
@@ -270,6 +267,7 @@ namespace Valletor.SharpShooter.Core
 			dataGetters = new List<HtmlDocumentDataGetter>();
 			
 			StartFinishEvent = "页面加载完成";
+			StartDocumentCompleteURL = "*";
 			SubmitFinishEvent = "页面加载完成";
 			fields = new List<Field>();
 			preScriptItems = new List<ScriptItem>();
