@@ -47,7 +47,16 @@ namespace ICSharpCode.Core
 		public static ToolStripItem[] CreateMenuItems(IEnumerable descriptors)
 		{
 			List<ToolStripItem> items = new List<ToolStripItem>();
-			foreach (MenuItemDescriptor d in descriptors) items.Add(CreateMenuItem(d));
+			List<string> menus = new List<string>();
+			foreach (MenuItemDescriptor d in descriptors) {
+				ToolStripItem item = CreateMenuItem(d);
+				if (item is ToolStripMenuItem && !(item is MenuCommand)) {
+					// several add-ins declare the same menu (e.g. Tools); its sub path already holds all their items
+					if (menus.Contains(d.Codon.Id)) continue;
+					menus.Add(d.Codon.Id);
+				}
+				items.Add(item);
+			}
 			return items.ToArray();
 		}
 
