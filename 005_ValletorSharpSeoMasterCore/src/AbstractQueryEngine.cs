@@ -6,7 +6,6 @@ using Valletor.ValmeTro.HtmlDataSource;
 using System.Data;
 using System.Net;
 using Valletor.ValmeTro.Core;
-using Valletor.ValmeTro.Online;
 using System.Threading;
 namespace Valletor.SharpSeoMaster.Core
 {
@@ -278,11 +277,13 @@ namespace Valletor.SharpSeoMaster.Core
                 try
                 {
                     string url = table.Rows[i]["url"].ToString();
-                    // Only rows whose url has the "/url?q=" form are checked. The target is the
-                    // text up to the first '&'. A row that fails to parse is skipped.
+                    // A row whose url has Google's "/url?q=" form is checked for the text up to the
+                    // first '&'; other rows are checked as they are. A row that fails to parse is skipped.
                     if (url.StartsWith("/url?q="))
                     {
                         url = url.Substring(7);
+                    }
+                    {
                         string[] temps = url.Split("&".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                         if (temps.Length > 0)
                         {
@@ -316,6 +317,10 @@ namespace Valletor.SharpSeoMaster.Core
         public SortedList<int, DataRow> GetTop(DataTable table,int count)
         {
             SortedList<int, DataRow> rows = new SortedList<int, DataRow>();
+            if (table == null)
+            {
+                return rows;
+            }
             if (count > table.Rows.Count)
             count = table.Rows.Count;
             for (int i = 0; i < count; i++)

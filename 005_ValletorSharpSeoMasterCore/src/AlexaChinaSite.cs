@@ -92,6 +92,16 @@ namespace Valletor.SharpSeoMaster.Core
             get { return false; }
         }
 
+        public override string GetQueryLinkUrl(string siteurl)
+        {
+            throw new NotSupportedException();
+        }
+
+        public override string GetSearchUrl(string keyword)
+        {
+            throw new NotSupportedException();
+        }
+
         /// <summary>
         /// Keyword search is not available from this source.
         /// </summary>

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 
 using Valletor.ValmeTro.Core;
-using Valletor.ValmeTro.Online;
 using Valletor.ValmeTro.HtmlDataSource;
 
 namespace Valletor.SharpSeoMaster.Core
@@ -41,7 +40,7 @@ namespace Valletor.SharpSeoMaster.Core
                 site = DomainHelper.GetRootDomain(site);
                 HtmlContentPage hp = CacheManager<HtmlContentPage>.Instance.GetItem("482b7ab7-cc9d-422b-9ef9-0b890b585bcd");
 
-                string html = CachedHtmlGetter.GetUrlContent(GetQuerySiteUrl(site), "utf-8");
+                string html = CachedHtmlGetter.GetUrlContent(GetQuerySiteUrl(site), "utf-8", "");
 
                 DataSet ds=new DataSet();
 
@@ -244,7 +243,7 @@ namespace Valletor.SharpSeoMaster.Core
 
             try
             {
-                string html = CachedHtmlGetter.GetHtml(GetQuerySiteUrl(site), "utf-8");
+                string html = CachedHtmlGetter.GetHtml(GetQuerySiteUrl(site), "utf-8", "");
                 // Takes the text after the global-rank icon up to the closing div; any markup
                 // change makes the parse fail and "0" is returned.
                 string blockContent = GetBlock(

@@ -1,8 +1,5 @@
 using Valletor.SharpShooter.Core.NavigatorBar;
-using Valletor.SharpShooter.Core.SimpleCloudCategorize;
 using Valletor.ValmeTro.Core;
-using Valletor.ValmeTro.Online;
-using Valletor.ValmeTro.Core.App;
 
 namespace Valletor.SharpSeoMaster.Core
 {

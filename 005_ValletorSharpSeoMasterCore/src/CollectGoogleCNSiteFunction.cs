@@ -3,10 +3,7 @@ using Valletor.SharpShooter.Core.NavigatorBar;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
-using Valletor.SharpShooter.Core.SimpleCloudCategorize;
 using Valletor.ValmeTro.Core;
-using Valletor.ValmeTro.Online;
-using Valletor.ValmeTro.Core.App;
 using System.Windows.Forms;
 using System.Threading;
 namespace Valletor.SharpSeoMaster.Core

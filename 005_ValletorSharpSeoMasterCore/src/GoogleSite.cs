@@ -568,7 +568,7 @@ namespace Valletor.SharpSeoMaster.Core {
                 Uri uri = new Uri(url);
                 url = uri.Scheme + "://" + uri.Host + uri.AbsolutePath;
                 // The literal "6" is sent directly in front of the computed checksum digits.
-                string requestUrl = "http://toolbarqueries.google.com/tbr?client=navclient-auto&ch=6"
+                string requestUrl = "http://" + googleHost + "/tbr?client=navclient-auto&ch=6"
                     + getCH(uri.Host + uri.AbsolutePath)
                     + "&ie=UTF-8&oe=UTF-8&features=Rank&q=info:"
                     + uri.Host + uri.AbsolutePath;

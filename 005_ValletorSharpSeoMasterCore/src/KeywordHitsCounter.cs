@@ -1,10 +1,5 @@
 using System;
 using Lucene.Net.Analysis;
-using Lucene.Net.Documents;
-using Lucene.Net.Index;
-using Lucene.Net.QueryParsers;
-using Lucene.Net.Search;
-using Lucene.Net.Store;
 
 using Valletor.ValmeTro.Core;
 using IKAnalyzerNet;

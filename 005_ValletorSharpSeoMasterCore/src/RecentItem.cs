@@ -1,9 +1,6 @@
 using System;
 using Valletor.SharpShooter.Core.NavigatorBar;
-using Valletor.SharpShooter.Core.SimpleCloudCategorize;
 using Valletor.ValmeTro.Core;
-using Valletor.ValmeTro.Online;
-using Valletor.ValmeTro.Core.App;
 namespace Valletor.SharpSeoMaster.Core
 {
     /// <summary>

@@ -64,7 +64,7 @@ namespace Valletor.SharpSeoMaster.Core
             return items;
         }
 
-        public void Save()
+        public virtual void Save()
         {
             CacheManager<RecentSite>.Instance.Save(this);
         }
@@ -73,17 +73,17 @@ namespace Valletor.SharpSeoMaster.Core
     public class RecentLinks : RecentSite
     {
         /// <summary>
-        /// Hides the base Save rather than overriding it, so this cache is used only when the
-        /// static type is RecentLinks. The sibling classes below work the same way.
+        /// Saves into this type's own cache, also when called through a RecentSite. The sibling
+        /// classes below work the same way.
         /// </summary>
-        public void Save()
+        public override void Save()
         {
             CacheManager<RecentLinks>.Instance.Save(this);
         }
     }
     public class RecentFriendLinks : RecentSite
     {
-        public void Save()
+        public override void Save()
         {
             CacheManager<RecentFriendLinks>.Instance.Save(this);
         }
@@ -91,7 +91,7 @@ namespace Valletor.SharpSeoMaster.Core
 
     public class RecentKeyworkAnalysisLink : RecentSite
     {
-        public void Save()
+        public override void Save()
         {
             CacheManager<RecentKeyworkAnalysisLink>.Instance.Save(this);
         }

@@ -8,7 +8,6 @@ using ICSharpCode.Core;
 using ICSharpCode.SharpDevelop.Gui;
 using System.Data;
 using System.Threading;
-using System.Data.OleDb;
 using System.Net;
 using System.ComponentModel;
 
@@ -68,9 +67,9 @@ namespace Valletor.SharpSeoMaster.Core
 
 
 
-            // Fills keywordContents before the page loads, so the timer always finds all six keys.
+            // Fills keywordContents before the page loads, so the timer finds the selected engines' keys.
             InitResult();
-            string url = "http://www.seotool.example/seomaster/3_5/keyword.html";
+            string url = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(SeoKeywordRankViewControl).Assembly.Location), "seomaster", "keyword.html");
             // InitStat needs the loaded document's elements, so the first lookup starts from
             // DocumentCompleted rather than from here.
             browser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(browser_DocumentCompleted);
@@ -96,18 +95,24 @@ namespace Valletor.SharpSeoMaster.Core
         }
 
         /// <summary>
-        /// Replaces the dictionary with a new one that has all six ids empty. The ids must match
-        /// the ids passed to ProcessTemplate and the page's tag_block_ element ids.
+        /// Replaces the dictionary with a new one that has the ids of the selected engines empty.
+        /// The ids must match the ids passed to ProcessTemplate and the page's tag_block_ element ids.
         /// </summary>
         public void InitResult()
         {
             keywordContents = new Dictionary<string, string>();
-            keywordContents.Add("baidu", "");
-            keywordContents.Add("sogou", "");
-            keywordContents.Add("google", "");
-            keywordContents.Add("yahoo", "");
-            keywordContents.Add("soso", "");
-            keywordContents.Add("youdao", "");
+            if (content.Keyword.QueryEngines.Contains("百度"))
+                keywordContents.Add("baidu", "");
+            if (content.Keyword.QueryEngines.Contains("搜狗"))
+                keywordContents.Add("sogou", "");
+            if (content.Keyword.QueryEngines.Contains("Google"))
+                keywordContents.Add("google", "");
+            if (content.Keyword.QueryEngines.Contains("雅虎"))
+                keywordContents.Add("yahoo", "");
+            if (content.Keyword.QueryEngines.Contains("搜搜"))
+                keywordContents.Add("soso", "");
+            if (content.Keyword.QueryEngines.Contains("有道"))
+                keywordContents.Add("youdao", "");
         }
 
 
@@ -386,7 +391,7 @@ namespace Valletor.SharpSeoMaster.Core
 
         /// <summary>
         /// Ticks every 1000 ms. Entries that are already filled are rewritten on each tick. The
-        /// timer stops once all six entries are non-empty.
+        /// timer stops once the entries of all selected engines are non-empty.
         /// </summary>
         private void refreshTimer_Tick(object sender, EventArgs e)
         {

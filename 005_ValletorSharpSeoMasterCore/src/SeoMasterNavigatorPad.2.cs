@@ -8,9 +8,6 @@ using ICSharpCode.SharpDevelop.BrowserDisplayBinding;
 
 
 using Valletor.ValmeTro.Core;
-using Valletor.ValmeTro.Data;
-using Valletor.ValmeTro.SharpSeo.Core;
-using Valletor.ValmeTro.SharpSeo.Gui;
 using System.Web;
 using System.Windows.Forms;
 

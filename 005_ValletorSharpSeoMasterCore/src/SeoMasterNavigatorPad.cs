@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using Valletor.ValmeTro.Core;
 using Valletor.SharpSeoMaster.Core;
 using Valletor.SharpShooter.Core;
-using Valletor.ValmeTro.Online;
 namespace Valletor.SharpSeoMaster.Core
 {
 	/// <summary>

@@ -50,7 +50,7 @@ namespace Valletor.SharpSeoMaster.Core
             txtUrl.KeyDown += new KeyEventHandler(cbRencentSites_KeyDown);
             // The dictionaries must exist before the timer or any worker touches them.
             InitResult(); 
-            string url = "http://www.seotool.example/seomaster/3_5/stat.html";
+            string url = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(SeoStatViewControl).Assembly.Location), "seomaster", "stat.html");
             browser.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(browser_DocumentCompleted);
             browser.Navigate(url);
             WorkbenchSingleton.Workbench.ViewClosed += Workbench_ViewClosed;
