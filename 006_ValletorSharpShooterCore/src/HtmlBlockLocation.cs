@@ -104,7 +104,7 @@ namespace Valletor.SharpShooter.Core
                     }                    
                 }
 
-                endPos = content.Length - 1;
+                endPos = content.Length;
                 searchPos = startPos + startWith.Length;
 
                 if ((EndTag != null) && EndTag != "")
@@ -121,15 +121,18 @@ namespace Valletor.SharpShooter.Core
                 if ((EndWith != null) && EndWith != "")
                 {
                     endPos = content.IndexOf(EndWith, searchPos);
-
+                    if (endPos == -1)
+                    {
+                        return "";
+                    }
 					endPos += EndWith.Length;//跳过结束标志
                     for (int i = 1; i < EndIndex; i ++ )
                     {
+                        endPos = content.IndexOf(EndWith, endPos);
                         if (endPos == -1)
                         {
                             return "";
                         }
-                        endPos = content.IndexOf(EndWith, endPos);
 						endPos += EndWith.Length;//跳过结束标志
                     }                    
                 }

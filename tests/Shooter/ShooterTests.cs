@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ICSharpCode.Core;
+using ICSharpCode.SharpDevelop;
 using Valletor.SharpShooter.Core;
 using UserAuth = Valletor.SharpShooter.Core.Auth.UserAuth;
 using Valletor.SharpShooter.Core.NavigatorBar;
@@ -35,14 +36,12 @@ namespace Tests.Shooter
 
     static class Shooter
     {
-        static bool loaded;
-
         // 006's .addin (copied beside the tests) and one that registers a navigator function.
         public static void LoadAddIns()
         {
-            if (loaded) return;
-            loaded = true;
-            AddInTree.InsertAddIn(AddIn.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SharpShooter.Core.addin")));
+            if (AddInTree.AddIns.Any(a => a.Name == "ShooterProbe")) return;
+            if (!AddInTree.AddIns.Any(a => a.Name == "Valletor.SharpShooter.Core"))
+                AddInTree.InsertAddIn(AddIn.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SharpShooter.Core.addin")));
             string probe = Path.Combine(Path.GetTempPath(), "shooter-probe.addin");
             File.WriteAllText(probe, "<AddIn name=\"ShooterProbe\"><Runtime><Import assembly=\":Tests\"/></Runtime>"
                 + "<Path name=\"/SharpShooter/Function\"><FunctionItem id=\"Probe\" name=\"探针\" class=\"Tests.Shooter.ProbeFunction\"/></Path></AddIn>");
@@ -75,6 +74,12 @@ namespace Tests.Shooter
             System.Console.SetOut(w);
             try { run(); } finally { System.Console.SetOut(old); }
             return w.ToString();
+        }
+
+        public static T Panel<T>(string id)
+        {
+            LoadAddIns();
+            return (T)AddInTree.BuildItems<DialogPanelDescriptor>("/SharpDevelop/Dialogs/OptionsDialog", null).Single(d => d.ID == id).DialogPanel;
         }
 
         public static T Find<T>(Control parent, Func<T, bool> match) where T : Control
@@ -257,7 +262,9 @@ namespace Tests.Shooter
             form.Name = "tree" + Guid.NewGuid().ToString("N");
             form.Location = "博客";
             CacheManager<WebForm>.Instance.Save(form);
-            TreeView tree = Shooter.Find<TreeView>(new WebFormTreePad().Control, t => true);
+            Shooter.LoadAddIns();
+            PadDescriptor pad = AddInTree.BuildItems<PadDescriptor>("/SharpDevelop/Workbench/Pads", null).Single(p => p.Class == typeof(WebFormTreePad).FullName);
+            TreeView tree = Shooter.Find<TreeView>(pad.PadContent.Control, t => true);
             Assert.Equal(form.Name, tree.Nodes["博客"].Nodes[form.ID].Text);
             CacheManager<WebForm>.Instance.Remove(form);
         }
@@ -315,6 +322,15 @@ namespace Tests.Shooter
         }
 
         [Fact]
+        public void BlockWithoutEndMarkRunsToTheEndAndAMissingEndMarkGivesNothing()
+        {
+            HtmlBlockLocation open = new HtmlBlockLocation { StartWith = "<p>" };
+            Assert.Equal("<p>tail</p>", open.GetBlock("<b>x</b><p>tail</p>"));
+            HtmlBlockLocation missing = new HtmlBlockLocation { StartWith = "<p>", EndWith = "</div>" };
+            Assert.Equal("", missing.GetBlock("<p>tail</p>"));
+        }
+
+        [Fact]
         public void TagGetterEditorCancelKeepsTheGetter()
         {
             HtmlTagDataGetter getter = new HtmlTagDataGetter { TagLocation = "id|a", AttributeName = "href", FieldName = "link" };
@@ -336,7 +352,7 @@ namespace Tests.Shooter
         public void RunnerOptionsAreStored()
         {
             int old = WebRunnerOption.Instance.LoginTimeout;
-            WebRunnerOptionPanel panel = new WebRunnerOptionPanel();
+            WebRunnerOptionPanel panel = Shooter.Panel<WebRunnerOptionPanel>("WebRunnerOptions");
             panel.LoadPanelContents();
             Assert.Equal(old.ToString(), panel.Get<TextBox>("LoginTimeout").Text);
             panel.Get<TextBox>("LoginTimeout").Text = "1234";
@@ -349,7 +365,7 @@ namespace Tests.Shooter
         [Fact]
         public void SecurityOptionsAreStored()
         {
-            SecurityOptionPanel panel = new SecurityOptionPanel();
+            SecurityOptionPanel panel = Shooter.Panel<SecurityOptionPanel>("SecurityOptions");
             panel.LoadPanelContents();
             Assert.False(panel.Get<CheckBox>("LocalLicense").Checked);
             panel.Get<CheckBox>("LocalLicense").Checked = true;
