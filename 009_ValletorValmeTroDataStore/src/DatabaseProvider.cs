@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using Valletor.ValmeTro.Core;
+using Lorveto.RapidDevelopSuit.Utilities;
 using Lorveto.RapidDevelopSuit.SqlEngine;
+using DataSource = Lorveto.RapidDevelopSuit.SqlEngine.DataSource;
 
 using ICSharpCode.Core;
 
@@ -238,8 +240,8 @@ namespace Valletor.ValmeTro.DataStore
 			
 			Entity entity = this.GetEntity(table);
 			
-			// Rows of tables with no mapped entity are cancelled.
-			if(entity==null){
+			// Rows of tables with no mapped entity, or not marked to be saved, are cancelled.
+			if(entity==null || !saveToDbTables.Contains(entity.Table)){
 				context.Cancel = true;
 				return ;
 			}
@@ -295,7 +297,7 @@ namespace Valletor.ValmeTro.DataStore
 				selBuilder.SetWhereClause(WhereBuilder.ToWhereString(columns.ToArray(),paras.ToArray()));
 				
 				try{
-					int count= (int)this.adoHelper.ExecuteScalar(selBuilder.ToSqlString());
+					int count= Convert.ToInt32(this.adoHelper.ExecuteScalar(selBuilder.ToSqlString()));
 					
 					if(count>0){
 						return true;

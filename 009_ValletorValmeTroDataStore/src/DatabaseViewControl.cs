@@ -4,6 +4,7 @@ using System.Data;
 using System.IO;
 using System.Windows.Forms;
 using Valletor.ValmeTro.Core;
+using Lorveto.RapidDevelopSuit.Utilities;
 using Lorveto.RapidDevelopSuit.SqlEngine;
 
 namespace Valletor.ValmeTro.DataStore

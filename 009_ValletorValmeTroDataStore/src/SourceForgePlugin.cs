@@ -9,7 +9,6 @@ using Valletor.ValmeTro.Core;
 using Valletor.ValmeTro.DataStore;
 using HtmlAgilityPack;
 using Lorveto.RapidDevelopSuit.SqlEngine;
-using Valletor.ValmeTro.WebExtractor.Core.Handler;
 namespace Valletor.ValmeTro.DataStore {
 	/// <summary>
 	/// Hooks into row insertion: adds a mirror link to each download row and splits each new

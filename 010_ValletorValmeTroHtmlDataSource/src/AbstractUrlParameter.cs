@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Valletor.ValmeTro.Core;
+using Lorveto.RapidDevelopSuit.Utilities;
 
 namespace Valletor.ValmeTro.HtmlDataSource
 {

@@ -3,6 +3,7 @@ using ICSharpCode.Core;
 using ICSharpCode.SharpDevelop.Dom;
 using ICSharpCode.SharpDevelop.Gui;
 using Valletor.ValmeTro.Core;
+using Lorveto.RapidDevelopSuit.Utilities;
 
 namespace Valletor.ValmeTro.HtmlDataSource
 {
@@ -106,7 +107,18 @@ namespace Valletor.ValmeTro.HtmlDataSource
 	{
 		public override void Run()
 		{
-			
+			HtmlPage page = this.Owner as HtmlPage;
+			if( page != null )
+			{
+				string name = MessageService.ShowInputBox(StringParser.Parse("${res:_ValmeTro.Workspace.Message.Input}"), StringParser.Parse("${res:_ValmeTro.Core.Messages.ShowInputBox.AddTagBlock}"), "");
+				if( name != null )
+				{
+					HtmlXmlBlock block = new HtmlXmlBlock();
+					block.Name = name;
+					page.addChild(block);
+					Workspace.Instance.addNode(page, block);
+				}
+			}
 		}
 	}
 	public class RenameBlockCommand : AbstractMenuCommand

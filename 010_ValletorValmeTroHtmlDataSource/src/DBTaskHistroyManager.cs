@@ -1,12 +1,14 @@
 using System;
 using Valletor.ValmeTro.Core;
 using Lorveto.RapidDevelopSuit.SqlEngine;
+using Valletor.ValmeTro.DataStore;
+using DataSource = Lorveto.RapidDevelopSuit.SqlEngine.DataSource;
 
 namespace Valletor.ValmeTro.HtmlDataSource
 {
 	/// <summary>
 	/// Stores per-task fetch history in its own table, one row per Add with url and content
-	/// columns.
+	/// columns, in the database of the task's database provider.
 	/// </summary>
 	public class DBTaskHistroyManager : Valletor.ValmeTro.Core.AbstractTaskHistroyManager
 	{
@@ -19,7 +21,12 @@ namespace Valletor.ValmeTro.HtmlDataSource
 		public DBTaskHistroyManager(Valletor.ValmeTro.Core.Task task)
 		{
 			this.task = task;
-			dsItem = XmlSerializationHelper.DeserializeObject<DataSourceItem>("c:\\ds.xml");
+			foreach(Node child in task.Children){
+				if(child is DatabaseProvider){
+					dsItem = ((DatabaseProvider)child).DataSourceItem;
+					break;
+				}
+			}
 			dataSource = dsItem.GetDataSource();
 			adoHelper = new AdoSqlHelper(dataSource);
 			// Table creation runs on every construction; a failure, such as the table already
@@ -82,9 +89,7 @@ namespace Valletor.ValmeTro.HtmlDataSource
 			selBuilder.SetSelectClause("count(*)");
 			selBuilder.SetWhereClause(WhereBuilder.ToWhereString(new string[]{entity.Properties[0].ColumnName},new Parameter("url",entity.Properties[0].SqlType,item)));
 			try{
-				// The count is cast straight to int, so a provider returning another numeric type
-				// lands in the catch and reports false.
-				int value = (int)adoHelper.ExecuteScalar(selBuilder.ToSqlString());
+				int value = Convert.ToInt32(adoHelper.ExecuteScalar(selBuilder.ToSqlString()));
 				if(value>0) return true;
 			}				
 			catch(Exception ex){

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Valletor.ValmeTro.Core;
+using Lorveto.RapidDevelopSuit.Utilities;
 
 namespace Valletor.ValmeTro.HtmlDataSource
 {
@@ -54,17 +55,18 @@ namespace Valletor.ValmeTro.HtmlDataSource
 		
 		public HtmlPage NewInstance()
 		{
-			return null;
+			return (HtmlPage)Activator.CreateInstance(GetType());
 		}
 		
 		/// <summary>
-		/// Only sub-pages are exposed as children; blocks are kept in Blocks and not listed here.
+		/// Blocks first, then sub-pages.
 		/// </summary>
 		[System.Xml.Serialization.XmlIgnore]
 		public Node[] Children {
 			get
 			{
 				List<Node> nodes = new List<Node>();
+				nodes.AddRange(this.blocks.ToArray());
 				nodes.AddRange(this.subPages.ToArray());
 				return nodes.ToArray();
 			}
@@ -202,9 +204,15 @@ namespace Valletor.ValmeTro.HtmlDataSource
 			}
 		}
 
+		/// <summary>
+		/// Fetches the sample page into Content and saves the task that holds the page.
+		/// </summary>
 		public void GetData()
 		{
-			
+			Content = GetDataReader().getContent(SampleUrl, Encoding);
+			Task task = GetParent<Task>();
+			if(task != null)
+				task.Save();
 		}
 		
 		/// <summary>

@@ -4,6 +4,7 @@ namespace Valletor.ValmeTro.HtmlDataSource
     using System.Collections.Generic;
     using System.Xml.Serialization;
     using Valletor.ValmeTro.Core;
+    using HtmlBlockLocation = Valletor.SharpShooter.Core.HtmlBlockLocation;
 
     /// <summary>
     /// Abstract base for one block of a page. Subclasses find their region in the HTML, turn it

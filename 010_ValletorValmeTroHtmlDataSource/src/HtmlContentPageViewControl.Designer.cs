@@ -198,6 +198,7 @@ namespace Valletor.ValmeTro.HtmlDataSource
 			this.btnImport.TabIndex = 26;
 			this.btnImport.Text = "${res:_ValmeTro.Dialog.Import}";
 			this.btnImport.UseVisualStyleBackColor = true;
+			this.btnImport.Click += new System.EventHandler(this.BtnImportClick);
 			// 
 			// label1
 			// 
@@ -492,7 +493,7 @@ namespace Valletor.ValmeTro.HtmlDataSource
 			this.文本标记快ToolStripMenuItem.Name = "文本标记快ToolStripMenuItem";
 			this.文本标记快ToolStripMenuItem.Size = new System.Drawing.Size(532, 22);
 			this.文本标记快ToolStripMenuItem.Text = "${res:_ValmeTro.Dialog.HtmlDataSource.HtmlContentPageViewControl.menu.2}";
-			this.文本标记快ToolStripMenuItem.Click += new System.EventHandler(this.BtnAddXmlBlockClick);
+			this.文本标记快ToolStripMenuItem.Click += new System.EventHandler(this.BtnAddTagBlockClick);
 			// 
 			// 复制ToolStripMenuItem
 			// 

@@ -12,6 +12,7 @@ using ICSharpCode.TextEditor;
 using ICSharpCode.TextEditor.Actions;
 using ICSharpCode.TextEditor.Document;
 using Valletor.ValmeTro.Core;
+using Lorveto.RapidDevelopSuit.Utilities;
 namespace Valletor.ValmeTro.HtmlDataSource
 {
 	public partial class HtmlContentPageViewControl : UserControl, IViewControl, ITextEditorControlProvider
@@ -131,6 +132,23 @@ namespace Valletor.ValmeTro.HtmlDataSource
 			if (lbUrls.SelectedItem != null)
 			{
 				lbUrls.Items.Remove(this.lbUrls.SelectedItem);
+				this.viewContent.IsDirty = true;
+			}
+		}
+
+		/// <summary>
+		/// Adds the URL templates of a text file, one per line; blank lines are skipped.
+		/// </summary>
+		void BtnImportClick(object sender, EventArgs e)
+		{
+			OpenFileDialog dialog = new OpenFileDialog();
+			if (dialog.ShowDialog() == DialogResult.OK)
+			{
+				foreach (string line in System.IO.File.ReadAllLines(dialog.FileName))
+				{
+					if (line.Trim() != "")
+						this.lbUrls.Items.Add(line.Trim());
+				}
 				this.viewContent.IsDirty = true;
 			}
 		}

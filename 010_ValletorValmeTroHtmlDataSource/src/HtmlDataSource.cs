@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Valletor.ValmeTro.Core;
+using Lorveto.RapidDevelopSuit.Utilities;
 using System.Xml.Serialization;
 using ICSharpCode.Core;
 using System.Diagnostics;
@@ -100,7 +101,21 @@ namespace Valletor.ValmeTro.HtmlDataSource
             LoggingService.Debug("load datasource content:\r\n" + content);
             StringBuilder sb = new StringBuilder(content);
             HtmlDataSource row = XmlSerializationHelper.DeserializeObject<HtmlDataSource>(sb);
+            SetParents(row);
             return row;
+        }
+
+        /// <summary>
+        /// Parent links are not serialized: set them again down the tree of pages and blocks.
+        /// </summary>
+        static void SetParents(IFolder folder)
+        {
+            foreach (Node child in folder.Children)
+            {
+                child.Parent = folder;
+                if (child is IFolder)
+                    SetParents((IFolder)child);
+            }
         }
 
         /// <summary>

@@ -83,7 +83,7 @@ namespace Valletor.ValmeTro.HtmlDataSource
 					HtmlBlock block=page.GetBlock(name.Trim());
 					
 					// Blocks that failed or are missing do not take part in the row count check.
-					if(blockDataList.ContainsKey(block))
+					if(block!=null && blockDataList.ContainsKey(block))
 					{
 						if(firstItem)
 						{
@@ -115,6 +115,8 @@ namespace Valletor.ValmeTro.HtmlDataSource
 					string name=blockName;
 					
 					HtmlBlock block=page.GetBlock(name.Trim());
+					if(block==null)
+						continue;
 					
 					// The table name comes from the last block in the entry, even one without
 					// data.

@@ -4,6 +4,7 @@ namespace Valletor.ValmeTro.HtmlDataSource
     using System.Text;
 
     using Valletor.ValmeTro.Core;
+    using Lorveto.RapidDevelopSuit.Utilities;
 
     public class HtmlTagBlock : HtmlBlock
     {
@@ -13,10 +14,35 @@ namespace Valletor.ValmeTro.HtmlDataSource
             this.control = new HtmlTagBlockControl();
         }
        
+        /// <summary>
+        /// Row i holds the i-th value of every item; the item with the most values sets the row
+        /// count.
+        /// </summary>
         public override List<Dictionary<string, string>> GetData(ThreadContext context,string content, List<HtmlBlockItem> blockItems)
         {
             string block = Location.GetBlock(content);
-            return new List<Dictionary<string, string>>();
+            List<Dictionary<string, string>> result = new List<Dictionary<string, string>>();
+            if (block == null)
+                return result;
+            List<List<string>> values = new List<List<string>>();
+            int count = 0;
+            foreach (HtmlBlockItem item in blockItems)
+            {
+                List<string> itemValues = item.GetFieldData(block, null, false, context);
+                values.Add(itemValues);
+                count = System.Math.Max(count, itemValues.Count);
+            }
+            for (int i = 0; i < count; i++)
+            {
+                Dictionary<string, string> row = BuildRow(context);
+                for (int j = 0; j < blockItems.Count; j++)
+                {
+                    if (i < values[j].Count)
+                        row[blockItems[j].Fieldname] = values[j][i];
+                }
+                result.Add(row);
+            }
+            return result;
         }
 
         public override IBlockViewControl GetViewControl()

@@ -1,10 +1,11 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
+using Valletor.ValmeTro.Core;
 
 namespace Valletor.ValmeTro.HtmlDataSource
 {
 	/// <summary>
-	/// Tag-based field; it never yields values, so blocks using it add no rows from this item.
+	/// Tag-based field: its values are the texts between BeginTag and EndTag.
 	/// </summary>
 	public class HtmlTagBlockItem:HtmlBlockItem
 	{
@@ -30,9 +31,33 @@ namespace Valletor.ValmeTro.HtmlDataSource
 			endTag="";
 		}
 		
+		/// <summary>
+		/// Every text between a BeginTag and the next EndTag, in order, each passed through
+		/// ProcessorList.
+		/// </summary>
 		public override List<string> GetFieldData(string blockContent, string xpathRoot,bool contentIsXml,ThreadContext context)
 		{
-			return new List<string>();
+			List<string> values = new List<string>();
+			if(string.IsNullOrEmpty(endTag))
+				return values;
+			int pos = 0;
+			int start;
+			while((start = blockContent.IndexOf(beginTag, pos)) >= 0)
+			{
+				start += beginTag.Length;
+				int end = blockContent.IndexOf(endTag, start);
+				if(end < 0)
+					break;
+				string value = blockContent.Substring(start, end - start);
+				foreach(IStringProcessor processor in ProcessorList)
+				{
+					if(processor != null)
+						value = processor.Process(value, context.Parameters);
+				}
+				values.Add(value);
+				pos = end + endTag.Length;
+			}
+			return values;
 		}
 	}
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Xml;
 using ICSharpCode.Core;
 using Valletor.ValmeTro.Core ;
+using Lorveto.RapidDevelopSuit.Utilities;
 using System.Text;
 namespace Valletor.ValmeTro.HtmlDataSource
 {

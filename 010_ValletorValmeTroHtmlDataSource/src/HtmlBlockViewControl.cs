@@ -1,0 +1,29 @@
+using System.Windows.Forms;
+using Valletor.ValmeTro.Core;
+
+namespace Valletor.ValmeTro.HtmlDataSource
+{
+	/// <summary>
+	/// Holds a block's own editor in the block document; saving writes it back and saves the task.
+	/// </summary>
+	public class HtmlBlockViewControl : UserControl
+	{
+		HtmlBlockViewContent viewContent;
+
+		public HtmlBlockViewControl(HtmlBlockViewContent viewContent)
+		{
+			this.viewContent = viewContent;
+			IBlockViewControl bvc = viewContent.Block.GetViewControl();
+			bvc.LoadBlock(viewContent.Block, viewContent.Block.ParentPage);
+			bvc.OnPropertyChanged += delegate { viewContent.IsDirty = true; };
+			bvc.Control.Dock = DockStyle.Fill;
+			Controls.Add(bvc.Control);
+		}
+
+		public void Save()
+		{
+			viewContent.Block.GetViewControl().SaveBlock();
+			viewContent.Block.ParentPage.GetParent<Task>().Save();
+		}
+	}
+}

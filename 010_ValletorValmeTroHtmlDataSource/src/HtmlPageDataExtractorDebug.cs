@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace Valletor.ValmeTro.HtmlDataSource
+{
+	/// <summary>
+	/// Switch for dumping what the extractor gets and makes for the listed pages into files.
+	/// </summary>
+	public class HtmlPageDataExtractorDebug
+	{
+		static readonly HtmlPageDataExtractorDebug instance = new HtmlPageDataExtractorDebug();
+		bool enableDebug;
+		List<string> pageIDList = new List<string>();
+		string folder = Path.GetTempPath();
+
+		public static HtmlPageDataExtractorDebug Instance {
+			get { return instance; }
+		}
+
+		public bool EnableDebug {
+			get { return enableDebug; }
+			set { enableDebug = value; }
+		}
+
+		public List<string> PageIDList {
+			get { return pageIDList; }
+		}
+
+		public string Folder {
+			get { return folder; }
+			set { folder = value; }
+		}
+
+		public string NewFilename(string pageId)
+		{
+			return Path.Combine(folder, pageId + "_" + DateTime.Now.Ticks + ".txt");
+		}
+	}
+}
