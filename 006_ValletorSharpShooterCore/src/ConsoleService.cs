@@ -1,10 +1,11 @@
 using System;
+using ICSharpCode.SharpDevelop.Gui;
 
 namespace Valletor.ValmeTro.Core
 {
 	/// <summary>
 	/// The shared output console: each line is printed under its category ("日志" for the web-form
-	/// runner's log).
+	/// runner's log), on the standard output and in the workbench's output pad once it is open.
 	/// </summary>
 	public class ConsoleService
 	{
@@ -16,7 +17,11 @@ namespace Valletor.ValmeTro.Core
 
 		public void PrintLine(string category, string line)
 		{
-			Console.WriteLine("[" + category + "] " + line);
+			string text = "[" + category + "] " + line;
+			Console.WriteLine(text);
+			if (CompilerMessageView.Instance != null) {
+				CompilerMessageView.Instance.AppendLine(text);
+			}
 		}
 	}
 }
