@@ -1,0 +1,356 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Threading;
+using ICSharpCode.Core;
+using ICSharpCode.Core.Services;
+using ICSharpCode.SharpZipLib.Zip;
+using Lorveto.RapidDevelopSuit.Utilities;
+using Valletor.ValmeTro.Core;
+using Xunit;
+
+namespace Tests.Core
+{
+    // Answers the message boxes the commands show: input boxes with Input, questions with Answer.
+    class ScriptedMessages : IMessageService
+    {
+        public string Input;
+        public bool Answer = true;
+        public readonly List<string> Shown = new List<string>();
+        public void ShowError(string message) { Shown.Add(message); }
+        public void ShowException(Exception ex, string message) { Shown.Add(message + ex); }
+        public void ShowWarning(string message) { Shown.Add(message); }
+        public bool AskQuestion(string question, string caption) { Shown.Add(question); return Answer; }
+        public string ShowInputBox(string caption, string dialogText, string defaultValue) { Shown.Add(dialogText + defaultValue); return Input; }
+        public void ShowMessage(string message, string caption) { Shown.Add(message); }
+    }
+
+    // Serves the files the test puts under a path, on 127.0.0.1.
+    class FileServer : IDisposable
+    {
+        readonly HttpListener listener = new HttpListener();
+        public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
+        public readonly string Address;
+
+        public FileServer()
+        {
+            int port = new Random().Next(20000, 40000);
+            Address = "http://127.0.0.1:" + port + "/plugin/";
+            listener.Prefixes.Add(Address);
+            listener.Start();
+            new Thread(Run) { IsBackground = true }.Start();
+        }
+
+        void Run()
+        {
+            while (true) {
+                HttpListenerContext c;
+                try { c = listener.GetContext(); } catch { return; }
+                byte[] body;
+                c.Response.StatusCode = Files.TryGetValue(c.Request.Url.AbsolutePath, out body) ? 200 : 404;
+                body = body ?? new byte[0];
+                c.Response.ContentLength64 = body.Length;
+                c.Response.OutputStream.Write(body, 0, body.Length);
+                c.Response.Close();
+            }
+        }
+
+        public void Dispose() { listener.Close(); }
+    }
+
+    static class Core
+    {
+        static bool loaded;
+
+        // core's .addin (copied beside the tests): string processors and the strings of the commands.
+        public static void LoadAddIn()
+        {
+            if (loaded) return;
+            loaded = true;
+            AddInTree.InsertAddIn(AddIn.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ValmeTro.Core.addin")));
+        }
+
+        public static ScriptedMessages Messages(string input)
+        {
+            ScriptedMessages m = new ScriptedMessages { Input = input };
+            ServiceManager.Instance.MessageService = m;
+            return m;
+        }
+
+        // Empties the store of T (a type only these tests keep) and reloads it.
+        public static void Clear<T>() where T : Locatable
+        {
+            foreach (string f in Directory.GetFiles(CacheManager<T>.Instance.Root)) File.Delete(f);
+            CacheManager<T>.Instance.Reload();
+        }
+    }
+
+    [DontEncoding]
+    public class PlainNote : Locatable
+    {
+        public string Text;
+    }
+
+    public class SecretNote : Locatable
+    {
+        public string Text;
+    }
+
+    [Collection("Core")]
+    public class CacheManagerTests
+    {
+        [Fact]
+        public void ItemsAreSavedEncryptedAndReloaded()
+        {
+            SecretNote note = new SecretNote { Text = "秘密" };
+            CacheManager<SecretNote>.Instance.Save(note);
+            string file = Path.Combine(CacheManager<SecretNote>.Instance.Root, note.ID + ".xml");
+            Assert.DoesNotContain("秘密", File.ReadAllText(file));
+
+            CacheManager<SecretNote>.Instance.Reload();
+            Assert.Equal("秘密", CacheManager<SecretNote>.Instance.GetItem(note.ID).Text);
+        }
+
+        [Fact]
+        public void DontEncodingTypesAreSavedAsPlainXml()
+        {
+            PlainNote note = new PlainNote { Text = "明文" };
+            CacheManager<PlainNote>.Instance.Save(note);
+            Assert.Contains("明文", File.ReadAllText(Path.Combine(CacheManager<PlainNote>.Instance.Root, note.ID + ".xml")));
+        }
+
+        [Fact]
+        public void ItemSavedWithoutLocationIsListedAtTheRoot()
+        {
+            SecretNote note = new SecretNote { Text = "root" };
+            CacheManager<SecretNote>.Instance.Save(note);
+            Assert.Contains(note, CacheManager<SecretNote>.Instance.GetAll(""));
+        }
+    }
+
+    [Collection("Core")]
+    public class LicenceTests
+    {
+        [Fact]
+        public void UserCodeIsShownWithTheAgentCode()
+        {
+            Core.Clear<AgentInfo>();
+            new AgentInfo { AgentCode = "A01" }.Save();
+            UserAuth.currentID = "DEVICE";  // System.Management (WMI) is not implemented in Mono
+            ScriptedMessages m = Core.Messages(null);
+            new ViewUserCodeCommand().Run();
+            Assert.Contains("编码：DEVICE|A01", m.Shown);
+        }
+
+        [Fact]
+        public void OldUserCodeIsShown()
+        {
+            UserAuth.currentOldID = "OLDDEVICE";  // System.Management (WMI) is not implemented in Mono
+            ScriptedMessages m = Core.Messages(null);
+            new ViewUserCodeOldCommand().Run();
+            Assert.Contains("编码：OLDDEVICE", m.Shown);
+        }
+
+        [Fact]
+        public void ImportedLicenceTagIsSavedEncrypted()
+        {
+            Core.Clear<LicenseTag>();
+            Core.Messages("TAG-1");
+            new ImportLicenseTagCommand().Run();
+            Core.Messages("TAG-2");
+            new ImportLicenseTagCommand().Run();
+
+            CacheManager<LicenseTag>.Instance.Reload();
+            Assert.Single(CacheManager<LicenseTag>.Instance.GetAll());
+            Assert.Equal("TAG-2", LicenseTag.DefaultTag.Tag);
+            Assert.DoesNotContain("TAG-2", File.ReadAllText(Path.Combine(CacheManager<LicenseTag>.Instance.Root, LicenseTag.DefaultTag.ID + ".xml")));
+        }
+
+        [Fact]
+        public void LicenceIsRefusedWithoutAStoredLicence()
+        {
+            Core.Clear<SharpLicense>();
+            UserAuth.currentID = "DEVICE";
+            Assert.False(SharpLicenseService.ValidateLicence("plugin-a", true));
+        }
+
+        [Fact]
+        public void WrongStoredLicenceIsRefused()
+        {
+            Core.Clear<SharpLicense>();
+            UserAuth.currentID = "DEVICE";
+            CacheManager<SharpLicense>.Instance.Save(new SharpLicense { PluginID = "plugin-a", LicenseCode = SharpLicense.GetLicenseCode("OTHERDEVICE", "plugin-a") });
+            Assert.False(SharpLicenseService.ValidateLicence("plugin-a", true));
+        }
+
+        [Fact]
+        public void LicenceServiceRefuses()
+        {
+            ValmeTro.AuthService.AuthServiceStandIn service = new ValmeTro.AuthService.AuthServiceStandIn("http://127.0.0.1:28731/");
+            service.Start();
+            try {
+                PropertyService.Set("ValmeTro.AuthService.Url", "http://127.0.0.1:28731/AuthService.asmx");
+                UserAuth.currentID = "DEVICE";
+                Assert.Null(new Valletor.ValmeTro.Core.WebService.AuthService().GetLicence("DEVICE", "plugin-a"));
+                Assert.False(SharpLicenseService.ValidateLicence("plugin-a", false));
+            } finally {
+                service.Stop();
+            }
+        }
+    }
+
+    [Collection("Core")]
+    public class PluginTests
+    {
+        [Fact]
+        public void PluginListIsFetchedAndAPackageInstalled()
+        {
+            Task packaged = new Task("来自插件包的任务");
+            MemoryStream zip = new MemoryStream();
+            using (ZipOutputStream zs = new ZipOutputStream(zip)) {
+                zs.PutNextEntry(new ZipEntry("task.xml"));
+                byte[] xml = Encoding.UTF8.GetBytes(XmlSerializationHelper.SerializeObject(packaged));
+                zs.Write(xml, 0, xml.Length);
+            }
+            PluginList list = new PluginList();
+            PluginItem item = new PluginItem { Name = "任务包", PluginType = PluginType.Package };
+            list.Items.Add(item);
+
+            using (FileServer server = new FileServer()) {
+                server.Files["/plugin/pluginlist.xml"] = Encoding.UTF8.GetBytes(XmlSerializationHelper.SerializeObject(list));
+                server.Files["/plugin/" + item.ID + ".rar"] = zip.ToArray();
+                PropertyService.Set("ValmeTro.PluginService.Url", server.Address);
+                ScriptedMessages m = Core.Messages(null);
+
+                PluginManagerForm form = new PluginManagerForm();
+                form.Show();
+                form.UpdateList();
+                ListViewItemFor(form, item.ID).Selected = true;
+                form.SetupSelected();
+                form.Close();
+                Assert.Equal("插件安装完成，重新启动后生效。", string.Join("\n", m.Shown.ToArray()));
+            }
+
+            Assert.Contains(item.ID, PluginService.PluginList.SetupItems);
+            Assert.Contains(Array.ConvertAll(Workspace.Instance.Children, n => n.ID), id => id == packaged.ID);
+        }
+
+        static System.Windows.Forms.ListViewItem ListViewItemFor(PluginManagerForm form, string id)
+        {
+            foreach (System.Windows.Forms.ListViewItem lvi in form.Plugins.Items)
+                if (((PluginItem)lvi.Tag).ID == id) return lvi;
+            throw new Exception("plugin not listed");
+        }
+
+        [Fact]
+        public void PluginMakerWritesThePluginList()
+        {
+            string file = Path.GetTempFileName();
+            PluginMakerForm maker = new PluginMakerForm();
+            PluginItem item = new PluginItem { Name = "新插件", Version = "1.0" };
+            maker.AddItem(item);
+            maker.SaveTo(file);
+
+            PluginList list = XmlSerializationHelper.DeserializeObject<PluginList>(file);
+            Assert.Equal("新插件", list[item.ID].Name);
+        }
+
+        [Fact]
+        public void ProductMakerWritesTheProductList()
+        {
+            string file = Path.GetTempFileName();
+            ProductMakerForm maker = new ProductMakerForm();
+            ProductItem item = new ProductItem { Name = "新产品" };
+            maker.AddItem(item);
+            maker.SaveTo(file);
+
+            ProductMakerForm reopened = new ProductMakerForm();
+            reopened.OpenFrom(file);
+            reopened.SaveTo(file);
+            Assert.Equal("新产品", XmlSerializationHelper.DeserializeObject<ProductList>(file)[item.ID].Name);
+        }
+    }
+
+    [Collection("Core")]
+    public class WorkspaceTests
+    {
+        [Fact]
+        public void NewTaskIsAddedAndSavedAndRemoveTaskDeletesIt()
+        {
+            Core.LoadAddIn();
+            Core.Messages("采集任务");
+            new NewTaskCommand { Owner = Workspace.Instance }.Run();
+            Task task = (Task)Array.Find(Workspace.Instance.Children, n => n.Name == "采集任务");
+            Assert.NotNull(CacheManager<Task>.Instance.GetItem(task.ID));
+
+            Core.Messages(null);
+            new RemoveTaskCommand { Owner = task }.Run();
+            Assert.DoesNotContain(task, Workspace.Instance.Children);
+            Assert.Null(CacheManager<Task>.Instance.GetItem(task.ID));
+        }
+
+        [Fact]
+        public void TablesAreAddedRenamedAndRemoved()
+        {
+            Core.LoadAddIn();
+            Task task = new Task("表");
+            Core.Messages("Items");
+            new NewTableCommand { Owner = task.DataSet }.Run();
+            Table table = task.DataSet["Items"];
+            Assert.NotNull(task.DataSet.DataSet.Tables["Items"]);
+
+            Core.Messages("Goods");
+            new RenameTableCommand { Owner = table }.Run();
+            Assert.Same(table, task.DataSet["Goods"]);
+            Assert.NotNull(task.DataSet.DataSet.Tables["Goods"]);
+
+            Core.Messages(null);
+            new RemoveTableCommand { Owner = table }.Run();
+            Assert.Empty(task.DataSet.Tables);
+            Assert.Empty(task.DataSet.DataSet.Tables);
+        }
+
+        [Fact]
+        public void ColumnIsRenamedAndAClashingNameRefused()
+        {
+            Core.LoadAddIn();
+            Task task = new Task("列");
+            Table table = task.DataSet.AddTable("T");
+            Column a = new Column { Name = "a" };
+            table.addChild(a);
+            table.addChild(new Column { Name = "b" });
+
+            Core.Messages("title");
+            new RenameColumnCommand { Owner = a }.Run();
+            Assert.Equal("title", task.DataSet.DataSet.Tables["T"].Columns[0].ColumnName);
+
+            ScriptedMessages m = Core.Messages("b");
+            new RenameColumnCommand { Owner = a }.Run();
+            Assert.Equal("title", a.Name);
+            Assert.Contains("修改列名失败：列不存在或新名字已被使用。", m.Shown);
+        }
+
+        [Fact]
+        public void TaskKeepsItsTablesWhenSavedAndReloaded()
+        {
+            Task task = new Task("保存");
+            task.DataSet.AddTable("T").addChild(new Column { Name = "c" });
+            task.Save();
+            CacheManager<Task>.Instance.Reload();
+            Task reloaded = CacheManager<Task>.Instance.GetItem(task.ID);
+            Assert.Equal("c", reloaded.DataSet["T"].Columns[0].Name);
+            CacheManager<Task>.Instance.Remove(reloaded);
+        }
+
+        [Fact]
+        public void InnerTextProcessorIsFoundByItsContentAndStripsTags()
+        {
+            Core.LoadAddIn();
+            IStringProcessor prototype = StringProcesserFactory.Instance.Processers["获取InnerText"];
+            IStringProcessor processor = StringProcesserFactory.Instance.GetProcessorByContent(prototype.ID + "|" + prototype.NewInstance().Serialize());
+            Assert.Equal("价格 100 元 & 运费", processor.Process("<b>价格</b> 100 元 &amp; <i>运费</i>", new List<string>()));
+        }
+    }
+}
