@@ -83,7 +83,7 @@ namespace Valletor.ValmeTro.SmartCollector
 			var body = page.DocumentNode.SelectSingleNode("//body");
 			NewsDocument doc = new NewsDocument();
 			doc.Url = link.Url;
-			doc.Title = HttpService.ExtractTitle(html);
+			doc.Title = HttpService.ExtractTitle(html).Trim();
 			if (string.IsNullOrEmpty(doc.Title))
 				doc.Title = link.Name;
 			doc.Content = (body ?? page.DocumentNode).InnerHtml.Trim();

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ICSharpCode.Core;
 
 namespace Valletor.ValmeTro.SmartCollector
 {
@@ -90,9 +89,6 @@ namespace Valletor.ValmeTro.SmartCollector
 			return ReplaceKeyword(content, this.HotwordItems);
 		}
 
-		/// <summary>
-		/// Returns content; nothing in this method assigns a new value to it.
-		/// </summary>
 		public string ReplaceKeyword(string content, List<HotwordItem> items)
 		{
 			List<string> lstKey = new List<string>();
@@ -163,6 +159,18 @@ namespace Valletor.ValmeTro.SmartCollector
 
 						} while (TotalCount > LimitKeywordNum);
 					} ///Loop 直到总替换次数 <= 单篇文章最大关键词替换次数限制  "--------> 重复替换终止条件结束
+
+					//把选中的关键词替换为链接
+					List<string> done = new List<string>();
+					foreach (string key in Txt.Split('\r', '\n'))
+					{
+						if (key.Trim() == "" || done.Contains(key))
+							continue;
+						done.Add(key);
+						HotwordItem item = items.Find(x => x.Keyword == key);
+						var regex = new System.Text.RegularExpressions.Regex(System.Text.RegularExpressions.Regex.Escape(key), System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+						content = regex.Replace(content, item.GetLink(), SameWordOnce ? 1 : -1);
+					}
 				}
 			}
 			return content;

@@ -1,0 +1,207 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using ICSharpCode.Core;
+using ICSharpCode.Core.Services;
+using ICSharpCode.SharpDevelop.Gui;
+using Valletor.ValmeTro.SmartCollector;
+using Xunit;
+
+namespace Tests.Collector
+{
+    class CollectorMessages : IMessageService
+    {
+        public readonly List<string> Shown = new List<string>();
+        public void ShowError(string message) { Shown.Add(message); }
+        public void ShowException(Exception ex, string message) { Shown.Add(message + ex); }
+        public void ShowWarning(string message) { Shown.Add(message); }
+        public bool AskQuestion(string question, string caption) { Shown.Add(question); return true; }
+        public string ShowInputBox(string caption, string dialogText, string defaultValue) { return null; }
+        public void ShowMessage(string message, string caption) { Shown.Add(message); }
+    }
+
+    public class CollectorTests : IDisposable
+    {
+        const string Article = "<html><head><title>苹果发布新品</title></head><body><p>2026-12-01 10:00</p><p>苹果今天发布了新品。<a href=\"http://news.example/other.html\">相关</a></p></body></html>";
+        readonly CollectorServer server = new CollectorServer();
+        readonly IMessageService oldMessages = ServiceManager.Instance.MessageService;
+        readonly CollectorMessages messages = new CollectorMessages();
+
+        public CollectorTests()
+        {
+            CollectorSetting.DataFolder = Path.Combine(Path.GetTempPath(), "collector-" + Guid.NewGuid().ToString("N"));
+            ServiceManager.Instance.MessageService = messages;
+            server.Page("http://news.example/search?q=%e8%8b%b9%e6%9e%9c", "<a href=\"/article/1.html\">苹果发布新品</a> <a href=\"/about.html\">关于</a>");
+            server.Page("http://news.example/article/1.html", Article);
+        }
+
+        public void Dispose()
+        {
+            ServiceManager.Instance.MessageService = oldMessages;
+            server.Dispose();
+        }
+
+        CollectorSite Site()
+        {
+            var site = new SiteConfig { Name = "myblog", BaseUriString = "http://blog.example/xmlrpc.php", Username = "u", Password = "p", UseProxy = server.Proxy };
+            site.Columns.Add(new SiteColumn { Id = "c1", Name = "新闻", Domain = "myblog" });
+            site.SaveToDisk("m_site_" + site.ID, "m_site", CollectorSetting.SiteFolder);
+            return site;
+        }
+
+        static ColumnConfig Column()
+        {
+            return new ColumnConfig { ColumnID = "c1", ColumnName = "新闻", EntryUrl = "http://news.example/search?q={0}", Keywords = "苹果", UrlPattern = "/article/" };
+        }
+
+        static void WaitFor(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!done() && DateTime.Now < end) { Application.DoEvents(); Thread.Sleep(20); }
+        }
+
+        // Answers the first open form of type T with fill, e.g. typing into its boxes and clicking OK.
+        static void Answer<T>(Action<T> fill) where T : Form
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += delegate {
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault();
+                if (form == null) return;
+                timer.Stop();
+                fill(form);
+            };
+            timer.Start();
+        }
+
+        static void Type(Form form, string box, string text) { form.Controls.Find(box, true)[0].Text = text; }
+
+        static string Reply(string postId)
+        {
+            return "<?xml version=\"1.0\"?><methodResponse><params><param><value><string>" + postId + "</string></value></param></params></methodResponse>";
+        }
+
+        [Fact]
+        public void CollectorRunnerCollectsArticlesOfKeyword()
+        {
+            using (var runner = new CollectorRunner(Column(), Site()))
+            {
+                runner.Show();
+                runner.StartToCollect();
+                WaitFor(() => LocalDocument.Instance.Load("http://news.example/article/1.html") != null && runner.Controls.Find("btnStart", true)[0].Enabled);
+
+                NewsDocument doc = LocalDocument.Instance.Load("http://news.example/article/1.html");
+                Assert.Equal("苹果发布新品", doc.Title);
+                Assert.Equal("2026-12-01 10:00", doc.publishTime);
+                Assert.Contains("苹果今天发布了新品。相关", doc.Content);
+                Assert.Null(LocalDocument.Instance.Load("http://news.example/about.html"));
+                Assert.Equal(1, ((ListView)runner.Controls.Find("lvDocumentList", true)[0]).Items.Count);
+            }
+        }
+
+        [Fact]
+        public void EntryPageThatFailsToLoadIsReported()
+        {
+            ColumnConfig config = Column();
+            config.EntryUrl = "http://news.example/missing?q={0}";
+            var events = new List<CollectEventArgs>();
+            var context = new CollectRunnerContext { KeywordProvider = config.GetNextKeyword, KeywordsCountProvider = () => 1 };
+            Valletor.ValmeTro.SmartCollector.Collector.CollectDocuments(config, Site(), context, (s, e) => events.Add(e));
+            Assert.False(events.Single().Succeessed);
+            Assert.Contains("http://news.example/missing?q=苹果", events.Single().Message);
+        }
+
+        [Fact]
+        public void PublishColumnPostsItsArticlesByXmlRpcOnce()
+        {
+            Site();
+            server.Post = body => Reply("42");
+            NewsDocument doc = new NewsDocument { Url = "http://news.example/article/1.html", Title = "苹果发布新品", Content = "正文", SiteName = "myblog", ColumnID = "c1" };
+            LocalDocument.Instance.Save(doc);
+
+            new SiteColumn { Id = "c1", Domain = "myblog" }.PublishMe();
+            new SiteColumn { Id = "c1", Domain = "myblog" }.PublishMe();
+
+            string post = server.Posts.Single();
+            Assert.Contains("<methodName>metaWeblog.newPost</methodName>", post);
+            Assert.Contains("<string>苹果发布新品</string>", post);
+            Assert.Equal(NewsDocument.STATUS_POST_DOCUMENT, LocalDocument.Instance.Load(doc.Url).Status);
+            Assert.Equal("42", LocalDocument.Instance.Load(doc.Url).PostID);
+        }
+
+        [Fact]
+        public void PublishRefusedByEndpointFails()
+        {
+            server.Post = body => "<?xml version=\"1.0\"?><methodResponse><fault><value><struct><member><name>faultCode</name><value><int>403</int></value></member><member><name>faultString</name><value><string>用户名或密码错误</string></value></member></struct></value></fault></methodResponse>";
+            NewsDocument doc = new NewsDocument { Url = "http://news.example/article/1.html", Title = "t", Content = "c", SiteName = "myblog" };
+
+            Assert.Equal(PublishStatus.Fail, Utility.PublishDocument(Column(), Site(), doc));
+            Assert.Equal(NewsDocument.STATUS_COLLECTED, doc.Status);
+        }
+
+        [Fact]
+        public void SiteCommandsCreateEditAndShowSites()
+        {
+            WorkbenchSingleton.InitializeWorkbench();
+            var pad = new SmartCollectorPad();
+            WorkbenchSingleton.Workbench.ShowView(pad);
+
+            Answer<SiteConfigForm>(f => { Type(f, "txtName", "site1"); Type(f, "txtColumns", "新闻|http://news.example/search?q={0}|苹果"); ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick(); });
+            new NewSiteCommand().Run();
+            var sites = (ValletorResFolder)SmartCollectorPad.Workspace.Namespace.Nodes[0];
+            var node = (ValletorRes<SiteConfig>)sites.Nodes.Single(n => n.Label == "site1");
+            SiteConfig saved = SiteConfig.Load(Path.Combine(CollectorSetting.SiteFolder, node.File + ".xml"));
+            Assert.Equal("苹果", saved.Columns.Single().LoadConfig(saved).Keywords);
+
+            Answer<SiteConfigForm>(f => { Type(f, "txtName", "site2"); ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick(); });
+            new EditSiteCommand { Owner = node }.Run();
+            Assert.Equal("site2", node.Label);
+            Assert.Equal("site2", SiteConfig.Load(Path.Combine(CollectorSetting.SiteFolder, node.File + ".xml")).Name);
+
+            new ShowCollectorWorkspaceCommand { Owner = node }.Run();
+            var view = WorkbenchSingleton.Workbench.ViewContentCollection.OfType<SmartCollectorPad>().Last();
+            Assert.Equal("site2[网站工作区]", view.Title);
+            Assert.Equal("site2", ((TreeView)view.Control.Controls[0]).Nodes.Cast<TreeNode>().Single().Text);
+            Assert.Empty(messages.Shown);
+        }
+
+        [Fact]
+        public void HotwordsBecomeLinks()
+        {
+            var config = new HotwordConfig { LimitKeywordNum = 5 };
+            var group = new HotwordGroup();
+            group.AddItem(new HotwordItem("苹果", "http://a.example/"));
+            config.Groups.Add(group);
+            Assert.Equal("[苹果(http://a.example/)]发布，苹果", config.ReplaceKeyword("苹果发布，苹果"));
+        }
+
+        [Fact]
+        public void PageEncodingComesFromResponseHeader()
+        {
+            server.ContentType = "text/html; charset=gb2312";
+            server.Page("/page.html", Article);
+            Assert.Equal("gb2312", HttpService.GetPageEncoding("http://" + server.Proxy + "/page.html"));
+        }
+
+        [Fact]
+        public void CollectorStaysBehindDeviceRegistration()
+        {
+            var auth = new ValmeTro.AuthService.AuthServiceStandIn("http://127.0.0.1:28741/");
+            auth.Start();
+            try {
+                PropertyService.Set("ValmeTro.AuthService.Url", "http://127.0.0.1:28741/AuthService.asmx");
+                WorkbenchSingleton.InitializeWorkbench();
+                bool asked = false;
+                Answer<RegisterDeviceIDForm>(f => { asked = true; Type(f, "txtDeviceID", "MY-DEVICE"); ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick(); f.Close(); });
+                new CollectorCommand().Run();
+                Assert.True(asked);
+                Assert.Equal("MY-DEVICE", SmartCollectorPad.DeviceID);
+                Assert.Empty(WorkbenchSingleton.Workbench.ViewContentCollection.OfType<SmartCollectorPad>());
+            } finally {
+                auth.Stop();
+            }
+        }
+    }
+}
