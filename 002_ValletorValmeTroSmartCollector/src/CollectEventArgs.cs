@@ -9,6 +9,10 @@ namespace Valletor.ValmeTro.SmartCollector
         public NewsDocument Document;
         public ColumnConfig Column;
         public bool Succeessed;
+        public NewsDocument CollectDocument
+        {
+            get { return Document; }
+        }
         public string Message;
         public CollectEventArgs(NewsDocument doc, ColumnConfig column)
         {

@@ -288,6 +288,15 @@ namespace Valletor.ValmeTro.SmartCollector
 
 		private void ShowDraft()
 		{
+			DraftContent content = new DraftContent();
+			foreach (ListViewItem item in lvDocumentList.Items)
+			{
+				NewsDocument doc = item.Tag as NewsDocument;
+				if (doc != null && !content.Draft.Documents.Exists(d => d.Url == doc.Url))
+					content.Draft.Documents.Add(doc);
+			}
+			ContentUtil.SaveDraft(content.Draft);
+			DraftCommand.ShowDraft(content);
 		}
 
 		private void ShowDocument(NewsDocument doc)
@@ -415,7 +424,6 @@ namespace Valletor.ValmeTro.SmartCollector
 				Collector.CollectDocuments(config, site, context, OnDocument);
 				if (Settings.Default.ShowCollected)
 				{
-					// ShowDraft currently does nothing, so this setting has no visible effect.
 					this.BeginInvoke(new MethodInvoker(() => ShowDraft()));
 				}
 				// Restores Start and disables Stop when collection ends normally; after an Abort

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Valletor.ValmeTro.Core;
-using Valletor.ValmeTro.WebExtractor.Core;
 
 namespace Valletor.ValmeTro.SmartCollector
 {

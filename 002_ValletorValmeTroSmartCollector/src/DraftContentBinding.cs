@@ -12,20 +12,14 @@ namespace Valletor.ValmeTro.SmartCollector
 		
 		#region IContentBinding implementation
 		
-		/// <summary>
-		/// Claims every content, so this binding accepts anything it is asked about.
-		/// </summary>
 		public bool CanCreateContent(IContent content)
 		{
-			return true;
+			return content is DraftContent;
 		}
 		
-		/// <summary>
-		/// Returns null even though CanCreateContent accepted the content.
-		/// </summary>
 		public ITaskViewContent CreateContent(IContent content)
 		{
-			return null;
+			return new DraftViewContent(content);
 		}
 		
 		#endregion

@@ -32,9 +32,9 @@ namespace Valletor.ValmeTro.SmartCollector
 		
 		public override Control Control {
 			get {
-                // Returns null even though viewControl is declared, so the workbench gets no
-                // control to show.
-                return null;
+                if (viewControl == null)
+                    viewControl = new DraftViewControl((DraftContent)content);
+                return viewControl;
             }
 		}
 		

@@ -7,9 +7,6 @@ using System.Text;
 
 using ICSharpCode.Core;
 
-using Valletor.ValmeTro.Headlines;
-using Valletor.ValmeTro.HtmlDataSource;
-using Valletor.ValmeTro.IO;
 using System.Web;
 using HtmlAgilityPack;
 using System.Linq;
@@ -37,10 +34,9 @@ namespace Valletor.ValmeTro.SmartCollector
 			this.webBrowser.NewWindow += new System.ComponentModel.CancelEventHandler(this.webBrowser_NewWindow);
 			this.webBrowser.Navigating += new WebBrowserNavigatingEventHandler(this.webBrowser_Navigating);
 			this.content.Document += OnDocument;
-			// The keyword load is queued with BeginInvoke rather than run inline. It reaches the
-			// object overload, which fills the text box from the stored draft and then rebuilds
-			// the keyword list.
-			this.BeginInvoke(new ParameterizedThreadStart(RefreshKeywords),new object[]{null});
+			// The keyword load waits for the control to be loaded. It reaches the object overload,
+			// which fills the text box from the stored draft and then rebuilds the keyword list.
+			this.Load += delegate { RefreshKeywords(null); };
 		}
 		#endregion
 		
@@ -61,10 +57,9 @@ namespace Valletor.ValmeTro.SmartCollector
 		{
 			WebBrowser wb = (WebBrowser)sender;
 			
-			if(wb != null)
-				MessageService.ShowException(new Exception("wh"));
-			
-			 IntPtr windowHandle = wb.Handle;
+			e.Cancel = true;
+			if(wb != null && wb.StatusText.StartsWith("http"))
+				System.Diagnostics.Process.Start(wb.StatusText);
 		}
 		#endregion
 		
@@ -168,6 +163,13 @@ namespace Valletor.ValmeTro.SmartCollector
 		#endregion
 		
 		#region 搜集文章动作
+		void StartToCollect()
+		{
+			this.successed = 0;
+			this.content.Collect();
+			this.BeginInvoke(new MethodInvoker(ShowDraft));
+		}
+		
 		/// <summary>
 		/// This handles documents from both collecting and publishing, since Publish subscribes it
 		/// too. A row whose Id matches is replaced in place; an unknown Id is appended at the end.
@@ -272,6 +274,9 @@ namespace Valletor.ValmeTro.SmartCollector
 				NewsDocument doc = (NewsDocument)lv.SelectedItems[0].Tag;
 				if(doc != null)
 				{
+					this.lvDocumentList.Tag = doc;
+					doc.IsOpened = true;
+					this.webBrowser.Navigate(Utility.GenerateShowDocumentUrl(doc));
 				}
 			}
 		}
@@ -308,6 +313,7 @@ namespace Valletor.ValmeTro.SmartCollector
 				{
 					this.content.Draft.Documents.Remove(((NewsDocument)lvDocumentList.Tag));
 					this.lvDocumentList.Items.Remove(li);
+					ContentUtil.SaveDraft(this.content.Draft);
 					break;
 				}
 			}
@@ -420,11 +426,11 @@ namespace Valletor.ValmeTro.SmartCollector
 		#region 关键词保存事件
 		void btnSaveKeywords_Click(object sender, EventArgs e)
 		{
-			// A freshly loaded draft gets the edited lines as its Keywords and is saved. The draft
-			// held by content is not touched here.
-			Draft draft = ContentUtil.GetDraft();
+			// The draft held by content gets the edited lines as its Keywords and is saved.
+			Draft draft = this.content.Draft;
 			draft.Keywords = Keyword.ConvertFromLines(this.txtKeywords.Lines);
 			ContentUtil.SaveDraft(draft);
+			this.RefreshKeywords();
 		}
 		#endregion
 		
@@ -458,6 +464,7 @@ namespace Valletor.ValmeTro.SmartCollector
 			if(articledialog.ShowDialog() == DialogResult.OK)
 			{
 				this.content.Draft.Documents.Add(articledialog.Document);
+				ContentUtil.SaveDraft(this.content.Draft);
 				ListViewItem li = new ListViewItem(articledialog.Document.info.title,articledialog.Document.state);
 				li.Tag = articledialog.Document;
 				li.SubItems.Add(articledialog.Document.info.Id);
@@ -503,6 +510,7 @@ namespace Valletor.ValmeTro.SmartCollector
 				if(articledialog.ShowDialog() == DialogResult.OK)
 				{
 					RefreshDocument(this.lvDocumentList.SelectedItems[0]);
+					ContentUtil.SaveDraft(this.content.Draft);
 				}
 			}
 		}

@@ -1,5 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
+using System.Xml.Serialization;
 
 namespace Valletor.ValmeTro.SmartCollector
 {
@@ -33,6 +34,65 @@ namespace Valletor.ValmeTro.SmartCollector
 		public string ColumnID;
 		public int Status = STATUS_COLLECTED;
 		public string PostID;
+		/// <summary>
+		/// 在草稿箱中打开过
+		/// </summary>
+		public bool IsOpened;
+
+		[XmlIgnore]
+		public bool IsPublished
+		{
+			get { return Status == STATUS_POST_DOCUMENT; }
+		}
+
+		/// <summary>
+		/// 状态文字
+		/// </summary>
+		[XmlIgnore]
+		public string state
+		{
+			get { return Status == STATUS_POST_DOCUMENT ? "已发布" : Status == STATUS_RETIRED ? "已作废" : "已采集"; }
+		}
+
+		/// <summary>
+		/// 草稿箱所用的文章信息：标题、标识（地址）、时间与关键词
+		/// </summary>
+		[XmlIgnore]
+		public DocumentInfo info
+		{
+			get { return new DocumentInfo(this); }
+		}
+
+		public class DocumentInfo
+		{
+			private readonly NewsDocument doc;
+
+			public DocumentInfo(NewsDocument doc)
+			{
+				this.doc = doc;
+			}
+
+			public string title
+			{
+				get { return doc.Title; }
+				set { doc.Title = value; }
+			}
+
+			public string Id
+			{
+				get { return doc.Url; }
+			}
+
+			public string datetime
+			{
+				get { return doc.collectTime.ToString(GlobalSettings.DATETIME_FORMATTER); }
+			}
+
+			public string key
+			{
+				get { return doc.Keyword; }
+			}
+		}
 
 		/// <summary>
 		/// 去掉正文中指向来源网站的链接，只留链接文字

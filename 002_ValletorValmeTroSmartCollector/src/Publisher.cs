@@ -178,6 +178,7 @@ namespace Valletor.ValmeTro.SmartCollector
 			catch (Exception ex)
 			{
 				LoggingService.Error("发布失败：" + doc.Title + " " + ex.Message);
+				DbFactory.LogError("发布器", doc.Title + "：" + ex.Message);
 				return PublishStatus.Fail;
 			}
 		}

@@ -167,6 +167,66 @@ namespace Tests.Collector
             Assert.Empty(messages.Shown);
         }
 
+        static DraftViewControl OpenDraftBox()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Valletor.ValmeTro.SmartCollector.addin");
+            if (!AddInTree.AddIns.Any(a => a.FileName == Path.GetFullPath(file)))
+                AddInTree.InsertAddIn(AddIn.Load(file));
+            WorkbenchSingleton.InitializeWorkbench();
+            ((Form)WorkbenchSingleton.Workbench).Show();
+            return (DraftViewControl)DraftCommand.ShowDraft(new DraftContent()).Control;
+        }
+
+        static void Click(Control control, string button)
+        {
+            foreach (ToolStrip strip in control.Controls.OfType<ToolStrip>())
+                foreach (ToolStripItem item in strip.Items)
+                    if (item.Name == button) item.PerformClick();
+        }
+
+        [Fact]
+        public void DraftBoxCollectsKeywordsAndPublishes()
+        {
+            CollectControlCommands.LastCollectorSite = Site().Name;
+            new ContentSettings().SetValue(ContentSettings.COLLECTPOINTS_KEY, "http://news.example/search?q={keyword}");
+            server.Post = body => Reply("7");
+            DraftViewControl draft = OpenDraftBox();
+            ListView documents = (ListView)draft.Controls.Find("lvDocumentList", true)[0];
+
+            Type(draft.FindForm(), "txtKeywords", "苹果");
+            Click(draft, "btnSaveKeywords");
+            Click(draft, "btnStart");
+            WaitFor(() => documents.Items.Count == 1);
+            Assert.Equal("苹果发布新品", documents.Items[0].Text);
+            Assert.Equal("1", ((ListView)draft.Controls.Find("lvKeywords", true)[0]).Items[0].SubItems[1].Text);
+
+            Click(draft, "btnPublish");
+            WaitFor(() => documents.Items[0].Checked);
+            Assert.Contains("<string>苹果发布新品</string>", server.Posts.Single());
+            Assert.True(ContentUtil.GetDraft().Documents.Single().IsPublished);
+        }
+
+        [Fact]
+        public void DraftBoxShowsWhyPublishingFailed()
+        {
+            CollectControlCommands.LastCollectorSite = Site().Name;
+            server.Post = body => "<?xml version=\"1.0\"?><methodResponse><fault><value><struct><member><name>faultCode</name><value><int>1</int></value></member><member><name>faultString</name><value><string>站点已关闭</string></value></member></struct></value></fault></methodResponse>";
+            var stored = new Draft { Keywords = "a,b,c" };
+            stored.Documents.Add(new NewsDocument { Url = "http://news.example/article/1.html", Title = "t", Content = "c" });
+            ContentUtil.SaveDraft(stored);
+            DraftViewControl draft = OpenDraftBox();
+
+            Click(draft, "btnPublish");
+            WaitFor(() => server.Posts.Count == 1);
+            Thread.Sleep(500);
+            ListView keywords = (ListView)draft.Controls.Find("lvKeywords", true)[0];
+            keywords.Items[2].Selected = true;
+            string reason = null;
+            Answer<AlertDialog>(f => { reason = f.Controls.OfType<TextBox>().Single().Text; f.Close(); });
+            keywords.ContextMenuStrip.Items[2].PerformClick();
+            Assert.Contains("站点已关闭", reason);
+        }
+
         [Fact]
         public void HotwordsBecomeLinks()
         {
@@ -188,10 +248,14 @@ namespace Tests.Collector
         [Fact]
         public void CollectorStaysBehindDeviceRegistration()
         {
-            var auth = new ValmeTro.AuthService.AuthServiceStandIn("http://127.0.0.1:28741/");
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            string prefix = "http://127.0.0.1:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            var auth = new ValmeTro.AuthService.AuthServiceStandIn(prefix);
             auth.Start();
             try {
-                PropertyService.Set("ValmeTro.AuthService.Url", "http://127.0.0.1:28741/AuthService.asmx");
+                PropertyService.Set("ValmeTro.AuthService.Url", prefix + "AuthService.asmx");
                 WorkbenchSingleton.InitializeWorkbench();
                 bool asked = false;
                 Answer<RegisterDeviceIDForm>(f => { asked = true; Type(f, "txtDeviceID", "MY-DEVICE"); ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick(); f.Close(); });
