@@ -12,6 +12,7 @@ namespace Valletor.ValmeTro.Core
 
         public abstract Node[] Children { get; }
 
+        [System.Xml.Serialization.XmlIgnore]
         public abstract DataReader DataReader { get; set; }
 
         public abstract TaskThreadGroupList GetTaskThreadGroupList();
