@@ -7,7 +7,31 @@ namespace Valletor.ValmeTro.Measure
     /// </summary>
     public class MeasureValue
     {
+        public MeasureValue()
+        {
+        }
+
+        public MeasureValue(MeasureItem item, MeasureParam param)
+        {
+            Param = param;
+        }
+
         public MeasureParam Param { get; set; }
+
+        /// <summary>
+        /// Css class the site page shows the value with.
+        /// </summary>
+        public string Class { get; set; }
+
+        public MeasureHtmlValue HtmlText { get; set; }
+
+        public string FilterText { get; set; }
+
+        public int Version { get; set; }
+
+        public int Badness { get; set; }
+
+        public int Priority { get; set; }
 
         public string Value { get; set; }
 

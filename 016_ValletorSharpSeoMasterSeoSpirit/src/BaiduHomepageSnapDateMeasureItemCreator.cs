@@ -10,12 +10,18 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
     {
         public override MeasureItem CreateItem(MeasureParam mp, string tagname)
         {
-            return null;
+            BaiduHomepageSnapDateMeasureItem item = new BaiduHomepageSnapDateMeasureItem();
+            item.Param = mp;
+            return item;
         }
 
         public override MeasureParam GetParam(SiteInfo si, string type, string param)
         {
-            return null;
+            MeasureParamSE p = new MeasureParamSE();
+            p.Site = si;
+            p.MeasureType = type;
+            p.Deserialize(param);
+            return p;
         }
     }
 }

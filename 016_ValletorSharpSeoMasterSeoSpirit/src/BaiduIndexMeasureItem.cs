@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Valletor.SharpShooter.Core;
-using Valletor.SharpSeoMaster.SeoSpirit.BaiduIndexPost;
-using ICSharpCode.Core;
+using Valletor.ValmeTro.Core;
 using Valletor.ValmeTro.Measure;
 
 using System.Text.RegularExpressions;
@@ -14,16 +12,29 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
     /// Measures a keyword's search popularity by scraping the index page, and colours the result by
     /// the returned number.
     /// </summary>
-    public class BaiduIndexMeasureItem : MeasureItem
+    public partial class BaiduIndexMeasureItem : MeasureItem
     {
+        /// <summary>
+        /// The last stored index, shown as GetMeasureImpl shows it.
+        /// </summary>
         protected override Valletor.ValmeTro.Measure.MeasureValue GetValueFromDB()
         {
-            return null;
+            MeasureValue mv = base.GetValueFromDB();
+            if (mv != null)
+            {
+                int index = (int)mv.DValue;
+                mv.Class = index > 0 ? "bg_green" : "bg_red";
+                mv.HtmlText = new MeasureHtmlValue("best", GetBaiduIndexDisplayText(index));
+            }
+            return mv;
         }
 
         public static string GetBaiduIndexDisplayText(int index)
         {
-            return "";
+            if (index > 0) return index.ToString();
+            if (index == 0) return "未收录";
+            if (index == -2) return "系统忙碌";
+            return "未抓取";
         }
 
         /// <summary>
@@ -45,17 +56,15 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         private static int GetIndex(string keyword)
         {
-            // The keyword is appended to the query string as given, with no encoding applied here.
-            string Url = string.Concat("http://index.baidu.com/main/word.php?word=", keyword);
+            // The keyword goes into the query string in GB2312, as the index site reads it.
+            string Url = string.Concat("http://index.baidu.com/main/word.php?word=", System.Web.HttpUtility.UrlEncode(keyword, System.Text.Encoding.GetEncoding(936)));
 
-            WebClientEx webClient = new WebClientEx();
-            string html = webClient.DownloadString(Url);
-            // The page redirects to an error page when the service is busy; that case yields 0,
-            // the same as no data.
+            string html = HttpService.GetHtml(Url, "gb2312");
+            // The page redirects to an error page when the service is busy.
             if (html.IndexOf("url=http://index.baidu.com/main/error.html") != -1)
             {
                 //系统忙碌
-                return 0;
+                return -2;
 
             }
 
@@ -181,14 +190,6 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             return 0;
         }
 
-        private static void PostIndex(string keyword, int index)
-        {
-            BaiduIndexPostFactory bipm = null;
-            bipm = new BaiduIndexPostFactory(NumberToBaiduIndexType.B);
-
-            bipm.GetBaiduIndex(keyword);
-        }
-
         /// <summary>
         /// Needs a WhoisInfoMeasureParam; any other parameter type gives no value.
         /// </summary>
@@ -198,39 +199,22 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             if (wimp == null) return null;
             int index = GetBaiduIndex(wimp.Key);
             MeasureValue mv = new MeasureValue(this, Param);
-            string subject = "未抓取";
-            // The branches are checked in order, so the first one that matches sets the colour and
-            // text.
-            if (index >= 0 && index <= 100)
+            string subject = GetBaiduIndexDisplayText(index);
+            // The branches are checked in order, so the first one that matches sets the colour.
+            if (index > 0)
             {
-                PostIndex(wimp.Key, index);
-                subject = index.ToString();
                 mv.Class = "bg_green";
-
             }
             else if (index == 0)
             {
                 mv.Class = "bg_red";
-                subject = "未收录";
             }
             else if (index == -2)
             {
                 mv.Class = "bg_yellow";
-                subject = "系统忙碌";
             }
-            else if (index == 30)
-            {
-                PostIndex(wimp.Key, index);
-                mv.Class = "bg_yellow";
-                subject = "30";
-            }
-            else if (index == 31)
-            {
-                PostIndex(wimp.Key, index);
-                mv.Class = "bg_yellow";
-                subject = "31";
-            }
-            mv.Text = subject;
+            // The stored value is the index itself; the text is what the page shows.
+            mv.Value = index.ToString();
             mv.HtmlText = new MeasureHtmlValue("best", subject);
             // These fixed version, badness and priority values are set on every value this item
             // produces.

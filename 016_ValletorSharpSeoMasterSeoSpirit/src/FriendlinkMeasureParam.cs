@@ -20,25 +20,15 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         #region 方法
 
-        /// <summary>
-        /// Always returns an empty string, so Linkurl is not carried in the serialized form.
-        /// </summary>
         public override string Serialize()
         {
-            return "";
+            return Linkurl;
         }
 
         public override object Deserialize(string content)
         {
-            return null;
-        }
-
-        /// <summary>
-        /// Always true: any two friend link parameters compare equal, whatever their Linkurl.
-        /// </summary>
-        public override bool Equal(MeasureParam obj)
-        {
-            return true;
+            Linkurl = content;
+            return this;
         }
         #endregion
     }

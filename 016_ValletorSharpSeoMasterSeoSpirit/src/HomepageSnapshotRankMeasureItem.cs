@@ -1,12 +1,10 @@
 #region
+using System;
+using System.Collections.Generic;
+using System.Data;
 using Valletor.ValmeTro.Measure;
 using Valletor.ValmeTro.Core;
-using Valletor.ValmeTro.Downloader;
-using Valletor.SharpShooter.Core;
-using Valletor.SEOMaster.Common;
-using Valletor.SoukeyWebSite.Global;
-using Valletor.SEOMaster.Dal;
-using Valletor.SEOMaster.Model;
+using Valletor.SharpSeoMaster.Core;
 #endregion
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
@@ -19,19 +17,32 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         #region 方法
 
         /// <summary>
-        /// Always returns null for this item.
+        /// Position of the homepage among the site's own pages (site:host) on Baidu; 0 when it is
+        /// not in the first 100.
         /// </summary>
         protected override MeasureValue GetMeasureImpl()
         {
-            return null;
+            AbstractQueryEngine se = MeasureKinds.GetEngine(null);
+            string host = Param.Site.Host;
+            SortedList<int, DataRow> rows = se.GetFilterResult(se.GetSearchResult("site:" + host, 100), host);
+            int rank = 0;
+            foreach (KeyValuePair<int, DataRow> row in rows)
+            {
+                string url = row.Value["url"].ToString();
+                if (new Uri(url.StartsWith("http") ? url : "http://" + url).AbsolutePath == "/")
+                {
+                    rank = row.Key;
+                    break;
+                }
+            }
+            MeasureValue mv = new MeasureValue();
+            mv.Value = rank.ToString();
+            return mv;
         }
 
-        /// <summary>
-        /// Returns an empty string for any value passed in, including null.
-        /// </summary>
         public override string GetMeasureValueHtml(MeasureValue mv)
         {
-            return "";
+            return mv.DValue > 0 ? "第" + mv.Value + "位" : "不在前100位";
         }
         #endregion
 

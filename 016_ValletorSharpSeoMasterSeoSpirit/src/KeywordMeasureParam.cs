@@ -13,29 +13,17 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         #region 方法
 
         /// <summary>
-        /// Always returns an empty string, so Keyword is not carried in the serialized form.
+        /// The keyword itself, the form the stored keyword indexes are looked up by.
         /// </summary>
         public override string Serialize()
         {
-            return "";
+            return Keyword;
         }
 
-
-
-        /// <summary>
-        /// Always true: any two keyword parameters compare equal, whatever their Keyword.
-        /// </summary>
-        public override bool Equal(MeasureParam obj)
-        {
-            return true;
-        }
-
-        /// <summary>
-        /// Always returns null, whatever content is passed.
-        /// </summary>
         public override object Deserialize(string content)
         {
-            return null;
+            Keyword = content;
+            return this;
         }
 
         #endregion

@@ -8,24 +8,19 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 	/// Backlink measure item. Apart from the value, HTML and description, it keeps MeasureItem's
 	/// defaults for ranking and both flags.
 	/// </summary>
-	public class LinkMeasureItem : MeasureItem
+	public partial class LinkMeasureItem : MeasureItem
 	{
 		private IQueryLink queryLink;
-        protected override MeasureValue GetMeasureImpl()
-		{
-			return null;
-		}
 
-		public override string GetMeasureValueHtml(MeasureValue mv)
-		{
-            return "";
-		}
-
-		public override string Description
+		private IQueryLink QueryLink
 		{
 			get
 			{
-                return "";
+				if (queryLink == null)
+				{
+					queryLink = MeasureKinds.GetEngine(((MeasureParamSE)Param).SearchEngineName);
+				}
+				return queryLink;
 			}
 		}
 	}

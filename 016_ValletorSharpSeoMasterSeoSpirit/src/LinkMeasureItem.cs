@@ -3,23 +3,25 @@ using Valletor.ValmeTro.Measure;
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// This measure item returns no value, an empty HTML string and an empty description.
+    /// Backlinks of the site on the param's engine; the report links to the engine's query.
     /// </summary>
-    public class LinkMeasureItem : MeasureItem
+    public partial class LinkMeasureItem : MeasureItem
     {
         protected override MeasureValue GetMeasureImpl()
         {
-            return null;
+            MeasureValue mv = new MeasureValue();
+            mv.Value = QueryLink.GetLinkCount(Param.Site.Host);
+            return mv;
         }
 
         public override string GetMeasureValueHtml(MeasureValue mv)
         {
-            return "";
+            return "<a href=\"" + QueryLink.GetQueryLinkUrl(Param.Site.Host) + "\" target=\"_blank\">" + mv.Value + "</a>";
         }
 
         public override string Description
         {
-            get { return ""; }
+            get { return QueryLink.SearchEngineName + "反向链接"; }
         }
     }
 }

@@ -7,37 +7,9 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 {
 	/// <summary>
 	/// Link-validity measure item. Besides the MeasureItem members, it exposes Extract, which takes
-	/// a base URI, page content and a URL pattern.
+	/// a base URI, page content and a URL pattern (LinkValidateMeasureItem.cs holds them).
 	/// </summary>
-	public class LinkValidateMeasureItem : MeasureItem
+	public partial class LinkValidateMeasureItem : MeasureItem
 	{
-		/// <summary>
-		/// Relative links in the content would be resolved against baseuri; urlpattern limits which
-		/// URLs are returned.
-		/// </summary>
-		public UrlItem[] Extract(Uri baseuri, string content,string urlpattern)
-		{
-			return null;
-		}
-		#region MeasureItem 成员
-
-        protected override MeasureValue GetMeasureImpl()
-		{
-			return null;
-		}
-
-		public override string GetMeasureValueHtml(Valletor.ValmeTro.Measure.MeasureValue mv)
-		{
-            return "";
-		}
-
-		public override string Description
-		{
-			get
-			{
-                return "";
-			}
-		}
-        #endregion
 	}
 }

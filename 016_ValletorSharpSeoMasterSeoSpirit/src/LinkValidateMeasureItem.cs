@@ -1,7 +1,6 @@
 #region
 using System;
 using Valletor.ValmeTro.Measure;
-using Valletor.ValmeTro.Downloader;
 using Valletor.ValmeTro.Core;
 #endregion
 
@@ -10,7 +9,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
     /// <summary>
     /// 链接有效性监控项.
     /// </summary>
-    public class LinkValidateMeasureItem : MeasureItem
+    public partial class LinkValidateMeasureItem : MeasureItem
     {
        
 
@@ -22,26 +21,32 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         /// </summary>
         public UrlItem[] Extract(Uri baseuri, string content, string urlpattern)
         {
-
-
-            return null;
+            return HttpService.Extract(baseuri, content, urlpattern);
         }
 
         /// <summary>
-        /// Always returns null for this item.
+        /// Number of the homepage's links into the site that do not answer.
         /// </summary>
         protected override MeasureValue GetMeasureImpl()
         {
-            return null;
+            Uri home = new Uri(Param.Site.Url);
+            int dead = 0;
+            foreach (UrlItem item in Extract(home, HttpService.GetHtml(Param.Site.Url), Param.Site.Url))
+            {
+                if (!HttpService.IsActiveLink(item.Uri.AbsoluteUri))
+                {
+                    dead++;
+                }
+            }
+            MeasureValue mv = new MeasureValue();
+            mv.Value = dead.ToString();
+            return mv;
         }
      
 
-        /// <summary>
-        /// Returns an empty string for any value passed in, including null.
-        /// </summary>
         public override string GetMeasureValueHtml(MeasureValue mv)
         {
-            return "";
+            return mv.DValue == 0 ? "全部有效" : mv.Value + "个死链";
         }
 
         #endregion

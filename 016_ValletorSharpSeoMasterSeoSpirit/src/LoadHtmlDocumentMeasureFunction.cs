@@ -8,7 +8,7 @@ using Valletor.ValmeTro.Core;
 using Valletor.ValmeTro.Measure;
 using Valletor.ValmeTro.Online;
 using Valletor.SharpSeoMaster.Core;
-using Valletor.SharpSeoMaster.Sda;
+
 using Valletor.SharpShooter.Core;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
@@ -16,7 +16,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 	/// <summary>
 	/// 加载HTML，然后执行采集Function
 	/// </summary>
-	public class LoadHtmlDocumentMeasureFunction : SeoFunction
+	public partial class LoadHtmlDocumentMeasureFunction : SeoFunction
 	{
 		/// <summary>
 		/// 在完成采集后触发

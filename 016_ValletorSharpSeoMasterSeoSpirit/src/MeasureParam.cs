@@ -5,8 +5,7 @@ using Valletor.SharpSeoMaster.SeoSpirit;
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// Base for search-engine parameters. Serialization yields an empty string, deserialization
-    /// yields null, and any two instances compare equal.
+    /// Base for search-engine parameters: the engine's name is the serialized form.
     /// </summary>
     public class MeasureParamSE : MeasureParam
     {
@@ -14,17 +13,18 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public override string Serialize()
         {
-            return "";
+            return SearchEngineName;
         }
 
         public override object Deserialize(string content)
         {
-            return null;
+            SearchEngineName = content;
+            return this;
         }
 
         public override bool Equal(MeasureParam obj)
         {
-            return true;
+            return obj != null && obj.GetType() == GetType() && obj.MeasureType == MeasureType && obj.Serialize() == Serialize();
         }
     }
 
@@ -32,27 +32,29 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
     /// <summary>
     /// Carries the checked site address and, after a check, the preview link markup written into
-    /// Style.
+    /// Style. Serialized as engine|url|keyword.
     /// </summary>
     public class RankMeasureParam : MeasureParamSE
     {
         #region MeasureParamSE Members
         public string Url { get; set; }
 
+        public string Keyword { get; set; }
+
         public string Style { set; get; }
 
-        /// <summary>
-        /// Only the base values are produced, so Url and Style are not persisted through this
-        /// method.
-        /// </summary>
         public override string Serialize()
         {
-            return "";
+            return SearchEngineName + "|" + Url + "|" + Keyword;
         }
 
-        public override bool Equal(MeasureParam obj)
+        public override object Deserialize(string content)
         {
-            return true;
+            string[] s = (content ?? "").Split('|');
+            SearchEngineName = s[0];
+            Url = s.Length > 1 ? s[1] : null;
+            Keyword = s.Length > 2 ? s[2] : null;
+            return this;
         }
         #endregion
     }

@@ -17,24 +17,42 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         /// </summary>
         public UrlItem[] Extract(Uri baseuri,string content,string urlpattern)
         {
-            return null;
+            return HttpService.Extract(baseuri, content, urlpattern);
+        }
+
+        /// <summary>
+        /// Links of the site's homepage that lead to other hosts.
+        /// </summary>
+        public static int CountOutLinks(SiteInfo site)
+        {
+            Uri home = new Uri(site.Url);
+            int count = 0;
+            foreach (UrlItem item in new OutLinkCountMeasureItem().Extract(home, HttpService.GetHtml(site.Url), "http"))
+            {
+                if (item.Uri.Host != home.Host)
+                {
+                    count++;
+                }
+            }
+            return count;
         }
 
         protected override MeasureValue GetMeasureImpl()
         {
-            return null;
+            MeasureValue mv = new MeasureValue();
+            mv.Value = CountOutLinks(Param.Site).ToString();
+            return mv;
         }
 
         public override string GetMeasureValueHtml(MeasureValue mv)
         {
-            // An empty string renders no HTML for the measured value.
-            return "";
+            return mv.Value;
         }
 
         #region implement interface of MeasureParam
         public override string Description
         {
-            get { return string.Empty; }
+            get { return "首页外链数量"; }
         }
         #endregion
     }

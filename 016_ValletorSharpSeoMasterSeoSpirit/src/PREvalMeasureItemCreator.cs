@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Valletor.ValmeTro.Measure; 
-using Valletor.ValmeTro.Measure.UI;
 using Valletor.ValmeTro.Core;
 
 
@@ -8,12 +7,11 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     public class PREvalMeasureItemCreator : MeasureItemCreator
     {
-        /// <summary>
-        /// Returns null, so no measure item is produced for this tag.
-        /// </summary>
         public override MeasureItem CreateItem(MeasureParam mp, string tagname)
         {
-            return null;
+            PREvalMeasureItem item = new PREvalMeasureItem();
+            item.Param = mp;
+            return item;
         }
 
         public override MeasureParam GetParam(SiteInfo si, string type, string param)

@@ -4,8 +4,8 @@ using Valletor.SharpSeoMaster.Core;
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
 	/// <summary>
-	/// Keyword-ranking measure item. Unlike the site and link items, it fixes its own rank type
-	/// instead of inheriting MeasureItem's.
+	/// Site rank (PR, Sogou rank, Alexa) through the IRank the param names. Unlike the site and
+	/// link items, it fixes its own rank type instead of inheriting MeasureItem's.
 	/// </summary>
 	public class RankMeasureItem : MeasureItem
 	{
@@ -24,21 +24,35 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 			}
 		}
 
+		private IRank Rank
+		{
+			get
+			{
+				if (rank == null)
+				{
+					rank = MeasureKinds.GetRank(((MeasureParamSE)Param).SearchEngineName);
+				}
+				return rank;
+			}
+		}
+
 		protected override MeasureValue GetMeasureImpl()
 		{
-            return null;
+			MeasureValue mv = new MeasureValue();
+			mv.Value = Rank.GetRank(Param.Site.Host);
+			return mv;
 		}
 
 		public override string GetMeasureValueHtml(MeasureValue mv)
 		{
-            return "";
+            return mv.Value;
 		}
 
 		public override string Description
 		{
 			get
 			{
-                return "";
+                return Rank.RankName;
 			}
 		}
 

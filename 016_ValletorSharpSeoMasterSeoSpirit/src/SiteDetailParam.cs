@@ -5,8 +5,7 @@ using Valletor.SharpSeoMaster.SeoSpirit;
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// Holds the statistics period. Serialize writes only an empty string and Equal treats every
-    /// parameter as equal, so Period never affects comparison or storage.
+    /// Holds the statistics period (D1, W1, M1 or Y1), serialized as engine|period.
     /// </summary>
     public class SiteDetailParam : MeasureParamSE
     {
@@ -14,12 +13,15 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public override string Serialize()
         {
-            return "";
+            return SearchEngineName + "|" + Period;
         }
 
-        public override bool Equal(MeasureParam obj)
+        public override object Deserialize(string content)
         {
-            return true;
+            string[] s = (content ?? "").Split('|');
+            SearchEngineName = s[0];
+            Period = s.Length > 1 ? s[1] : null;
+            return this;
         }
     }
     

@@ -7,38 +7,38 @@ using Valletor.ValmeTro.Core;
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// Measure item for the rank of one keyword on a site; its description is empty and its rank
-    /// type matches the other non-statistical items.
+    /// Measure item for the rank of one keyword of the site on one engine, in the first 100
+    /// results; 0 is no rank.
     /// </summary>
-    public class SiteKeywordRankMeasureItem : MeasureItem
+    public partial class SiteKeywordRankMeasureItem : MeasureItem
     {
         private Valletor.SharpSeoMaster.Core.IQueryEngineSite qeSite;//监控指定的某个关键词排名
 
-
-        
-        /// <summary>
-        /// Rank type D is the same value the tamperproof item uses for a metric that is not
-        /// statistical.
-        /// </summary>
-        public override MeasureRankType MeasureRankType
+        private SiteKeywordRankMeasureParam KParam
         {
-            get { return MeasureRankType.D; }
+            get { return (SiteKeywordRankMeasureParam)Param; }
         }
 
         protected override MeasureValue GetMeasureImpl()
         {
-            return null;
+            if (qeSite == null)
+            {
+                qeSite = MeasureKinds.GetEngine(KParam.SearchEngineName);
+            }
+            MeasureValue mv = new MeasureValue();
+            mv.Value = qeSite.GetKeywordRank(KParam.Keyword, 100, Param.Site.Host).ToString();
+            return mv;
         }
 
         public override string GetMeasureValueHtml(MeasureValue mv)
         {
-            return "";
+            return mv.DValue > 0 ? "第" + mv.Value + "名" : "100名外";
         }
 
         #region implement interface of MeasureParam
         public override string Description
         {
-            get { return string.Empty; }
+            get { return KParam.SearchEngineName + "：" + KParam.Keyword; }
         }
         #endregion
     }

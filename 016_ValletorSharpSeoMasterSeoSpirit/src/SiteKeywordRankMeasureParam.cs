@@ -1,8 +1,5 @@
 #region
 using Valletor.ValmeTro.Measure;
-using Valletor.SEOMaster.Common;
-using Valletor.SEOMaster.BLL;
-using Valletor.SEOMaster.Model;
 #endregion
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
@@ -14,21 +11,19 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         #region 方法
 
         /// <summary>
-        /// Always returns an empty string, so Keyword is not carried in the serialized form.
+        /// engine|keyword, the form the stored keyword ranks are looked up by.
         /// </summary>
         public override string Serialize()
         {
-            return ""; ;
+            return SearchEngineName + "|" + Keyword;
         }
 
-
-
-        /// <summary>
-        /// Always true: any two site keyword parameters compare equal, whatever their Keyword.
-        /// </summary>
-        public override bool Equal(MeasureParam obj)
+        public override object Deserialize(string content)
         {
-            return true;
+            int i = (content ?? "").IndexOf('|');
+            SearchEngineName = i < 0 ? content : content.Substring(0, i);
+            Keyword = i < 0 ? null : content.Substring(i + 1);
+            return this;
         }
 
        

@@ -8,20 +8,19 @@ using Valletor.SharpSeoMaster.SeoSpirit;
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// Produces an empty SiteMeasureValue with default status; the report is an empty string and
-    /// the description is empty.
+    /// Indexed pages of the site on the param's engine, in all or in the last period
+    /// (SiteDetailParam: D1, W1, M1, Y1); the report links to the engine's query.
     /// </summary>
-    public class SiteMeasureItem : MeasureItem
+    public partial class SiteMeasureItem : MeasureItem
     {
         #region 检查实现
         protected override MeasureValue GetMeasureImpl()
         {
-            // Construction alone can only fail on allocation, but the failure path still matches
-            // other items by returning a failed value.
+            // A failed query gives a failed value.
             try
             {
                 SiteMeasureValue smv = new SiteMeasureValue();
-                
+                smv.Value = GetCount(Param.Site.Host);
                 return smv;
             }
             catch (System.Exception ex)
@@ -37,12 +36,12 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         #region 报告输出
         public override string GetMeasureValueHtml(MeasureValue mv)
         {
-            return "";
+            return "<a href=\"" + GetQueryUrl(Param.Site.Host) + "\" target=\"_blank\">" + mv.Value + "</a>";
         }
 
         public override string Description
         {
-            get { return ""; }
+            get { return QuerySite.SearchEngineName + "收录"; }
         }
         #endregion
 

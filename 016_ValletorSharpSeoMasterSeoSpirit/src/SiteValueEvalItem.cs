@@ -1,6 +1,7 @@
 #region
 using Valletor.ValmeTro.Measure;
 using Valletor.ValmeTro.Core;
+using Valletor.SharpSeoMaster.Core;
 #endregion
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
@@ -13,20 +14,24 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         #region 方法
 
         /// <summary>
-        /// Always returns null for this item.
+        /// The traffic and index estimate of AlexaSite; its -1 is a failed estimate.
         /// </summary>
         protected override MeasureValue GetMeasureImpl()
         {
-            return null;
+            long v = new AlexaSite().GetSiteValueEval(Param.Site.Host);
+            MeasureValue mv = new MeasureValue();
+            mv.Value = v.ToString();
+            if (v < 0)
+            {
+                mv.Status = MeasureStatus.失败;
+            }
+            return mv;
         }
         
 
-        /// <summary>
-        /// Returns an empty string for any value passed in, including null.
-        /// </summary>
         public override string GetMeasureValueHtml(MeasureValue mv)
         {
-            return "";
+            return "￥" + mv.Value;
         }
 
 

@@ -1,5 +1,5 @@
 using Valletor.ValmeTro.Measure;
-using Valletor.SharpSeoMaster.SeoReport;
+
 
 
 

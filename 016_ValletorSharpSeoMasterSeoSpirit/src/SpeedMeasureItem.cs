@@ -9,24 +9,25 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
     /// <summary>
     /// 速度检测.
     /// </summary>
-    public class SpeedMeasureItem : MeasureItem
+    public partial class SpeedMeasureItem : MeasureItem
     {
         #region 方法
 
         /// <summary>
-        /// Always returns null for this item.
+        /// Milliseconds to fetch the site's homepage.
         /// </summary>
         protected override MeasureValue GetMeasureImpl()
         {
-            return null;
+            System.Diagnostics.Stopwatch sw = System.Diagnostics.Stopwatch.StartNew();
+            HttpService.GetHtml(Param.Site.Url);
+            MeasureValue mv = new MeasureValue();
+            mv.Value = sw.ElapsedMilliseconds.ToString();
+            return mv;
         }
 
-        /// <summary>
-        /// Returns an empty string for any value passed in, including null.
-        /// </summary>
         public override string GetMeasureValueHtml(MeasureValue mv)
         {
-            return "";
+            return mv.Value + " ms";
         }
 
         /// <summary>
@@ -54,13 +55,6 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             get { return true; }
         } 
 
-        /// <summary>
-        /// Ranked by value.
-        /// </summary>
-        public override MeasureRankType MeasureRankType
-        {
-            get { return MeasureRankType.Value; }
-        } 
         #endregion
     }
 }

@@ -1,12 +1,13 @@
 using System.Web;
 using Valletor.ValmeTro.Measure;
+using Valletor.SharpSeoMaster.SeoSpirit.Tamperproof;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
     /// 网页防篡改监控
     /// </summary>
-    public class TamperproofMeasureItem : MeasureItem
+    public partial class TamperproofMeasureItem : MeasureItem
     {
         /// <summary>
         /// 需要持久化
@@ -53,23 +54,40 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         }
 
         /// <summary>
-        /// 获取指标数据
+        /// 获取指标数据: fetches every watched page of the site and counts those no longer
+        /// matching their snapshot.
         /// </summary>
         protected override MeasureValue GetMeasureImpl()
         {
-            return null;
+            Tamperproof.Tamperproof tp = TamperproofManager.Instance.GetTamperproof(Param.Site.GetID());
+            int tampered = 0;
+            foreach (WatchPoint wp in tp.WatchPointList)
+            {
+                wp.CurrentContent = wp.GetContent();
+                wp.WatchCounter++;
+                if (!wp.CheckMatch(wp.CurrentContent))
+                {
+                    tampered++;
+                    wp.TamperCounter++;
+                    wp.LastTamperDate = System.DateTime.Now;
+                }
+            }
+            tp.Save();
+            MeasureValue mv = new MeasureValue();
+            mv.Value = tampered.ToString();
+            return mv;
         }
 
         public override string GetMeasureValueHtml(MeasureValue mv)
         {
-            return "";
+            return mv.DValue == 0 ? "正常" : "<font color=red>" + mv.Value + "个页面被篡改</font>";
         }
         #endregion
 
         #region implement interface of MeasureParam
         public override string Description
         {
-            get { return string.Empty; }
+            get { return "防篡改监控"; }
         }
         #endregion
     }

@@ -3,7 +3,7 @@ using Valletor.ValmeTro.Measure;
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// Has no state: it serializes to empty, and every instance is equal to any other parameter.
+    /// Has no state: it serializes to empty; two are equal when they are of this type for one site.
     /// </summary>
     public class TamperproofMeasureParam : MeasureParam
     {
@@ -19,7 +19,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public override bool Equal(MeasureParam obj)
         {
-            return true;
+            return obj is TamperproofMeasureParam && obj.Site == Site;
         }
     }
 }

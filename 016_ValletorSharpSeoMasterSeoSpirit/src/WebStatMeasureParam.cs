@@ -1,11 +1,7 @@
 using Valletor.SharpSeoMaster.Core;
-using Valletor.SharpSeoMaster.Core.Algorithms;
-using Valletor.SharpSeoMaster.Sda;
 using Valletor.ValmeTro.Core;
-using Valletor.ValmeTro.DataSource.HtmlDataSource;
 using Valletor.ValmeTro.Measure;
 using Valletor.ValmeTro.Online;
-using Valletor.ValmeTro.SDA;
 using System.Linq.Expressions;
 using System.Web;
 
@@ -27,8 +23,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         /// <returns></returns>
         public override string Serialize()
         {
-            // Gives an empty string, so no field name is written out.
-            var xml = "";
+            var xml = FieldName;
 
             return xml; 
         }
@@ -39,17 +34,8 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         /// <param name="content"></param>
         /// <returns></returns>
         public override object Deserialize(string content)
-        {
-
-
-            // Returns null for any content, including an empty string.
-            return null;
-        }
-
-        public override bool Equal(MeasureParam obj)
-        {
-            // Reports any two parameters as equal, even when their FieldName values differ.
-            return true;
+        {            FieldName = content;
+            return this;
         }
     }
 }

@@ -5,6 +5,9 @@ using System.Xml.Serialization;
 using System.Xml;
 using System.Net;
 using System.IO;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using Valletor.ValmeTro.Measure;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
@@ -59,6 +62,53 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
             this.SaveToPath(GetMemFilePathByDomain(domain));
         }
+
+        /// <summary>
+        /// The cache file of the domain, beside the measure databases.
+        /// </summary>
+        private static string GetMemFilePathByDomain(string domain)
+        {
+            return Path.Combine(Path.Combine(SqliteHelper.DataDirectory, "whois"), domain + ".xml");
+        }
+
+        private void LoadByPath(string path)
+        {
+            if (File.Exists(path))
+            {
+                LoadByXml(File.ReadAllText(path));
+            }
+        }
+
+        private void SaveToPath(string path)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            using (StreamWriter w = new StreamWriter(path, false, Encoding.UTF8))
+            {
+                new XmlSerializer(typeof(WhoisInfo)).Serialize(w, this);
+            }
+        }
+
+        /// <summary>
+        /// Fills each field from the child element of the same name (any case).
+        /// </summary>
+        private void LoadByXml(string xml)
+        {
+            XmlDocument doc = new XmlDocument();
+            doc.XmlResolver = null;
+            doc.LoadXml(xml);
+            foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+            {
+                FieldInfo f = GetType().GetField(node.Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+                if (f != null && f.FieldType == typeof(string))
+                {
+                    f.SetValue(this, node.InnerText.Trim());
+                }
+                else if (f != null && f.FieldType == typeof(DateTime))
+                {
+                    f.SetValue(this, XmlConvert.ToDateTime(node.InnerText, XmlDateTimeSerializationMode.RoundtripKind));
+                }
+            }
+        }
         private string GetDomainInfoByHichina(string domain)
         {
             string str = "";
@@ -96,13 +146,15 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         }
         /// <summary>
         /// A failed lookup only shows an error, and the fields keep whatever was loaded from the
-        /// cache file.
+        /// cache file. A good one is cached with its date.
         /// </summary>
         public void Refresh()
         {
             try
             {
                 this.LoadByXml(GetDomainInfoByHichina(this.domain));
+                this.RefreshDate = DateTime.Now;
+                this.Save();
             }
             catch (Exception ex)
             {

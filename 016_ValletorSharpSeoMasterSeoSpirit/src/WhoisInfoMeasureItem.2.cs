@@ -7,7 +7,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 	/// Domain registration measure item. Its results are both kept and shown instantly, but its
 	/// rank type is inherited.
 	/// </summary>
-	public class WhoisInfoMeasureItem : MeasureItem
+	public partial class WhoisInfoMeasureItem : MeasureItem
 	{
 		public override bool NeedPersistence
 		{
@@ -17,26 +17,6 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 		{
 			get{return true;}
 		}
-
-		protected override MeasureValue GetMeasureImpl()
-		{
-            return null;
-		}
-
-
-		public override string GetMeasureValueHtml(MeasureValue mv)
-		{
-            return "";
-		}
-		#region Description
-		public override string Description
-		{
-			get
-			{
-                return "";
-			}
-		}
-		#endregion
 	}
 
 }

@@ -1,57 +1,58 @@
-using System.Linq.Expressions;
+using System;
 using System.Web;
 using Valletor.SharpSeoMaster.Core;
-using Valletor.SharpSeoMaster.Core.Algorithms;
-using Valletor.SharpSeoMaster.Sda;
 using Valletor.ValmeTro.Core;
-using Valletor.ValmeTro.DataSource.HtmlDataSource;
 using Valletor.ValmeTro.Measure;
-using Valletor.ValmeTro.Online;
-using Valletor.ValmeTro.SDA;
-using System.Web.Services.Protocols;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// Measures a domain's registration record; it is persisted and takes effect as soon as it is
-    /// measured.
+    /// Measures a domain's registration record: the value is the days left to its expiry; it is
+    /// persisted and takes effect as soon as it is measured.
     /// </summary>
-    public class WhoisInfoMeasureItem : MeasureItem
+    public partial class WhoisInfoMeasureItem : MeasureItem
     {
         /// <summary>
-        /// 是否需要持久化到数据库
+        /// The param's domain, else the site's root domain.
         /// </summary>
-        public override bool NeedPersistence
+        private string Domain
         {
-            get { return true; }
+            get
+            {
+                WhoisInfoMeasureParam p = Param as WhoisInfoMeasureParam;
+                return p != null && !string.IsNullOrEmpty(p.Key) ? p.Key : DomainHelper.GetRootDomain(Param.Site.Host);
+            }
         }
 
         /// <summary>
-        /// 是否是测量之后立即生效的。
-        /// </summary>
-        public override bool IsInstant
-        {
-            get { return true; }
-        }
-
-        /// <summary>
-        /// 测量的实现，注意：参数的获取从this.Parameter来获取
+        /// 测量的实现，注意：参数的获取从this.Param来获取
         /// </summary>
         /// <returns></returns>
         protected override MeasureValue GetMeasureImpl()
         {
-            // Returns null as the measured value, so a caller reading the result must handle null.
-            return null; 
+            WhoisInfo wi = WhoisInfo.GetWhoisInfo(Domain);
+            WhoisMeasureValue mv = new WhoisMeasureValue();
+            DateTime expired;
+            if (!DateTime.TryParse(wi.ExpirationDate, out expired))
+            {
+                mv.Status = MeasureStatus.失败;
+                mv.Exception = new ApplicationException("无法取得" + Domain + "的到期日期");
+                return mv;
+            }
+            mv.Value = ((int)(expired.Date - DateTime.Today).TotalDays).ToString();
+            return mv;
         }
+
         public override string GetMeasureValueHtml(MeasureValue mv)
         {
-            // Gives an empty string for every value, including null.
-            return "";
+            WhoisInfo wi = WhoisInfo.GetWhoisInfo(Domain);
+            return string.Format("<table border=\"0\"><tr><td>注册人：</td><td>{0}</td></tr><tr><td>注册日期：</td><td>{1}</td></tr><tr><td>到期日期：</td><td>{2}（{3}天后）</td></tr><tr><td>状态：</td><td>{4}</td></tr></table>",
+                HttpUtility.HtmlEncode(wi.RegistrantName), wi.RegistrationDate, wi.ExpirationDate, mv.Value, HttpUtility.HtmlEncode(wi.Status));
         }
 
         public override string Description
         {
-            get { return ""; }
+            get { return "域名" + Domain + "的注册信息"; }
         }
     }
 
@@ -64,9 +65,9 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
     }
 
     /// <summary>
-    /// Ranks by keyword position; it does not override persistence or instant effect.
+    /// Ranks by keyword position (SiteKeywordRankMeasureItem.cs holds the measuring).
     /// </summary>
-    public class SiteKeywordRankMeasureItem : MeasureItem
+    public partial class SiteKeywordRankMeasureItem : MeasureItem
     {
         /// <summary>
         /// 此测量项测量的是否是排名类型。
@@ -75,27 +76,5 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
             get { return MeasureRankType.关键词排名; }
         }
-
-
-        /// <summary>
-        /// 抽取测量值的数据项，子类型实现。
-        /// </summary>
-        /// <returns></returns>
-        protected override MeasureValue GetMeasureImpl()
-        {
-            // Returns null for every parameter set.
-            return null;
-        }
-        public override string GetMeasureValueHtml(MeasureValue mv)
-        {
-            return "";
-        }
-
-        public override string Description
-        {
-            get { return ""; }
-        }
-
-       
     }
 }

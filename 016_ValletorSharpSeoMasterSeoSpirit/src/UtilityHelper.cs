@@ -1,0 +1,34 @@
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
+namespace Valletor.SharpSeoMaster.SeoSpirit
+{
+    /// <summary>
+    /// Message boxes of the monitor.
+    /// </summary>
+    public static class UtilityHelper
+    {
+        public static void ShowError(string message)
+        {
+            MessageBox.Show(message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+    }
+
+    public static class UtilHelper
+    {
+        /// <summary>
+        /// Drops the numeric character references (&amp;#...;) an XML parser refuses.
+        /// </summary>
+        public static string DelSharpPhraseForXml(string xml)
+        {
+            return Regex.Replace(xml, "&#(x[0-9a-fA-F]+|[0-9]+);", m => IsXmlChar(m.Value) ? m.Value : "");
+        }
+
+        private static bool IsXmlChar(string reference)
+        {
+            string n = reference.Substring(2, reference.Length - 3);
+            int c = n.StartsWith("x") ? System.Convert.ToInt32(n.Substring(1), 16) : int.Parse(n);
+            return c == 9 || c == 10 || c == 13 || c >= 32;
+        }
+    }
+}

@@ -1,0 +1,246 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Valletor.ValmeTro.Core;
+using Valletor.ValmeTro.HtmlDataSource;
+using Valletor.SharpSeoMaster.SeoSpirit;
+using Valletor.ValmeTro.Measure;
+using Xunit;
+
+// The engines' pages come through the one default proxy, which each fixture points at its own server.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests.Kinds
+{
+    /// <summary>
+    /// A proxy on 127.0.0.1 answering each absolute address with the page put there (a key ending
+    /// in '*' serves every address it begins), else 404.
+    /// </summary>
+    public class KindsServer : IDisposable
+    {
+        readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        readonly Dictionary<string, byte[]> pages = new Dictionary<string, byte[]>();
+
+        public KindsServer()
+        {
+            listener.Start();
+            new Thread(() => { try { while (true) { TcpClient c = listener.AcceptTcpClient(); new Thread(() => Serve(c)) { IsBackground = true }.Start(); } } catch { } }) { IsBackground = true }.Start();
+        }
+
+        public string Address { get { return "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/"; } }
+
+        public void Page(string url, string html, string encoding = "utf-8")
+        {
+            lock (pages) pages[url] = Encoding.GetEncoding(encoding).GetBytes(html);
+        }
+
+        void Serve(TcpClient client)
+        {
+            using (client)
+            using (NetworkStream stream = client.GetStream())
+            {
+                StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                string[] request = (reader.ReadLine() ?? "").Split(' ');
+                while (!string.IsNullOrEmpty(reader.ReadLine())) { }
+                byte[] body = null;
+                lock (pages)
+                    foreach (KeyValuePair<string, byte[]> p in pages)
+                        if (request.Length > 1 && (p.Key == request[1] || p.Key.EndsWith("*") && request[1].StartsWith(p.Key.TrimEnd('*')))) body = p.Value;
+                byte[] head = Encoding.ASCII.GetBytes((body == null ? "HTTP/1.0 404 Not Found\r\nContent-Length: 0" : "HTTP/1.0 200 OK\r\nContent-Type: text/html\r\nContent-Length: " + body.Length) + "\r\nConnection: close\r\n\r\n");
+                stream.Write(head, 0, head.Length);
+                if (body != null) stream.Write(body, 0, body.Length);
+            }
+        }
+
+        public void Dispose()
+        {
+            listener.Stop();
+        }
+    }
+
+    /// <summary>
+    /// The engines reach the local server through the default proxy and read 005's extraction rules.
+    /// </summary>
+    public class KindsFixture : IDisposable
+    {
+        public readonly KindsServer Server = new KindsServer();
+
+        public KindsFixture()
+        {
+            WebRequest.DefaultWebProxy = new WebProxy(Server.Address, true);
+            string rules = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "cache", "htmlcontentpage"));
+            string root = Path.GetFullPath(CacheManager<HtmlContentPage>.Instance.Root);
+            if (root.TrimEnd('/') != rules)
+                foreach (string rule in Directory.GetFiles(rules))
+                    File.Copy(rule, Path.Combine(root, Path.GetFileName(rule)), true);
+            CacheManager<HtmlContentPage>.Instance.Reload();
+        }
+
+        public void Dispose()
+        {
+            Server.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Each measure kind of the site monitor, made through its registered creator and refreshed by
+    /// the measure engine against pages served on 127.0.0.1, with values stored in SQLite files.
+    /// </summary>
+    [Collection("Measure")]
+    public class KindsTests : IClassFixture<KindsFixture>, IDisposable
+    {
+        readonly KindsServer server;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "kinds" + Guid.NewGuid().ToString("N"));
+        readonly MeasureEngine engine = new MeasureEngine();
+
+        public KindsTests(KindsFixture fixture)
+        {
+            server = fixture.Server;
+            SqliteHelper.DataDirectory = dir;
+            MeasureKinds.Register();
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(dir, true); } catch { }
+        }
+
+        MeasureItem Refresh(string type, string param, string host)
+        {
+            MeasureItem mi = engine.MeasureManager.AddMeasure(new SiteInfo { Name = host, Host = host }, type, param, "tag");
+            Assert.NotNull(mi);
+            engine.MeasureManager.Refresh(mi);
+            return mi;
+        }
+
+        static string Stored(MeasureItem mi)
+        {
+            return MeasureManager.Persistence.GetLastMeasureValue(mi.Param).Value;
+        }
+
+        static string Links(params string[] urls)
+        {
+            StringBuilder sb = new StringBuilder("<html><body>");
+            for (int i = 0; i < urls.Length; i++) sb.Append("<div><h3><a href=\"" + urls[i] + "\">结果 " + (i + 1) + "</a></h3></div>");
+            return sb.Append("</body></html>").ToString();
+        }
+
+        [Fact]
+        public void IndexedPagesAndBacklinksAndRank()
+        {
+            server.Page("http://www.baidu.com/s?wd=site%3Aidx.example", "<html><body><div>百度为您找到相关结果约<span class=\"nums\">1,234</span>个</div></body></html>", "gb2312");
+            server.Page("http://www.sogou.com/web?query=link%3Aidx.example", "<html><body><p>找到约 <span id=\"scd_num\">5,678</span> 条结果</p></body></html>", "gb2312");
+            server.Page("http://rank.ie.sogou.com/sogourank.php?ur=http://idx.example/", "sogourank=6", "gb2312");
+
+            MeasureItem site = Refresh("网站收录总数", "", "idx.example");
+            Assert.Equal("1234", Stored(site));
+            Assert.Contains(">1234</a>", site.GetMeasureValueHtml(site.MeasureValue));
+            Assert.Equal("5678", Stored(Refresh("反向链接总数", "搜狗", "idx.example")));
+            MeasureItem rank = Refresh("网站排名", "搜狗排名", "idx.example");
+            Assert.Equal("6", Stored(rank));
+            Assert.Equal("搜狗排名", rank.Description);
+        }
+
+        [Fact]
+        public void KeywordRankIsStoredAsEngineAndKeyword()
+        {
+            server.Page("http://www.baidu.com/s?wd=SHOES&rn=100&pn=0", Links("http://a.example/", "http://www.kw.example/p.html"), "gb2312");
+            MeasureItem mi = Refresh("网站关键字排名", "百度|shoes", "kw.example");
+            Assert.Equal("2", mi.MeasureValue.Value);
+            Assert.Equal(2, new SqlitePersistence().GetKeywordLastRanks(mi.Param.Site, "百度", new System.Collections.Generic.List<string> { "shoes" })["shoes"]);
+        }
+
+        [Fact]
+        public void HomepagePositionInSiteResults()
+        {
+            server.Page("http://www.baidu.com/s?wd=SITE%3AHOME.EXAMPLE&rn=100&pn=0", Links("http://home.example/a.html", "http://home.example/"), "gb2312");
+            Assert.Equal("2", Stored(Refresh("首页快照位置", "", "home.example")));
+        }
+
+        [Fact]
+        public void BaiduIndexShowsNumberAndKeepsIt()
+        {
+            string zero = "<td align=\"center\" class=\"body\"><font face=\"Mathematica1\">x</font>0</td>";
+            server.Page("http://index.baidu.com/main/word.php?word=*", "<table><tr>" + zero + zero + zero +
+                "<td align=\"center\" class=\"body\"><font face=\"Mathematica1\">5005</font>1</td></tr></table>", "gb2312");
+            MeasureItem mi = Refresh("百度关键字指数", "鞋", "index.example");
+            Assert.Equal("500", mi.GetMeasureValueHtml(mi.MeasureValue));
+            Assert.Equal("bg_green", mi.MeasureValue.Class);
+            Assert.Equal(-500, new SqlitePersistence().GetKeywordLastIndex(mi.Param.Site, new System.Collections.Generic.List<string> { "鞋" })["鞋"]);
+        }
+
+        [Fact]
+        public void HomepageLinksOutboundDeadAndFriendLink()
+        {
+            server.Page("http://links.example/", Links("http://links.example/ok.html", "http://links.example/gone.html", "http://other.example/", "http://third.example/"));
+            server.Page("http://links.example/ok.html", "ok");
+            server.Page("http://friend.example/", Links("http://www.links.example/"));
+
+            Assert.Equal("2", Stored(Refresh("外链数量", "", "links.example")));
+            MeasureItem dead = Refresh("内链有效性", "", "links.example");
+            Assert.Equal("1", Stored(dead));
+            Assert.Equal("1个死链", dead.GetMeasureValueHtml(dead.MeasureValue));
+            Assert.Equal("1", Stored(Refresh("友链跟踪", "http://friend.example/", "links.example")));
+        }
+
+        [Fact]
+        public void SnapshotDateSiteValueAndPrOutput()
+        {
+            server.Page("http://www.google.com.hk/search?hl=zh-cn&q=site%3Asnap.example", "<html><body><div class=\"g\"><cite>snap.example/</cite><a class=\"fl\" href=\"http://cache.example/snap\">快照</a></div></body></html>");
+            server.Page("http://cache.example/snap", "<html><body><span id=\"snapdate\">2026-12-01</span></body></html>");
+            server.Page("http://www.baidu.com/s?wd=site%3Avalue.example", "<html><body><div>约<span class=\"nums\">200</span>个</div></body></html>", "gb2312");
+            server.Page("http://toolbarqueries.google.com/tbr?*", "Rank_1:1:6");
+            server.Page("http://pr.example/", Links("http://a.example/", "http://b.example/", "http://c.example/"));
+
+            Assert.Equal("2026-12-01", Refresh("首页百度快照", "", "snap.example").MeasureValue.Value);
+            Assert.Equal("2000", Stored(Refresh("网站价值评估", "", "value.example")));
+            Assert.Equal("2", Refresh("PR输出值", "", "pr.example").MeasureValue.Value);
+        }
+
+        [Fact]
+        public void WhoisGivesDaysToExpiryAndCachesTheRecord()
+        {
+            server.Page("http://reg.registrar.example/info-domain.php?domain=whois.example",
+                "<?xml version=\"1.0\" encoding=\"gb2312\"?><domain><RegistrantName>张三</RegistrantName><ExpirationDate>2030-01-01</ExpirationDate></domain>", "gb2312");
+            MeasureItem mi = Refresh("Whois", "whois.example", "www.whois.example");
+            Assert.Equal(((int)(new DateTime(2030, 1, 1) - DateTime.Today).TotalDays).ToString(), Stored(mi));
+            Assert.Contains("张三", mi.GetMeasureValueHtml(mi.MeasureValue));
+            Assert.True(File.Exists(Path.Combine(dir, "whois", "whois.example.xml")));
+        }
+
+        // A page that does not answer fails the measure: nothing is stored and the state says no data.
+        [Fact]
+        public void FailedFetchStoresNothing()
+        {
+            MeasureItem mi = Refresh("网站速度监控", "", "down.example");
+            Assert.Null(mi.MeasureValue);
+            Assert.Equal(MeasureState.无数据, mi.State);
+            Assert.Null(MeasureManager.Persistence.GetLastMeasureValue(mi.Param));
+
+            server.Page("http://down.example/", "up");
+            engine.MeasureManager.Refresh(mi);
+            Assert.EndsWith(" ms", mi.GetMeasureValueHtml(mi.MeasureValue));
+            Assert.NotNull(MeasureManager.Persistence.GetLastMeasureValue(mi.Param));
+        }
+
+        // A value that changes between two refreshes is announced and kept as a change record.
+        [Fact]
+        public void ChangedValueRaisesChangeRecord()
+        {
+            server.Page("http://change.example/", Links("http://a.example/"));
+            MeasureItem mi = Refresh("外链数量", "", "change.example");
+            server.Page("http://change.example/", Links("http://a.example/", "http://b.example/"));
+            engine.MeasureManager.Refresh(mi);
+
+            MeasureChange change = MeasureChangeNotifierInstance.Instance.Latest();
+            Assert.Same(mi, change.MeasureItem);
+            Assert.Equal("1", change.OldValue.Value);
+            Assert.Equal("2", change.NewValue.Value);
+            Assert.Single(MeasureManager.Persistence.GetRecentChangeRecords(mi, 10));
+        }
+    }
+}
