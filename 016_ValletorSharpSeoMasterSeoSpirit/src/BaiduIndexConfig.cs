@@ -4,7 +4,6 @@ using System.Web;
 
 using Valletor.ValmeTro.Core;
 using ICSharpCode.Core;
-using Valletor.SharpSeoMaster.SeoSpirit.UI.BaiduUI;
 using System.Windows.Forms;
 
 

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Valletor.ValmeTro.Ctrl;
-using Valletor.ValmeTro.Dialog;
 using Valletor.ValmeTro.Core;
 using System.Net;
 using Microsoft.Win32;
@@ -96,9 +94,8 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
             try
             {
-                Domain_Whois whois = new Domain_Whois();
-                Domain_Whois.infowhois domaininfo = whois.GetDomainInfo(GetDomain(domain));
-                DateTime expiredate = Convert.ToDateTime(domaininfo.expiredata);
+                WhoisInfo domaininfo = WhoisInfo.GetWhoisInfo(GetDomain(domain));
+                DateTime expiredate = Convert.ToDateTime(domaininfo.ExpirationDate);
                 return expiredate;
             }
             catch { }

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using Valletor.ValmeTro.Core;
-using Valletor.ValmeTro.Dialog;
 
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
@@ -28,7 +27,15 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         /// </summary>
         public static DomainManager Instance
         {
-            get { return instance; }
+            get
+            {
+                if (instance == null)
+                {
+                    List<DomainManager> saved = CacheManager<DomainManager>.Instance.GetAll();
+                    instance = saved.Count > 0 ? saved[0] : new DomainManager();
+                }
+                return instance;
+            }
         }
 
         /// <summary>
@@ -36,7 +43,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         /// </summary>
         public void Save()
         {
-
+            CacheManager<DomainManager>.Instance.Save(this);
         }
 
         /// <summary>

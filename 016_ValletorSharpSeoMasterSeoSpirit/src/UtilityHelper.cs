@@ -14,6 +14,17 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         }
     }
 
+    public static class Utility
+    {
+        /// <summary>
+        /// s without the prefix it begins with.
+        /// </summary>
+        public static string RemoveLeft(string prefix, string s)
+        {
+            return s.StartsWith(prefix, System.StringComparison.OrdinalIgnoreCase) ? s.Substring(prefix.Length) : s;
+        }
+    }
+
     public static class UtilHelper
     {
         /// <summary>
