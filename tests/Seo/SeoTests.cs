@@ -22,6 +22,7 @@ namespace Tests.Seo
     public class SeoFixture : IDisposable
     {
         public readonly SeoServer Server = new SeoServer();
+        readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
 
         public SeoFixture()
         {
@@ -44,6 +45,7 @@ namespace Tests.Seo
 
         public void Dispose()
         {
+            WebRequest.DefaultWebProxy = proxy;
             Server.Dispose();
         }
     }
@@ -235,7 +237,8 @@ namespace Tests.Seo
 
             Assert.Contains(AddInTree.BuildItems<ContentBindingDescriptor>("/ValmeTro/ContentBindings", null, false),
                 d => d.Binding is SeoContentBinding);
-            Assert.NotNull(WorkbenchSingleton.Workbench.GetPad(typeof(SeoMasterNavigatorPad)));
+            Assert.Contains(AddInTree.BuildItems<ICSharpCode.SharpDevelop.PadDescriptor>("/SharpDevelop/Workbench/Pads", null, false),
+                p => p.Class == typeof(SeoMasterNavigatorPad).FullName);
             ToolStrip toolbar = ToolbarService.CreateToolStrip(null, "/SharpDevelop/ViewContent/SeoKeywordRank/Toolbar");
             Assert.Equal(2, toolbar.Items.Count);
         }
@@ -274,6 +277,33 @@ namespace Tests.Seo
             Assert.Equal("7", ((IRank)new SogouSite()).GetRank("r.example"));
             Assert.Equal("12345", ((IRank)new AlexaSite()).GetRank("r.example"));
             Assert.Equal("0", ((IRank)new AlexaSite()).GetRank("bad.example"));
+        }
+    
+        // Menu commands: the navigator pad is shown in the workbench, a web link opens a browser view.
+        [Fact]
+        public void CommandsShowNavigatorPadAndOpenWebPage()
+        {
+            WorkbenchSingleton.InitializeWorkbench();
+            new NavigatorCommand().Run();
+            new WebSharpSeo().Run();
+
+            Assert.True(WorkbenchSingleton.Workbench.GetPad(typeof(SeoMasterNavigatorPad)).HasBeenCreated);
+            Assert.Equal("http://www.seotool.example/", WorkbenchSingleton.Workbench.ViewContentCollection.OfType<ICSharpCode.SharpDevelop.BrowserDisplayBinding.BrowserPane>().Last().TitleName);
+        }
+
+        // Domain collection from Google: the links of ten result pages of each keyword of the word file.
+        [Fact]
+        public void GoogleCollectWritesLinksPerKeyword()
+        {
+            server.Page("http://www.google.com/search?q=oolong&num=100&start=*",
+                "<html><body><a href=\"http://www.google.com/intl\">g</a><a href=\"/search?q=cache:x\">快照</a><a href=\"http://oolong.example/\">乌龙</a></body></html>");
+            File.WriteAllText(@"c:\ciku_google.txt", "oolong\n", System.Text.Encoding.UTF8);
+
+            new CollectGoogleCNSiteFunction().DoSearch();
+
+            string[] lines = File.ReadAllLines(@"c:\domainlist_google\0\oolong.txt").Where(l => l != "").ToArray();
+            Assert.Equal(10, lines.Length);
+            Assert.All(lines, l => Assert.Equal("http://oolong.example/", l));
         }
     }
 }
