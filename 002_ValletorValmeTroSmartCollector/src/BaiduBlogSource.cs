@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using HtmlAgilityPack;
-using System.Windows.Forms;
+using Valletor.ValmeTro.Core;
 
 namespace Valletor.ValmeTro.SmartCollector
 {
@@ -21,9 +21,13 @@ namespace Valletor.ValmeTro.SmartCollector
             get { return BaiduBlogSource.failedCounter; }
         }
         
+        const string SearchUrl = "http://blogsearch.baidu.com/s?wd=";
         public String GetContent(String url)
         {
-            return "";
+            string html = Webutil.FindWebpage(url).Text;
+            if (html == "")
+                failedCounter++;
+            return html;
         }
 
         /// <summary>
@@ -34,17 +38,14 @@ namespace Valletor.ValmeTro.SmartCollector
             get { return "BaiduBlog"; }
         }
 
-        /// <summary>
-        /// This returns null, not an empty list, so callers must check for null.
-        /// </summary>
         public List<UrlItem> Extract(string html)
         {
-            return null;
+            return ExtractLinks(SearchUrl, html, "/blog/item/");
         }
 
         public List<UrlItem> GetEntryList(String tag, int limitCount)
         {
-            return null;
+            return Limit(Extract(GetContent(SearchUrl + Webutil.UrlEncode(tag))), limitCount);
         }
 
 

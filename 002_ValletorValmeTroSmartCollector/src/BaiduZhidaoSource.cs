@@ -11,9 +11,6 @@ namespace Valletor.ValmeTro.SmartCollector
     /// </summary>
     public class BaiduZhidaoSource : NewsSource
     {
-        /// <summary>
-        /// Shared by all instances; nothing shown here increments it, so it reads zero.
-        /// </summary>
         private static int failedCounter = 0;
         /// <summary>
         /// 失败计数器。
@@ -30,36 +27,32 @@ namespace Valletor.ValmeTro.SmartCollector
         /// </summary>
         /// <param name="url"></param>
         /// <returns></returns>
+        const string BrowseUrl = "http://zhidao.baidu.com/browse/0?lm=0&tag=";
+
         public string GetContent(string url)
         {
-            // Returns an empty string for any url without making a request.
-            return "";
+            string html = Webutil.FindWebpage(url).Text;
+            if (html == "")
+                failedCounter++;
+            return html;
         }
+
         public string ID
         {
-
             get
             {
-                return "";
+                return "BaiduZhidao";
             }
         }
-        /// <summary>
-        /// Always returns an empty, non-null list.
-        /// </summary>
         public List<UrlItem> Extract(string html)
         {
-            List<UrlItem> ret = new List<UrlItem>();
-
-            return ret;
+            return ExtractLinks(BrowseUrl, html, "/question/");
         }
-        /// <summary>
-        /// Returns null rather than an empty list, so callers must check before iterating.
-        /// </summary>
         public List<UrlItem> GetEntryList(string tag, int limitCount)
         {
             //http://zhidao.baidu.com/browse/0?lm=0&tag=whyasksbefore
             //这是知道数据。
-            return null;
+            return Limit(Extract(GetContent(BrowseUrl + Webutil.UrlEncode(tag))), limitCount);
         }
     }
 }

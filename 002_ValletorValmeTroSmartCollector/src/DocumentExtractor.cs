@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using Valletor.ValmeTro.Core;
 using Valletor.ValmeTro.HtmlDataSource;
 using Valletor.ValmeTro.SmartCollector;
-using System.Web.Services;
+using Valletor.SharpShooter.Core;
 
 namespace Valletor.ValmeTro.SmartCollector
 {
@@ -14,19 +14,17 @@ namespace Valletor.ValmeTro.SmartCollector
 	/// </summary>
 	public class DocumentFilterManager
 	{
-		/// <summary>
-		/// Always returns null here, so callers must handle a missing filter.
-		/// </summary>
 		public static DocumentFilter GetFilter(string templateid)
 		{
-			return null;
+			return CacheManager<DocumentFilter>.Instance.GetAll().Find(f => f.TemplateID == templateid);
 		}
 		/// <summary>
-		/// Returns an empty string for any input, including null content or a null template.
+		/// 用模板的过滤器过滤内容；模板没有过滤器时内容不变
 		/// </summary>
 		public static string Filter(string content, DocumentTemplate dt)
 		{
-			return "";
+			DocumentFilter filter = dt == null ? null : GetFilter(dt.ID);
+			return filter == null ? content : filter.Filter(content);
 		}
 	}
 	/// <summary>
@@ -38,10 +36,21 @@ namespace Valletor.ValmeTro.SmartCollector
 		public List<string> FilterList = null;
 		public void Save()
 		{
+			CacheManager<DocumentFilter>.Instance.Save(this);
 		}
+		/// <summary>
+		/// 去掉内容中 FilterList 列出的片段
+		/// </summary>
 		public string Filter(string content)
 		{
-			return "";
+			if (content == null || FilterList == null)
+				return content;
+			foreach (string fragment in FilterList)
+			{
+				if (!string.IsNullOrEmpty(fragment))
+					content = content.Replace(fragment, "");
+			}
+			return content;
 		}
 	}
 	/// <summary>
@@ -62,84 +71,81 @@ namespace Valletor.ValmeTro.SmartCollector
 		string pageurlconfig;
 		
 		MultipageConfig mpconfig;
+		HtmlBlockLocation pagecountlocation;
 		
 		public List<string> UrlRegex
 		{
-			get{ return null;}
-			set{ }
+			get{ return urlregex;}
+			set{ urlregex = value;}
 		}
 		public string HtmlPageID
 		{
-			get{ return "";}
-			set{ }
+			get{ return htmlpageid;}
+			set{ htmlpageid = value;}
 		}
 		public string UrlSample
 		{
-			get{ return "";}
-			set{ }
+			get{ return urlsample;}
+			set{ urlsample = value;}
 		}
 		public string SiteType
 		{
-			get{ return "";}
-			set{ }
+			get{ return sitetype;}
+			set{ sitetype = value;}
 		}
-		/// <summary>
-		/// Always reports true here, whatever value was last assigned.
-		/// </summary>
 		public bool SupportMultipage
 		{
-			get{ return true;}
-			set{ }
+			get{ return supportmultipage;}
+			set{ supportmultipage = value;}
 		}
 		
 		public string PageFlagStart
 		{
-			get{ return "";}
-			set{ }
+			get{ return pageflagstart;}
+			set{ pageflagstart = value;}
 		}
 		public string PageFlagEnd
 		{
-			get{ return "";}
-			set{ }
+			get{ return pageflagend;}
+			set{ pageflagend = value;}
 		}
 		public HtmlBlockLocation PageCountLocation
 		{
-			get{ return null;}
-			set{ }
+			get{ return pagecountlocation;}
+			set{ pagecountlocation = value;}
 		}
 		public string PageUrlConfig
 		{
-			get{ return "";}
-			set{ }
+			get{ return pageurlconfig;}
+			set{ pageurlconfig = value;}
 		}
 		public MultipageConfig MultipageConfig
 		{
-			get{ return null;}
-			set{ }
+			get{ return mpconfig;}
+			set{ mpconfig = value;}
 		}
 		public DocumentTemplate()
 		{
 		}
 		public HtmlContentPage ContentPage
 		{
-			get{ return null;}
+			get{ return CacheManager<HtmlContentPage>.Instance.GetItem(htmlpageid);}
 		}
 		
-		/// <summary>
-		/// Returns an empty string here, whatever UrlRegex holds.
-		/// </summary>
 		public string GetUrlRegexString()
 		{
-			return "";
-			
+			return urlregex == null ? "" : string.Join("\r\n", urlregex.ToArray());
 		}
-		/// <summary>
-		/// Every URL matches, including null or empty input, so a caller cannot choose between
-		/// templates by match alone.
-		/// </summary>
 		public bool Match(string url)
 		{
-			return true;
+			if (urlregex == null)
+				return false;
+			foreach (string regex in urlregex)
+			{
+				if (!string.IsNullOrEmpty(regex) && Regex.IsMatch(url, regex, RegexOptions.IgnoreCase))
+					return true;
+			}
+			return false;
 		}
 	}
 }

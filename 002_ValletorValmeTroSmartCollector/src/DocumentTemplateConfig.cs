@@ -4,8 +4,7 @@ using Valletor.ValmeTro.Core;
 namespace Valletor.ValmeTro.SmartCollector
 {
 	/// <summary>
-	/// Message, help text and help link; the constructor does not assign the fields, so they stay
-	/// null.
+	/// Message, help text and help link.
 	/// </summary>
 	public class HelpInfo
 	{
@@ -14,6 +13,9 @@ namespace Valletor.ValmeTro.SmartCollector
 		public string HelpUrl;
 		public HelpInfo(string message, string helptext, string helpurl)
 		{
+			this.Message = message;
+			this.HelpText = helptext;
+			this.HelpUrl = helpurl;
 		}
 	}
 	
@@ -25,15 +27,23 @@ namespace Valletor.ValmeTro.SmartCollector
 		static DocumentTemplateConfig instance;
 		public void Save()
 		{
+			CacheManager<DocumentTemplateConfig>.Instance.Save(this);
 		}
 		
 		
 		/// <summary>
-		/// Always null here, so callers must not dereference Instance without a check.
+		/// 保存的配置，没有时为新配置
 		/// </summary>
 		public static DocumentTemplateConfig Instance
 		{
-			get { return null; }
+			get
+			{
+				if (instance == null)
+				{
+					instance = CacheManager<DocumentTemplateConfig>.Instance.GetAll().Find(x => true) ?? new DocumentTemplateConfig { DisableList = new List<string>() };
+				}
+				return instance;
+			}
 		}
 	}
 }

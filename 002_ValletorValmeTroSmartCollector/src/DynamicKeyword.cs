@@ -20,6 +20,7 @@ namespace Valletor.ValmeTro.SmartCollector
         /// <param name="dk">The dk.</param>
         public void Register(AbstractDynamicKeyword dk)
         {
+            plugins[dk.Name] = dk;
         }
 
         /// <summary>
@@ -28,7 +29,17 @@ namespace Valletor.ValmeTro.SmartCollector
         /// </summary>
         private DynamicKeywordManager()
         {
+            plugins = new Dictionary<string, AbstractDynamicKeyword>();
+            foreach (AbstractDynamicKeyword dk in AddInTree.BuildItems<AbstractDynamicKeyword>(Path, this, false))
+            {
+                Register(dk);
+            }
         }
+
+        /// <summary>
+        /// 插件登记处（.addin 中的 Class 项）
+        /// </summary>
+        public const string Path = "/ValmeTro/SmartCollector/DynamicKeywords";
 
         /// <summary>
         /// Gets the <see cref="AbstractDynamicKeyword"/> with the specified name.
@@ -38,7 +49,8 @@ namespace Valletor.ValmeTro.SmartCollector
             // Looks up a provider by the name it was stored under in the table.
             get
             {
-                return null;
+                AbstractDynamicKeyword dk;
+                return plugins.TryGetValue(name, out dk) ? dk : null;
             }
         }
 
@@ -48,7 +60,16 @@ namespace Valletor.ValmeTro.SmartCollector
         /// <param name="tags">The tags.</param>
         public string[] GetKeywords(string[] tags)
         {
-            return null;
+            List<string> keywords = new List<string>();
+            foreach (string tag in tags)
+            {
+                foreach (string keyword in GetKeywords(tag))
+                {
+                    if (!keywords.Contains(keyword))
+                        keywords.Add(keyword);
+                }
+            }
+            return keywords.ToArray();
         }
 
         /// <summary>
@@ -57,7 +78,16 @@ namespace Valletor.ValmeTro.SmartCollector
         /// <param name="tag">The tag.</param>
         public string[] GetKeywords(string tag)
         {
-            return null;
+            List<string> keywords = new List<string>();
+            foreach (AbstractDynamicKeyword dk in plugins.Values)
+            {
+                foreach (string keyword in dk.GetKeywords(tag) ?? new string[0])
+                {
+                    if (!keywords.Contains(keyword))
+                        keywords.Add(keyword);
+                }
+            }
+            return keywords.ToArray();
         }
 
         /// <summary>

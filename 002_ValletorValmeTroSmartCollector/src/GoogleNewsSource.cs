@@ -37,14 +37,19 @@ namespace Valletor.ValmeTro.SmartCollector
         /// <summary>
         /// Both members return null rather than an empty list; callers must check for null.
         /// </summary>
+        const string SearchUrl = "http://news.google.com/news?q=";
+
         public List<UrlItem> Extract(string html)
         {
-            return null;
+            return ExtractLinks(SearchUrl, html, @"^https?://(?![^/]*google\.)");
         }
 
         public List<UrlItem> GetEntryList(string tag, int limitCount)
         {
-            return null;
+            string html = Webutil.FindWebpage(SearchUrl + Webutil.UrlEncode(tag)).Text;
+            if (html == "")
+                failedCounter++;
+            return Limit(Extract(html), limitCount);
         }
     }
 }

@@ -62,9 +62,33 @@ namespace Valletor.ValmeTro.SmartCollector
         /// <returns></returns>
         public List<string> GetUrlList(string firstpageUrl, int pagecount, string pagehtml)
         {
-            // Returns null for every input, whether the incremental fields or the XPath fields are
-            // set; callers must handle null.
-            return null;
+            List<string> list = new List<string>();
+            if (IsXpathGetList)
+            {
+                HtmlAgilityPack.HtmlDocument doc = new HtmlAgilityPack.HtmlDocument();
+                doc.LoadHtml(pagehtml ?? "");
+                HtmlNodeCollection nodes = doc.DocumentNode.SelectNodes(Xpath);
+                if (nodes != null)
+                {
+                    foreach (HtmlNode node in nodes)
+                    {
+                        string url = new System.Uri(new System.Uri(firstpageUrl), node.GetAttributeValue("href", node.InnerText.Trim())).AbsoluteUri;
+                        if (!list.Contains(url))
+                            list.Add(url);
+                    }
+                }
+            }
+            else
+            {
+                //如 news_index.html、news_index_2.html ...：NumPrefix 为 news_index_，UrlPostfix 为 .html
+                string folder = firstpageUrl.Substring(0, firstpageUrl.LastIndexOf('/') + 1);
+                list.Add(IsFirstContianNum ? folder + NumPrefix + (SecondPageNum - 1) + UrlPostfix : firstpageUrl);
+                for (int i = 1; i < pagecount; i++)
+                {
+                    list.Add(folder + NumPrefix + (SecondPageNum + i - 1) + UrlPostfix);
+                }
+            }
+            return list;
         }
     }
 }

@@ -4,7 +4,7 @@ using System.Net;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Xml;
-
+using Valletor.ValmeTro.Core;
 namespace Valletor.ValmeTro.SmartCollector
 {
 	/// <summary>
@@ -72,6 +72,19 @@ namespace Valletor.ValmeTro.SmartCollector
 				});
 			}
 			return items;
+		}
+
+		protected List<UrlItem> ExtractLinks(string baseUrl, string html, string pattern)
+		{
+			return string.IsNullOrEmpty(html) ? new List<UrlItem>() : new List<UrlItem>(HttpService.Extract(new Uri(baseUrl), html, pattern));
+		}
+
+		/// <summary>
+		/// 前 limitCount 项；limitCount 小于 1 时为全部
+		/// </summary>
+		protected static List<UrlItem> Limit(List<UrlItem> list, int limitCount)
+		{
+			return limitCount < 1 || limitCount >= list.Count ? list : list.GetRange(0, limitCount);
 		}
 
 		protected string ReplaceHTMLSpecialChar(string s)

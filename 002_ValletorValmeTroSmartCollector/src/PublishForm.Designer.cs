@@ -109,6 +109,7 @@ public class PublishForm : Form
         this.button1.Location = new System.Drawing.Point(0, 342);
         this.button1.Size = new System.Drawing.Size(735, 27);
         this.button1.Text = "关闭";
+        this.button1.Click += delegate { this.Close(); };
         // 
         // lvModule
         // 
@@ -118,6 +119,7 @@ public class PublishForm : Form
         this.lvModule.Location = new System.Drawing.Point(0, 0);
         this.lvModule.Size = new System.Drawing.Size(735, 159);
         this.lvModule.View = System.Windows.Forms.View.Details;
+        this.lvModule.SelectedIndexChanged += delegate { if (lvModule.FocusedItem != null) ShowItem((PublishModule)lvModule.FocusedItem.Tag); };
         // 
         // columnHeader1
         // 

@@ -10,37 +10,39 @@ namespace Valletor.ValmeTro.SmartCollector
 	{
 		static int failedCounter;
 
-		/// <summary>
-		/// Reports 0 regardless of the stored counter.
-		/// </summary>
+		const string SearchUrl = "http://bbs.soso.com/search?w=";
+
 		public static int FailedCounter
 		{
 			get
 			{
-				return 0;
+				return failedCounter;
 			}
 		}
 		public string GetContent(string url)
 		{
-			return "";
+			string html = Webutil.FindWebpage(url).Text;
+			if (html == "")
+				failedCounter++;
+			return html;
 		}
 
 		public string ID
 		{
-			get { return ""; }
-		}
-
-		public List<UrlItem> Extract(string html)
-		{
-			return null;
+			get { return "SosoBBS"; }
 		}
 
 		/// <summary>
-		/// Returns null for any tag or limit, not an empty list.
+		/// 搜索结果中指向其它网站的帖子链接
 		/// </summary>
+		public List<UrlItem> Extract(string html)
+		{
+			return ExtractLinks(SearchUrl, html, @"^https?://(?![^/]*soso\.com)");
+		}
+
 		public List<UrlItem> GetEntryList(string tag, int limitCount)
 		{
-			return null;
+			return Limit(Extract(GetContent(SearchUrl + Webutil.UrlEncode(tag))), limitCount);
 		}
 		
 	}

@@ -228,6 +228,51 @@ namespace Tests.Collector
         }
 
         [Fact]
+        public void PublishFormPublishesCurrentGroup()
+        {
+            Site();
+            server.Post = body => Reply("9");
+            LocalDocument.Instance.Save(new NewsDocument { Url = "http://news.example/article/1.html", Title = "分组文章", Content = "c", SiteName = "myblog", ColumnID = "c1" });
+            CollectorSetting.WorkingCollector = "myblog";
+            using (var form = new PublishForm())
+            {
+                form.ShowList();
+                form.Show();
+                ListView modules = (ListView)form.Controls.OfType<ListView>().Single();
+                modules.Items[0].Focused = true;
+                modules.Items[0].Selected = true;
+                form.Controls.OfType<Button>().Single(b => b.Text == "发布当前分组").PerformClick();
+            }
+            Assert.Contains("<string>分组文章</string>", server.Posts.Single());
+            Assert.Empty(OutputNode.CurrentGroup());
+        }
+
+        [Fact]
+        public void NewsSourcesGiveEntryLinks()
+        {
+            Webutil.Proxy = server.Proxy;
+            server.Page("http://news.example/rss.xml", "<rss><channel><title>c</title><item><title>第一条</title><link>http://news.example/article/1.html</link></item><item><title>第二条</title><link>http://news.example/article/2.html</link></item></channel></rss>");
+            server.Page("http://zhidao.baidu.com/browse/0?lm=0&tag=%e6%89%8b%e6%9c%ba", "<a href=\"/question/1.html\">问题</a><a href=\"/help.html\">帮助</a>");
+            List<Valletor.ValmeTro.Core.UrlItem> rss = new RssNewsSource("http://news.example/rss.xml").GetEntryList(null, 0);
+            Assert.Equal(new[] { "第一条", "第二条" }, rss.Select(u => u.Name).ToArray());
+            Assert.Equal("http://zhidao.baidu.com/question/1.html", new BaiduZhidaoSource().GetEntryList("手机", 5).Single().Url);
+        }
+
+        [Fact]
+        public void RecommendedKeywordsBecomeLinks()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data/recommend.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "苹果|http://a.example/\r\n");
+            try {
+                RecommendManager.Instance.Init();
+                Assert.Equal("<p title=\"苹果\"><a href=\"http://a.example/\">苹果</a>手机，苹果</p>", RecommendManager.Instance.ProcessHtml("<p title=\"苹果\">苹果手机，苹果</p>", null));
+            } finally {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void HotwordsBecomeLinks()
         {
             var config = new HotwordConfig { LimitKeywordNum = 5 };
