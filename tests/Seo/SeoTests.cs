@@ -29,7 +29,7 @@ namespace Tests.Seo
             WebRequest.DefaultWebProxy = new WebProxy(Server.Address, true);
             string bin = AppDomain.CurrentDomain.BaseDirectory;
             string root = CacheManager<HtmlContentPage>.Instance.Root;
-            foreach (string rule in Directory.GetFiles(Path.Combine(bin, "data", "cache", "htmlcontentpage")))
+            foreach (string rule in Directory.GetFiles(Path.Combine(bin, "Data", "cache", "htmlcontentpage")))
                 if (Path.GetFullPath(rule) != Path.GetFullPath(Path.Combine(root, Path.GetFileName(rule))))
                     File.Copy(rule, Path.Combine(root, Path.GetFileName(rule)), true);
             CacheManager<HtmlContentPage>.Instance.Reload();
