@@ -58,6 +58,14 @@ namespace Valletor.ValmeTro.Measure
 
         public int LimitSite { get; set; }
 
+        /// <summary>
+        /// The page the site's measures are taken from: its homepage.
+        /// </summary>
+        public Uri GetMonitoringUrl()
+        {
+            return new Uri(Url);
+        }
+
         public void SetNewHost(string host)
         {
             Host = host;

@@ -9,7 +9,7 @@ using Valletor.ValmeTro.Core;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
-    public class FunctionStateManager
+    public partial class FunctionStateManager
     {
         private ButtonWithStyle currentButton;
         private UIContext context;

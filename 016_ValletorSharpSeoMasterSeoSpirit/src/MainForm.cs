@@ -16,12 +16,8 @@ using Valletor.ValmeTro.Online;
 using Valletor.ValmeTro.Online.Entity;
 using Valletor.SharpShooter.Core;
 using Valletor.ValmeTro.Measure.Function;
-using Valletor.ValmeTro.Measure.Entity;
 using System.Drawing;
 using Crownwood.DotNetMagic.Common;
-using Valletor.SharpSeoMaster.Core.Dal;
-using Valletor.SharpSeoMaster.Core.Entity;
-using Valletor.SharpSeoMaster.Sda;
 using System.Runtime.InteropServices;
 using Timer = System.Windows.Forms.Timer;
 using ThreadState = System.Threading.ThreadState;
@@ -199,6 +195,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
             CurrentSite = null;
             InitializeComponent();
+            JoinWindow();
             statForm = new Valletor.ValmeTro.Measure.StatForm(new Valletor.ValmeTro.Dal.DalFactory());
             tabSites.TabPages.Remove(tabWelcome);
             this.StatusBarNotifyBox = new NotifyBox();
@@ -372,6 +369,11 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                 si.SetNewHost(esf.HostText.Replace("www.", ""));
 
                 si.Keywordlist = esf.SiteKeyword;
+                si.LimitKeyword = esf.LimitKeyword;
+                si.LimitSite = esf.LimitSite;
+                StatForm.SiteManager.Save();
+                StatForm.DataPreparer.AddSiteMeasures(si);
+                DispatCurrentSite(si, true);
             }
         }
 
@@ -405,14 +407,19 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             }
 
             StatForm.SiteManager.DeleteSite(si.Host);
+            DispatCurrentSite(null, true);
         }
         #endregion
 
         #region 基本函数
         private void btnDeleteSite_Click(object sender, EventArgs e)
         {
+            if (CurrentSite == null)
+            {
+                return;
+            }
             DialogResult dr = new DialogResult();
-            dr = MessageBox.Show(StatForm, "即将删除站点" + tsbtDeletesite.Text + ", 是否继续? ", Valletor.SharpSeoMaster.Core.Constant.UiTitle, MessageBoxButtons.OKCancel);
+            dr = MessageBox.Show(StatForm, "即将删除站点" + CurrentSite.Name + ", 是否继续? ", Valletor.SharpSeoMaster.Core.Constant.UiTitle, MessageBoxButtons.OKCancel);
             if (dr != DialogResult.OK)
             {
                 return;
@@ -604,20 +611,6 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             List<MeasureValue> bs;
             rs = StatForm.MeasureManager.FindDaily(KeywordRank.BuildMeasureName(this.CurrentSite.HostArray[0], this.CurrentSite.SiteKeywordFinal), DateTime.Today.AddMonths(-1), DateTime.Today);
             bs = StatForm.MeasureManager.FindDaily(BaiduKeyword.BuildMeasureName(this.CurrentSite.SiteKeywordFinal), DateTime.Today.AddMonths(-1), DateTime.Today);
-            //没有数据，临时生成
-            if (rs.Count == 0)
-            {
-                System.Random rd = new Random();
-                for (int i = 0; i < 30; i++)
-                {
-                    rs.Add(new MeasureValue(this.CurrentSite.HostArray[0], this.CurrentSite.SiteKeywordFinal, Valletor.SharpSeoMaster.Core.Constant.KeywordRankType[0], DateTime.Today.AddDays(-i), rd.Next(0, 20)));
-                    if (this.CurrentSite.SiteKeywordFinal != null)
-                    {
-                        bs.Add(new MeasureValue(this.CurrentSite.HostArray[0], this.CurrentSite.SiteKeywordFinal, Valletor.SharpSeoMaster.Core.Constant.KeywordRankType[0], DateTime.Today.AddDays(-i), rd.Next(0, 20)));
-                    }
-                }
-            }
-
             //组织成Json格式
             StringBuilder sb = new StringBuilder();
             sb.Append("[");
@@ -856,7 +849,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             }
             else
             {
-                if (ValmeTro.Online.RemoteProxy.OnlineState == OnlineState.在线)//在线状态不需控制，可以无限刷新
+                if (Valletor.ValmeTro.Online.RemoteProxy.OnlineState == OnlineState.在线)//在线状态不需控制，可以无限刷新
                 {
                     this.StatForm.MeasureEngine.MeasureManager.RuningEngine.MeasureManager.ItemStateList.Clear();
                     if (StatForm.MeasureEngine.State == MeasureEngineState.解析成功)
@@ -1238,7 +1231,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         private void timerUpdateHtml_Tick(object sender, EventArgs e)
         {
-  
+            uicontext.UpdateTags();
         }
 
         /// <summary>
@@ -1333,7 +1326,19 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public void menuAddSite_Click(object sender, EventArgs e)
         {
-
+            EditSiteForm esf = new EditSiteForm();
+            if (esf.ShowDialog(StatForm) == DialogResult.OK)
+            {
+                AddSite(esf.NameText, esf.HostText, esf.SiteKeyword == null);
+                SiteInfo si = StatForm.SiteManager.FindHost(esf.HostText);
+                if (si != null)
+                {
+                    si.Keywordlist = esf.SiteKeyword;
+                    StatForm.SiteManager.Save();
+                    StatForm.DataPreparer.AddSiteMeasures(si);
+                }
+                DispatCurrentSite(si, true);
+            }
         }
 
 
@@ -1633,7 +1638,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                     if (Settings.Default.EnableVIP == true)
                     {
                         Settings.Default.Save();
-                        this._showInfo(pi.Overtime);
+                        this._showInfo(pi.Overtime.ToShortDateString());
 
                         //制造信息通知
                         SetText td = new SetText(SetlblVIPBackColor);
@@ -1654,7 +1659,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                                 Settings.Default.LogTime = Valletor.ValmeTro.Online.RemoteProxy.NetTime.Now;
                                 Settings.Default.IsLogSend = false;
                                 Settings.Default.Save();
-                                this._showInfo(pi.Overtime);
+                                this._showInfo(pi.Overtime.ToShortDateString());
 
                                 //制造信息通知
                                 SetText td = new SetText(SetlblVIPBackColor);
@@ -1829,7 +1834,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                 }
                 else
                 {
-                    if (ValmeTro.Online.RemoteProxy.OnlineState == OnlineState.在线)//在线状态不需控制，可以无限刷新
+                    if (Valletor.ValmeTro.Online.RemoteProxy.OnlineState == OnlineState.在线)//在线状态不需控制，可以无限刷新
                     {
                         StatForm.MeasureEngine.MeasureManager.RuningEngine.MeasureManager.ItemStateList.Clear();
 #region Code
@@ -2041,6 +2046,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             if (openFileDialog.ShowDialog() == DialogResult.OK)
             {
                 StatForm.SiteManager.Import(openFileDialog.FileName);
+                DispatCurrentSite(CurrentSite, true);
             }
         }
 
@@ -2096,7 +2102,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             }
             else
             {
-                if (ValmeTro.Online.RemoteProxy.OnlineState == OnlineState.在线)//在线状态不需控制，可以无限刷新
+                if (Valletor.ValmeTro.Online.RemoteProxy.OnlineState == OnlineState.在线)//在线状态不需控制，可以无限刷新
                 {
                     StatForm.MeasureEngine.MeasureManager.RuningEngine.MeasureManager.ItemStateList.Clear();
                     if (StatForm.MeasureEngine.State == MeasureEngineState.解析成功)

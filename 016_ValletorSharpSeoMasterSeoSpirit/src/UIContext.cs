@@ -16,6 +16,11 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             get { return _browser; }
             set { _browser = value; }
         }
+        public WebBrowser WebBrowser
+        {
+            get { return _browser; }
+        }
+
         MainForm _owner;
         public MainForm Owner
         {
@@ -40,12 +45,69 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
         }
 
+        /// <summary>
+        /// Keeps the html of a tag of the current site's page until UpdateTags writes it.
+        /// </summary>
         public void AddTagHtml(SiteInfo site, String tag, String html)
         {
+            if (site == null || _owner == null || site != _owner.CurrentSite)
+            {
+                return;
+            }
+            lock (TagsUpdateList)
+            {
+                TagsUpdateList[tag] = html;
+            }
         }
 
+        /// <summary>
+        /// Writes the kept html into the page's elements whose key attribute names the tag.
+        /// </summary>
         public void UpdateTags()
         {
+            if (_browser == null || _browser.Document == null)
+            {
+                return;
+            }
+            lock (TagsUpdateList)
+            {
+                foreach (HtmlElement e in _browser.Document.All)
+                {
+                    string key = e.GetAttribute("key");
+                    if (!string.IsNullOrEmpty(key) && TagsUpdateList.ContainsKey(key))
+                    {
+                        e.InnerHtml = TagsUpdateList[key];
+                    }
+                }
+                TagsUpdateList.Clear();
+            }
+        }
+
+        /// <summary>
+        /// The page area of the window.
+        /// </summary>
+        public WizardContainer ActiveWizardContainer
+        {
+            get { return new WizardContainer(_browser); }
+        }
+
+        /// <summary>
+        /// The kept state of the window (its style).
+        /// </summary>
+        public FunctionStateManager FormState
+        {
+            get { return _owner == null ? null : _owner.StateManager; }
+        }
+
+        /// <summary>
+        /// Shows the site list and the current site again after sites or measures changed.
+        /// </summary>
+        public void ReLoad()
+        {
+            if (_owner != null)
+            {
+                _owner.DispatCurrentSite(_owner.CurrentSite, false);
+            }
         }
     }
 }

@@ -53,6 +53,18 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             InitializeComponent();
         }
 
+        /// <summary>
+        /// The address of the site of the selected message, opened by the main window after OK.
+        /// </summary>
+        public string WarnUrl
+        {
+            get
+            {
+                TamperproofMessage msg = lvMessage.SelectedItems.Count == 0 ? null : lvMessage.SelectedItems[0].Tag as TamperproofMessage;
+                return msg == null ? null : "http://" + msg.SiteName;
+            }
+        }
+
      
 
         public void FlashWindow()

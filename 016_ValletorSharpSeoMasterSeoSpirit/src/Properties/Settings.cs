@@ -192,5 +192,29 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Properties
             get { return ((string)(this["UpgradeUrl"])); }
             set { this["UpgradeUrl"] = value; }
         }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("about:blank")]
+        public string StartPageUrl
+        {
+            get { return ((string)(this["StartPageUrl"])); }
+            set { this["StartPageUrl"] = value; }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("about:blank")]
+        public string BaiduAnalysisUrl
+        {
+            get { return ((string)(this["BaiduAnalysisUrl"])); }
+            set { this["BaiduAnalysisUrl"] = value; }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("about:blank")]
+        public string BaiduBfbUrl
+        {
+            get { return ((string)(this["BaiduBfbUrl"])); }
+            set { this["BaiduBfbUrl"] = value; }
+        }
     }
 }

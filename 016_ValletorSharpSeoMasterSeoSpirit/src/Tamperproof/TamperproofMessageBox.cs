@@ -48,7 +48,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
         }
     }
 
-    public class TamperproofMessage
+    public partial class TamperproofMessage
     {
         public string SiteID;
 

@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Text;
+using System.Web;
+using System.Windows.Forms;
+using Valletor.ValmeTro.Measure;
+
+namespace Valletor.SharpSeoMaster.SeoSpirit
+{
+    /// <summary>
+    /// The main window's site display: the site tree, one tab per site, the current site's page,
+    /// and its joins to the measure engine.
+    /// </summary>
+    public partial class MainForm
+    {
+        private string IntType;
+        private string HostBak;
+        private int ZdScrollToVertical;
+        private FormDispatcher formDispatcher;
+
+        public FormDispatcher FormDispatcher
+        {
+            get { return formDispatcher; }
+        }
+
+        /// <summary>
+        /// Creates the window's context and site list window and joins the engine's events.
+        /// </summary>
+        private void JoinWindow()
+        {
+            MeasureKinds.Register();
+            this.uicontext = new UIContext(this);
+            this.uicontext.Browser = this.webBrowser;
+            this.formDispatcher = new FormDispatcher(this);
+            this.sitelistForm = new SiteListForm();
+            this.menuAutoRun.Checked = Properties.Settings.Default.AutoRun;
+            this.menuPopupOnChange.Checked = Properties.Settings.Default.PopupOnChange;
+            this.menuFlashOnChange.Checked = Properties.Settings.Default.FlashOnChange;
+            this.menuIntelliChart.Checked = Properties.Settings.Default.IntelliChartDisplay;
+            MeasureFactory.MeasureStateChanged += delegate(MeasureItem mi, MeasureState oldState, MeasureState newState)
+            {
+                if (IsHandleCreated && !IsDisposed)
+                {
+                    BeginInvoke(new MeasureStateEventHandler(OnMeasureStateChanged), mi, oldState, newState);
+                }
+            };
+            MeasureChangeNotifierInstance.Instance.OnMeasureChange += delegate(MeasureChange change)
+            {
+                if (IsHandleCreated && !IsDisposed)
+                {
+                    BeginInvoke(new MeasureChangeEventHandler(MeasureChangeNotifierInstance_OnMeasureChange), change);
+                }
+            };
+        }
+
+        /// <summary>
+        /// Shows the site tree and one tab per site, and makes the site (or the first one) current;
+        /// with reload its page is shown again.
+        /// </summary>
+        public void DispatCurrentSite(SiteInfo site, bool reload)
+        {
+            List<SiteInfo> sites = StatForm.SiteManager.SiteList;
+            ShowSiteMenuTree();
+            foreach (Crownwood.DotNetMagic.Controls.TabPage tp in new List<Crownwood.DotNetMagic.Controls.TabPage>(tabSites.TabPages))
+            {
+                if (!sites.Contains((SiteInfo)tp.Tag))
+                {
+                    tabSites.TabPages.Remove(tp);
+                }
+            }
+            foreach (SiteInfo si in sites)
+            {
+                if (si.Tab == null || !tabSites.TabPages.Contains(si.Tab))
+                {
+                    si.Tab = new SiteTabPage();
+                    si.Tab.Tag = si;
+                    tabSites.TabPages.Add(si.Tab);
+                }
+                si.Tab.Title = si.Name;
+            }
+            if (site == null || !sites.Contains(site))
+            {
+                site = sites.Count > 0 ? sites[0] : null;
+            }
+            bool changed = site != CurrentSite;
+            CurrentSite = site;
+            if (site == null)
+            {
+                webBrowser.DocumentText = "";
+                return;
+            }
+            site.WebBrowser = webBrowser;
+            site.Tab.Selected = true;
+            if (changed && OnSiteChanged != null)
+            {
+                OnSiteChanged(site);
+            }
+            if (reload || changed)
+            {
+                ShowSitePage(site);
+            }
+        }
+
+        /// <summary>
+        /// The site's page: each of its measures with the html of its value, in an element whose
+        /// key attribute is the measure's tag (UIContext.UpdateTags writes new values there).
+        /// </summary>
+        private void ShowSitePage(SiteInfo site)
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append("<html><head><meta charset=\"utf-8\"><title>").Append(HttpUtility.HtmlEncode(site.Name)).Append("</title></head><body>");
+            sb.Append("<h3>").Append(HttpUtility.HtmlEncode(site.Name + " (" + site.Host + ")")).Append("</h3><table>");
+            foreach (MeasureItem mi in StatForm.MeasureManager.MeasureItemList)
+            {
+                if (mi.Host != site.Host)
+                {
+                    continue;
+                }
+                sb.Append("<tr><td>").Append(HttpUtility.HtmlEncode(mi.Description)).Append("</td><td key=\"").Append(HttpUtility.HtmlAttributeEncode(mi.TagName)).Append("\">");
+                sb.Append(mi.MeasureValue == null ? "" : mi.GetMeasureValueHtml(mi.MeasureValue));
+                sb.Append("</td></tr>");
+            }
+            sb.Append("</table></body></html>");
+            webBrowser.DocumentText = sb.ToString();
+        }
+
+        /// <summary>
+        /// Puts the registration label at the right end of the button bar.
+        /// </summary>
+        public void CalibrationLabel(Label label)
+        {
+            label.Left = pnlMenu.ClientSize.Width - label.Width - 8;
+            label.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+        }
+
+        private void OnActionHappened(FunctionIndex index, object arg)
+        {
+            if (index == FunctionIndex.Exit)
+            {
+                notifyIcon.Visible = false;
+                Properties.Settings.Default.Save();
+            }
+        }
+
+        private void ChangeWebbrowserHorizontalscroll(WebBrowser browser)
+        {
+            if (browser.Document != null && browser.Document.Body != null)
+            {
+                browser.Document.Body.Style = "overflow-x:hidden";
+            }
+        }
+
+        /// <summary>
+        /// A frame in the style colour around the page.
+        /// </summary>
+        private void UpdatePanelPadding()
+        {
+            pnlBrowser.Padding = new Padding(VisualStyle == Crownwood.DotNetMagic.Common.VisualStyle.Plain ? 0 : 2);
+        }
+
+        private void SetlblVIPBackColor(Color color)
+        {
+            lblVIP.BackColor = color;
+        }
+
+        private int ZdGetScrollToVertical(HtmlDocument document)
+        {
+            return document == null || document.Body == null ? 0 : document.Body.ScrollTop;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                notifyIcon.Visible = false;
+                if (components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using ICSharpCode.Core;
+using Valletor.SharpSeoMaster.SeoSpirit.Properties;
+using Valletor.ValmeTro.Online;
+
+namespace Valletor.SharpSeoMaster.SeoSpirit
+{
+    public static class Program
+    {
+        public static MainForm MainForm { get; set; }
+
+        public static NetTime NetTime
+        {
+            get { return RemoteProxy.NetTime; }
+        }
+
+        /// <summary>
+        /// Started by Update.exe with update:false it goes straight on; otherwise, when a newer
+        /// version waits at the version address of the settings, it hands over to Update.exe and ends.
+        /// </summary>
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            string dataDir = Path.Combine(Application.StartupPath, "Data");
+            PropertyService.InitializeService(Path.Combine(Application.StartupPath, "Config"), dataDir, "SeoSpirit");
+            if (Array.IndexOf(args, "update:false") < 0 && Settings.Default.UpgradeUrl != ""
+                && UpgradeService.NeedUpgrade(dataDir, Settings.Default.UpgradeUrl))
+            {
+                Process.Start(Path.Combine(Application.StartupPath, "Update.exe"), "\"" + Application.ExecutablePath + "\" \"" + Settings.Default.UpgradeUrl + "\"");
+                return;
+            }
+            RemoteProxy.Connect();
+            MainForm = new MainForm();
+            Application.Run(MainForm);
+        }
+    }
+}

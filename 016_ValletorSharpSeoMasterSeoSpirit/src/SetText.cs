@@ -1,0 +1,6 @@
+using System.Drawing;
+
+namespace Valletor.SharpSeoMaster.SeoSpirit
+{
+    public delegate void SetText(Color color);
+}

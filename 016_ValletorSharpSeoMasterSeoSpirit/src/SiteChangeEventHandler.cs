@@ -1,0 +1,6 @@
+using Valletor.ValmeTro.Measure;
+
+namespace Valletor.SharpSeoMaster.SeoSpirit
+{
+    public delegate void SiteChangeEventHandler(SiteInfo site);
+}

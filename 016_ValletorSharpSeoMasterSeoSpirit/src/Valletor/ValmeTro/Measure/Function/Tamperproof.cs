@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using Valletor.SharpSeoMaster.Common;
+using Valletor.SharpSeoMaster.SeoSpirit;
+using Valletor.SharpSeoMaster.SeoSpirit.Tamperproof;
+
+namespace Valletor.ValmeTro.Measure.Function
+{
+    /// <summary>
+    /// The weekly tamper check: runs every site's tamper-proof measure and keeps the changes it
+    /// finds for the warning window.
+    /// </summary>
+    public static class Tamperproof
+    {
+        private static readonly List<TamperproofMessage> messages = new List<TamperproofMessage>();
+
+        /// <summary>
+        /// Returns the text of the changes found, or null when no site changed.
+        /// </summary>
+        public static string DoTamperproof()
+        {
+            StatForm statForm = Program.MainForm.StatForm;
+            List<MeasureChange> changes = new List<MeasureChange>();
+            MeasureChangeEventHandler collect = delegate(MeasureChange change)
+            {
+                if (change.Name == Constant.MC_防篡改监控)
+                {
+                    lock (changes)
+                    {
+                        changes.Add(change);
+                    }
+                }
+            };
+            MeasureChangeNotifierInstance.Instance.OnMeasureChange += collect;
+            try
+            {
+                foreach (MeasureItem mi in statForm.MeasureManager.MeasureItemList.FindAll(m => m.Name == Constant.MC_防篡改监控))
+                {
+                    statForm.MeasureManager.Refresh(mi);
+                }
+            }
+            finally
+            {
+                MeasureChangeNotifierInstance.Instance.OnMeasureChange -= collect;
+            }
+            DatabaseMaintenance db = new DatabaseMaintenance();
+            List<string> lines = new List<string>();
+            lock (messages)
+            {
+                foreach (MeasureChange change in changes)
+                {
+                    TamperproofMessage msg = new TamperproofMessage();
+                    msg.SiteName = change.Site.Host;
+                    msg.MeasureType = (int)TamperproofMessage.EMeasureType.IndexContent;
+                    msg.MeasureResult = change.OldValue.Value;
+                    msg.MeasureInfo = change.NewValue.Value;
+                    msg.CheckDate = DateTime.Now;
+                    if (db.GetDecision(msg.SiteName, msg.MeasureType, msg.MeasureInfo) != null)
+                    {
+                        continue;
+                    }
+                    messages.Add(msg);
+                    lines.Add(change.ToString());
+                }
+            }
+            return lines.Count == 0 ? null : string.Join("\r\n", lines.ToArray());
+        }
+
+        /// <summary>
+        /// The warning window with the messages found, or null when there are none.
+        /// </summary>
+        public static WarnMessageForm TryCreateWarnForm()
+        {
+            lock (messages)
+            {
+                if (messages.Count == 0)
+                {
+                    return null;
+                }
+                WarnMessageForm form = new WarnMessageForm();
+                foreach (TamperproofMessage msg in messages)
+                {
+                    form.AddMessage(msg);
+                }
+                messages.Clear();
+                return form;
+            }
+        }
+    }
+}

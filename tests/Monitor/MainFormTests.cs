@@ -1,0 +1,236 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Valletor.SharpSeoMaster.SeoSpirit;
+using Valletor.SharpSeoMaster.SeoSpirit.Properties;
+using Valletor.ValmeTro.Measure;
+using Crownwood.DotNetMagic.Common;
+using Xunit;
+
+namespace Tests.Monitor
+{
+    // The site monitor's main window under Xvfb, driven through its own handlers; the licence
+    // service stand-in refuses, so the window runs unregistered.
+    [Collection("Measure")]
+    public class MainFormTests : IDisposable
+    {
+        readonly MainForm form;
+
+        public MainFormTests()
+        {
+            Settings.Default.SiteList = new System.Collections.Generic.List<SiteInfo>();
+            Settings.Default.Style = "";
+            Settings.Default.IsRegister = false;
+            form = new MainForm();
+            Program.MainForm = form;
+            form.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            Call("btnCloseApplication_Click", null, EventArgs.Empty);
+            form.Dispose();
+        }
+
+        object Call(string handler, params object[] args)
+        {
+            return typeof(MainForm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
+        }
+
+        T Field<T>(string name)
+        {
+            return (T)typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        // Answers the next dialog of type T (a modal one blocks the handler until it closes).
+        static void WhenDialog<T>(Action<T> answer) where T : Form
+        {
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is T && f.Visible)
+                    {
+                        t.Stop();
+                        answer((T)f);
+                        return;
+                    }
+                }
+            };
+            t.Start();
+        }
+
+        // Answers the next message box with OK and keeps its text.
+        static string[] WhenMessageBox()
+        {
+            string[] text = { null };
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.GetType().Name.Contains("MessageBox") && f.Visible)
+                    {
+                        t.Stop();
+                        // Mono draws the message itself: take it from the form's text fields.
+                        foreach (FieldInfo fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                        {
+                            if (fi.FieldType == typeof(string)) text[0] += fi.GetValue(f);
+                        }
+                        f.DialogResult = DialogResult.OK;
+                        return;
+                    }
+                }
+            };
+            t.Start();
+            return text;
+        }
+
+        void AddSite(string name, string host)
+        {
+            WhenDialog<EditSiteForm>(f => { f.NameText = name; f.HostText = host; f.DialogResult = DialogResult.OK; });
+            form.menuAddSite_Click(null, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void OpensWithTrayIconTabsTreeAndStatusBar()
+        {
+            AddSite("示例", "www.example.com");
+            Assert.True(Field<NotifyIcon>("notifyIcon").Visible);
+            Assert.Single(Field<Crownwood.DotNetMagic.Controls.TabControl>("tabSites").TabPages);
+            Assert.Equal("示例", Field<TreeView>("tvSiteList").Nodes[0].Text);
+            Assert.True(Field<Crownwood.DotNetMagic.Controls.StatusBarControl>("statusBar").Visible);
+        }
+
+        [Fact]
+        public void AddSiteAsksNameAndHostAndKeepsIt()
+        {
+            AddSite("示例", "http://www.example.com/index.html");
+            SiteInfo si = Assert.Single(form.StatForm.SiteManager.SiteList);
+            Assert.Equal("example.com", si.Host);
+            Assert.Equal("示例", si.Name);
+            Assert.Same(si, form.CurrentSite);
+        }
+
+        [Fact]
+        public void AddSiteRefusesAnEmptyHost()
+        {
+            string[] message = WhenMessageBox();
+            AddSite("空", "");
+            Assert.Empty(form.StatForm.SiteManager.SiteList);
+            Assert.Contains("站点域名不合法", message[0]);
+        }
+
+        [Fact]
+        public void EditSiteRenamesAndKeepsKeywords()
+        {
+            AddSite("示例", "example.com");
+            WhenDialog<EditSiteForm>(f => { f.NameText = "新名"; f.SiteKeyword = "鞋子"; f.DialogResult = DialogResult.OK; });
+            Call("btnEditSite_Click", null, EventArgs.Empty);
+            Assert.Equal("新名", Settings.Default.SiteList[0].Name);
+            Assert.Equal("鞋子", form.CurrentSite.Keywordlist);
+            Assert.Equal("新名", form.CurrentSite.Tab.Title);
+        }
+
+        [Fact]
+        public void DeleteSiteAsksAndRemovesSiteAndTab()
+        {
+            AddSite("示例", "example.com");
+            string[] message = WhenMessageBox();
+            Call("btnDeleteSite_Click", null, EventArgs.Empty);
+            Assert.Contains("示例", message[0]);
+            Assert.Empty(form.StatForm.SiteManager.SiteList);
+            Assert.Empty(Field<Crownwood.DotNetMagic.Controls.TabControl>("tabSites").TabPages);
+        }
+
+        [Fact]
+        public void ExportedSiteListImportsIntoAnEmptyList()
+        {
+            AddSite("示例", "example.com");
+            form.CurrentSite.Keywordlist = "鞋子";
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".tzs");
+            form.StatForm.SiteManager.Export(file);
+            form.StatForm.SiteManager.DeleteSite("example.com");
+            form.StatForm.SiteManager.Import(file);
+            SiteInfo si = Assert.Single(form.StatForm.SiteManager.SiteList);
+            Assert.Equal("示例", si.Name);
+            Assert.Equal("鞋子", si.Keywordlist);
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void PickingASiteInTheTreeMakesItCurrent()
+        {
+            AddSite("甲", "a.example.com");
+            AddSite("乙", "b.example.com");
+            TreeNode node = Field<TreeView>("tvSiteList").Nodes[0];
+            Call("tvSiteList_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, 0, 0));
+            Assert.Equal("甲", form.CurrentSite.Name);
+            Assert.True(form.CurrentSite.Tab.Selected);
+        }
+
+        [Fact]
+        public void LookAndFeelIsSavedAndRestoredAtTheNextStart()
+        {
+            Call("office2007黑色系ToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Equal(VisualStyle.Office2007Black, form.VisualStyle);
+            using (MainForm next = new MainForm())
+            {
+                Assert.Equal(VisualStyle.Office2007Black, next.VisualStyle);
+                typeof(MainForm).GetField("exit", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(next, true);
+            }
+        }
+
+        [Fact]
+        public void OptionTogglesAreSaved()
+        {
+            bool popup = Settings.Default.PopupOnChange;
+            Call("menuPopupOnChange_Click", null, EventArgs.Empty);
+            Assert.Equal(!popup, Settings.Default.PopupOnChange);
+            Call("menuAutoRun_Click", null, EventArgs.Empty);
+            Assert.Equal(Settings.Default.AutoRun ? Application.ExecutablePath : "", Util.AutoRunPath);
+            Call("menuAutoRun_Click", null, EventArgs.Empty);
+            Assert.Equal("", Util.AutoRunPath);
+        }
+
+        [Fact]
+        public void AboutShowsTheProgram()
+        {
+            string title = null;
+            WhenDialog<AboutForm>(f => { title = f.Text; f.DialogResult = DialogResult.OK; });
+            Call("menuAbout_Click", null, EventArgs.Empty);
+            Assert.Contains("光芒", title);
+        }
+
+        [Fact]
+        public void UnregisteredProgramShowsTheRegisterBanner()
+        {
+            Call("timerLog_Tick", null, EventArgs.Empty);
+            Assert.Equal("请注册光芒，享受完整功能!", Field<Label>("lblVIP").Text);
+            Assert.True(File.Exists(Util.GetRegKeyPath));
+        }
+
+        [Fact]
+        public void UnregisteredRefreshIsThrottled()
+        {
+            Call("btnRefresh_Click", null, EventArgs.Empty);
+            Assert.NotNull(Field<Timer>("timerStatus").Tag);
+            SiteInfo si = new SiteInfo { Host = "example.com" };
+            MeasureItem probe = new BatchQueryMeasureItem { Param = new MeasureParam { Site = si, MeasureType = "probe" } };
+            form.StatForm.MeasureManager.ItemStateList[probe] = MeasureState.数据可用;
+            Call("btnRefresh_Click", null, EventArgs.Empty);
+            Assert.True(form.StatForm.MeasureManager.ItemStateList.ContainsKey(probe));
+        }
+
+        [Fact]
+        public void ExitFromTheTrayMenuCloses()
+        {
+            Field<ToolStripMenuItem>("menuExit").PerformClick();
+            Assert.True(form.IsDisposed || !form.Visible);
+            Assert.False(Field<NotifyIcon>("notifyIcon").Visible);
+        }
+    }
+}
