@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading;
@@ -36,8 +37,7 @@ namespace Tests.Core
 
         public FileServer()
         {
-            int port = new Random().Next(20000, 40000);
-            Address = "http://127.0.0.1:" + port + "/plugin/";
+            Address = "http://127.0.0.1:" + Core.FreePort() + "/plugin/";
             listener.Prefixes.Add(Address);
             listener.Start();
             new Thread(Run) { IsBackground = true }.Start();
@@ -70,6 +70,27 @@ namespace Tests.Core
             if (loaded) return;
             loaded = true;
             AddInTree.InsertAddIn(AddIn.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ValmeTro.Core.addin")));
+        }
+
+        static ValmeTro.AuthService.AuthServiceStandIn authService;
+
+        // The licence / agent service stand-in on 127.0.0.1, where the setting points core's proxy.
+        public static void StartAuthService()
+        {
+            if (authService != null) return;
+            string address = "http://127.0.0.1:" + FreePort() + "/";
+            authService = new ValmeTro.AuthService.AuthServiceStandIn(address);
+            authService.Start();
+            PropertyService.Set("ValmeTro.AuthService.Url", address + "AuthService.asmx");
+        }
+
+        public static int FreePort()
+        {
+            System.Net.Sockets.TcpListener l = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
         }
 
         public static ScriptedMessages Messages(string input)
@@ -136,6 +157,7 @@ namespace Tests.Core
         [Fact]
         public void UserCodeIsShownWithTheAgentCode()
         {
+            Core.StartAuthService();
             Core.Clear<AgentInfo>();
             new AgentInfo { AgentCode = "A01" }.Save();
             UserAuth.currentID = "DEVICE";  // System.Management (WMI) is not implemented in Mono
@@ -188,16 +210,10 @@ namespace Tests.Core
         [Fact]
         public void LicenceServiceRefuses()
         {
-            ValmeTro.AuthService.AuthServiceStandIn service = new ValmeTro.AuthService.AuthServiceStandIn("http://127.0.0.1:28731/");
-            service.Start();
-            try {
-                PropertyService.Set("ValmeTro.AuthService.Url", "http://127.0.0.1:28731/AuthService.asmx");
-                UserAuth.currentID = "DEVICE";
-                Assert.Null(new Valletor.ValmeTro.Core.WebService.AuthService().GetLicence("DEVICE", "plugin-a"));
-                Assert.False(SharpLicenseService.ValidateLicence("plugin-a", false));
-            } finally {
-                service.Stop();
-            }
+            Core.StartAuthService();
+            UserAuth.currentID = "DEVICE";
+            Assert.Null(new Valletor.ValmeTro.Core.WebService.AuthService().GetLicence("DEVICE", "plugin-a"));
+            Assert.False(SharpLicenseService.ValidateLicence("plugin-a", false));
         }
     }
 
@@ -351,6 +367,36 @@ namespace Tests.Core
             IStringProcessor prototype = StringProcesserFactory.Instance.Processers["获取InnerText"];
             IStringProcessor processor = StringProcesserFactory.Instance.GetProcessorByContent(prototype.ID + "|" + prototype.NewInstance().Serialize());
             Assert.Equal("价格 100 元 & 运费", processor.Process("<b>价格</b> 100 元 &amp; <i>运费</i>", new List<string>()));
+        }
+    }
+
+    [Collection("Core")]
+    public class SaveDataSetTests
+    {
+        [Fact]
+        public void DataSetIsSavedAsXml()
+        {
+            Task task = new Task("导出");
+            task.DataSet.AddTable("T").addChild(new Column { Name = "c" });
+            task.DataSet.DataSet.Tables["T"].Rows.Add("值");
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+
+            // Mono's save dialog is a form of its own: type the file name into it and press its default button.
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += delegate {
+                timer.Stop();
+                foreach (System.Windows.Forms.Form f in new List<System.Windows.Forms.Form>(System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>())) {
+                    if (f.AcceptButton == null || f.Text != "Save As") continue;
+                    foreach (System.Windows.Forms.Control c in f.Controls) {
+                        System.Windows.Forms.ComboBox name = c as System.Windows.Forms.ComboBox;
+                        if (name != null && name.DropDownStyle != System.Windows.Forms.ComboBoxStyle.DropDownList) name.Text = file;
+                    }
+                    f.AcceptButton.PerformClick();
+                }
+            };
+            timer.Start();
+            new SaveDataSetCommand { Owner = task.DataSet }.Run();
+            Assert.Contains("值", File.ReadAllText(file));
         }
     }
 }
