@@ -1,3 +1,4 @@
+using ICSharpCode.Core;
 using Valletor.ValmeTro.Core;
 
 namespace Valletor.SharpSeoMaster.Core
@@ -5,11 +6,12 @@ namespace Valletor.SharpSeoMaster.Core
     public class GoogleCookie
     {
         /// <summary>
-        /// Always returns an empty cookie.
+        /// The Google cookie of the settings ("GoogleCookie", set in the site monitor's options);
+        /// empty when none is set.
         /// </summary>
         public static string GetGoogleCookie()
         {
-            return "";
+            return PropertyService.Get("GoogleCookie", "");
         }
     }
 }
