@@ -218,6 +218,11 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.ValmeTro {
         
         private object[] results;
         
+        internal GetAllSiteCompletedEventArgs(object[] results, global::System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         /// <remarks/>
         public SuperMonitorSiteInfo[] Result {
             get {
@@ -234,6 +239,11 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.ValmeTro {
     public class RemoveSiteCompletedEventArgs : global::System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
+        
+        internal RemoveSiteCompletedEventArgs(object[] results, global::System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         
         /// <remarks/>
         public bool Result {
@@ -252,6 +262,11 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.ValmeTro {
         
         private object[] results;
         
+        internal UpdateSiteCompletedEventArgs(object[] results, global::System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         /// <remarks/>
         public bool Result {
             get {
@@ -269,6 +284,11 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.ValmeTro {
         
         private object[] results;
         
+        internal AddSiteCompletedEventArgs(object[] results, global::System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         /// <remarks/>
         public bool Result {
             get {
@@ -284,6 +304,11 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.ValmeTro {
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetAllLicenseCompletedEventArgs : global::System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+        
+        internal GetAllLicenseCompletedEventArgs(object[] results, global::System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         
         /// <remarks/>
         public string[] Result {
@@ -301,6 +326,11 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.ValmeTro {
     public class GetAllLicense2CompletedEventArgs : global::System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
         
+        internal GetAllLicense2CompletedEventArgs(object[] results, global::System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         /// <remarks/>
         public byte[][] Result {
             get {
@@ -316,6 +346,11 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.ValmeTro {
     [global::System.ComponentModel.DesignerCategoryAttribute("code")]
     public class GetLicense2CompletedEventArgs : global::System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
+        
+        internal GetLicense2CompletedEventArgs(object[] results, global::System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         
         /// <remarks/>
         public tb_licence Result {
@@ -334,6 +369,11 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.ValmeTro {
         
         private object[] results;
         
+        internal QueryScoreCompletedEventArgs(object[] results, global::System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         /// <remarks/>
         public int Result {
             get {
@@ -351,6 +391,11 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.ValmeTro {
         
         private object[] results;
         
+        internal LoginCompletedEventArgs(object[] results, global::System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
         /// <remarks/>
         public bool Result {
             get {
@@ -367,6 +412,11 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.ValmeTro {
     public class Login2CompletedEventArgs : global::System.ComponentModel.AsyncCompletedEventArgs {
         
         private object[] results;
+        
+        internal Login2CompletedEventArgs(object[] results, global::System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
         
         /// <remarks/>
         public bool Result {
