@@ -9,6 +9,10 @@ namespace Valletor.SharpShooter.Plugins.BatchLinkKeyword{
 /// 关键词批量加链接菜单命令实现
 /// </summary>
 public class AddLinkCommand : AbstractMenuCommand{
+/// <summary>
+/// 插件编号：许可按此编号验证
+/// </summary>
+public const string PluginID = "Valletor.SharpShooter.Plugins.BatchLinkKeyword";
 public override void Run(){
 SharpLicense.GetLicenseCode(PluginID);
 // The plugin stops here when the local licence fails validation, before any dialog opens.

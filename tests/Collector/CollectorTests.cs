@@ -64,11 +64,11 @@ namespace Tests.Collector
         }
 
         // Answers the first open form of type T with fill, e.g. typing into its boxes and clicking OK.
-        static void Answer<T>(Action<T> fill) where T : Form
+        static void Answer<T>(Action<T> fill, Func<T, bool> which = null) where T : Form
         {
             var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += delegate {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault();
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(which ?? (f => true));
                 if (form == null) return;
                 timer.Stop();
                 fill(form);
@@ -203,7 +203,7 @@ namespace Tests.Collector
             Click(draft, "btnPublish");
             WaitFor(() => documents.Items[0].Checked);
             Assert.Contains("<string>苹果发布新品</string>", server.Posts.Single());
-            Assert.True(ContentUtil.GetDraft().Documents.Single().IsPublished);
+            Assert.True(((NewsDocument)documents.Items[0].Tag).IsPublished);
         }
 
         [Fact]
@@ -269,6 +269,42 @@ namespace Tests.Collector
                 Assert.Equal("<p title=\"苹果\"><a href=\"http://a.example/\">苹果</a>手机，苹果</p>", RecommendManager.Instance.ProcessHtml("<p title=\"苹果\">苹果手机，苹果</p>", null));
             } finally {
                 File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void BatchLinkKeywordRefusesWithoutLicence()
+        {
+            var doc = new Valletor.SharpShooter.Blog.BlogDocument { Title = "t", Content = "苹果" };
+            Valletor.ValmeTro.Core.CacheManager<Valletor.SharpShooter.Blog.BlogDocument>.Instance.Save(doc);
+            try {
+                var list = new Valletor.SharpShooter.Blog.BlogDocumentListViewControl();
+                list.DocumentList.Items.Cast<ListViewItem>().Single(i => ((Valletor.SharpShooter.Blog.BlogDocument)i.Tag).ID == doc.ID).Selected = true;
+                string refusal = null;
+                Valletor.ValmeTro.Core.UserAuth.currentID = "DEVICE";
+                Answer<Form>(f => { refusal = string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)); f.Close(); }, f => f.GetType().Name.Contains("MessageBox"));
+                new Valletor.SharpShooter.Plugins.BatchLinkKeyword.AddLinkCommand { Owner = list }.Run();
+                Assert.NotNull(refusal);
+                Assert.Empty(Application.OpenForms.OfType<Valletor.SharpShooter.Blog.SelectHotwordsForm>());
+                Assert.Equal("苹果", Valletor.ValmeTro.Core.CacheManager<Valletor.SharpShooter.Blog.BlogDocument>.Instance.GetItem(doc.ID).Content);
+            } finally {
+                Valletor.ValmeTro.Core.CacheManager<Valletor.SharpShooter.Blog.BlogDocument>.Instance.Remove(doc);
+            }
+        }
+
+        [Fact]
+        public void BatchLinkKeywordRewritesDocumentBehindTheGate()
+        {
+            var group = new HotwordGroup { Name = "g" };
+            group.AddItem(new HotwordItem("苹果", "http://a.example/"));
+            Valletor.ValmeTro.Core.CacheManager<HotwordGroup>.Instance.Save(group);
+            try {
+                var dlg = new Valletor.SharpShooter.Blog.SelectHotwordsForm(null);
+                Answer<Valletor.SharpShooter.Blog.SelectHotwordsForm>(f => { ((CheckedListBox)f.Controls.Find("clbGroups", true)[0]).SetItemChecked(0, true); ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick(); });
+                Assert.Equal(DialogResult.OK, dlg.ShowDialog());
+                Assert.Equal("买[苹果(http://a.example/)]", dlg.HotwordConfig.ReplaceKeyword("买苹果"));
+            } finally {
+                Valletor.ValmeTro.Core.CacheManager<HotwordGroup>.Instance.Remove(group);
             }
         }
 
