@@ -93,6 +93,19 @@ namespace Tests.Core
             return port;
         }
 
+        // Runs a command the way the workbench does: the menu item registered in core's .addin, with its owner.
+        public static void Run(object owner, string path, string id)
+        {
+            LoadAddIn();
+            foreach (System.Windows.Forms.ToolStripItem item in MenuService.CreateMenuItems(owner, path)) {
+                if (item.Name == id) {
+                    item.PerformClick();
+                    return;
+                }
+            }
+            throw new Exception(id + " is not registered at " + path);
+        }
+
         public static ScriptedMessages Messages(string input)
         {
             ScriptedMessages m = new ScriptedMessages { Input = input };
@@ -162,7 +175,7 @@ namespace Tests.Core
             new AgentInfo { AgentCode = "A01" }.Save();
             UserAuth.currentID = "DEVICE";  // System.Management (WMI) is not implemented in Mono
             ScriptedMessages m = Core.Messages(null);
-            new ViewUserCodeCommand().Run();
+            Core.Run(null, "/SharpDevelop/Workbench/MainMenu/Help", "ViewUserCode");
             Assert.Contains("编码：DEVICE|A01", m.Shown);
         }
 
@@ -171,7 +184,7 @@ namespace Tests.Core
         {
             UserAuth.currentOldID = "OLDDEVICE";  // System.Management (WMI) is not implemented in Mono
             ScriptedMessages m = Core.Messages(null);
-            new ViewUserCodeOldCommand().Run();
+            Core.Run(null, "/SharpDevelop/Workbench/MainMenu/Help", "ViewUserCodeOld");
             Assert.Contains("编码：OLDDEVICE", m.Shown);
         }
 
@@ -180,9 +193,9 @@ namespace Tests.Core
         {
             Core.Clear<LicenseTag>();
             Core.Messages("TAG-1");
-            new ImportLicenseTagCommand().Run();
+            Core.Run(null, "/SharpDevelop/Workbench/MainMenu/Help", "ImportLicenseTag");
             Core.Messages("TAG-2");
-            new ImportLicenseTagCommand().Run();
+            Core.Run(null, "/SharpDevelop/Workbench/MainMenu/Help", "ImportLicenseTag");
 
             CacheManager<LicenseTag>.Instance.Reload();
             Assert.Single(CacheManager<LicenseTag>.Instance.GetAll());
@@ -297,12 +310,12 @@ namespace Tests.Core
         {
             Core.LoadAddIn();
             Core.Messages("采集任务");
-            new NewTaskCommand { Owner = Workspace.Instance }.Run();
+            Core.Run(Workspace.Instance, "/ValmeTro/Workspace/ContextMenu/Workspace", "NewTask");
             Task task = (Task)Array.Find(Workspace.Instance.Children, n => n.Name == "采集任务");
             Assert.NotNull(CacheManager<Task>.Instance.GetItem(task.ID));
 
             Core.Messages(null);
-            new RemoveTaskCommand { Owner = task }.Run();
+            Core.Run(task, "/ValmeTro/Workspace/ContextMenu/Task", "RemoveTask");
             Assert.DoesNotContain(task, Workspace.Instance.Children);
             Assert.Null(CacheManager<Task>.Instance.GetItem(task.ID));
         }
@@ -313,17 +326,17 @@ namespace Tests.Core
             Core.LoadAddIn();
             Task task = new Task("表");
             Core.Messages("Items");
-            new NewTableCommand { Owner = task.DataSet }.Run();
+            Core.Run(task.DataSet, "/ValmeTro/Workspace/ContextMenu/DataSet", "NewTable");
             Table table = task.DataSet["Items"];
             Assert.NotNull(task.DataSet.DataSet.Tables["Items"]);
 
             Core.Messages("Goods");
-            new RenameTableCommand { Owner = table }.Run();
+            Core.Run(table, "/ValmeTro/Workspace/ContextMenu/Table", "RenameTable");
             Assert.Same(table, task.DataSet["Goods"]);
             Assert.NotNull(task.DataSet.DataSet.Tables["Goods"]);
 
             Core.Messages(null);
-            new RemoveTableCommand { Owner = table }.Run();
+            Core.Run(table, "/ValmeTro/Workspace/ContextMenu/Table", "RemoveTable");
             Assert.Empty(task.DataSet.Tables);
             Assert.Empty(task.DataSet.DataSet.Tables);
         }
@@ -339,11 +352,11 @@ namespace Tests.Core
             table.addChild(new Column { Name = "b" });
 
             Core.Messages("title");
-            new RenameColumnCommand { Owner = a }.Run();
+            Core.Run(a, "/ValmeTro/Workspace/ContextMenu/Column", "RenameColumn");
             Assert.Equal("title", task.DataSet.DataSet.Tables["T"].Columns[0].ColumnName);
 
             ScriptedMessages m = Core.Messages("b");
-            new RenameColumnCommand { Owner = a }.Run();
+            Core.Run(a, "/ValmeTro/Workspace/ContextMenu/Column", "RenameColumn");
             Assert.Equal("title", a.Name);
             Assert.Contains("修改列名失败：列不存在或新名字已被使用。", m.Shown);
         }
@@ -395,7 +408,7 @@ namespace Tests.Core
                 }
             };
             timer.Start();
-            new SaveDataSetCommand { Owner = task.DataSet }.Run();
+            Core.Run(task.DataSet, "/ValmeTro/Workspace/ContextMenu/DataSet", "SaveDataSet");
             Assert.Contains("值", File.ReadAllText(file));
         }
     }
