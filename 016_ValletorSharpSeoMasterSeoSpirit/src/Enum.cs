@@ -27,7 +27,15 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
     public enum StatType
     {
         量子恒道 = 0,
-        CNZZ = 1
+        CNZZ = 1,
+        CnzzStat = CNZZ,
+        Baidu = 2,
+        Google = 3
+    }
+
+    public enum WebStatExceptionType
+    {
+        LogError
     }
 
     public enum CompareType

@@ -7,47 +7,41 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
     /// </summary>
     public class LzhdWebStat : WebStatInterface
     {
-        /// <summary>
-        /// Returns null, so callers must treat a null DataSet as no statistics.
-        /// </summary>
         public DataSet GetStatData(SiteStatInfo ssi)
         {
-            return null;
+            return GetDataSet(ssi, CnzzWebStat.StatPageID, GetStatUrl(ssi), true);
         }
 
+        /// <summary>
+        /// Read as CnzzWebStat reads its pages: the same tables from this provider's pages.
+        /// </summary>
         private DataSet GetDataSet(SiteStatInfo ssi, string pageid, string url, bool needCache)
         {
-            return null;
+            return CnzzWebStat.GetDataSet(ssi, pageid, url, needCache);
         }
 
         public DataSet GetKeywordData(SiteStatInfo ssi)
         {
-            return null;
+            return GetDataSet(ssi, CnzzWebStat.KeywordPageID, GetKeyworkStatUrl(ssi), true);
         }
 
-        /// <summary>
-        /// The URL getters return an empty string rather than null.
-        /// </summary>
         public string GetStatUrl(SiteStatInfo ssi)
         {
-            return "";
+            return "http://lz.taobao.com/stat/summary.htm?siteid=" + ssi.StatSiteID;
         }
         public string GetKeyworkStatUrl(SiteStatInfo ssi)
         {
-            return "";
+            return "http://lz.taobao.com/stat/keyword.htm?siteid=" + ssi.StatSiteID;
         }
 
-        /// <summary>
-        /// Returns null, like the other DataSet getters.
-        /// </summary>
         public DataSet GetSiteList(SiteStatInfo ssi)
         {
-            return null;
+            return GetDataSet(ssi, CnzzWebStat.SiteListPageID, GetSiteListUrl(ssi), false);
         }
 
         public string GetSiteListUrl(SiteStatInfo ssi)
         {
-            return "";
+            return "http://lz.taobao.com/site/list.htm";
         }
     }
 }

@@ -21,6 +21,8 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             MeasureFactory.Register("友链跟踪", new MeasureItemCreator(typeof(FriendLinkMeasureItem), typeof(FriendlinkMeasureParam)));
             MeasureFactory.Register("外链数量", new MeasureItemCreator(typeof(OutLinkCountMeasureItem), null));
             MeasureFactory.Register("内链有效性", new MeasureItemCreator(typeof(LinkValidateMeasureItem), null));
+            MeasureFactory.Register("网站流量统计", new MeasureItemCreator(typeof(WebStatDataGetterMeasureItem), typeof(WebStatMeasureParam)));
+            MeasureFactory.Register("关键词访问量", new WebStatKeywordMeasureItemCreator());
             MeasureFactory.Register("Whois", new MeasureItemCreator(typeof(WhoisInfoMeasureItem), typeof(WhoisInfoMeasureParam)));
             MeasureFactory.Register("首页快照位置", new HomepageSnapshotRankMeasureItemCreator());
             MeasureFactory.Register("网站速度监控", new SpeedMeasureItemCreator());

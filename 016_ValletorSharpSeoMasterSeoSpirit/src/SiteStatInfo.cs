@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Valletor.ValmeTro.Core;
 using Valletor.ValmeTro.Online;
-using Valletor.SharpSeoMaster.Sda;
 using System.Xml.Serialization;
 using ICSharpCode.Core;
 using Valletor.SharpSeoMaster.SeoSpirit;
@@ -108,7 +107,12 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         public List<WebStatSite> GetSiteList()
         {
             WebStatInterface openThis = GetWebStat();
-            return openThis.ReadSiteList();
+            List<WebStatSite> sites = new List<WebStatSite>();
+            foreach (System.Data.DataRow row in openThis.GetSiteList(this).Tables["site"].Rows)
+            {
+                sites.Add(new WebStatSite { SiteID = row["siteid"].ToString(), Name = row["name"].ToString(), Host = row["host"].ToString() });
+            }
+            return sites;
         }
 
         /// <summary>
@@ -222,11 +226,12 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                 case StatType.Baidu:
                     return new WebBaiduMoniter(cookies);
                 case StatType.CnzzStat:
-                    return new WebCnzzStat(cookies);
+                    return new CnzzWebStat();
+                case StatType.量子恒道:
+                    return new LzhdWebStat();
                 case StatType.Google:
                     return new WebGoogleMonitor(cookies);
             }
-            // Any other StatType gives null, and GetSiteList then fails on the null client.
             return null;
         }
 

@@ -9,8 +9,13 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
     /// <summary>
     /// 获取网站统计
     /// </summary>
-    public class WebStatDataGetterMeasureItem : MeasureItem
+    public partial class WebStatDataGetterMeasureItem : MeasureItem
     {
+        /// <summary>
+        /// The account's figures, read in GetMeasureImpl: table "stat", one row per period.
+        /// </summary>
+        private System.Data.DataSet statData;
+
         public override MeasureRankType MeasureRankType
         {
             get { return MeasureRankType.D; }
@@ -66,31 +71,44 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             value.VisitorCount = GetWebStatValueField(value, fieldname + "_VisitorCount");
         }
 
+        /// <summary>
+        /// The site's web-stat account's figures of the param's period; the value is the IPs.
+        /// </summary>
         protected override MeasureValue GetMeasureImpl()
         {
-            return null;
+            SiteStatInfo ssi = SiteStatInfo.GetSiteStatInfo(Param.Site.Host);
+            if (ssi == null)
+            {
+                throw new System.ApplicationException(Param.Site.Host + "没有设置网站统计账户");
+            }
+            statData = ssi.GetWebStat().GetStatData(ssi);
+            WebStatMeasureValue v = new WebStatMeasureValue();
+            GetValue(v, ((WebStatMeasureParam)Param).FieldName);
+            v.Value = v.IPs;
+            return v;
         }
 
         /// <summary>
-        /// The field name passed in already carries its prefix and suffix; this method takes it as
-        /// given.
+        /// The field name passed in already carries its prefix and suffix: the prefix names the
+        /// row's period, the rest its column. A missing row or column gives "0".
         /// </summary>
         private string GetWebStatValueField(WebStatMeasureValue v, string field)
         {
-            return "";
+            int i = field.IndexOf('_');
+            System.Data.DataTable table = statData == null ? null : statData.Tables["stat"];
+            if (table == null || !table.Columns.Contains(field.Substring(i + 1)))
+            {
+                return "0";
+            }
+            foreach (System.Data.DataRow row in table.Rows)
+            {
+                if (row["period"].ToString().Trim() == field.Substring(0, i))
+                {
+                    return row[field.Substring(i + 1)].ToString().Trim();
+                }
+            }
+            return "0";
         }
-
-        public override string GetMeasureValueHtml(MeasureValue mv)
-        {
-            return "";
-        }
-
-        #region implement interface of MeasureParam
-        public override string Description
-        {
-            get { return string.Empty; }
-        }
-        #endregion
     }
 
 }

@@ -1,88 +1,46 @@
-using System.Linq.Expressions;
 using System.Web;
-using System.Security.Cryptography;
-using Valletor.SharpSeoMaster.Core;
-using Valletor.SharpSeoMaster.Core.Algorithms;
-using Valletor.SharpSeoMaster.Sda;
-using Valletor.ValmeTro.Core;
-using Valletor.ValmeTro.DataSource.HtmlDataSource;
 using Valletor.ValmeTro.Measure;
-using Valletor.ValmeTro.Online;
-using Valletor.ValmeTro.SDA;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// 网站统计数据收集器
+    /// 网站统计数据收集器 (WebStatDataGetterMeasureItem.2.cs holds the measuring).
     /// </summary>
-    public class WebStatDataGetterMeasureItem: MeasureItem
+    public partial class WebStatDataGetterMeasureItem: MeasureItem
     {
-        public override MeasureRankType MeasureRankType
-        {
-            // Results are filed under the web-analytics data kind.
-            get { return MeasureRankType.网站统计数据; }
-        }
-
-        /// <summary>
-        /// 是否是测量之后立即生效的。
-        /// </summary>
-        public override bool IsInstant
-        {
-            get { return true; }
-        }
-
-        /// <summary>
-        /// 保存测量值到数据库
-        /// </summary>
-        /// <param name="value"></param>
-        /// <returns></returns>
-        protected override bool SaveToDB(MeasureValue value)
-        {
-            // Reports success for every value, including null.
-            return true;
-        }
-
-        /// <summary>
-        /// 从数据库里那测量值
-        /// </summary>
-        /// <returns></returns>
-        protected override MeasureValue GetValueFromDB()
-        {
-            // Returns null, so a read from the database gives no stored value.
-            return null; 
-        }
-
-        private void GetValue(WebStatMeasureValue value, string fieldname)
-        {
-           
-        }
-
-        /// <summary>
-        /// 测量的实现，注意：参数的获取从this.Parameter来获取
-        /// </summary>
-        /// <returns></returns>
-        protected override MeasureValue GetMeasureImpl()
-        {
-            // Returns null; the parameter is read from this.Parameter.
-            return null;
-        }
-
-
-        private string GetWebStatValueField(WebStatMeasureValue v, string field)
-        {
-            // Gives an empty string whatever field is asked for.
-            return ""; 
-        }
-
         public override string GetMeasureValueHtml(MeasureValue mv)
         {
-            // Gives an empty string for any value passed in.
-            return "";
+            WebStatMeasureValue v = (WebStatMeasureValue)mv;
+            return string.Format("<table border=\"0\"><tr><td>IP：</td><td>{0}</td><td>PV：</td><td>{1}</td><td>UV：</td><td>{2}</td></tr>" +
+                "<tr><td>访问次数：</td><td>{3}</td><td>访客数：</td><td>{4}</td><td>搜索引擎来路：</td><td>{5}</td></tr>" +
+                "<tr><td>百度：</td><td>{6}</td><td>谷歌：</td><td>{7}</td><td>其他：</td><td>{8}</td></tr></table>",
+                v.IPs, v.PageView, v.UV, v.VisitCount, v.VisitorCount, v.SearchEngineOutLink,
+                v.SearchEngineOutLink_BaiDu, v.SearchEngineOutLink_Google, v.SearchEngineOutLink_Other);
         }
 
         public override string Description
         {
-            get { return "测量fieldname"; }
+            get { return "网站统计：" + ((WebStatMeasureParam)Param).FieldName; }
         }
+    }
+
+    /// <summary>
+    /// The figures of one period of a web-stat account.
+    /// </summary>
+    public class WebStatMeasureValue : MeasureValue
+    {
+        public string IPs { get; set; }
+        public string PageView { get; set; }
+        public string SearchEngineLink { get; set; }
+        public string SearchEngineOutLink { get; set; }
+        public string SearchEngineOutLink_BaiDu { get; set; }
+        public string SearchEngineOutLink_Google { get; set; }
+        public string SearchEngineOutLink_Other { get; set; }
+        public string SearchEngineOutLink_SoSo { get; set; }
+        public string SearchEngineOutLink_Yahoo { get; set; }
+        public string SiteLink { get; set; }
+        public string UV { get; set; }
+        public string VisitCount { get; set; }
+        public string VisitorCount { get; set; }
     }
 }

@@ -29,23 +29,42 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             }
         }
 
+        /// <summary>
+        /// Visits the site's web-stat account counts for the keyword (table "keyword"); 0 when
+        /// the keyword is not listed.
+        /// </summary>
         protected override MeasureValue GetMeasureImpl()
         {
-            return null;
+            SiteStatInfo ssi = SiteStatInfo.GetSiteStatInfo(Param.Site.Host);
+            if (ssi == null)
+            {
+                throw new System.ApplicationException(Param.Site.Host + "没有设置网站统计账户");
+            }
+            System.Data.DataSet ds = ssi.GetWebStat().GetKeywordData(ssi);
+            MeasureValue mv = new MeasureValue();
+            mv.Value = "0";
+            if (ds != null && ds.Tables.Contains("keyword"))
+            {
+                foreach (System.Data.DataRow row in ds.Tables["keyword"].Rows)
+                {
+                    if (row["keyword"].ToString().Trim() == ((KeywordMeasureParam)Param).Keyword)
+                    {
+                        mv.Value = row["visits"].ToString().Trim();
+                    }
+                }
+            }
+            return mv;
         }
 
-        /// <summary>
-        /// Renders nothing for the value, so an empty string reaches the HTML output.
-        /// </summary>
         public override string GetMeasureValueHtml(MeasureValue mv)
         {
-            return "";
+            return mv.Value + "次";
         }
 
         #region implement interface of MeasureParam
         public override string Description
         {
-            get { return string.Empty; }
+            get { return "关键词访问量：" + ((KeywordMeasureParam)Param).Keyword; }
         }
         #endregion
     }

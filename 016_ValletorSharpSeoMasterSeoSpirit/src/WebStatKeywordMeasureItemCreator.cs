@@ -1,25 +1,28 @@
 using System.Windows.Forms;
 using Valletor.ValmeTro.Measure;
 using Core=Valletor.ValmeTro.Core;
-using MeasureSdaDb;
-using WEF.Db;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// Creator whose overrides both return null, so callers get neither a measure item nor a
-    /// parameter from it.
+    /// Makes the keyword-visits item; the param string is the keyword.
     /// </summary>
     public class WebStatKeywordMeasureItemCreator : MeasureItemCreator
     {
         public override MeasureItem CreateItem(MeasureParam mp, string tagname)
         {
-            return null;
+            WebStatKeywordMeasureItem item = new WebStatKeywordMeasureItem();
+            item.Param = mp;
+            return item;
         }
 
         public override MeasureParam GetParam(Valletor.ValmeTro.Measure.SiteInfo si, string type, string param)
         {
-            return null;
+            KeywordMeasureParam p = new KeywordMeasureParam();
+            p.Site = si;
+            p.MeasureType = type;
+            p.Keyword = param;
+            return p;
         }
     }
 }

@@ -72,11 +72,14 @@ namespace Tests.Kinds
         public KindsFixture()
         {
             WebRequest.DefaultWebProxy = new WebProxy(Server.Address, true);
-            string rules = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "cache", "htmlcontentpage"));
-            string root = Path.GetFullPath(CacheManager<HtmlContentPage>.Instance.Root);
-            if (root.TrimEnd('/') != rules)
-                foreach (string rule in Directory.GetFiles(rules))
-                    File.Copy(rule, Path.Combine(root, Path.GetFileName(rule)), true);
+            string root = Path.GetFullPath(CacheManager<HtmlContentPage>.Instance.Root).TrimEnd('/');
+            foreach (string data in new[] { "data", "Data" })
+            {
+                string rules = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, data, "cache", "htmlcontentpage"));
+                if (Directory.Exists(rules) && rules != root)
+                    foreach (string rule in Directory.GetFiles(rules))
+                        File.Copy(rule, Path.Combine(root, Path.GetFileName(rule)), true);
+            }
             CacheManager<HtmlContentPage>.Instance.Reload();
         }
 
@@ -210,6 +213,22 @@ namespace Tests.Kinds
             Assert.Equal(((int)(new DateTime(2030, 1, 1) - DateTime.Today).TotalDays).ToString(), Stored(mi));
             Assert.Contains("张三", mi.GetMeasureValueHtml(mi.MeasureValue));
             Assert.True(File.Exists(Path.Combine(dir, "whois", "whois.example.xml")));
+        }
+
+        [Fact]
+        public void WebStatFiguresAndKeywordVisits()
+        {
+            server.Page("http://new.cnzz.com/v1/main.php?siteid=77&s=site_summary", "<html><body><table id=\"stat\"><tr><th>时段</th></tr>" +
+                "<tr><td>Yesterday</td><td>90</td></tr><tr><td>Today</td><td>120</td><td>300</td><td>110</td><td>130</td><td>100</td><td>5</td><td>60</td><td>55</td><td>40</td><td>10</td><td>3</td><td>1</td><td>1</td></tr></table></body></html>");
+            server.Page("http://new.cnzz.com/v1/main.php?siteid=77&s=keyword", "<html><body><table id=\"keyword\"><tr><td>鞋</td><td>35</td></tr></table></body></html>");
+            SiteStatInfo.NewSiteInfo(StatType.CNZZ, "user", "pw", "77", "stat.example");
+
+            MeasureItem mi = Refresh("网站流量统计", "Today", "stat.example");
+            WebStatMeasureValue v = Assert.IsType<WebStatMeasureValue>(mi.MeasureValue);
+            Assert.Equal("120", v.IPs);
+            Assert.Equal("40", v.SearchEngineOutLink_BaiDu);
+            Assert.Contains("<td>300</td>", mi.GetMeasureValueHtml(v));
+            Assert.Equal("35", Stored(Refresh("关键词访问量", "鞋", "stat.example")));
         }
 
         // A page that does not answer fails the measure: nothing is stored and the state says no data.
