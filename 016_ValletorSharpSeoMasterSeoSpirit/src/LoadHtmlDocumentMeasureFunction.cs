@@ -38,6 +38,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 			// Only a starting value. Reload and LoadWebpage replace it with the site's monitoring
 			// URL.
 			Url = url;
+			timerDelay.Tick += timerDelay_Tick;
 		}
 
 		UIContext context;
@@ -129,10 +130,15 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 			context.ActiveWizardContainer.Load(Url);
 		}
 
+		/// <summary>
+		/// The new page takes hovers until the delay ends; then the items are extracted.
+		/// </summary>
 		void Browser_DocumentCompleted(object sender, WebBrowserDocumentCompletedEventArgs e)
 		{
 			rerun = false;
-			
+			context.WebBrowser.Document.MouseOver -= Document_MouseOver;
+			context.WebBrowser.Document.MouseOver += Document_MouseOver;
+			timerDelay.Start();
 		}
 
 		void Browser_Navigating(object sender, WebBrowserNavigatingEventArgs e)
