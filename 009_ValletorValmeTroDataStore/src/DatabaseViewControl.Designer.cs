@@ -122,6 +122,7 @@ namespace Valletor.ValmeTro.DataStore
 			this.btnSetPlugin.Size = new System.Drawing.Size(31, 23);
 			this.btnSetPlugin.TabIndex = 9;
 			this.btnSetPlugin.Text = "...";
+			this.btnSetPlugin.Click += new System.EventHandler(this.BtnSetPluginClick);
 			this.btnSetPlugin.UseVisualStyleBackColor = true;
 			// 
 			// DatabaseViewControl

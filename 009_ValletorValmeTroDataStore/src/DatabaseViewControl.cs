@@ -68,6 +68,7 @@ namespace Valletor.ValmeTro.DataStore
 		public void Save ()
 		{
 			this.viewContent.Provider.PluginClass = this.txtPluginClass.Text;
+			dsItem.ConnectionString = this.txtConnectionString.Text;
 			viewContent.Provider.DataSourceItem = dsItem;
 			
 				
@@ -94,9 +95,9 @@ namespace Valletor.ValmeTro.DataStore
 		}
 		void BtnGetConnectionClick(object sender, EventArgs e)
 		{
-			dsItem = ConnctionProviderEnter.GetDatasourceItem();
-			if (dsItem != null) {
-				
+			DataSourceItem item = ConnctionProviderEnter.GetDatasourceItem();
+			if (item != null) {
+				dsItem = item;
 				this.txtConnectionString.Text = dsItem.ConnectionString;
 			}
 		}
@@ -165,6 +166,19 @@ namespace Valletor.ValmeTro.DataStore
 		}
 		
 		DataSourceItem dsItem;
+
+		/// <summary>
+		/// Offers the plug-in classes of this part to fill the plug-in class box.
+		/// </summary>
+		void BtnSetPluginClick(object sender, EventArgs e)
+		{
+			ContextMenuStrip menu = new ContextMenuStrip();
+			foreach (Type type in typeof(IDbProviderPlugin).Assembly.GetTypes()) {
+				if (typeof(IDbProviderPlugin).IsAssignableFrom(type) && !type.IsInterface)
+					menu.Items.Add(type.FullName, null, delegate(object s, EventArgs a) { this.txtPluginClass.Text = ((ToolStripItem)s).Text; });
+			}
+			menu.Show(btnSetPlugin, 0, btnSetPlugin.Height);
+		}
 		
 		void processDir(string dir)
 		{

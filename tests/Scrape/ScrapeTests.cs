@@ -116,20 +116,35 @@ namespace Tests.Scrape
             return block;
         }
 
-        // Answers the dialog of type T with OK as soon as it shows.
-        public static void AnswerDialog<T>() where T : Form
+        // Answers the first dialog that shows and matches, as soon as it shows.
+        public static void Answer(Predicate<Form> match, Action<Form> answer)
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += delegate {
                 foreach (Form f in Application.OpenForms) {
-                    if (f is T) {
+                    if (match(f)) {
                         timer.Stop();
-                        f.DialogResult = DialogResult.OK;
+                        answer(f);
                         return;
                     }
                 }
             };
             timer.Start();
+        }
+
+        // Mono's open file dialog: its second combo box takes the file name.
+        public static void AnswerOpenFile(string path)
+        {
+            Answer(f => f.Text == "Open", f => {
+                List<Control> boxes = new List<Control>();
+                foreach (Control c in f.Controls) {
+                    if (c.GetType() == typeof(ComboBox)) boxes.Add(c);
+                }
+                boxes[1].Text = path;
+                foreach (Control c in f.Controls) {
+                    if (c is Button && c.Text == "Open") ((Button)c).PerformClick();
+                }
+            });
         }
     }
 
@@ -359,6 +374,7 @@ namespace Tests.Scrape
 
             DatabaseViewContent view = (DatabaseViewContent)new DatabaseContentBinding().CreateContent(provider);
             view.Control.Controls.Find("txtPluginClass", true)[0].Text = "Valletor.ValmeTro.DataStore.TestProviderPlugin";
+            view.Control.Controls.Find("txtConnectionString", true)[0].Text = "Data Source=typed.db";
             view.Save();
 
             CacheManager<Task>.Instance.Reload();
@@ -367,6 +383,7 @@ namespace Tests.Scrape
             Assert.Equal("Valletor.ValmeTro.DataStore.TestProviderPlugin", savedProvider.PluginClass);
             Assert.Equal("title", savedProvider.GetEntity("books").Properties[0].ColumnName);
             Assert.Contains("books", savedProvider.SaveToDbTables);
+            Assert.Equal("Data Source=typed.db", savedProvider.DataSourceItem.ConnectionString);
             CacheManager<Task>.Instance.Remove(saved);
         }
     }
@@ -379,7 +396,7 @@ namespace Tests.Scrape
         {
             ScriptedMessages m = Tests.Core.Core.Messages("list");
             HtmlDataSource source = new HtmlDataSource();
-            Scrape.AnswerDialog<SelectPageTypeForm>();
+            Scrape.Answer(f => f is SelectPageTypeForm, f => f.DialogResult = DialogResult.OK);
             new NewPageCommand { Owner = source }.Run();
             HtmlPage page = source.Pages[0];
             Assert.IsType<HtmlContentPage>(page);
@@ -400,6 +417,22 @@ namespace Tests.Scrape
             Assert.Empty(page.Blocks);
             new RemovePageCommand { Owner = page }.Run();
             Assert.Empty(source.Pages);
+        }
+
+        [Fact]
+        public void ImportPageReadsAnExportedTemplate()
+        {
+            HtmlContentPage page = new HtmlContentPage { Name = "exported" };
+            page.addChild(Scrape.Block("b", "t", "//li", "title=a"));
+            string file = Path.Combine(Scrape.TempDir(), "page.xml");
+            Lorveto.RapidDevelopSuit.Utilities.XmlSerializationHelper.SerializeObject(page, file);
+            HtmlDataSource source = new HtmlDataSource();
+
+            Scrape.AnswerOpenFile(file);
+            new ImportPageCommand { Owner = source }.Run();
+
+            Assert.Equal("exported", source.Pages[0].Name);
+            Assert.Equal("//li", ((HtmlXmlBlock)source.Pages[0].Blocks[0]).RootPath);
         }
 
         [Fact]
