@@ -11,6 +11,10 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         /// </summary>
         public override void Run(Uri url, UIContext context)
         {
+            if (context.Current != null)
+            {
+                context.MainForm.AutoExtractFriendLink(context.Current.Host);
+            }
         }
 
 
@@ -18,7 +22,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public override string Schema
         {
-            get { return ""; }
+            get { return "autoextractfriendlink"; }
         }
     }
 }

@@ -32,6 +32,16 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             MeasureKinds.Register();
             this.uicontext = new UIContext(this);
             this.uicontext.Browser = this.webBrowser;
+            this.uicontext.CompletedEvent = delegate(string message) { this.statusPanel1.Text = message; };
+            this.webBrowser.Navigating += delegate(object sender, WebBrowserNavigatingEventArgs e)
+            {
+                SchemaCommand command = e.Url == null ? null : SchemaCommand.Find(e.Url.Scheme);
+                if (command != null)
+                {
+                    e.Cancel = true;
+                    command.Execute(e.Url, this.uicontext);
+                }
+            };
             this.formDispatcher = new FormDispatcher(this);
             this.sitelistForm = new SiteListForm();
             this.menuAutoRun.Checked = Properties.Settings.Default.AutoRun;

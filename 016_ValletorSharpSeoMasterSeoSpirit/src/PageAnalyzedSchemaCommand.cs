@@ -1,9 +1,6 @@
 using System;
 using Valletor.SharpSeoMaster.SeoSpirit;
-using Valletor.ValmeTro.Utility;
-using Valletor.SharpSeoMaster.SeoSpirit.UI.BaiduUI;
 using System.Windows.Forms;
-using Valletor.ValmeTro.Lucene.Net;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
@@ -21,7 +18,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public override string Schema
         {
-            get { return ""; }
+            get { return "pageanalyzed"; }
         }
     }
 }

@@ -13,7 +13,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
             get
             {
-                return "";
+                return "rankedkeyword";
             }
         }
     }

@@ -8,7 +8,6 @@ using Valletor.ValmeTro.Core;
 using Valletor.ValmeTro.Measure;
 using Valletor.ValmeTro.Online;
 using Valletor.SharpSeoMaster.Core;
-using Valletor.SharpSeoMaster.Sda;
 using Valletor.SharpShooter.Core;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
@@ -40,7 +39,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
 		public override string Schema
 		{
-			get { return ""; }
+			get { return "refresh"; }
 		}
 	}
 }

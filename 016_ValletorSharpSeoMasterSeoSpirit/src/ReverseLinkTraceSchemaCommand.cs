@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Valletor.SharpSeoMaster.Core;
-using Valletor.ValmeTro.Measure.DataStore;
-using Valletor.SharpSeoMaster.Sda;
-using Valletor.ValmeTro.Measure.Mea;
 using Valletor.SharpShooter.Core;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
@@ -17,7 +14,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
             get
             {
-                return "";
+                return "reverselinktrace";
             }
         }
 

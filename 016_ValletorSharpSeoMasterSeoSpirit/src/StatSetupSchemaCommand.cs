@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Valletor.SharpSeoMaster.Core;
-using Valletor.ValmeTro.Measure.DataStore;
-using Valletor.SharpSeoMaster.Sda;
-using Valletor.ValmeTro.Measure.Mea;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
@@ -16,7 +13,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
             get
             {
-                return "";
+                return "statsetup";
             }
         }
 

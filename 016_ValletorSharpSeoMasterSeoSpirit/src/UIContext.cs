@@ -83,6 +83,24 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             }
         }
 
+        public MainForm MainForm
+        {
+            get { return _owner; }
+        }
+
+        /// <summary>
+        /// The current site.
+        /// </summary>
+        public SiteInfo Current
+        {
+            get { return _owner == null ? null : _owner.CurrentSite; }
+        }
+
+        /// <summary>
+        /// Told the result of a command for the user.
+        /// </summary>
+        public Action<string> CompletedEvent { get; set; }
+
         /// <summary>
         /// The page area of the window.
         /// </summary>
