@@ -18,10 +18,10 @@ namespace Valletor.ValmeTro.SmartCollector
     {
         public override void Run()
         {
-            // Opens the shared dialog held by AlignForm; any result other than OK ends the
-            // command, and OK currently leads to the same return.
+            // Opens the shared dialog held by AlignForm; OK opens the designer of the chosen kind.
             if (AlignForm.switchDialog.ShowDialog() != DialogResult.OK) return;
-            return;
+            IContent page = AlignForm.switchDialog.CreatePage();
+            WorkbenchSingleton.Workbench.ShowView((IViewContent)ContentBindingService.GetBinding(page).CreateContent(page));
         }
     }
 }

@@ -2,7 +2,6 @@ using ICSharpCode.Core;
 using Valletor.ValmeTro.Core;
 using System.Data.SQLite;
 using System.Windows.Forms;
-using Entities = Valletor.ValmeTro.Entities;
 
 namespace Valletor.ValmeTro.SmartCollector{
    public class LogContentBinding : IContentBinding{
@@ -11,14 +10,11 @@ namespace Valletor.ValmeTro.SmartCollector{
 			}
 			
 			public bool CanCreateContent(IContent content){
-				return true;
+				return content is LogContent;
 			}
 			
-			/// <summary>
-			/// Always gives null, although CanCreateContent accepts every content.
-			/// </summary>
 			public ITaskViewContent CreateContent(IContent content){
-				return null;
+				return new LogViewContent(content);
 			}
 	}
 }

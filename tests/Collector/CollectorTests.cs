@@ -167,12 +167,20 @@ namespace Tests.Collector
             Assert.Empty(messages.Shown);
         }
 
+        static void LoadAddIns()
+        {
+            foreach (string name in new[] { "Valletor.ValmeTro.SmartCollector.addin", "ValmeTro.HtmlDataSource.addin" })
+            {
+                string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name);
+                if (!AddInTree.AddIns.Any(a => a.FileName == Path.GetFullPath(file)))
+                    AddInTree.InsertAddIn(AddIn.Load(file));
+            }
+            WorkbenchSingleton.InitializeWorkbench();
+        }
+
         static DraftViewControl OpenDraftBox()
         {
-            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Valletor.ValmeTro.SmartCollector.addin");
-            if (!AddInTree.AddIns.Any(a => a.FileName == Path.GetFullPath(file)))
-                AddInTree.InsertAddIn(AddIn.Load(file));
-            WorkbenchSingleton.InitializeWorkbench();
+            LoadAddIns();
             ((Form)WorkbenchSingleton.Workbench).Show();
             return (DraftViewControl)DraftCommand.ShowDraft(new DraftContent()).Control;
         }
@@ -306,6 +314,26 @@ namespace Tests.Collector
             } finally {
                 Valletor.ValmeTro.Core.CacheManager<HotwordGroup>.Instance.Remove(group);
             }
+        }
+
+        [Fact]
+        public void CollectorDesignerOpensChosenSourceKind()
+        {
+            LoadAddIns();
+            Answer<AlignForm>(f => { ((RadioButton)f.Controls.Find("rbContent", true)[0]).Checked = true; ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick(); });
+            new CollectorDesignCommand().Run();
+            var view = (Valletor.ValmeTro.Core.ITaskViewContent)WorkbenchSingleton.Workbench.ViewContentCollection.Last();
+            Assert.IsType<Valletor.ValmeTro.HtmlDataSource.HtmlContentPage>(view.getContent());
+        }
+
+        [Fact]
+        public void LogViewListsCollectFailures()
+        {
+            LoadAddIns();
+            new DraftContent().CollectCustomDocument("http://news.example/gone.html");
+            new LogCommand().Run();
+            var log = (ListView)WorkbenchSingleton.Workbench.ViewContentCollection.OfType<LogViewContent>().Last().Control;
+            Assert.Equal("文章页面无法打开：http://news.example/gone.html", log.Items[0].SubItems[2].Text);
         }
 
         [Fact]
