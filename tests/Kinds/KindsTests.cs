@@ -68,6 +68,7 @@ namespace Tests.Kinds
     public class KindsFixture : IDisposable
     {
         public readonly KindsServer Server = new KindsServer();
+        readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
 
         public KindsFixture()
         {
@@ -85,6 +86,7 @@ namespace Tests.Kinds
 
         public void Dispose()
         {
+            WebRequest.DefaultWebProxy = proxy;
             Server.Dispose();
         }
     }
