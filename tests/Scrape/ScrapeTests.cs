@@ -55,12 +55,20 @@ namespace Tests.Scrape
     {
         static bool loaded;
 
-        // 010's .addin (copied beside the tests): the URL parameter kinds.
+        // 010's and 009's .addin files (copied beside the tests): URL parameter kinds and tree menus.
         public static void LoadAddIn()
         {
             if (loaded) return;
             loaded = true;
-            AddInTree.InsertAddIn(AddIn.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ValmeTro.HtmlDataSource.addin")));
+            foreach (string name in new[] { "ValmeTro.HtmlDataSource.addin", "ValmeTro.DataStore.addin" })
+                AddInTree.InsertAddIn(AddIn.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name)));
+        }
+
+        // Clicks the tree menu item id of the node's context menu.
+        public static void Run(object node, string menu, string id)
+        {
+            LoadAddIn();
+            Tests.Core.Core.Run(node, "/ValmeTro/Workspace/ContextMenu/" + menu, id);
         }
 
         public static string TempDir()
@@ -397,25 +405,25 @@ namespace Tests.Scrape
             ScriptedMessages m = Tests.Core.Core.Messages("list");
             HtmlDataSource source = new HtmlDataSource();
             Scrape.Answer(f => f is SelectPageTypeForm, f => f.DialogResult = DialogResult.OK);
-            new NewPageCommand { Owner = source }.Run();
+            Scrape.Run(source, "HtmlDataSource", "NewPage");
             HtmlPage page = source.Pages[0];
             Assert.IsType<HtmlContentPage>(page);
 
             m.Input = "block";
-            new NewBlockCommand { Owner = page }.Run();
+            Scrape.Run(page, "HTMLPAGE", "NewBlock");
             HtmlBlock block = page.Blocks[0];
             Assert.Equal("block", block.Name);
             Assert.Contains(block, page.Children);
 
             m.Input = "renamed";
-            new RenameBlockCommand { Owner = block }.Run();
-            new RenamePageCommand { Owner = page }.Run();
+            Scrape.Run(block, "HTMLBLOCK", "RenameBlock");
+            Scrape.Run(page, "HTMLPAGE", "RenamePage");
             Assert.Equal("renamed", block.Name);
             Assert.Equal("renamed", page.Name);
 
-            new RemoveBlockCommand { Owner = block }.Run();
+            Scrape.Run(block, "HTMLBLOCK", "RemoveBlock");
             Assert.Empty(page.Blocks);
-            new RemovePageCommand { Owner = page }.Run();
+            Scrape.Run(page, "HTMLPAGE", "RemovePage");
             Assert.Empty(source.Pages);
         }
 
@@ -429,7 +437,7 @@ namespace Tests.Scrape
             HtmlDataSource source = new HtmlDataSource();
 
             Scrape.AnswerOpenFile(file);
-            new ImportPageCommand { Owner = source }.Run();
+            Scrape.Run(source, "HtmlDataSource", "ImportPage");
 
             Assert.Equal("exported", source.Pages[0].Name);
             Assert.Equal("//li", ((HtmlXmlBlock)source.Pages[0].Blocks[0]).RootPath);
@@ -444,7 +452,7 @@ namespace Tests.Scrape
                 HtmlPage page = new HtmlPage { SampleUrl = server.Address + "sample", Encoding = "utf-8" };
                 source.addChild(page);
 
-                new PageGetDataCommand { Owner = page }.Run();
+                Scrape.Run(page, "HTMLPAGE", "GetData");
 
                 Assert.Equal("<p>sample</p>", page.Content);
             }
@@ -457,9 +465,9 @@ namespace Tests.Scrape
             Task task = new Task("provider commands");
             DatabaseProvider provider = Scrape.TaskWithDatabase(task, "t:c");
 
-            new RenameProviderCommand { Owner = provider }.Run();
+            Scrape.Run(provider, "DatabaseProvider", "RenameProvider");
             Assert.Equal("db", provider.Name);
-            new RemoveProviderCommand { Owner = provider }.Run();
+            Scrape.Run(provider, "DatabaseProvider", "RemoveProvider");
             Assert.DoesNotContain(provider, task.Children);
         }
     }
