@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Xml.Serialization;
 
 namespace Valletor.ValmeTro.Core
@@ -86,7 +87,11 @@ namespace Valletor.ValmeTro.Core
                 foreach (string item in value)
                 {
                     int index = item.IndexOf('|');
-                    object prototype = Activator.CreateInstance(Type.GetType(item.Substring(0, index), true));
+                    // the add-in assemblies may be loaded from their own folders: look among the loaded ones first
+                    Type type = Type.GetType(item.Substring(0, index),
+                        name => Array.Find(AppDomain.CurrentDomain.GetAssemblies(), a => a.GetName().Name == name.Name) ?? Assembly.Load(name),
+                        null, true);
+                    object prototype = Activator.CreateInstance(type);
                     string content = item.Substring(index + 1);
                     addChild(prototype is DataSource ? (Node)((DataSource)prototype).load(content) : ((DataStoreProvider)prototype).Deserialize(content));
                 }

@@ -70,6 +70,10 @@ namespace Tests.Core
             if (loaded) return;
             loaded = true;
             AddInTree.InsertAddIn(AddIn.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ValmeTro.Core.addin")));
+            string probe = Path.Combine(Path.GetTempPath(), "core-probe.addin");
+            File.WriteAllText(probe, "<AddIn name=\"CoreProbe\"><Runtime><Import assembly=\":Tests\"/></Runtime>"
+                + "<Path name=\"/ValmeTro/DataStoreProviders\"><DataStoreProvider id=\"TableList\" class=\"Tests.Core.TableListStore\"/></Path></AddIn>");
+            AddInTree.InsertAddIn(AddIn.Load(probe));
         }
 
         static ValmeTro.AuthService.AuthServiceStandIn authService;
@@ -119,6 +123,23 @@ namespace Tests.Core
             foreach (string f in Directory.GetFiles(CacheManager<T>.Instance.Root)) File.Delete(f);
             CacheManager<T>.Instance.Reload();
         }
+    }
+
+    // A data store that keeps the tables it was set up for, registered by the test's own .addin.
+    public class TableListStore : DataStoreProvider
+    {
+        public List<string> Tables = new List<string>();
+        public TableListStore() { Id = "TableListStore"; }
+        public override void Init(DataSetManager dataSet) { foreach (Table t in dataSet.Tables) Tables.Add(t.Name); }
+        public override DataStoreProvider Deserialize(string content) { return XmlSerializationHelper.DeserializeObject<TableListStore>(new StringBuilder(content)); }
+        public override string Serialize() { return XmlSerializationHelper.SerializeObject(this); }
+        public override void BeforeExecute() { }
+        public override void AfterExecute() { }
+        public override void BeforeTable(string table) { }
+        public override void AfterTable(string table) { }
+        public override void BeforeAddRow(string table, Dictionary<string, string> row, RowContext context) { }
+        public override void AddRow(string table, Dictionary<string, string> row, RowContext context) { }
+        public override void AfterAddRow(string table, Dictionary<string, string> row, RowContext context) { }
     }
 
     [DontEncoding]
@@ -326,7 +347,7 @@ namespace Tests.Core
             Core.LoadAddIn();
             Task task = new Task("表");
             Core.Messages("Items");
-            Core.Run(task.DataSet, "/ValmeTro/Workspace/ContextMenu/DataSet", "NewTable");
+            Core.Run(task.DataSet, "/ValmeTro/Workspace/ContextMenu/DataSetManager", "NewTable");
             Table table = task.DataSet["Items"];
             Assert.NotNull(task.DataSet.DataSet.Tables["Items"]);
 
@@ -362,15 +383,33 @@ namespace Tests.Core
         }
 
         [Fact]
-        public void TaskKeepsItsTablesWhenSavedAndReloaded()
+        public void TaskKeepsItsTablesAndStoresWhenSavedAndReloaded()
         {
             Task task = new Task("保存");
             task.DataSet.AddTable("T").addChild(new Column { Name = "c" });
-            task.Save();
+            Core.Run(task, "/ValmeTro/Workspace/ContextMenu/Task", "AddDataStoreProvider");
             CacheManager<Task>.Instance.Reload();
             Task reloaded = CacheManager<Task>.Instance.GetItem(task.ID);
             Assert.Equal("c", reloaded.DataSet["T"].Columns[0].Name);
+            TableListStore store = Assert.IsType<TableListStore>(reloaded.Children[1]);
+            Assert.Equal(new[] { "T" }, store.Tables.ToArray());
+            Assert.Same(reloaded, store.GetParent<Task>());
             CacheManager<Task>.Instance.Remove(reloaded);
+        }
+
+        [Fact]
+        public void WorkspacePadShowsANewTask()
+        {
+            WorkspacePad pad = new WorkspacePad();
+            System.Windows.Forms.TreeView tree = (System.Windows.Forms.TreeView)pad.Control;
+            Core.Messages("显示的任务");
+            Core.Run(Workspace.Instance, "/ValmeTro/Workspace/ContextMenu/Workspace", "NewTask");
+            Task task = (Task)Array.Find(Workspace.Instance.Children, n => n.Name == "显示的任务");
+            System.Windows.Forms.TreeNode node = tree.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>().Single(n => n.Tag == task);
+            Assert.Equal("显示的任务", node.Text);
+            Assert.Equal("DataSet", node.Nodes[0].Text);
+            Workspace.Instance.removeNode(Workspace.Instance, task);
+            Assert.DoesNotContain(node, tree.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>());
         }
 
         [Fact]
@@ -408,7 +447,7 @@ namespace Tests.Core
                 }
             };
             timer.Start();
-            Core.Run(task.DataSet, "/ValmeTro/Workspace/ContextMenu/DataSet", "SaveDataSet");
+            Core.Run(task.DataSet, "/ValmeTro/Workspace/ContextMenu/DataSetManager", "SaveDataSet");
             Assert.Contains("值", File.ReadAllText(file));
         }
     }
