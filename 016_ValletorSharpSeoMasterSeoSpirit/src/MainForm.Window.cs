@@ -50,18 +50,30 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             this.menuIntelliChart.Checked = Properties.Settings.Default.IntelliChartDisplay;
             MeasureFactory.MeasureStateChanged += delegate(MeasureItem mi, MeasureState oldState, MeasureState newState)
             {
-                if (IsHandleCreated && !IsDisposed)
-                {
-                    BeginInvoke(new MeasureStateEventHandler(OnMeasureStateChanged), mi, oldState, newState);
-                }
+                PostToWindow(new MeasureStateEventHandler(OnMeasureStateChanged), mi, oldState, newState);
             };
             MeasureChangeNotifierInstance.Instance.OnMeasureChange += delegate(MeasureChange change)
             {
+                PostToWindow(new MeasureChangeEventHandler(MeasureChangeNotifierInstance_OnMeasureChange), change);
+            };
+        }
+
+        /// <summary>
+        /// Hands an engine event (from a refresh thread) to the window's thread; a window that is
+        /// closed by then takes none.
+        /// </summary>
+        private void PostToWindow(Delegate handler, params object[] args)
+        {
+            try
+            {
                 if (IsHandleCreated && !IsDisposed)
                 {
-                    BeginInvoke(new MeasureChangeEventHandler(MeasureChangeNotifierInstance_OnMeasureChange), change);
+                    BeginInvoke(handler, args);
                 }
-            };
+            }
+            catch (InvalidOperationException)
+            {
+            }
         }
 
         /// <summary>

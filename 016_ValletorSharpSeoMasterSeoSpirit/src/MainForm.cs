@@ -2212,7 +2212,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                         {
                             if (mi.Name == Valletor.ValmeTro.Measure.Constant.MC_网站关键词)
                             {
-                                sb2.Append(mi.MeasureValue.StringValue);
+                                sb2.Append(mi.MeasureValue == null ? "" : mi.MeasureValue.StringValue);
                                 break;
                             }
                         }
@@ -2279,7 +2279,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                         {
                             if (mi.Name == Valletor.ValmeTro.Measure.Constant.MC_网站关键词)
                             {
-                                sb2.Append(mi.MeasureValue.StringValue);
+                                sb2.Append(mi.MeasureValue == null ? "" : mi.MeasureValue.StringValue);
                                 break;
                             }
                         }

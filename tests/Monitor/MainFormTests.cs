@@ -16,9 +16,12 @@ namespace Tests.Monitor
     public class MainFormTests : IDisposable
     {
         readonly MainForm form;
+        readonly System.Net.IWebProxy proxy = System.Net.WebRequest.DefaultWebProxy;
 
         public MainFormTests()
         {
+            // The measures a new site starts go nowhere: no page answers on this port.
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:9");
             Settings.Default.SiteList = new System.Collections.Generic.List<SiteInfo>();
             Settings.Default.Style = "";
             Settings.Default.IsRegister = false;
@@ -32,6 +35,7 @@ namespace Tests.Monitor
         {
             Call("btnCloseApplication_Click", null, EventArgs.Empty);
             form.Dispose();
+            System.Net.WebRequest.DefaultWebProxy = proxy;
         }
 
         object Call(string handler, params object[] args)

@@ -216,5 +216,13 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Properties
             get { return ((string)(this["BaiduBfbUrl"])); }
             set { this["BaiduBfbUrl"] = value; }
         }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string TamperproofServiceUrl
+        {
+            get { return ((string)(this["TamperproofServiceUrl"])); }
+            set { this["TamperproofServiceUrl"] = value; }
+        }
     }
 }

@@ -26,6 +26,25 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
         }
 
 
+        /// <summary>
+        /// The watch point of that id among the records loaded, or null.
+        /// </summary>
+        public static WatchPoint FindPoint(System.Guid id)
+        {
+            foreach (Tamperproof t in TamperproofManager.Instance.Loaded)
+            {
+                if (t.WatchPointList != null)
+                {
+                    WatchPoint point = t.GetWatchPoing(id);
+                    if (point != null)
+                    {
+                        return point;
+                    }
+                }
+            }
+            return null;
+        }
+
         public void Save()
         {
           

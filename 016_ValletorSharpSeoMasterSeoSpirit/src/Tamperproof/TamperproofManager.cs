@@ -1,4 +1,3 @@
-using Valletor.SharpSeoMaster.SdaAccess;
 using Valletor.SharpShooter.Core;
 using Valletor.SharpShooter.Tasks;
 
@@ -11,6 +10,22 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
         /// </summary>
         private static TamperproofManager instance = new TamperproofManager();
       
+        private readonly System.Collections.Generic.List<Tamperproof> loaded = new System.Collections.Generic.List<Tamperproof>();
+
+        /// <summary>
+        /// The sites' records loaded so far.
+        /// </summary>
+        public System.Collections.Generic.List<Tamperproof> Loaded
+        {
+            get
+            {
+                lock (loaded)
+                {
+                    return new System.Collections.Generic.List<Tamperproof>(loaded);
+                }
+            }
+        }
+
         public static TamperproofManager Instance
         {
             get
@@ -20,12 +35,16 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
         }
         public Tamperproof GetTamperproof(string siteid)
         {
-            // siteid goes into the query string without encoding, and the same value is also
-            // passed as the call argument.
-            string url = TaskManager.BaseUrl + "/CacheProvider/Tamperproof?siteid=" + siteid;
+            string url = TaskManager.BaseUrl + "/CacheProvider/Tamperproof?siteid=" + System.Web.HttpUtility.UrlEncode(siteid);
             TamperproofWebService service = new TamperproofWebService();
             service.Url = url;
-            return service.GetTamperproof(siteid);
+            Tamperproof tamperproof = service.GetTamperproof(siteid);
+            lock (loaded)
+            {
+                loaded.RemoveAll(t => t.SiteID == siteid);
+                loaded.Add(tamperproof);
+            }
+            return tamperproof;
         }
     }
 }

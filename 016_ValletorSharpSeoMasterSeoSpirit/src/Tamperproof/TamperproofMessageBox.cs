@@ -23,7 +23,8 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
                 {
                     instance = new TamperproofMessageBox();
 
-                    if (!LoadForm(out instance))
+                    instance = Valletor.ValmeTro.Core.CacheManager<TamperproofMessageBox>.Instance.GetAll().Find(b => true);
+                    if (instance == null)
                     {
                         instance = new TamperproofMessageBox();
                     }
@@ -33,7 +34,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
             }
         }
 
-        public List<TamperproofMessage> Messages;
+        public List<TamperproofMessage> Messages = new List<TamperproofMessage>();
 
         /// <summary>
         /// Writes on a pool thread and returns at once. The write may still be in progress when
@@ -43,7 +44,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
         {
             ThreadPool.QueueUserWorkItem((o =>
                 {
-                    Save(this);
+                    Valletor.ValmeTro.Core.CacheManager<TamperproofMessageBox>.Instance.Save(this);
                 }));
         }
     }
@@ -73,9 +74,10 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
 
                 return watchPoint;
             }
-            // Only the id is stored here.
+            // Only the id is serialised; the point is kept for later reads.
             set
             {
+                watchPoint = value;
                 WatchPointID = value.ID;
             }
         }
@@ -85,7 +87,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
         {
             get
             {
-                return null;
+                return Valletor.SharpSeoMaster.SeoSpirit.Properties.Settings.Default.SiteList.Find(si => si.ID == SiteID);
             }
         }
 

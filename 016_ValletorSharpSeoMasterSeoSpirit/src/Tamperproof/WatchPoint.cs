@@ -33,6 +33,12 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
         public WatchStatus Status;
 
         /// <summary>
+        /// The site's record that holds this point (set when the record is loaded).
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore()]
+        public Tamperproof Tamperproof { get; set; }
+
+        /// <summary>
         /// Both documents are reparsed through the SnapshotContent and CurrentContent setters, and
         /// every Check method reads these two documents.
         /// </summary>
@@ -182,11 +188,11 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
 
                         string str = node.OuterHtml.Trim();
 
-                        //去掉锚点
-                        if (str.StartsWith("#"))
-                            continue;
-
                         string link = node.Attributes["href"].Value;
+
+                        //去掉锚点
+                        if (link.StartsWith("#"))
+                            continue;
                         //URL属性为空
                         if (string.IsNullOrWhiteSpace(link))
                             continue;
@@ -209,7 +215,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
                         {
                             if (link.StartsWith("/"))
                             {
-                                str = string.Format("{0}{1}", baseurl.ToLower(), link.ToLower());
+                                collectionUrl = string.Format("{0}{1}", baseurl.ToLower(), link.ToLower());
                             }
                             else
                             {
@@ -219,7 +225,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
                             }
                         }
 
-                        result.Add(str);
+                        result.Add(collectionUrl);
 
                     }
                     catch 
@@ -265,7 +271,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
                 request.UseDefaultCredentials = true;
                 //得到回应的internet资源
                 response = (HttpWebResponse)request.GetResponse();
-                StreamReader reader = new StreamReader(response.GetResponseStream(), System.Text.UTF8Encoding.Default);
+                StreamReader reader = new StreamReader(response.GetResponseStream(), System.Text.Encoding.UTF8);
 
                 result = reader.ReadToEnd();
             }
@@ -294,8 +300,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
         {
             get { return currentContent; }
             set {
-                // This must be set before CheckMatch or ShowDiff, since it is the only way
-                // newDocument gets the live page.
+                // CheckMatch sets it from the page it is given; ShowDiff compares the page set last.
                 newDocument.LoadHtml(value);
                 currentContent = value; }
         }
@@ -404,6 +409,10 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
         {
             bool montor = false;
 
+            CurrentContent = content;
+
+            WatchCounter++;
+
             HeadMatch = CheckHead(SnapshotDocument, newDocument).Count == 0;
             ScriptMatch = CheckScript(SnapshotDocument, newDocument).Count == 0;
             IFrameMatch = CheckIFrame(SnapshotDocument, newDocument).Count == 0;
@@ -427,6 +436,12 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
                     // status is set back to Watching.
                     Status = WatchStatus.Suspend;
 
+                    FullMatch = false;
+
+                    TamperCounter++;
+
+                    LastTamperDate = DateTime.Now;
+
                     montor = false;
 
                 }
@@ -448,14 +463,14 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
         }
 
         public void ShowDiff() {
-
-
-            FullMatchWarn = CheckHead(SnapshotDocument, newDocument).Count > 0;
             ScriptMatchWarn = CheckScript(SnapshotDocument, newDocument).Count > 0;
             IFrameMatchWarn = CheckIFrame(SnapshotDocument, newDocument).Count > 0;
             ObjectMatchWarn = CheckObject(SnapshotDocument, newDocument).Count > 0;
             HeadMatchWarn = CheckHead(SnapshotDocument, newDocument).Count > 0;
             OutlinkMatchWarn = CheckOutlink(SnapshotDocument, newDocument).Count > 0;
+
+
+            FullMatchWarn = HeadMatchWarn || ScriptMatchWarn || IFrameMatchWarn || ObjectMatchWarn || OutlinkMatchWarn;
 
         }
 

@@ -8,5 +8,8 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
         正常,
         无法获取网页,
         被篡改,
+        Watching,
+        Disable,
+        Suspend,
     }
 }

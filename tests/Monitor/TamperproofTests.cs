@@ -1,0 +1,78 @@
+using System;
+using System.IO;
+using Valletor.SharpSeoMaster.SeoSpirit.Properties;
+using Valletor.SharpSeoMaster.SeoSpirit.Tamperproof;
+using Xunit;
+
+namespace Tests.Monitor
+{
+    // The tamper-proof watch points: the comparison of a page with its snapshot, and a site's
+    // record saved to and read back from the service the settings point at.
+    [Collection("Measure")]
+    public class TamperproofTests
+    {
+        const string Page = "<html><head><link rel=\"stylesheet\" href=\"a.css\"></head><body><script src=\"a.js\"></script><a href=\"/about\">about</a></body></html>";
+
+        static WatchPoint Point()
+        {
+            WatchPoint point = new WatchPoint { Url = "http://example.com", Status = WatchStatus.Watching };
+            point.SnapshotContent = Page;
+            return point;
+        }
+
+        [Fact]
+        public void UnchangedPageMatches()
+        {
+            WatchPoint point = Point();
+            Assert.True(point.CheckMatch(Page));
+            Assert.True(point.FullMatch);
+            Assert.Equal(WatchStatus.Watching, point.Status);
+        }
+
+        [Fact]
+        public void ChangedScriptIsTamperAndSuspendsThePoint()
+        {
+            WatchPoint point = Point();
+            point.CheckMatch(Page);
+            Assert.False(point.CheckMatch(Page.Replace("a.js", "evil.js")));
+            Assert.False(point.FullMatch);
+            Assert.False(point.ScriptMatch);
+            Assert.Equal(WatchStatus.Suspend, point.Status);
+            Assert.Equal(1, point.TamperCounter);
+            point.ShowDiff();
+            Assert.True(point.ScriptMatchWarn);
+            Assert.True(point.FullMatchWarn);
+            Assert.False(point.HeadMatchWarn);
+        }
+
+        [Fact]
+        public void OutlinksAreComparedByTheirAddress()
+        {
+            WatchPoint point = Point();
+            point.CheckMatch(Page);
+            Assert.Contains("http://example.com/about", point.OutlinkInfo);
+        }
+
+        [Fact]
+        public void SiteRecordIsSavedAndReadBackWithItsPoints()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "tp" + Guid.NewGuid().ToString("N"));
+            Settings.Default.TamperproofServiceUrl = new Uri(dir).AbsoluteUri;
+            try
+            {
+                Tamperproof record = TamperproofManager.Instance.GetTamperproof("site 1");
+                Assert.Empty(record.WatchPointList);
+                WatchPoint point = Point();
+                record.WatchPointList.Add(point);
+                record.Save();
+                Tamperproof read = TamperproofManager.Instance.GetTamperproof("site 1");
+                Assert.Equal("http://example.com", Assert.Single(read.WatchPointList).Url);
+                Assert.Same(read, Tamperproof.FindPoint(point.ID).Tamperproof);
+            }
+            finally
+            {
+                Settings.Default.TamperproofServiceUrl = "";
+            }
+        }
+    }
+}
