@@ -20,6 +20,16 @@ namespace Valletor.ValmeTro.HtmlDataSource
 			Controls.Add(bvc.Control);
 		}
 
+		/// <summary>
+		/// The block's editor belongs to the block and is kept for its next view.
+		/// </summary>
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+				Controls.Clear();
+			base.Dispose(disposing);
+		}
+
 		public void Save()
 		{
 			viewContent.Block.GetViewControl().SaveBlock();

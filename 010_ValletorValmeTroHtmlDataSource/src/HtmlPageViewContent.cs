@@ -57,5 +57,19 @@ namespace Valletor.ValmeTro.HtmlDataSource
 				IsDirty = false;
 			}
 		}
+
+		/// <summary>
+		/// The block editors belong to the blocks and outlive this view: they are taken out of it
+		/// before its window goes.
+		/// </summary>
+		public override void Dispose()
+		{
+			foreach (HtmlBlock block in page.Blocks) {
+				Control control = block.GetViewControl().Control;
+				if (control.Parent != null)
+					control.Parent.Controls.Remove(control);
+			}
+			base.Dispose();
+		}
 	}
 }
