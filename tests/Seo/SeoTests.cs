@@ -297,6 +297,7 @@ namespace Tests.Seo
         {
             server.Page("http://www.google.com/search?q=oolong&num=100&start=*",
                 "<html><body><a href=\"http://www.google.com/intl\">g</a><a href=\"/search?q=cache:x\">快照</a><a href=\"http://oolong.example/\">乌龙</a></body></html>");
+            Directory.CreateDirectory("c:/domainlist_google/0"); // under MONO_IOMAP=all the fixed c:\ paths land in ./c:/
             File.WriteAllText(@"c:\ciku_google.txt", "oolong\n", System.Text.Encoding.UTF8);
 
             new CollectGoogleCNSiteFunction().DoSearch();
