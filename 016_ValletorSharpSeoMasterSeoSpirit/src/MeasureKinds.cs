@@ -16,6 +16,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             MeasureFactory.Register("反向链接总数", new MeasureItemCreator(typeof(LinkMeasureItem), typeof(MeasureParamSE)));
             MeasureFactory.Register("收录快照", new BaiduHomepageSnapDateMeasureItemCreator());
             MeasureFactory.Register("首页百度快照", new BaiduHomepageSnapDateMeasureItemCreator());
+            MeasureFactory.Register("网站关键词", new MeasureItemCreator(typeof(SiteKeywordsMeasureItem), null));
             MeasureFactory.Register("网站关键字排名", new MeasureItemCreator(typeof(SiteKeywordRankMeasureItem), typeof(SiteKeywordRankMeasureParam)));
             MeasureFactory.Register("百度关键字指数", new BaiduIndexMeasureItemCreator());
             MeasureFactory.Register("友链跟踪", new MeasureItemCreator(typeof(FriendLinkMeasureItem), typeof(FriendlinkMeasureParam)));

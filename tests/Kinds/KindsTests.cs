@@ -160,6 +160,13 @@ namespace Tests.Kinds
         }
 
         [Fact]
+        public void SiteKeywordsFromHomepageMeta()
+        {
+            server.Page("http://kws.example/", "<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\"><title>T</title><meta name=\"Keywords\" content=\"鞋,运动鞋，跑鞋\"></head><body></body></html>");
+            Assert.Equal("鞋,运动鞋,跑鞋", Refresh("网站关键词", "", "kws.example").MeasureValue.Value);
+        }
+
+        [Fact]
         public void HomepagePositionInSiteResults()
         {
             server.Page("http://www.baidu.com/s?wd=SITE%3AHOME.EXAMPLE&rn=100&pn=0", Links("http://home.example/a.html", "http://home.example/"), "gb2312");
