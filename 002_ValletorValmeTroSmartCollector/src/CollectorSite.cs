@@ -32,6 +32,7 @@ namespace Valletor.ValmeTro.SmartCollector
 		/// </summary>
 		public string Cookie;
 		public List<SiteColumn> Columns = new List<SiteColumn>();
+		public CollectorSiteConfig Config = new CollectorSiteConfig();
 
 		public CollectorSite()
 		{
@@ -96,7 +97,67 @@ namespace Valletor.ValmeTro.SmartCollector
 		public ColumnConfig GetColumnConfigByName(string name)
 		{
 			SiteColumn column = Columns.Find(c => c.Name == name);
-			return column == null ? null : column.LoadConfig(this);
+			return column == null ? null : column.LoadConfig(this) ?? CollectorGlobal.Instance().NewColumnConfig(column);
+		}
+
+		/// <summary>
+		/// 网站各栏目的采集配置（没有配置文件的栏目用默认配置）
+		/// </summary>
+		[XmlIgnore]
+		public List<ColumnConfig> SystemColumnConfigs
+		{
+			get { return Columns.ConvertAll(c => GetColumnConfigByName(c.Name)); }
+		}
+
+		[XmlIgnore]
+		public IEnumerable<CommunityCMS> CMSs
+		{
+			get { return string.IsNullOrEmpty(BaseUriString) ? new CommunityCMS[0] : new[] { new CommunityCMS(this) }; }
+		}
+
+		[XmlIgnore]
+		public List<CustomCollector> CustomCollectors = new List<CustomCollector>();
+
+		public List<CustomCollector> LoadCustomCollectors()
+		{
+			return new List<CustomCollector>(Config.CustomCollectors);
+		}
+
+		/// <summary>
+		/// 栏目 channelId 改从自定义采集的入口采集
+		/// </summary>
+		public void RenewCustom(CustomCollector cc, string channelId)
+		{
+			SiteColumn column = Columns.Find(c => c.Id == channelId);
+			if (column == null)
+				Columns.Add(column = new SiteColumn { Id = channelId, Name = cc.ChannelName, Domain = Name });
+			ColumnConfig config = GetColumnConfigByName(column.Name);
+			config.EntryUrl = cc.Url;
+			config.CustomCollectorList = new List<string> { cc.ChannelID };
+			column.SaveConfig(config);
+		}
+
+		public void RemoveCustom(string channelId)
+		{
+			SiteColumn column = Columns.Find(c => c.Id == channelId);
+			ColumnConfig config = column == null ? null : column.LoadConfig(this);
+			if (config != null && config.CustomCollectorList != null && config.CustomCollectorList.Remove(channelId))
+				column.SaveConfig(config);
+		}
+
+		/// <summary>
+		/// 网站信息：发布服务器
+		/// </summary>
+		[XmlIgnore]
+		public CollectorSite Info
+		{
+			get { return this; }
+		}
+
+		[XmlIgnore]
+		public string Server
+		{
+			get { return BaseUriString; }
 		}
 	}
 
@@ -134,6 +195,17 @@ namespace Valletor.ValmeTro.SmartCollector
 			config.CollectorSite = site;
 			config.ColumnID = config.ColumnID ?? Id;
 			return config;
+		}
+
+		public void SaveConfig(ColumnConfig config)
+		{
+			if (string.IsNullOrEmpty(ConfigLocation))
+				ConfigLocation = Path.Combine(CollectorSetting.SiteFolder, "column_" + Id + ".config");
+			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(ConfigLocation)));
+			using (StreamWriter sw = new StreamWriter(ConfigLocation, false, System.Text.Encoding.UTF8))
+			{
+				new XmlSerializer(typeof(ColumnConfig)).Serialize(sw, config);
+			}
 		}
 
 		/// <summary>

@@ -59,7 +59,16 @@ namespace Valletor.ValmeTro.SmartCollector
 		void tvSites_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
 		{
 			tvSites.SelectedNode = e.Node;
-			if (e.Button == MouseButtons.Right && e.Node.Tag is ValletorResNode)
+			SiteColumn column = e.Node.Tag as SiteColumn;
+			if (e.Button == MouseButtons.Right && column != null)
+			{
+				SiteConfig site = ((ValletorResNode)e.Node.Parent.Tag).Location.TagToSiteConfig();
+				ContextMenuStrip menu = new ContextMenuStrip();
+				menu.Items.Add("采集", null, delegate { OpenCollectorRunner(site, column); });
+				menu.Items.Add("更多选项", null, delegate { OpenColumnConfigForm(site, column); });
+				menu.Show(tvSites, e.Location);
+			}
+			else if (e.Button == MouseButtons.Right && e.Node.Tag is ValletorResNode)
 			{
 				ContextMenuStrip menu = new ContextMenuStrip();
 				menu.Items.AddRange(MenuService.CreateMenuItems(e.Node.Tag, ContextMenuPath));
@@ -91,6 +100,19 @@ namespace Valletor.ValmeTro.SmartCollector
 			runner.Text = site.Name + " - " + column.Name;
 			runner.Show();
 			return runner;
+		}
+
+		/// <summary>
+		/// 栏目的更多选项；确定后保存栏目配置
+		/// </summary>
+		public static void OpenColumnConfigForm(CollectorSite site, SiteColumn column)
+		{
+			ColumnConfig config = site.GetColumnConfigByName(column.Name);
+			using (ColumnConfigForm form = new ColumnConfigForm(site, config))
+			{
+				if (form.ShowDialog() == DialogResult.OK)
+					column.SaveConfig(form.Config);
+			}
 		}
 
 		/// <summary>

@@ -20,9 +20,8 @@ namespace Valletor.ValmeTro.SmartCollector
 
 	public enum RearrangeFragmentMode
 	{
-		None,
-		Paragraph,
-		Sentence
+		Single,
+		Multiple
 	}
 
 	/// <summary>
@@ -30,6 +29,15 @@ namespace Valletor.ValmeTro.SmartCollector
 	/// </summary>
 	public partial class ColumnConfig
 	{
+		/// <summary>
+		/// SearchEngineList 中的来源：新闻、论坛、博客、知道、英文
+		/// </summary>
+		public const string SOURCE_NEWS = "news";
+		public const string SOURCE_BBS = "bbs";
+		public const string SOURCE_BLOG = "blog";
+		public const string SOURCE_ZHIDAO = "zhidao";
+		public const string SOURCE_ENGLISH = "english";
+
 		/// <summary>
 		/// 入口地址，{0} 处填入关键词，如 http://www.bing.com/search?q={0}
 		/// </summary>

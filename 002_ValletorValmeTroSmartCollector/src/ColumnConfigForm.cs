@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Data.SQLite;
 
 namespace Valletor.ValmeTro.SmartCollector
 {
@@ -112,8 +111,8 @@ namespace Valletor.ValmeTro.SmartCollector
 		#endregion
 
 		/// <summary>
-		/// The constructor does not copy config into the controls. They show the designer defaults
-		/// until a column is chosen in cbColumnList or the reload link is clicked.
+		/// The constructor lists the site's columns and selects the config's column, which loads its
+		/// settings into the controls.
 		/// </summary>
 		public ColumnConfigForm(CollectorSite site,ColumnConfig config)
 		{
@@ -123,6 +122,10 @@ namespace Valletor.ValmeTro.SmartCollector
 			InitializeComponent();
 			this.collectorSite = site;
 			this.Config = config;
+			foreach (ColumnConfig cc in site.SystemColumnConfigs)
+				this.cbColumnList.Items.Add(cc.ColumnName);
+			this.cbColumnList.SelectedItem = config.ColumnName;
+			BindCustom();
             
 		}
 
@@ -161,18 +164,22 @@ namespace Valletor.ValmeTro.SmartCollector
 		}
 		private void UpdateConfig(ColumnConfig config)
 		{
-			config.Name = cbColumnList.Text;
-			// LinkUrl stores the keyword text box, and line 211 reads it back the same way. The
-			// text is stored untrimmed, even though the check in btnOK_Click trims it.
-			config.LinkUrl = txtKeywords.Text;
-			config.FakeContent = cbFakeContent.Checked;
-            config.FakeTitle = cbFakeTitle.Checked;
-			config.EmbedSourceUrl = cbEmbedSourceUrl.Checked;
-			config.ReplaceTitle = cbReplaceTitle.Checked;
-			config.ReplaceTitleWith = txtTitle.Text;
-			config.ContentHeader = txtHeader.Text;
-			config.ContentFooter = txtFooter.Text;
-			config.EmbedSourceOnHeader = rbEmbedSourceHeader.Checked;
+			config.ColumnName = cbColumnList.Text;
+			// Keywords stores the keyword text box, and cbColumnList_SelectedIndexChanged reads it
+			// back the same way. The text is stored untrimmed, even though the check in btnOK_Click
+			// trims it.
+			config.Keywords = txtKeywords.Text;
+			config.NeedRewriteContent = cbFakeContent.Checked;
+            config.NeedRewriteTitle = cbFakeTitle.Checked;
+			config.RefererSource = cbEmbedSourceUrl.Checked;
+			config.TitleProcess = cbReplaceTitle.Checked;
+			config.TitleTemplate = txtTitle.Text;
+			config.Header = txtHeader.Text;
+			config.Footer = txtFooter.Text;
+			config.RefererInHeader = rbEmbedSourceHeader.Checked;
+			config.FilterBadword = cbFilterBadword.Checked;
+			config.Properties = new List<string>(txtProperties.Lines);
+			config.DefaultLink = txtDefaultLink.Text;
 			config.ColumnID = txtColumnID.Text;
             // NewsLimit and DynamicKeywords are written only when the limit is above zero or the
             // keyword table has text. With a limit of 0 and an empty table, the config keeps its
@@ -182,23 +189,23 @@ namespace Valletor.ValmeTro.SmartCollector
                 config.NewsLimit = (int)txtNewsLimit.Value;
                 config.DynamicKeywords = txtDynamicKeywords.Text;
             }
-            config.LinkKeywords = this.txtLinkKeywords.Text;
-            config.AddKeywordsLink = cbAddLink.Checked;
+            config.LinkKeywords = new List<string>(this.txtLinkKeywords.Lines);
+            config.AddLink = cbAddLink.Checked;
             // Bounded by the control to 0–5. The designer default is 2.
-            config.KeywordsLinkLimit = (int)txtLinkLimit.Value;
-            config.GB2Big5 = cbGb2Big5.Checked;
+            config.LinkLimit = (int)txtLinkLimit.Value;
+            config.Gb2big5 = cbGb2Big5.Checked;
             config.AddBold = cbAddBold.Checked;
-            // RearrangeFrag packs two controls into one number: 0 means rearranging is off, 1
-            // means single-article rearranging, and 2 means the other mode. For example, a checked
-            // box with rbMuiltRearrange selected stores 2. Lines 226–228 decode the same mapping,
-            // so change both together.
-            config.RearrangeFrag = cbRearrangeFrag.Checked ? (rbSingleRearrange.Checked ? 1 : 2) : 0;
+            // The check box turns rearranging on; the radio buttons pick single-article or
+            // multi-article rearranging.
+            config.NeedRearrangeFragment = cbRearrangeFrag.Checked;
+            config.RearrangeFragmentMode = rbSingleRearrange.Checked ? RearrangeFragmentMode.Single : RearrangeFragmentMode.Multiple;
 
-            config.SourceNews = cbSourceNews.Checked;
-            config.SourceEnglish = cbSourceEnglish.Checked;
-            config.SourceBbs = cbSourceBBS.Checked;
-            config.SourceBlog = cbSourceBlog.Checked;
-            config.SourceZhidao = cbSourceZhidao.Checked;
+            config.SearchEngineList = new List<string>();
+            if (cbSourceNews.Checked) config.SearchEngineList.Add(ColumnConfig.SOURCE_NEWS);
+            if (cbSourceEnglish.Checked) config.SearchEngineList.Add(ColumnConfig.SOURCE_ENGLISH);
+            if (cbSourceBBS.Checked) config.SearchEngineList.Add(ColumnConfig.SOURCE_BBS);
+            if (cbSourceBlog.Checked) config.SearchEngineList.Add(ColumnConfig.SOURCE_BLOG);
+            if (cbSourceZhidao.Checked) config.SearchEngineList.Add(ColumnConfig.SOURCE_ZHIDAO);
 		}
 
 		/// <summary>
@@ -233,7 +240,7 @@ namespace Valletor.ValmeTro.SmartCollector
             this.cbColumnList.Items.Clear();
             foreach (ColumnConfig cc in collectorSite.SystemColumnConfigs)
             {
-                this.cbColumnList.Items.Add(cc.Name);
+                this.cbColumnList.Items.Add(cc.ColumnName);
             }
             BindCustom();
 		}
@@ -248,31 +255,35 @@ namespace Valletor.ValmeTro.SmartCollector
             // the names in the list.
             ColumnConfig cc = collectorSite.GetColumnConfigByName(cbColumnList.SelectedItem.ToString());
 
-			this.txtKeywords.Text = cc.LinkUrl;
-			this.cbFakeContent.Checked = cc.FakeContent;
-            this.cbFakeTitle.Checked = cc.FakeTitle;
-			this.cbEmbedSourceUrl.Checked = cc.EmbedSourceUrl;
-			this.cbReplaceTitle.Checked = cc.ReplaceTitle;
-			this.txtTitle.Text = cc.ReplaceTitleWith;
-			this.txtHeader.Text = cc.ContentHeader;
-			this.txtFooter.Text = cc.ContentFooter;
-			this.rbEmbedSourceHeader.Checked=cc.EmbedSourceOnHeader;
+			this.txtKeywords.Text = cc.Keywords;
+			this.cbFakeContent.Checked = cc.NeedRewriteContent;
+            this.cbFakeTitle.Checked = cc.NeedRewriteTitle;
+			this.cbEmbedSourceUrl.Checked = cc.RefererSource;
+			this.cbReplaceTitle.Checked = cc.TitleProcess;
+			this.txtTitle.Text = cc.TitleTemplate;
+			this.txtHeader.Text = cc.Header;
+			this.txtFooter.Text = cc.Footer;
+			this.rbEmbedSourceHeader.Checked=cc.RefererInHeader;
 			this.txtColumnID.Text = cc.ColumnID;
-            this.txtLinkKeywords.Text = cc.LinkKeywords;
-            this.cbAddLink.Checked = cc.AddKeywordsLink ;
+			this.cbFilterBadword.Checked = cc.FilterBadword;
+			this.txtProperties.Lines = (cc.Properties ?? new List<string>()).ToArray();
+			this.txtDefaultLink.Text = cc.DefaultLink;
+            this.txtLinkKeywords.Lines = (cc.LinkKeywords ?? new List<string>()).ToArray();
+            this.cbAddLink.Checked = cc.AddLink ;
             // NumericUpDown throws if the value is outside 0–5, the range set in the designer.
-            this.txtLinkLimit.Value = cc.KeywordsLinkLimit;
-            this.cbGb2Big5.Checked = cc.GB2Big5;
+            this.txtLinkLimit.Value = cc.LinkLimit;
+            this.cbGb2Big5.Checked = cc.Gb2big5;
             this.cbAddBold.Checked = cc.AddBold;
-            this.cbRearrangeFrag.Checked = cc.RearrangeFrag > 0;
-            this.rbSingleRearrange.Checked = cc.RearrangeFrag == 1;
-            this.rbMuiltRearrange.Checked = cc.RearrangeFrag == 2;
+            this.cbRearrangeFrag.Checked = cc.NeedRearrangeFragment;
+            this.rbSingleRearrange.Checked = cc.RearrangeFragmentMode == RearrangeFragmentMode.Single;
+            this.rbMuiltRearrange.Checked = cc.RearrangeFragmentMode == RearrangeFragmentMode.Multiple;
 
-            this.cbSourceNews.Checked = cc.SourceNews;
-            this.cbSourceBBS.Checked = cc.SourceBbs;
-            this.cbSourceBlog.Checked = cc.SourceBlog;
-            this.cbSourceZhidao.Checked = cc.SourceZhidao;
-            this.cbSourceEnglish.Checked = cc.SourceEnglish;
+            List<string> sources = cc.SearchEngineList ?? new List<string>();
+            this.cbSourceNews.Checked = sources.Contains(ColumnConfig.SOURCE_NEWS);
+            this.cbSourceBBS.Checked = sources.Contains(ColumnConfig.SOURCE_BBS);
+            this.cbSourceBlog.Checked = sources.Contains(ColumnConfig.SOURCE_BLOG);
+            this.cbSourceZhidao.Checked = sources.Contains(ColumnConfig.SOURCE_ZHIDAO);
+            this.cbSourceEnglish.Checked = sources.Contains(ColumnConfig.SOURCE_ENGLISH);
 
             // NumericUpDown throws if the value is outside its range. The designer sets no bounds,
             // so the defaults of 0–100 apply.

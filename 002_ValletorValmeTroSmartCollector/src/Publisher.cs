@@ -25,6 +25,12 @@ namespace Valletor.ValmeTro.SmartCollector
 		{
 			return (string)Invoke("newPost", blogid, username, password, post, publish);
 		}
+
+		[XmlRpcMethod("metaWeblog.getCategories")]
+		public object[] getCategories(string blogid, string username, string password)
+		{
+			return (object[])Invoke("getCategories", blogid, username, password);
+		}
 	}
 
 	/// <summary>

@@ -9,7 +9,7 @@ namespace Valletor.ValmeTro.SmartCollector
 	/// <summary>
 	/// 采集器工作区：网站与栏目的树。打开前须登记设备ID，并经授权服务确认。
 	/// </summary>
-	public class SmartCollectorPad : AbstractViewContent, IValletorResPad
+	public class SmartCollectorPad : CollectorView, IValletorResPad
 	{
 		public const string ProductName = "SmartCollector";
 		private static ValletorWorkspace workspace;
@@ -101,6 +101,43 @@ namespace Valletor.ValmeTro.SmartCollector
 		{
 			if (viewControl != null)
 				viewControl.Refresh();
+		}
+
+		/// <summary>
+		/// 选中的网站节点（没有时为第一个网站）
+		/// </summary>
+		ValletorResNode SelectedSite
+		{
+			get
+			{
+				TreeView tree = ((CollectorWorkspaceViewControl)Control).Tree;
+				TreeNode node = tree.SelectedNode;
+				while (node != null && node.Parent != null)
+					node = node.Parent;
+				if (node == null && tree.Nodes.Count > 0)
+					node = tree.Nodes[0];
+				return node == null ? null : node.Tag as ValletorResNode;
+			}
+		}
+
+		/// <summary>
+		/// 栏目管理：编辑选中网站（含其栏目）
+		/// </summary>
+		public override void CmdColumnAdmin_Run(object sender, EventArgs e)
+		{
+			new EditSiteCommand { Owner = SelectedSite }.Run();
+			UpdateLayout();
+		}
+
+		public override void CmdCustomAdmin_Run(object sender, EventArgs e)
+		{
+			CmdColumnAdmin_Run(sender, e);
+		}
+
+		public override void CmdWordbook_Run(object sender, EventArgs e)
+		{
+			ValletorResNode site = SelectedSite;
+			new DictForm(site == null ? new CollectorSite() : site.Location.TagToSiteConfig()).Show();
 		}
 
 		public override Control Control

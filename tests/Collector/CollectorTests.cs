@@ -152,13 +152,13 @@ namespace Tests.Collector
             new NewSiteCommand().Run();
             var sites = (ValletorResFolder)SmartCollectorPad.Workspace.Namespace.Nodes[0];
             var node = (ValletorRes<SiteConfig>)sites.Nodes.Single(n => n.Label == "site1");
-            SiteConfig saved = SiteConfig.Load(Path.Combine(CollectorSetting.SiteFolder, node.File + ".xml"));
+            SiteConfig saved = SiteConfig.Load(Path.Combine(node.DirectoryName, node.File + ".xml"));
             Assert.Equal("苹果", saved.Columns.Single().LoadConfig(saved).Keywords);
 
             Answer<SiteConfigForm>(f => { Type(f, "txtName", "site2"); ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick(); });
             new EditSiteCommand { Owner = node }.Run();
             Assert.Equal("site2", node.Label);
-            Assert.Equal("site2", SiteConfig.Load(Path.Combine(CollectorSetting.SiteFolder, node.File + ".xml")).Name);
+            Assert.Equal("site2", SiteConfig.Load(Path.Combine(node.DirectoryName, node.File + ".xml")).Name);
 
             new ShowCollectorWorkspaceCommand { Owner = node }.Run();
             var view = WorkbenchSingleton.Workbench.ViewContentCollection.OfType<SmartCollectorPad>().Last();
@@ -334,6 +334,24 @@ namespace Tests.Collector
             new LogCommand().Run();
             var log = (ListView)WorkbenchSingleton.Workbench.ViewContentCollection.OfType<LogViewContent>().Last().Control;
             Assert.Equal("文章页面无法打开：http://news.example/gone.html", log.Items[0].SubItems[2].Text);
+        }
+
+        [Fact]
+        public void ColumnOptionsDialogEditsColumnConfig()
+        {
+            CollectorSite site = Site();
+            SiteColumn column = site.Columns[0];
+            ColumnConfig config = Column();
+            config.NeedRewriteContent = true;
+            column.SaveConfig(config);
+
+            Answer<ColumnConfigForm>(f => { Type(f, "txtKeywords", "香蕉"); ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick(); });
+            CollectorWorkspaceViewControl.OpenColumnConfigForm(site, column);
+
+            ColumnConfig saved = column.LoadConfig(site);
+            Assert.Equal("香蕉", saved.Keywords);
+            Assert.True(saved.NeedRewriteContent);
+            Assert.Equal("http://news.example/search?q={0}", saved.EntryUrl);
         }
 
         [Fact]
