@@ -1,62 +1,44 @@
 using System;
 using System.Windows.Forms;
-using System.Runtime.InteropServices;
-
-using Valletor.ValmeTro.Ctrl;
-using Valletor.ValmeTro.Core;
-
+using Valletor.SharpSeoMaster.SeoSpirit.Tamperproof;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// 删除防篡改监测目标
+    /// 删除防篡改监测目标（链接带监测目标的编号）
     /// </summary>
     public class TamperproofDeleteWatchPointSchemaCommand : SchemaCommand
     {
         public override void Run(Uri url, UIContext context)
         {
-            var monitor = Target.GetTarget <TamperproofMonitor>();
-            if (url == null && context == null)
+            WatchPoint point = WatchPointOf(url);
+            if (point == null)
             {
+                MessageBox.Show("请选中其中一个防篡改监测目标。", "删除防篡改监测目标");
                 return;
             }
-
-            TamperproofTableModule module = WorkArea.Instance.CurrentModule as TamperproofTableModule;
-            if (module == null)
+            if (MessageBox.Show("确认删除防篡改监测目标吗？", "防篡改监测目标", MessageBoxButtons.YesNo,
+                                MessageBoxIcon.Warning) == DialogResult.Yes)
             {
-                WindowsMessageBox.Show("请先切换到防篡改监测界面。", "删除防篡改监测目标");
-                return;
+                point.Tamperproof.WatchPointList.Remove(point);
+                point.Tamperproof.Save();
+                MessageBox.Show("删除成功！", "防篡改监测目标");
             }
-            if (module.CheckedCount == 1)
-            {
-                foreach (var checkRow in module.CheckedRows.Values)
-                {
-                    var table = checkRow["uniqueIdxId"];
-                    Guid uniqueid = new Guid(Convert.ToString(table).Trim());
-                    if (WindowsMessageBox.Show("确认删除防篡改监测目标吗？", "防篡改监测目标", MessageBoxButtons.YesNo,
-                                               MessageBoxIcon.Warning) == DialogResult.Yes)
-                    {
+        }
 
-                        monitor.WatchTable.DeleteUniqueValue(uniqueid);
-                        monitor.Save();
-                        WindowsMessageBox.Show("删除成功！", "防篡改监测目标");
-                    }
-
-                }
-
-            }
-            else
-            {
-                WindowsMessageBox.Show("请选中其中一个要删除的防篡改监控目标。", "防篡改监测目标");
-                return;
-            }
-
-
+        /// <summary>
+        /// The watch point whose id the link carries (e.g. tamperproofeditwatchpoint:{id}).
+        /// </summary>
+        private static WatchPoint WatchPointOf(Uri url)
+        {
+            Guid id;
+            string s = url.OriginalString.Substring(url.Scheme.Length + 1).Trim('/');
+            return Guid.TryParse(s, out id) ? Tamperproof.Tamperproof.FindPoint(id) : null;
         }
 
         public override string Schema
         {
-            get { return ""; }
+            get { return "tamperproofdeletewatchpoint"; }
         }
     }
 }

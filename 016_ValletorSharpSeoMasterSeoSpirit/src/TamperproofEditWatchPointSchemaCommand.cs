@@ -1,53 +1,41 @@
 using System;
 using System.Windows.Forms;
-
-using Valletor.ValmeTro.Ctrl;
-using Valletor.ValmeTro.Core;
-using Valletor.ValmeTro.Dialog;
+using Valletor.SharpSeoMaster.SeoSpirit.Tamperproof;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// 编辑防篡改监测目标。
+    /// 编辑防篡改监测目标（链接带监测目标的编号）。
     /// </summary>
     public class TamperproofEditWatchPointSchemaCommand : SchemaCommand
     {
         public override void Run(Uri url, UIContext context)
         {
-            var monitor = Target.GetTarget <TamperproofMonitor>();
-            if (url == null && context == null)
+            WatchPoint point = WatchPointOf(url);
+            if (point == null)
             {
+                MessageBox.Show("请选中其中一个防篡改监测目标。", "编辑防篡改监测目标");
                 return;
             }
-
-            TamperproofTableModule module = WorkArea.Instance.CurrentModule as TamperproofTableModule;
-            if (module == null)
+            if (new WatchPointForm(point, context.Current).ShowDialog() == DialogResult.OK)
             {
-                WindowsMessageBox.Show("请先切换到防篡改监测界面。", "编辑防篡改监测目标");
-                return;
+                point.Tamperproof.Save();
             }
+        }
 
-
-            if (module.CheckedCount > 0)
-            {
-
-                EditTamperproofWatchPointDialog dialog = new EditTamperproofWatchPointDialog();
-                dialog.Module = module;
-                dialog.ShowDialog();
-            }
-            else
-            {
-                WindowsMessageBox.Show("请选中要编辑的防篡改监控目标。", "编辑防篡改监测目标");
-                return;
-            }
-
-
-
+        /// <summary>
+        /// The watch point whose id the link carries (e.g. tamperproofeditwatchpoint:{id}).
+        /// </summary>
+        private static WatchPoint WatchPointOf(Uri url)
+        {
+            Guid id;
+            string s = url.OriginalString.Substring(url.Scheme.Length + 1).Trim('/');
+            return Guid.TryParse(s, out id) ? Tamperproof.Tamperproof.FindPoint(id) : null;
         }
 
         public override string Schema
         {
-            get { return ""; }
+            get { return "tamperproofeditwatchpoint"; }
         }
     }
 }

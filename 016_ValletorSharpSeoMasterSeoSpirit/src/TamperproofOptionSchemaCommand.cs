@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
-
-using Valletor.ValmeTro.Ctrl;
-using Valletor.ValmeTro.Core;
-using Valletor.ValmeTro.Dialog;
+using Valletor.SharpSeoMaster.SeoSpirit.Tamperproof;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
@@ -14,28 +11,14 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
     {
         public override void Run(Uri url, UIContext context)
         {
-            var monitor = Target.GetTarget <TamperproofMonitor>();
-            if (url == null && context == null)
-            {
-                return;
-            }
-
-            ListModule module = WorkArea.Instance.CurrentModule as ListModule;
-            if (module == null)
-            {
-                WindowsMessageBox.Show("请先切换到防篡改监测界面。", "防篡改选项");
-                return;
-            }
-
-            TamperproofOptionDialog dialog = new TamperproofOptionDialog();
-
-            dialog.ShowDialog();
-
+            bool enable = MessageBox.Show("每周日17-18点自动进行网站防篡改监测？", "防篡改选项", MessageBoxButtons.YesNo) == DialogResult.Yes;
+            Properties.Settings.Default.EnableTamperproof = enable;
+            Properties.Settings.Default.Save();
         }
 
         public override string Schema
         {
-            get { return ""; }
+            get { return "tamperproofoption"; }
         }
     }
 }

@@ -67,24 +67,31 @@ namespace Tests.Monitor
             t.Start();
         }
 
-        // Answers the next message box with OK and keeps its text.
-        static string[] WhenMessageBox()
+        // Answers the next message boxes (OK unless said) and keeps the first one's text.
+        static string[] WhenMessageBox(DialogResult answer = DialogResult.OK, int count = 1)
         {
             string[] text = { null };
+            System.Collections.Generic.List<Form> answered = new System.Collections.Generic.List<Form>();
             Timer t = new Timer { Interval = 50 };
             t.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms)
                 {
-                    if (f.GetType().Name.Contains("MessageBox") && f.Visible)
+                    if (f.GetType().Name.Contains("MessageBox") && f.Visible && !answered.Contains(f))
                     {
-                        t.Stop();
+                        answered.Add(f);
+                        if (--count == 0) t.Stop();
+                        if (text[0] != null)
+                        {
+                            f.DialogResult = answer;
+                            return;
+                        }
                         // Mono draws the message itself: take it from the form's text fields.
                         foreach (FieldInfo fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
                         {
                             if (fi.FieldType == typeof(string)) text[0] += fi.GetValue(f);
                         }
-                        f.DialogResult = DialogResult.OK;
+                        f.DialogResult = answer;
                         return;
                     }
                 }
@@ -227,6 +234,26 @@ namespace Tests.Monitor
             form.StatForm.MeasureManager.ItemStateList[probe] = MeasureState.数据可用;
             Call("btnRefresh_Click", null, EventArgs.Empty);
             Assert.True(form.StatForm.MeasureManager.ItemStateList.ContainsKey(probe));
+        }
+
+        [Fact]
+        public void DeleteWatchPointCommandRemovesThePointFromItsSiteRecord()
+        {
+            Settings.Default.TamperproofServiceUrl = new Uri(Path.Combine(Path.GetTempPath(), "tp" + Guid.NewGuid().ToString("N"))).AbsoluteUri;
+            try
+            {
+                Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.Tamperproof record = Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.TamperproofManager.Instance.GetTamperproof("site 2");
+                Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint point = new Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint { Url = "http://example.com", Tamperproof = record };
+                record.WatchPointList.Add(point);
+                record.Save();
+                WhenMessageBox(DialogResult.Yes, 2);
+                SchemaCommand.Find("tamperproofdeletewatchpoint").Execute(new Uri("tamperproofdeletewatchpoint:" + point.ID), Field<UIContext>("uicontext"));
+                Assert.Empty(Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.TamperproofManager.Instance.GetTamperproof("site 2").WatchPointList);
+            }
+            finally
+            {
+                Settings.Default.TamperproofServiceUrl = "";
+            }
         }
 
         [Fact]

@@ -36,5 +36,77 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof {
         private System.Windows.Forms.Panel panelInfo;
         private System.Windows.Forms.Label label6;
         private System.Windows.Forms.Panel panelAll;
+
+        private void InitializeComponent()
+        {
+            this.label1 = new System.Windows.Forms.Label();
+            this.lblSiteUrl = new System.Windows.Forms.Label();
+            this.label2 = new System.Windows.Forms.Label();
+            this.txtUrl = new System.Windows.Forms.TextBox();
+            this.label3 = new System.Windows.Forms.Label();
+            this.label4 = new System.Windows.Forms.Label();
+            this.label5 = new System.Windows.Forms.Label();
+            this.label6 = new System.Windows.Forms.Label();
+            this.lblSnapshotDate = new System.Windows.Forms.Label();
+            this.txtSnapshotContent = new System.Windows.Forms.TextBox();
+            this.cbFullWatch = new System.Windows.Forms.CheckBox();
+            this.cbHeadWatch = new System.Windows.Forms.CheckBox();
+            this.cbScript = new System.Windows.Forms.CheckBox();
+            this.cbOutlink = new System.Windows.Forms.CheckBox();
+            this.cbIframe = new System.Windows.Forms.CheckBox();
+            this.cbObject = new System.Windows.Forms.CheckBox();
+            this.groupBox1 = new System.Windows.Forms.GroupBox();
+            this.groupBox2 = new System.Windows.Forms.GroupBox();
+            this.panelInfo = new System.Windows.Forms.Panel();
+            this.panelAll = new System.Windows.Forms.Panel();
+            this.btnCanel = new Crownwood.DotNetMagic.Controls.ButtonWithStyle();
+            this.btnOK = new Crownwood.DotNetMagic.Controls.ButtonWithStyle();
+            this.btnViewContent = new Crownwood.DotNetMagic.Controls.ButtonWithStyle();
+            this.btnViewHead = new Crownwood.DotNetMagic.Controls.ButtonWithStyle();
+            this.btnViewObject = new Crownwood.DotNetMagic.Controls.ButtonWithStyle();
+            this.btnViewIframe = new Crownwood.DotNetMagic.Controls.ButtonWithStyle();
+            this.btnViewOutlink = new Crownwood.DotNetMagic.Controls.ButtonWithStyle();
+            this.btnViewScript = new Crownwood.DotNetMagic.Controls.ButtonWithStyle();
+            this.btnRefreshSnapshot = new Crownwood.DotNetMagic.Controls.ButtonWithStyle();
+            this.btnEditUrl = new Crownwood.DotNetMagic.Controls.ButtonWithStyle();
+            this.label1.Text = "站点"; this.label1.SetBounds(12, 12, 60, 20);
+            this.lblSiteUrl.SetBounds(80, 12, 400, 20);
+            this.label2.Text = "监测网址"; this.label2.SetBounds(12, 40, 60, 20);
+            this.txtUrl.SetBounds(80, 38, 400, 20);
+            this.label3.Text = "监测项目"; this.label3.SetBounds(12, 70, 60, 20);
+            this.cbFullWatch.Text = "全部"; this.cbFullWatch.SetBounds(80, 68, 66, 20);
+            this.cbHeadWatch.Text = "头部"; this.cbHeadWatch.SetBounds(148, 68, 66, 20);
+            this.cbScript.Text = "脚本"; this.cbScript.SetBounds(216, 68, 66, 20);
+            this.cbOutlink.Text = "外链"; this.cbOutlink.SetBounds(284, 68, 66, 20);
+            this.cbIframe.Text = "框架"; this.cbIframe.SetBounds(352, 68, 66, 20);
+            this.cbObject.Text = "插件"; this.cbObject.SetBounds(420, 68, 66, 20);
+            this.label5.Text = "快照时间"; this.label5.SetBounds(12, 98, 60, 20);
+            this.lblSnapshotDate.SetBounds(80, 98, 200, 20);
+            this.btnRefreshSnapshot.Text = "更新快照"; this.btnRefreshSnapshot.SetBounds(400, 94, 80, 24);
+            this.btnRefreshSnapshot.Click += new System.EventHandler(this.btnRefreshSnapshot_Click);
+            this.btnViewContent.Text = "全文"; this.btnViewContent.SetBounds(12, 124, 66, 24);
+            this.btnViewContent.Click += new System.EventHandler(this.btnViewContent_Click);
+            this.btnViewHead.Text = "头部"; this.btnViewHead.SetBounds(82, 124, 66, 24);
+            this.btnViewHead.Click += new System.EventHandler(this.btnViewHead_Click);
+            this.btnViewScript.Text = "脚本"; this.btnViewScript.SetBounds(152, 124, 66, 24);
+            this.btnViewScript.Click += new System.EventHandler(this.btnViewScript_Click);
+            this.btnViewOutlink.Text = "外链"; this.btnViewOutlink.SetBounds(222, 124, 66, 24);
+            this.btnViewOutlink.Click += new System.EventHandler(this.btnViewOutlink_Click);
+            this.btnViewIframe.Text = "框架"; this.btnViewIframe.SetBounds(292, 124, 66, 24);
+            this.btnViewIframe.Click += new System.EventHandler(this.btnViewIframe_Click);
+            this.btnViewObject.Text = "插件"; this.btnViewObject.SetBounds(362, 124, 66, 24);
+            this.btnViewObject.Click += new System.EventHandler(this.btnViewObject_Click);
+            this.txtSnapshotContent.Multiline = true; this.txtSnapshotContent.ReadOnly = true; this.txtSnapshotContent.ScrollBars = System.Windows.Forms.ScrollBars.Both;
+            this.txtSnapshotContent.SetBounds(12, 154, 468, 220);
+            this.btnOK.Text = "确定"; this.btnOK.SetBounds(324, 384, 75, 24);
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
+            this.btnCanel.Text = "取消"; this.btnCanel.SetBounds(405, 384, 75, 24);
+            this.btnCanel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.label1, this.lblSiteUrl, this.label2, this.txtUrl, this.label3, this.cbFullWatch, this.cbHeadWatch, this.cbScript, this.cbOutlink, this.cbIframe, this.cbObject, this.label5, this.lblSnapshotDate, this.btnRefreshSnapshot, this.btnViewContent, this.btnViewHead, this.btnViewScript, this.btnViewOutlink, this.btnViewIframe, this.btnViewObject, this.txtSnapshotContent, this.btnOK, this.btnCanel });
+            this.AcceptButton = this.btnOK;
+            this.CancelButton = this.btnCanel;
+            this.ClientSize = new System.Drawing.Size(492, 420);
+            this.Text = "防篡改监测目标";
+        }
     }
 }
