@@ -25,6 +25,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             MeasureFactory.Register("网站流量统计", new MeasureItemCreator(typeof(WebStatDataGetterMeasureItem), typeof(WebStatMeasureParam)));
             MeasureFactory.Register("关键词访问量", new WebStatKeywordMeasureItemCreator());
             MeasureFactory.Register("Whois", new MeasureItemCreator(typeof(WhoisInfoMeasureItem), typeof(WhoisInfoMeasureParam)));
+            MeasureFactory.Register("防篡改监控", new MeasureItemCreator(typeof(TamperproofMeasureItem), typeof(TamperproofMeasureParam)));
             MeasureFactory.Register("首页快照位置", new HomepageSnapshotRankMeasureItemCreator());
             MeasureFactory.Register("网站速度监控", new SpeedMeasureItemCreator());
             MeasureFactory.Register("网站价值评估", new SiteValueEvalItemCreator { ParamType = typeof(SiteValueEvalParam) });

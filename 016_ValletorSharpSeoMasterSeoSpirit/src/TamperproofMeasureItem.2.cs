@@ -63,13 +63,14 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             int tampered = 0;
             foreach (WatchPoint wp in tp.WatchPointList)
             {
-                wp.CurrentContent = wp.GetContent();
-                wp.WatchCounter++;
-                if (!wp.CheckMatch(wp.CurrentContent))
+                // A tampered point stays suspended (and counted) until the user watches it again.
+                if (wp.Status == WatchStatus.Watching)
+                {
+                    wp.CheckMatch(wp.GetContent());
+                }
+                if (wp.Status == WatchStatus.Suspend)
                 {
                     tampered++;
-                    wp.TamperCounter++;
-                    wp.LastTamperDate = System.DateTime.Now;
                 }
             }
             tp.Save();

@@ -8,6 +8,8 @@ using System.Threading;
 using Valletor.ValmeTro.Core;
 using Valletor.ValmeTro.HtmlDataSource;
 using Valletor.SharpSeoMaster.SeoSpirit;
+using Valletor.SharpSeoMaster.SeoSpirit.Properties;
+using Valletor.SharpSeoMaster.SeoSpirit.Tamperproof;
 using Valletor.ValmeTro.Measure;
 using Xunit;
 
@@ -114,9 +116,9 @@ namespace Tests.Kinds
             try { Directory.Delete(dir, true); } catch { }
         }
 
-        MeasureItem Refresh(string type, string param, string host)
+        MeasureItem Refresh(string type, string param, string host, SiteInfo site = null)
         {
-            MeasureItem mi = engine.MeasureManager.AddMeasure(new SiteInfo { Name = host, Host = host }, type, param, "tag");
+            MeasureItem mi = engine.MeasureManager.AddMeasure(site ?? new SiteInfo { Name = host, Host = host }, type, param, "tag");
             Assert.NotNull(mi);
             engine.MeasureManager.Refresh(mi);
             return mi;
@@ -238,6 +240,27 @@ namespace Tests.Kinds
             Assert.Equal("40", v.SearchEngineOutLink_BaiDu);
             Assert.Contains("<td>300</td>", mi.GetMeasureValueHtml(v));
             Assert.Equal("35", Stored(Refresh("关键词访问量", "鞋", "stat.example")));
+        }
+
+        [Fact]
+        public void TamperedPageIsCounted()
+        {
+            Settings.Default.TamperproofServiceUrl = new Uri(Path.Combine(dir, "tamperproof")).AbsoluteUri;
+            SiteInfo site = new SiteInfo { Name = "tp", Host = "tp.example" };
+            var tp = TamperproofManager.Instance.GetTamperproof(site.GetID());
+            tp.WatchPointList.Add(new WatchPoint { Url = "http://tp.example/", Status = WatchStatus.Watching, SnapshotContent = "<html><body><script src=\"a.js\"></script></body></html>" });
+            tp.Save();
+            server.Page("http://tp.example/", "<html><body><script src=\"http://evil.example/a.js\"></script></body></html>");
+            try
+            {
+                MeasureItem mi = Refresh("防篡改监控", "", "tp.example", site);
+                Assert.Equal("1", Stored(mi));
+                Assert.Equal(WatchStatus.Suspend, TamperproofManager.Instance.GetTamperproof(site.GetID()).WatchPointList[0].Status);
+            }
+            finally
+            {
+                Settings.Default.TamperproofServiceUrl = "";
+            }
         }
 
         // A page that does not answer fails the measure: nothing is stored and the state says no data.
