@@ -12,7 +12,6 @@ namespace Valletor.ValmeTro.HtmlDataSource
 		static readonly HtmlPageDataExtractorDebug instance = new HtmlPageDataExtractorDebug();
 		bool enableDebug;
 		List<string> pageIDList = new List<string>();
-		string folder = Path.GetTempPath();
 
 		public static HtmlPageDataExtractorDebug Instance {
 			get { return instance; }
@@ -27,14 +26,9 @@ namespace Valletor.ValmeTro.HtmlDataSource
 			get { return pageIDList; }
 		}
 
-		public string Folder {
-			get { return folder; }
-			set { folder = value; }
-		}
-
 		public string NewFilename(string pageId)
 		{
-			return Path.Combine(folder, pageId + "_" + DateTime.Now.Ticks + ".txt");
+			return Path.Combine(Path.GetTempPath(), pageId + "_" + DateTime.Now.Ticks + ".txt");
 		}
 	}
 }

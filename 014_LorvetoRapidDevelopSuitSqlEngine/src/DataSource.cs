@@ -15,11 +15,6 @@ namespace Lorveto.RapidDevelopSuit.SqlEngine
 			_connectionString = connectionString;
 		}
 
-		public string ConnectionString
-		{
-			get { return _connectionString; }
-		}
-
 		public Dialect DbDialect
 		{
 			get { return _dialect; }
