@@ -284,7 +284,9 @@ namespace Tests.Core
             }
 
             Assert.Contains(item.ID, PluginService.PluginList.SetupItems);
-            Assert.Contains(Array.ConvertAll(Workspace.Instance.Children, n => n.ID), id => id == packaged.ID);
+            Node imported = Array.Find(Workspace.Instance.Children, n => n.ID == packaged.ID);
+            Assert.NotNull(imported);
+            Workspace.Instance.removeNode(Workspace.Instance, imported);
         }
 
         static System.Windows.Forms.ListViewItem ListViewItemFor(PluginManagerForm form, string id)
