@@ -263,6 +263,21 @@ namespace Tests.Kinds
             }
         }
 
+        // Each measure the window gives a site (Measures.xml, through the StatForm hub) has its kind registered.
+        [Fact]
+        public void EveryDefinedMeasureMakesItsItem()
+        {
+            Settings.Default.SiteList = new List<SiteInfo> { new SiteInfo { Name = "all", Host = "all.example", Keywordlist = "鞋" } };
+            using (StatForm hub = new StatForm(new Valletor.ValmeTro.Dal.DalFactory(dir)))
+            {
+                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                doc.Load(typeof(StatForm).Assembly.GetManifestResourceStream("Valletor.ValmeTro.Measure.Measures.xml"));
+                foreach (System.Xml.XmlElement e in doc.SelectNodes("/measures/measure"))
+                    Assert.Contains(hub.MeasureManager.MeasureItemList, mi => mi.Name == e.GetAttribute("type"));
+            }
+            Settings.Default.SiteList = new List<SiteInfo>();
+        }
+
         // A page that does not answer fails the measure: nothing is stored and the state says no data.
         [Fact]
         public void FailedFetchStoresNothing()
