@@ -375,6 +375,47 @@ namespace Tests.Scrape
         }
 
         [Fact]
+        public void BlockEditorAddsAFieldThroughItsDialog()
+        {
+            Tests.Core.Core.LoadAddIn();
+            Task task = new Task("block editor");
+            Table table = task.DataSet.AddTable("t");
+            HtmlDataSource source = new HtmlDataSource();
+            task.addChild(source);
+            HtmlContentPage page = new HtmlContentPage { Name = "p", Content = "<ul><li><a>x</a></li></ul>" };
+            source.addChild(page);
+            HtmlXmlBlock block = Scrape.Block("b", "t", "//li");
+            page.addChild(block);
+            IBlockViewControl editor = block.GetViewControl();
+            editor.LoadBlock(block, page);
+            Form host = new Form();
+            host.Controls.Add(editor.Control);
+            host.Show();
+
+            Scrape.Answer(f => f is XmlBlockItemEditForm, f => {
+                f.Controls.Find("cbFieldName", true)[0].Text = "title";
+                f.Controls.Find("txtXPath", true)[0].Text = "a";
+                ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick();
+            });
+            FindButton(editor.Control, "添加").PerformClick();
+            editor.SaveBlock();
+            host.Close();
+
+            Assert.Equal("a", ((HtmlXmlBlockItem)block.Items[0]).Xpath);
+            Assert.NotNull(table["title"]);
+        }
+
+        static Button FindButton(Control parent, string text)
+        {
+            foreach (Control c in parent.Controls) {
+                if (c is Button && c.Text == text) return (Button)c;
+                Button found = FindButton(c, text);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        [Fact]
         public void ProviderEditorSavesPluginAndEntities()
         {
             Task task = new Task("provider editor");
