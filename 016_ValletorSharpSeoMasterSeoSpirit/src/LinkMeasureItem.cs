@@ -11,6 +11,11 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
             MeasureValue mv = new MeasureValue();
             mv.Value = QueryLink.GetLinkCount(Param.Site.Host);
+            // A result page without the count ("-") is no value.
+            if (mv.Value == Valletor.SharpSeoMaster.Core.AbstractQueryEngine.INFO_NOMATCH_RESULT)
+            {
+                mv.Status = MeasureStatus.失败;
+            }
             return mv;
         }
 

@@ -16,11 +16,15 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         #region 检查实现
         protected override MeasureValue GetMeasureImpl()
         {
-            // A failed query gives a failed value.
+            // A failed query, or a result page without the count ("-"), gives a failed value.
             try
             {
                 SiteMeasureValue smv = new SiteMeasureValue();
                 smv.Value = GetCount(Param.Site.Host);
+                if (smv.Value == Valletor.SharpSeoMaster.Core.AbstractQueryEngine.INFO_NOMATCH_RESULT)
+                {
+                    throw new System.ApplicationException(QuerySite.SearchEngineName + "没有给出收录数");
+                }
                 return smv;
             }
             catch (System.Exception ex)

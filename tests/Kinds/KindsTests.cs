@@ -286,6 +286,8 @@ namespace Tests.Kinds
             Assert.Null(mi.MeasureValue);
             Assert.Equal(MeasureState.无数据, mi.State);
             Assert.Null(MeasureManager.Persistence.GetLastMeasureValue(mi.Param));
+            // An engine page without the count is a failure too, not a value.
+            Assert.Null(Refresh("网站收录总数", "", "down.example").MeasureValue);
 
             server.Page("http://down.example/", "up");
             engine.MeasureManager.Refresh(mi);
