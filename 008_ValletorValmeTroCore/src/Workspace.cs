@@ -5,7 +5,7 @@ namespace Valletor.ValmeTro.Core
 {
     /// <summary>
     /// 工作区：全部任务的根节点。任务由 CacheManager&lt;Task&gt; 保存；
-    /// addNode、removeNode、refreshNode 更新工作区树并通知显示它的视图。
+    /// addNode、removeNode、refreshNode 更新工作区树，通知显示它的视图，并保存改动所在的任务。
     /// </summary>
     public class Workspace : Node, IFolder
     {
@@ -80,6 +80,7 @@ namespace Valletor.ValmeTro.Core
             {
                 NodeAdded(parent, node);
             }
+            SaveTask(node);
         }
 
         /// <summary>
@@ -95,6 +96,7 @@ namespace Valletor.ValmeTro.Core
             {
                 NodeRemoved(parent, node);
             }
+            SaveTask(parent as Node);
         }
 
         public void refreshNode(Node node)
@@ -102,6 +104,23 @@ namespace Valletor.ValmeTro.Core
             if (NodeRefreshed != null)
             {
                 NodeRefreshed(node);
+            }
+            SaveTask(node);
+        }
+
+        /// <summary>
+        /// 保存节点所在的任务（只保存工作区中的任务）。
+        /// </summary>
+        static void SaveTask(Node node)
+        {
+            Task task = node as Task;
+            if (task == null && node != null)
+            {
+                task = node.GetParent<Task>();
+            }
+            if (task != null && task.Parent != null)
+            {
+                task.Save();
             }
         }
     }

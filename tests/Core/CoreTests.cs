@@ -348,6 +348,7 @@ namespace Tests.Core
         {
             Core.LoadAddIn();
             Task task = new Task("表");
+            Workspace.Instance.addChild(task);
             Core.Messages("Items");
             Core.Run(task.DataSet, "/ValmeTro/Workspace/ContextMenu/DataSetManager", "NewTable");
             Table table = task.DataSet["Items"];
@@ -357,11 +358,14 @@ namespace Tests.Core
             Core.Run(table, "/ValmeTro/Workspace/ContextMenu/Table", "RenameTable");
             Assert.Same(table, task.DataSet["Goods"]);
             Assert.NotNull(task.DataSet.DataSet.Tables["Goods"]);
+            CacheManager<Task>.Instance.Reload();
+            Assert.NotNull(CacheManager<Task>.Instance.GetItem(task.ID).DataSet["Goods"]);
 
             Core.Messages(null);
             Core.Run(table, "/ValmeTro/Workspace/ContextMenu/Table", "RemoveTable");
             Assert.Empty(task.DataSet.Tables);
             Assert.Empty(task.DataSet.DataSet.Tables);
+            Workspace.Instance.removeNode(Workspace.Instance, task);
         }
 
         [Fact]
