@@ -1,7 +1,7 @@
 // Stands in for SharpDevelop: ICSharpCode.Core.AddIn, one loaded .addin file: its runtime assemblies,
 // the doozers it declares, its string tables and the codons it adds to the add-in tree.
 //   <AddIn name="...">
-//     <Runtime><Import assembly="X.dll"><Doozer name="N" class="T"/></Import></Runtime>
+//     <Runtime><Import assembly="X.dll" (beside the .addin file, else loaded by name)><Doozer name="N" class="T"/></Import></Runtime>
 //     <StringResources file="strings.resx"/>
 //     <Path name="/a/b"><Codon id="..." class="..."> (children: path /a/b/id) </Codon></Path>
 //   </AddIn>
@@ -83,10 +83,13 @@ namespace ICSharpCode.Core
 				if (assemblies == null) {
 					assemblies = new List<Assembly>();
 					foreach (string name in assemblyNames) {
+						string file = Path.Combine(Path.GetDirectoryName(FileName), name);
 						if (name.StartsWith(":"))
 							assemblies.Add(Assembly.Load(name.Substring(1)));
-						else
-							assemblies.Add(Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(FileName), name)));
+						else if (File.Exists(file))
+							assemblies.Add(Assembly.LoadFrom(file));
+						else // an add-in file copied away from its assembly (the program's AddIns folder)
+							assemblies.Add(Assembly.Load(Path.GetFileNameWithoutExtension(name)));
 					}
 				}
 				return assemblies;

@@ -6,9 +6,9 @@ namespace ICSharpCode.Core
 {
 	public static class FileUtility
 	{
-		/// <summary>The folder above the one holding the program (SharpDevelop keeps its exe in root\bin).</summary>
+		/// <summary>The install folder: the one holding the program, its add-ins and its data folder.</summary>
 		public static string ApplicationRootPath {
-			get { return Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..")); }
+			get { return Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory); }
 		}
 	}
 }

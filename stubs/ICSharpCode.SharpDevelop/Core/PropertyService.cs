@@ -24,7 +24,7 @@ namespace ICSharpCode.Core
 			}
 		}
 
-		/// <summary>The program's data folder (default: "data" beside the folder holding the program).</summary>
+		/// <summary>The program's data folder (default: "data" in the install folder).</summary>
 		public static string DataDirectory {
 			get {
 				return dataDirectory ?? Path.Combine(FileUtility.ApplicationRootPath, "data");

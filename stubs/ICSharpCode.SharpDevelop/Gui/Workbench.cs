@@ -196,6 +196,19 @@ namespace ICSharpCode.SharpDevelop.Gui
 			tabs.SelectedTab = page;
 		}
 
+		/// <summary>On showing the window, docks every registered pad at its side.</summary>
+		protected override void OnLoad(EventArgs e)
+		{
+			base.OnLoad(e);
+			foreach (PadDescriptor pad in pads.ToArray()) {
+				try {
+					ShowPad(pad);
+				} catch (Exception ex) {
+					LoggingService.Error("Cannot show pad " + pad.Class, ex);
+				}
+			}
+		}
+
 		protected override void OnFormClosed(FormClosedEventArgs e)
 		{
 			CloseAllViews();
