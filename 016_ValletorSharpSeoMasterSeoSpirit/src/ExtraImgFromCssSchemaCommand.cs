@@ -1,6 +1,7 @@
 using System;
 using Valletor.SharpSeoMaster.SeoSpirit;
-using Valletor.ValmeTro.Collect;
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 using Valletor.ValmeTro.Core;
@@ -27,6 +28,32 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                 MessageBox.Show("请选择一个站点属性");
                 return;
             }
+            //页面引用的css，及页面内的样式
+            Uri page = new Uri(inputKeyword.Contains("://") ? inputKeyword : "http://" + inputKeyword);
+            string html = HttpService.GetHtml(page.ToString());
+            List<string> images = new List<string>();
+            CollectImages(page, html, images);
+            foreach (Match m in Regex.Matches(html, "<link[^>]+href\\s*=\\s*[\"']?([^\"' >]+\\.css[^\"' >]*)", RegexOptions.IgnoreCase))
+            {
+                Uri css = new Uri(page, m.Groups[1].Value);
+                CollectImages(css, HttpService.GetHtml(css.ToString()), images);
+            }
+            MessageBox.Show(images.Count == 0 ? "css中没有图片" : string.Join("\r\n", images.ToArray()), "css中的图片");
+        }
+
+        /// <summary>
+        /// The images named by url(...) in a style text, as absolute addresses.
+        /// </summary>
+        private static void CollectImages(Uri baseUri, string css, List<string> images)
+        {
+            foreach (Match m in Regex.Matches(css, "url\\(\\s*[\"']?([^\"')]+)[\"']?\\s*\\)", RegexOptions.IgnoreCase))
+            {
+                string image = new Uri(baseUri, m.Groups[1].Value.Trim()).ToString();
+                if (!images.Contains(image))
+                {
+                    images.Add(image);
+                }
+            }
         }
 
 
@@ -34,7 +61,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public override string Schema
         {
-            get { return ""; }
+            get { return "extraimgfromcss"; }
         }
     }
 }

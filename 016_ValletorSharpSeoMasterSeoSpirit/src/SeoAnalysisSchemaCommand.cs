@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Diagnostics;
 
-using Valletor.ValmeTro.Ctrl;
-using Valletor.ValmeTro.Core;
-using Valletor.ValmeTro.Dialog;
 
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
@@ -25,7 +22,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public override string Schema
         {
-            get { return ""; }
+            get { return "seoanalysis"; }
         }
     }
 }

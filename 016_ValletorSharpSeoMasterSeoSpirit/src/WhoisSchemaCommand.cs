@@ -1,6 +1,5 @@
 using System;
 using Valletor.SharpSeoMaster.SeoSpirit;
-using Valletor.SharpSeoMaster.SeoSpirit.UI;
 
 using Valletor.ValmeTro.Core;
 using System.Windows.Forms;
@@ -35,10 +34,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             }
 
             //发送事件网页事件查询
-            PageLoadingEvent ev = new PageLoadingEvent(this.context);
-            ev.Url = WebUrl.Parse(string.Format("http://seo.chinaz.com/?host={0}", inputKeyword));
-            // The lookup is posted as a page-loading event rather than opened here.
-            EventRaiser.EventMessagePost(ev);
+            this.context.ActiveWizardContainer.Load(string.Format("http://seo.chinaz.com/?host={0}", System.Web.HttpUtility.UrlEncode(inputKeyword)));
 
 
         }
@@ -48,7 +44,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public override string Schema
         {
-            get { return ""; }
+            get { return "whois"; }
         }
     }
 }

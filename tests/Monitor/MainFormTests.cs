@@ -257,6 +257,49 @@ namespace Tests.Monitor
         }
 
         [Fact]
+        public void ExtraImgFromCssListsTheImagesOfThePageStyles()
+        {
+            System.Net.HttpListener server = new System.Net.HttpListener();
+            int port = new Random().Next(20000, 40000);
+            string site = "http://127.0.0.1:" + port + "/";
+            server.Prefixes.Add(site);
+            server.Start();
+            System.Threading.ThreadPool.QueueUserWorkItem(delegate
+            {
+                while (server.IsListening)
+                {
+                    try
+                    {
+                        System.Net.HttpListenerContext c = server.GetContext();
+                        string body = c.Request.Url.AbsolutePath == "/s.css" ? "a{background:url('img/a.gif')}"
+                            : "<html><head><link rel=\"stylesheet\" href=\"/s.css\"><style>b{background:url(bg.png)}</style></head></html>";
+                        byte[] bytes = System.Text.Encoding.UTF8.GetBytes(body);
+                        c.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                        c.Response.Close();
+                    }
+                    catch (Exception) { }
+                }
+            });
+            try
+            {
+                AddSite("示例", "example.com");
+                WhenDialog<StringInputForm>(f =>
+                {
+                    ((TextBox)typeof(StringInputForm).GetField("txtValue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Text = site;
+                    f.DialogResult = DialogResult.OK;
+                });
+                string[] message = WhenMessageBox();
+                SchemaCommand.Find("extraimgfromcss").Execute(new Uri("extraimgfromcss:"), Field<UIContext>("uicontext"));
+                Assert.Contains(site + "img/a.gif", message[0]);
+                Assert.Contains(site + "bg.png", message[0]);
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
+        [Fact]
         public void ExitFromTheTrayMenuCloses()
         {
             Field<ToolStripMenuItem>("menuExit").PerformClick();
