@@ -199,19 +199,34 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             if (wimp == null) return null;
             int index = GetBaiduIndex(wimp.Key);
             MeasureValue mv = new MeasureValue(this, Param);
-            string subject = GetBaiduIndexDisplayText(index);
-            // The branches are checked in order, so the first one that matches sets the colour.
-            if (index > 0)
-            {
-                mv.Class = "bg_green";
-            }
-            else if (index == 0)
+            string subject = "未抓取";
+            // The branches are checked in order, so the first one that matches sets the colour and
+            // text; the special values come before any other positive index.
+            if (index == 0)
             {
                 mv.Class = "bg_red";
+                subject = "未收录";
             }
             else if (index == -2)
             {
                 mv.Class = "bg_yellow";
+                subject = "系统忙碌";
+            }
+            else if (index == 30)
+            {
+                mv.Class = "bg_yellow";
+                subject = "30";
+            }
+            else if (index == 31)
+            {
+                mv.Class = "bg_yellow";
+                subject = "31";
+            }
+            else if (index > 0)
+            {
+                subject = index.ToString();
+                mv.Class = "bg_green";
+
             }
             // The stored value is the index itself; the text is what the page shows.
             mv.Value = index.ToString();
