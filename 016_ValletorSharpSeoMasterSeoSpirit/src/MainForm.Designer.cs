@@ -312,6 +312,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             this.vIPToolStripMenuItem.Click += new System.EventHandler(this.vIPToolStripMenuItem_Click);
             this.我要购买ToolStripMenuItem.Click += new System.EventHandler(this.我要购买ToolStripMenuItem_Click);
             this.menuAbout.Click += new System.EventHandler(this.menuAbout_Click);
+            this.menuOption1.Click += new System.EventHandler(this.menuOption1_Click);
             this.menuOpenHomepage.Click += new System.EventHandler(this.menuOpenHomepage_Click);
             this.ceshiToolStripMenuItem.Click += new System.EventHandler(this.ceshiToolStripMenuItem_Click);
             this.menuExit.Click += new System.EventHandler(this.btnCloseApplication_Click);

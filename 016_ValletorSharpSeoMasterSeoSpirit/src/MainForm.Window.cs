@@ -147,6 +147,14 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             webBrowser.DocumentText = sb.ToString();
         }
 
+        private void menuOption1_Click(object sender, EventArgs e)
+        {
+            new OptionForm().ShowDialog(this);
+            this.menuPopupOnChange.Checked = Properties.Settings.Default.PopupOnChange;
+            this.menuFlashOnChange.Checked = Properties.Settings.Default.FlashOnChange;
+            this.menuIntelliChart.Checked = Properties.Settings.Default.IntelliChartDisplay;
+        }
+
         /// <summary>
         /// Puts the registration label at the right end of the button bar.
         /// </summary>

@@ -21,6 +21,29 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             // Required for Windows Form Designer support
             //
             InitializeComponent();
+            LoadSettings();
+        }
+
+        /// <summary>
+        /// Shows the current settings, which OK saves back.
+        /// </summary>
+        private void LoadSettings()
+        {
+            cbMeasureInterval.Text = Global.Setting["MeasureInterval"];
+            cbAutoRun.Checked = Global.Setting["AutoRun"] == true.ToString();
+            cbFlashOnChange.Checked = Global.Setting["FlashOnChange"] == true.ToString();
+            cbPopupOnChange.Checked = Global.Setting["PopupOnChange"] == true.ToString();
+            cbMeasureRefreshThreshold.Text = Global.Setting["MeasureRefreshThreshold"];
+            cbIntelliChart.Checked = Global.Setting["IntelliChart"] == true.ToString();
+            txtGoogleCookie.Text = Global.Setting["GoogleCookie"];
+            cbEnableDebug.Checked = Global.Setting["EnableDebug"] == true.ToString();
+            cbRefreshMeauserOnStart.Checked = Global.Setting["IsRefreshMeasureOnStart"] == true.ToString();
+            cbMeasureAutoRefresh.Checked = Global.Setting["EnableMessureAutoRefresh"] == true.ToString();
+            numThreadMax.Value = decimal.Parse(Global.Setting["MeasureThreadMax"]);
+            foreach (string id in Valletor.SharpSeoMaster.SeoSpirit.Properties.Settings.Default.DebugPageIds)
+            {
+                lbDebugList.Items.Add(id);
+            }
         }
 
         public void ShowMeasure(MeasureItem mi)

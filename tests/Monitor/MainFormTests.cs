@@ -208,6 +208,26 @@ namespace Tests.Monitor
         }
 
         [Fact]
+        public void OptionWindowShowsTheSettingsAndOkSavesThemForTheMenuToo()
+        {
+            Settings.Default.PopupOnChange = false;
+            Settings.Default.MeasureInterval = 15;
+            bool shown = true;
+            WhenDialog<OptionForm>(f =>
+            {
+                CheckBox popup = (CheckBox)typeof(OptionForm).GetField("cbPopupOnChange", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f);
+                shown = popup.Checked;
+                popup.Checked = true;
+                typeof(OptionForm).GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+            });
+            Call("menuOption1_Click", null, EventArgs.Empty);
+            Assert.False(shown);
+            Assert.True(Settings.Default.PopupOnChange);
+            Assert.Equal(15, Settings.Default.MeasureInterval);
+            Assert.True(Field<ToolStripMenuItem>("menuPopupOnChange").Checked);
+        }
+
+        [Fact]
         public void AboutShowsTheProgram()
         {
             string title = null;

@@ -224,5 +224,69 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Properties
             get { return ((string)(this["TamperproofServiceUrl"])); }
             set { this["TamperproofServiceUrl"] = value; }
         }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("30")]
+        public int MeasureInterval
+        {
+            get { return ((int)(this["MeasureInterval"])); }
+            set { this["MeasureInterval"] = value; }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("5")]
+        public string MeasureRefreshThreshold
+        {
+            get { return ((string)(this["MeasureRefreshThreshold"])); }
+            set { this["MeasureRefreshThreshold"] = value; }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string GoogleCookie
+        {
+            get { return ((string)(this["GoogleCookie"])); }
+            set { this["GoogleCookie"] = value; }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool EnableDebug
+        {
+            get { return ((bool)(this["EnableDebug"])); }
+            set { this["EnableDebug"] = value; }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("False")]
+        public bool IsRefreshMeasureOnStart
+        {
+            get { return ((bool)(this["IsRefreshMeasureOnStart"])); }
+            set { this["IsRefreshMeasureOnStart"] = value; }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("True")]
+        public bool EnableMessureAutoRefresh
+        {
+            get { return ((bool)(this["EnableMessureAutoRefresh"])); }
+            set { this["EnableMessureAutoRefresh"] = value; }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("5")]
+        public int MeasureThreadMax
+        {
+            get { return ((int)(this["MeasureThreadMax"])); }
+            set { this["MeasureThreadMax"] = value; }
+        }
+
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("<?xml version=\"1.0\" encoding=\"utf-16\"?>\r\n<ArrayOfString xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" />")]
+        public global::System.Collections.Specialized.StringCollection DebugPageIds
+        {
+            get { return ((global::System.Collections.Specialized.StringCollection)(this["DebugPageIds"])); }
+            set { this["DebugPageIds"] = value; }
+        }
     }
 }
