@@ -33,6 +33,10 @@ namespace Valletor.ValmeTro.SmartCollector
 		public string Cookie;
 		public List<SiteColumn> Columns = new List<SiteColumn>();
 		public CollectorSiteConfig Config = new CollectorSiteConfig();
+		/// <summary>
+		/// 列表规则（采集测试）
+		/// </summary>
+		public List<CollectorItem> ListRules = new List<CollectorItem>();
 
 		public CollectorSite()
 		{

@@ -4,12 +4,28 @@ using Valletor.ValmeTro.Core;
 namespace Valletor.ValmeTro.SmartCollector
 {
 	/// <summary>
-	/// Marker content whose only member reports the DISPLAY_TEST content type.
+	/// Content of the collector test view: its log and the document shown.
 	/// </summary>
 	public class CollectorTestContent : IContent
 	{
 		public CollectorTestContent()
 		{ }
+
+		/// <summary>
+		/// 测试日志与显示它的浏览器；正在显示的文章
+		/// </summary>
+		public CollectLogger TestLog;
+		public WebBrowser testLogVC;
+		public NewsDocument curdoc;
+
+		public CollectLogger Log
+		{
+			get
+			{
+				TestLog.View = testLogVC;
+				return TestLog;
+			}
+		}
 
 		public string ContentType
 		{

@@ -22,7 +22,6 @@ namespace Valletor.ValmeTro.SmartCollector
 		{
 			this.content = content;
 			viewControl = new CollectorTestViewControl((CollectorTestContent)content);
-			WorkbenchSingleton.Workbench.ShowView(this);
 		}
 		
 		/// <summary>

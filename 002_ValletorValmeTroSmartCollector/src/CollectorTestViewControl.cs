@@ -7,7 +7,6 @@ using Valletor.ValmeTro.Core;
 using ICSharpCode.SharpDevelop.Gui;
 using System.Collections.Generic;
 using ICSharpCode.Core;
-using Valletor.ValmeTro.WebExtractor;
 
 
 namespace Valletor.ValmeTro.SmartCollector
@@ -377,9 +376,7 @@ namespace Valletor.ValmeTro.SmartCollector
 		
 		void ShowDocument(NewsDocument doc)
 		{
-			
-		
-			
+			this.webBrowser.Navigate(doc.Url);
 		}
 		
 		void RefreshDocument(ListViewItem li)
@@ -401,7 +398,7 @@ namespace Valletor.ValmeTro.SmartCollector
 			li.SubItems[1].Text = content.curdoc.Title;
             for (int i = 0; i < Core.Current.SiteConfig.Columns.Count; i++)
             {
-                ColumnConfig column = Core.Current.SiteConfig.Columns[i];
+                ColumnConfig column = Core.Current.SiteConfig.GetColumnConfigByName(Core.Current.SiteConfig.Columns[i].Name);
                 // Only columns with CollectorOK above zero are searched for the rule ID.
                 if (column.CollectorOK > 0)
                 {
@@ -412,7 +409,7 @@ namespace Valletor.ValmeTro.SmartCollector
                         // running this again on the same row no longer matches.
                         if (li.SubItems[2].Text == _rule.ID)
                         {
-                            li.SubItems[2].Text = column.Title;
+                            li.SubItems[2].Text = column.ColumnName;
                             break;
                         }
                     }
@@ -425,7 +422,7 @@ namespace Valletor.ValmeTro.SmartCollector
 		
 		void ShowDraftCounter()
 		{
-			
+			this.lblDraftCounter.Text = "已采集:" + this.lvDocumentList.Items.Count;
 		}
 		
 		void OnDocument(object sender, CollectEventArgs e)
@@ -439,10 +436,12 @@ namespace Valletor.ValmeTro.SmartCollector
 			li.SubItems.Add(doc.Addtime);
 			li.SubItems.Add("已采集");
 			li.Tag = NewsDocument.STATUS_COLLECTED;  //collected.
+			li.ToolTipText = doc.Url;
 			// OnDocument is raised off the UI thread, so adding the row and refreshing it must be
 			// marshalled through Invoke.
 			this.Invoke(new EventHandler(delegate {this.lvDocumentList.Items.Add(li);
-			this.RefreshDocument(li);}));
+			this.RefreshDocument(li);
+			this.ShowDraftCounter();}));
 				
 			
 		}
@@ -490,6 +489,9 @@ namespace Valletor.ValmeTro.SmartCollector
 					
                     // Handlers are added each time this runs and never removed, so repeated runs
                     // on the same rule write each error message once per run so far.
+                    item.Site = s;
+                    item.Document += delegate(Object _s, CollectEventArgs _e) { content.curdoc = _e.Document; };
+                    item.Document += OnDocument;
                     item.WriteErrorMessage += content.Log.WriteLine;
                     item.WriteErrorMessage += delegate(Object _s, CollectEventArgs _e)
                     {
@@ -583,17 +585,21 @@ namespace Valletor.ValmeTro.SmartCollector
 		
 		void cbSelectAll_CheckedChanged(object sender, EventArgs e)
 		{
-			
+			foreach (ListViewItem li in this.lvDocumentList.Items)
+				li.Checked = this.cbSelectAll.Checked;
 		}
 		
 		void btnStop_Click(object sender, EventArgs e)
 		{
-			
+			if (this.collectorThread != null && this.collectorThread.IsAlive)
+				this.collectorThread.Abort();
+			this.lblStatus.Text = "已停止";
 		}
 		
 		void lvDocumentList_SelectedIndexChanged(object sender, EventArgs e)
 		{
-			
+			if (this.lvDocumentList.SelectedItems.Count > 0)
+				ShowDocument(new NewsDocument { Url = this.lvDocumentList.SelectedItems[0].ToolTipText });
 		}
 		
 		void btnClear_Click(object sender, EventArgs e)
@@ -611,7 +617,7 @@ namespace Valletor.ValmeTro.SmartCollector
 		
 		void btnHelp_Click(object sender, EventArgs e)
 		{
-	
+			MessageBox.Show("测试当前网站唯一的列表规则：按规则的变量展开列表页地址，列出页面中匹配的文章链接；日志显示在右侧。", "采集测试");
 		}
 	}
 }

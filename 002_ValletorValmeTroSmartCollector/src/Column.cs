@@ -57,6 +57,24 @@ namespace Valletor.ValmeTro.SmartCollector
 		[XmlIgnore]
 		public CollectorSite CollectorSite;
 
+		/// <summary>
+		/// 规则采集：列表与内容模板、可用规则数与规则
+		/// </summary>
+		public string ListTemplateID;
+		public string ContentTemplateID;
+		public int CollectorOK;
+		public List<CollectorRule> Rules = new List<CollectorRule>();
+
+		public ColumnConfig(string name, string listTemplateId, int collectorOK, string contentTemplateId, List<CollectorRule> rules, List<string> properties)
+		{
+			ColumnName = name;
+			ListTemplateID = listTemplateId;
+			CollectorOK = collectorOK;
+			ContentTemplateID = contentTemplateId;
+			Rules = rules ?? new List<CollectorRule>();
+			Properties = properties;
+		}
+
 		[XmlIgnore]
 		internal Queue<string> keywordQueue;
 

@@ -40,6 +40,12 @@ namespace Valletor.ValmeTro.SmartCollector
 		public bool IsOpened;
 
 		[XmlIgnore]
+		public string Addtime
+		{
+			get { return collectTime.ToString(GlobalSettings.DATETIME_FORMATTER); }
+		}
+
+		[XmlIgnore]
 		public bool IsPublished
 		{
 			get { return Status == STATUS_POST_DOCUMENT; }
