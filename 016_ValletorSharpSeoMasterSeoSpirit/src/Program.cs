@@ -34,6 +34,10 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                 Process.Start(Path.Combine(Application.StartupPath, "Update.exe"), "\"" + Application.ExecutablePath + "\" \"" + Settings.Default.UpgradeUrl + "\"");
                 return;
             }
+            if (DbUpgradeForm.NeedUpgrade())
+            {
+                new DbUpgradeForm().ShowDialog();
+            }
             RemoteProxy.Connect();
             MainForm = new MainForm();
             Application.Run(MainForm);
