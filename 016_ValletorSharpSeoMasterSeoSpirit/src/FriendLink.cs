@@ -19,7 +19,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             Valletor.ValmeTro.Measure.FriendLink fl = new Valletor.ValmeTro.Measure.FriendLink();
             fl.LinkSiteName = sitename;
             fl.LinkSiteUrl = siteurl;
-            fl.ID = ValmeTro.KeyGenerator.CreateInstance().GetNextKeyValuesString();
+            fl.ID = System.Guid.NewGuid().ToString();
             this.SelectedFriendLink.Add(fl);
 		}
         public Valletor.ValmeTro.Measure.FriendLink GetFriendLink(string linkid)
@@ -57,27 +57,36 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             }
         }
 	}
-    [ValmeTro.Core.DontEncodingAttribute]
+    [Valletor.ValmeTro.Core.DontEncodingAttribute]
 	public class FriendLinkMan:Valletor.ValmeTro.Core.Locatable 
 	{
 		public List<SiteFriendLink> Sites;
         private static FriendLinkMan instance = null;
 		public FriendLinkMan()
 		{
+            Sites = new List<SiteFriendLink>();
 		}
 
         /// <summary>
-        /// The save goes through the measure manager's save rather than a file of its own.
+        /// Saves the friend links of every site into the object store.
         /// </summary>
         public void Save()
         {
-            Valletor.ValmeTro.Measure.MeasureManager.Instance.Save();
+            Valletor.ValmeTro.Core.CacheManager<FriendLinkMan>.Instance.Save(this);
         }
 
+        /// <summary>
+        /// The saved friend links, or none yet.
+        /// </summary>
         public static FriendLinkMan Instance
         {
             get
             {
+                if (instance == null)
+                {
+                    List<FriendLinkMan> saved = Valletor.ValmeTro.Core.CacheManager<FriendLinkMan>.Instance.GetAll();
+                    instance = saved.Count > 0 ? saved[0] : new FriendLinkMan();
+                }
                 return instance;
             }
         }

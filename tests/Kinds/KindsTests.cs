@@ -278,6 +278,20 @@ namespace Tests.Kinds
             Settings.Default.SiteList = new List<SiteInfo>();
         }
 
+        // The friend links of a site are saved into the object store and read back from it.
+        [Fact]
+        public void FriendLinksAreSavedAndLoaded()
+        {
+            string site = Guid.NewGuid().ToString();
+            FriendLinkMan.Instance.InitSite(site);
+            FriendLinkMan.Instance.AddLink(site, "友站", "http://f.example/");
+            Assert.True(FriendLinkMan.Instance.HasLink(site, "http://f.example/"));
+
+            CacheManager<FriendLinkMan>.Instance.Reload();
+            FriendLinkMan saved = CacheManager<FriendLinkMan>.Instance.GetAll()[0];
+            Assert.Equal("友站", saved.GetSiteFriendLinks(site)[0].LinkSiteName);
+        }
+
         // A page that does not answer fails the measure: nothing is stored and the state says no data.
         [Fact]
         public void FailedFetchStoresNothing()
