@@ -71,6 +71,17 @@ namespace Valletor.ValmeTro.Measure
             Host = host;
         }
 
+        private readonly System.Collections.Generic.Dictionary<string, object> properties = new System.Collections.Generic.Dictionary<string, object>();
+
+        /// <summary>
+        /// Data the window's commands hand on with the site (e.g. "SearchedKeywords").
+        /// </summary>
+        [XmlIgnore]
+        public System.Collections.Generic.Dictionary<string, object> Properties
+        {
+            get { return properties; }
+        }
+
         [XmlIgnore]
         public SiteTabPage Tab { get; set; }
 

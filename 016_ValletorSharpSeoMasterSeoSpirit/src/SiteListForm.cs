@@ -34,13 +34,13 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 		private static extern IntPtr GetForegroundWindow();
 
 		/// <summary>
-		/// Always returns true, whatever the private closed field holds.
+		/// True once the user closed (hid) the window.
 		/// </summary>
 		public bool Closed
 		{
 			get
 			{
-				return true;
+				return closed;
 			}
 		}
 
