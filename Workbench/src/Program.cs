@@ -10,25 +10,29 @@ namespace Valletor.ValmeTro.Workbench
     /// <summary>
     /// 工作台程序：载入 AddIns 目录下各插件的 .addin，运行自启动项，显示工作台。
     /// </summary>
-    static class Program
+    public static class Program
     {
         [STAThread]
         static void Main(string[] args)
         {
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
-            Start(AppDomain.CurrentDomain.BaseDirectory);
+            string installDirectory = AppDomain.CurrentDomain.BaseDirectory;
+            // 设置存于用户配置目录，数据存于安装目录下的 data
+            PropertyService.InitializeService(
+                Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ValmeTro"),
+                Path.Combine(installDirectory, "data"), "ValmeTroProperties");
+            LoadAddIns(installDirectory);
+            WorkbenchSingleton.InitializeWorkbench();
+            WorkbenchSingleton.Workbench.Title = "ValmeTro";
             Application.Run(WorkbenchSingleton.MainForm);
         }
 
         /// <summary>
-        /// 设置（用户配置目录）与数据目录（安装目录下的 data），载入插件，创建工作台窗口。
+        /// 载入插件，运行 /Workspace/Autostart 下的命令，设置产品编号。
         /// </summary>
-        public static void Start(string installDirectory)
+        public static void LoadAddIns(string installDirectory)
         {
-            PropertyService.InitializeService(
-                Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ValmeTro"),
-                Path.Combine(installDirectory, "data"), "ValmeTroProperties");
             string[] addInFiles = Directory.GetFiles(Path.Combine(installDirectory, "AddIns"), "*.addin");
             Array.Sort(addInFiles, StringComparer.Ordinal);
             AddInTree.Load(addInFiles);
@@ -38,8 +42,6 @@ namespace Valletor.ValmeTro.Workbench
             }
             // 插件列表按产品编号筛选可安装的插件
             ProductionService.ProductNumber = PropertyService.Get("ValmeTro.ProductionService.ProductNumber", "ValmeTro");
-            WorkbenchSingleton.InitializeWorkbench();
-            WorkbenchSingleton.Workbench.Title = "ValmeTro";
         }
     }
 }

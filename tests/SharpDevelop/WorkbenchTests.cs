@@ -25,6 +25,28 @@ namespace Tests.SharpDevelop
 
     public class WorkbenchTests
     {
+        // The workbench program loads every .addin of its AddIns folder; every class they name exists and every
+        // registered path builds all its items.
+        [Fact]
+        public void StartLoadsEveryAddInAndBuildsEachPath()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            Valletor.ValmeTro.Workbench.Program.LoadAddIns(dir);
+
+            string[] files = Directory.GetFiles(Path.Combine(dir, "AddIns"), "*.addin");
+            Assert.Equal(8, files.Length); // 001, 002, 005, 006, 008, 009, 010 and the workbench's own
+            foreach (string file in files) {
+                AddIn addIn = AddInTree.AddIns.Single(a => a.Name == AddIn.Load(file).Name);
+                foreach (string path in addIn.Paths.Keys) {
+                    AddInTreeNode node = AddInTree.GetTreeNode(path);
+                    foreach (Codon codon in node.Codons)
+                        if (codon.Properties.Contains("class"))
+                            Assert.True(codon.AddIn.FindType(codon.Properties["class"]) != null, codon.ToString());
+                    Assert.Equal(node.Codons.Count, AddInTree.BuildItems<object>(path, null).Count);
+                }
+            }
+        }
+
         // 008's .addin puts Help > 导入授权码 (ImportLicenseTagCommand) into the main menu.
         [Fact]
         public void MainMenuRunsCommandRegisteredInAddIn()

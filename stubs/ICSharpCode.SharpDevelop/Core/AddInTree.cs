@@ -31,9 +31,18 @@ namespace ICSharpCode.Core
 			foreach (string file in addInFiles) InsertAddIn(AddIn.Load(file));
 		}
 
+		/// <summary>Adds the add-in's codons to the tree; an add-in whose name is already loaded is left out.</summary>
 		public static void InsertAddIn(AddIn addIn)
 		{
-			lock (addIns) addIns.Add(addIn);
+			lock (addIns) {
+				foreach (AddIn loaded in addIns) {
+					if (loaded.Name == addIn.Name) {
+						LoggingService.Warn("AddIn " + addIn.Name + " is already loaded from " + loaded.FileName);
+						return;
+					}
+				}
+				addIns.Add(addIn);
+			}
 		}
 
 		internal static IDoozer GetDoozer(string name)
