@@ -4,10 +4,10 @@ using System.Windows.Forms;
 using Crownwood.DotNetMagic.Common;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Forms;
-using Valletor.SharpShooter.Core;
-using Valletor.ValmeTro.Core;
-using Valletor.SharpSeoMaster.Core;
-using Valletor.SharpSeoMaster.Sda;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using Valletor.ValmeTro.Measure;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
@@ -45,6 +45,14 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         /// </summary>
         public void ShowGroupSites()
         {
+            tvSites.Nodes.Clear();
+            TreeNode all = tvSites.Nodes.Add("全部站点");
+            foreach (SiteInfo si in Program.MainForm.StatForm.SiteManager.SiteList)
+            {
+                TreeNode tn = all.Nodes.Add(si.Name + " (" + si.Host + ")");
+                tn.Tag = si;
+            }
+            all.Expand();
         }
 
         private string selectedPath;
@@ -54,8 +62,55 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 			Export();		
 		}
 
+		/// <summary>
+		/// Writes the last kept rank of each keyword of the ticked sites on the ticked engines
+		/// into 关键词排名_yyyyMMdd.csv in the chosen folder.
+		/// </summary>
 		private void Export()
 		{
+			List<SiteInfo> sites = new List<SiteInfo>();
+			foreach (TreeNode group in tvSites.Nodes)
+			{
+				foreach (TreeNode tn in group.Nodes)
+				{
+					if (tn.Checked) sites.Add((SiteInfo)tn.Tag);
+				}
+			}
+			List<string> engines = new List<string>();
+			foreach (KeyValuePair<CheckBox, string> kv in new Dictionary<CheckBox, string> { { cbBaidu, "百度" }, { cbBaiduleft, "百度" }, { cbGoogle, "谷歌" }, { cbGoogleEn, "谷歌英文" }, { cbBing, "必应" }, { cbSogou, "搜狗" }, { cbYahooEN, "雅虎英文" } })
+			{
+				if (kv.Key.Checked && !engines.Contains(kv.Value)) engines.Add(kv.Value);
+			}
+			if (sites.Count == 0 || engines.Count == 0)
+			{
+				MessageBox.Show(this, "请选择要导出的站点和搜索引擎", Text);
+				return;
+			}
+			if (string.IsNullOrEmpty(selectedPath))
+			{
+				FolderBrowserDialog fbd = new FolderBrowserDialog();
+				if (fbd.ShowDialog(this) != DialogResult.OK) return;
+				selectedPath = fbd.SelectedPath;
+			}
+			SqlitePersistence persistence = (SqlitePersistence)MeasureManager.Persistence;
+			StringBuilder sb = new StringBuilder("站点,关键词,搜索引擎,排名\r\n");
+			progressBar1.Maximum = sites.Count;
+			progressBar1.Value = 0;
+			foreach (SiteInfo si in sites)
+			{
+				List<string> keywords = ToolForm.SiteKeywords(si);
+				foreach (string engine in engines)
+				{
+					foreach (KeyValuePair<string, int> rank in persistence.GetKeywordLastRanks(si, engine, keywords))
+					{
+						sb.AppendFormat("{0},{1},{2},{3}\r\n", si.Host, rank.Key, engine, rank.Value == 0 ? "-" : rank.Value.ToString());
+					}
+				}
+				progressBar1.Value++;
+			}
+			string file = Path.Combine(selectedPath, "关键词排名_" + DateTime.Today.ToString("yyyyMMdd") + ".csv");
+			File.WriteAllText(file, sb.ToString(), Encoding.UTF8);
+			MessageBox.Show(this, "已导出到 " + file, Text);
 		}
 
 		private void btnClose_Click(object sender, EventArgs e)
@@ -124,7 +179,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 			this.btnClose.Name = "btnClose";
 			this.btnClose.Size = new System.Drawing.Size(83, 24);
 			this.btnClose.TabIndex = 3;
-			this.btnClose.Text = "按钮";
+			this.btnClose.Text = "关闭";
 			this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
 			// 
 			// progressBar1
@@ -140,7 +195,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 			this.btnExport.Name = "btnExport";
 			this.btnExport.Size = new System.Drawing.Size(83, 24);
 			this.btnExport.TabIndex = 2;
-			this.btnExport.Text = "按钮";
+			this.btnExport.Text = "导出";
 			this.btnExport.Click += new System.EventHandler(this.btnExport_Click);
 			// 
 			// groupBox2

@@ -16,21 +16,40 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         private Crownwood.DotNetMagic.Controls.ButtonWithStyle btnCanel;
         private Crownwood.DotNetMagic.Controls.ButtonWithStyle btnOK;
         private System.Windows.Forms.TextBox txtKeywords;
+        private readonly SiteInfo site;
+
         public KeywordManagerForm(SiteInfo site)
         {
             this.InitializeComponent();
             // The keywords are joined with CRLF line breaks. The final Trim drops the line break
             // after the last word. An empty array leaves the box empty.
-            Valletor.ValmeTro.Measure.Keyword[] keywords = site.GetKeywordBg();
-            foreach(Valletor.ValmeTro.Measure.Keyword k in keywords)
+            this.site = site;
+            foreach (string k in site == null ? new System.Collections.Generic.List<string>() : ToolForm.SiteKeywords(site))
             {
-                this.txtKeywords.Text +=k.Word+"\r\n";
+                this.txtKeywords.Text +=k+"\r\n";
             }
             this.txtKeywords.Text = this.txtKeywords.Text.Trim();
         }
 
+        /// <summary>
+        /// The keywords as edited, one a line.
+        /// </summary>
+        public string Keywords
+        {
+            get { return this.txtKeywords.Text.Trim(); }
+        }
+
+        /// <summary>
+        /// Keeps the edited keywords as the site's own and adds the measures each new keyword needs.
+        /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
+            if (site != null)
+            {
+                site.Keywordlist = this.Keywords;
+                Program.MainForm.StatForm.SiteManager.Save();
+                Program.MainForm.StatForm.DataPreparer.AddSiteMeasures(site);
+            }
             // The designer also sets DialogResult on both buttons. Each handler sets it again
             // before closing, so the result does not depend on that setting.
             this.DialogResult = DialogResult.OK;

@@ -530,7 +530,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
             foreach (MeasureValue mv in mvs)
             {
-                if (date == mv.DateTime)
+                if (date == mv.DateTime.Date)
                 {
                     return mv.Value.ToString();
                 }
@@ -1780,7 +1780,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                     }
                     else
                     {
-                        if (f.BatchQueryStr.Length < 0)
+                        if (f.BatchQueryStr.Length == 0)
                         {
                             return;
                         }
@@ -1838,7 +1838,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                     {
                         StatForm.MeasureEngine.MeasureManager.RuningEngine.MeasureManager.ItemStateList.Clear();
 #region Code
-                        if (f.BatchQueryStr.Length < 0)
+                        if (f.BatchQueryStr.Length == 0)
                         {
                             return;
                         }
@@ -1900,7 +1900,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                         {
                             StatForm.MeasureEngine.MeasureManager.RuningEngine.MeasureManager.ItemStateList.Clear();
 
-                            if (f.BatchQueryStr.Length < 0)
+                            if (f.BatchQueryStr.Length == 0)
                             {
                                 return;
                             }
@@ -1966,6 +1966,9 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         private void 关键词排名报表ToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            BatchExportKeywordRankForm f = new BatchExportKeywordRankForm();
+            f.ShowGroupSites();
+            f.Show();
         }
 
         private void 长尾关键词挖掘ToolStripMenuItem_Click(object sender, EventArgs e)

@@ -1,17 +1,15 @@
-using Crownwood.DotNetMagic.Forms;
+using Valletor.SharpSeoMaster.SeoSpirit;
 
 namespace Valletor.ValmeTro.Measure
 {
     /// <summary>
-    /// The 关键词录取 window.
+    /// The 关键词录取 window: the keyword editor of the current site (none when there is no site).
     /// </summary>
-    public class KeywordEditForm : DotNetMagicForm
+    public class KeywordEditForm : KeywordManagerForm
     {
-        private readonly StatForm statForm;
-
         public KeywordEditForm(StatForm statForm)
+            : base(Program.MainForm.CurrentSite)
         {
-            this.statForm = statForm;
             Text = "关键词录取";
         }
     }

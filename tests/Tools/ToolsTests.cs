@@ -1,0 +1,228 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Reflection;
+using System.Windows.Forms;
+using Tests.Kinds;
+using Valletor.SharpSeoMaster.SeoSpirit;
+using Valletor.SharpSeoMaster.SeoSpirit.Properties;
+using Valletor.ValmeTro.Measure;
+using Xunit;
+
+namespace Tests.Tools
+{
+    // The keyword tools, toolbox, batch queries and charts of the site monitor's main window,
+    // opened through its menu handlers; pages come from a local server through the default proxy.
+    [Collection("Measure")]
+    public class ToolsTests : IDisposable
+    {
+        readonly KindsServer server = new KindsServer();
+        readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
+        readonly MainForm form;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "tools" + Guid.NewGuid().ToString("N"));
+
+        public ToolsTests()
+        {
+            WebRequest.DefaultWebProxy = new WebProxy(server.Address);
+            Settings.Default.SiteList = new List<SiteInfo>();
+            Settings.Default.IsRegister = false;
+            form = new MainForm();
+            SqliteHelper.DataDirectory = dir;
+            Program.MainForm = form;
+            form.Show();
+            AddSite("工具", "tools.example", "鞋子");
+        }
+
+        public void Dispose()
+        {
+            Call("btnCloseApplication_Click", null, EventArgs.Empty);
+            form.Dispose();
+            WebRequest.DefaultWebProxy = proxy;
+            server.Dispose();
+            try { Directory.Delete(dir, true); } catch { }
+        }
+
+        object Call(string handler, params object[] args)
+        {
+            return typeof(MainForm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
+        }
+
+        static T Get<T>(object o, string field)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo fi = t.GetField(field, BindingFlags.Instance | BindingFlags.NonPublic);
+                if (fi != null) return (T)fi.GetValue(o);
+            }
+            throw new MissingFieldException(field);
+        }
+
+        // Closes the next modal window of type T after letting answer set it up.
+        static void When<T>(Action<T> answer) where T : Form
+        {
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += delegate
+            {
+                T f = Application.OpenForms.OfType<T>().FirstOrDefault(x => x.Visible && x.Modal);
+                if (f == null) return;
+                t.Stop();
+                answer(f);
+            };
+            t.Start();
+        }
+
+        static void WhenMessageBox()
+        {
+            When<Form>(f => { if (f.GetType().Name.Contains("MessageBox")) f.DialogResult = DialogResult.OK; });
+        }
+
+        void AddSite(string name, string host, string keywords)
+        {
+            When<EditSiteForm>(f => { f.NameText = name; f.HostText = host; f.SiteKeyword = keywords; f.DialogResult = DialogResult.OK; });
+            form.menuAddSite_Click(null, EventArgs.Empty);
+        }
+
+        // Opens the tool through its menu handler, queries and gives the rows of its result list.
+        List<string[]> Tool<T>(string handler, string input, string keywords = null) where T : ToolForm
+        {
+            Call(handler, null, EventArgs.Empty);
+            T tool = Application.OpenForms.OfType<T>().Last();
+            if (input != null) Get<TextBox>(tool, "txtInput").Text = input;
+            if (keywords != null) Get<TextBox>(tool, "txtKeyword").Text = keywords;
+            tool.RunQuery();
+            List<string[]> rows = Get<ListView>(tool, "lvResult").Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray()).ToList();
+            tool.Close();
+            return rows;
+        }
+
+        const string Page = "<html><head><meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\"><title>鞋子专卖</title><meta name=\"keywords\" content=\"鞋子,运动鞋\"><meta name=\"description\" content=\"卖鞋\">" +
+            "<link rel=\"stylesheet\" href=\"/s.css\"><style>b{background:url(bg.png)}</style></head><body><h1>好鞋</h1><p>鞋子 鞋子，运动 鞋子。</p>" +
+            "<a href=\"/a.html\">甲</a><a href=\"/gone.html\">乙</a><a href=\"http://other.example/\">外</a><img src=\"x.gif\"></body></html>";
+
+        [Fact]
+        public void KeywordDensityAndEvaluationReadThePage()
+        {
+            server.Page("http://tools.example/", Page);
+            string[] density = Assert.Single(Tool<KeywordDensityForm>("关键词密度查询ToolStripMenuItem_Click", null));
+            Assert.Equal(new[] { "鞋子", "4" }, density.Take(2));
+            string[] eval = Assert.Single(Tool<KeywordEvaluateForm>("关键词优化评估ToolStripMenuItem_Click", null));
+            Assert.Equal(new[] { "鞋子", "有", "有", "无", "无" }, eval.Take(5));
+        }
+
+        [Fact]
+        public void KeywordValueAndLongTailReadBaiduResults()
+        {
+            server.Page("http://www.baidu.com/s?wd=*", "<html><body><div>百度为您找到相关结果约<span>1,000</span>个</div><div id=\"rs\"><a href=\"/s?wd=1\">红色鞋子</a><a href=\"/s?wd=2\">鞋子</a></div></body></html>", "gb2312");
+            Assert.Equal(new[] { "鞋子", "0", "1000", "0" }, Assert.Single(Tool<KeywordValueForm>("关键词价值评估ToolStripMenuItem_Click", null)));
+            Assert.Equal(new[] { "鞋子", "红色鞋子" }, Assert.Single(Tool<KeywordLongTailForm>("长尾关键词挖掘ToolStripMenuItem_Click", null)));
+        }
+
+        [Fact]
+        public void HotKeywordsAreThePagesMostFrequentPhrases()
+        {
+            server.Page("http://tools.example/", Page);
+            Assert.Equal(new[] { "鞋子", "3" }, Tool<HotKeywordForm>("热门关键词ToolStripMenuItem_Click", null)[0]);
+        }
+
+        [Fact]
+        public void WholeSitePrListsTheSitesPagesAndDeadLinks()
+        {
+            server.Page("http://tools.example/", Page);
+            server.Page("http://tools.example/a.html", "a");
+            server.Page("http://toolbarqueries.google.com/tbr?*", "Rank_1:1:4");
+            List<string[]> rows = Tool<PrForm>("整站PRToolStripMenuItem_Click", null);
+            Assert.Equal(new[] { "http://tools.example/", "http://tools.example/a.html", "http://tools.example/gone.html" }, rows.Select(r => r[0]));
+            Assert.Equal(new[] { "4", "正常" }, rows[1].Skip(1));
+            Assert.Equal("死链", rows[2][2]);
+        }
+
+        [Fact]
+        public void PageAnalysisAccessAndCssImages()
+        {
+            server.Page("http://tools.example/", Page);
+            server.Page("http://tools.example/s.css", "a{background:url('img/a.gif')}");
+            Dictionary<string, string> info = Tool<InfoForm>("网页全面分析ToolStripMenuItem_Click", null).ToDictionary(r => r[0], r => r[1]);
+            Assert.Equal("鞋子专卖", info["标题"]);
+            Assert.Equal("2", info["站内链接"]);
+            Assert.Equal("1(1)", info["图片(无alt)"]);
+            List<string[]> access = Tool<AccessForm>("accessToolStripMenuItem_Click", null);
+            Assert.StartsWith("200", access[0][1]);
+            Assert.StartsWith("404", access[1][1]);
+            Assert.Equal(new[] { "http://tools.example/bg.png", "http://tools.example/img/a.gif" }, Tool<SiteTrialForm>("从CSSToolStripMenuItem_Click", null).Select(r => r[0]));
+        }
+
+        [Fact]
+        public void WhoisAndDomainManagerKeepTheRecord()
+        {
+            server.Page("http://reg.registrar.example/info-domain.php?domain=tools.example",
+                "<?xml version=\"1.0\" encoding=\"gb2312\"?><domain><RegistrantName>张三</RegistrantName><ExpirationDate>2030-01-01</ExpirationDate></domain>", "gb2312");
+            server.Page("http://tools.example/", Page);
+            Assert.Contains(new[] { "注册人", "张三" }, Tool<WhoisForm>("wHOISToolStripMenuItem_Click", null));
+            string[] domain = Assert.Single(Tool<DomainForm>("域名批量管理器ToolStripMenuItem_Click", null));
+            Assert.Equal(new[] { "tools.example", "", "鞋子专卖", new DateTime(2030, 1, 1).ToShortDateString() }, domain);
+            Assert.Contains(DomainManager.Instance.DefaultGroup.domains, d => d.Domain == "tools.example");
+        }
+
+        [Fact]
+        public void AnEmptyInputIsRefused()
+        {
+            WhenMessageBox();
+            Assert.Empty(Tool<InfoForm>("网页全面分析ToolStripMenuItem_Click", ""));
+        }
+
+        [Fact]
+        public void KeywordEditorKeepsTheSitesKeywords()
+        {
+            Call("menuKeyword_Click", null, EventArgs.Empty);
+            KeywordEditForm editor = Application.OpenForms.OfType<KeywordEditForm>().Last();
+            Get<TextBox>(editor, "txtKeywords").Text = "鞋子\r\n球鞋";
+            Get<Crownwood.DotNetMagic.Controls.ButtonWithStyle>(editor, "btnOK").PerformClick();
+            Assert.Equal("鞋子\r\n球鞋", form.CurrentSite.Keywordlist);
+            Assert.Contains(form.StatForm.MeasureManager.MeasureItemList, mi => mi.Key == KeywordRank.BuildMeasureName("tools.example", "球鞋"));
+        }
+
+        [Fact]
+        public void KeywordRankReportExportsTheKeptRanks()
+        {
+            MeasureItem rank = form.StatForm.MeasureManager.MeasureItemList.First(mi => mi.Key == KeywordRank.BuildMeasureName("tools.example", "鞋子"));
+            MeasureManager.Persistence.NewDailyRecord(rank.Param, 7, DateTime.Today);
+            Call("关键词排名报表ToolStripMenuItem_Click", null, EventArgs.Empty);
+            Form report = Application.OpenForms.Cast<Form>().Last(f => f.Name == "BatchExportKeywordRankForm");
+            TreeNode site = Assert.Single(Get<TreeView>(report, "tvSites").Nodes[0].Nodes.Cast<TreeNode>());
+            site.Checked = true;
+            Get<CheckBox>(report, "cbBaidu").Checked = true;
+            string dir = Path.Combine(Path.GetTempPath(), "report" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            report.GetType().GetField("selectedPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(report, dir);
+            WhenMessageBox();
+            Get<Button>(report, "btnExport").PerformClick();
+            Assert.Contains("tools.example,鞋子,百度,7", File.ReadAllText(Directory.GetFiles(dir).Single()));
+        }
+
+        [Fact]
+        public void BatchQueryRefusesAnEmptyInputAndRunsAGivenOne()
+        {
+            When<FrmBatchQuery>(f => f.DialogResult = DialogResult.OK);
+            Call("批量查询综合指标ToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.Null(Get<Timer>(form, "timerStatus").Tag);
+            When<FrmBatchQuery>(f => { f.BatchQueryStr = "batch.example"; f.DialogResult = DialogResult.OK; });
+            Call("批量查询综合指标ToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.NotNull(Get<Timer>(form, "timerStatus").Tag);
+        }
+
+        [Fact]
+        public void ChartsShowKeptValuesAndInventNoneWithoutData()
+        {
+            Assert.Equal("[]", form.GetKeywordData(form.CurrentSite, "鞋子", 0));
+            Assert.Equal("[]", Call("GetKeywordRankAdvView"));
+            MeasureItem rank = form.StatForm.MeasureManager.MeasureItemList.First(mi => mi.Key == KeywordRank.BuildMeasureName("tools.example", "鞋子"));
+            MeasureManager.Persistence.NewDailyRecord(rank.Param, 3, DateTime.Today);
+            Assert.Equal("[[10,3]]", form.GetKeywordData(form.CurrentSite, "鞋子", 0));
+            form.ShowChart(rank);
+            FrmIntellChart chart = Application.OpenForms.OfType<FrmIntellChart>().Last();
+            Assert.Equal("3", Assert.Single(chart.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>()).SubItems[1].Text);
+        }
+    }
+}
