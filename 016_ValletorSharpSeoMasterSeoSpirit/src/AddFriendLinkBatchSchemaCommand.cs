@@ -64,7 +64,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public override string Schema
         {
-            get { return ""; }
+            get { return "addfriendlinkbatch"; }
         }
     }
 }

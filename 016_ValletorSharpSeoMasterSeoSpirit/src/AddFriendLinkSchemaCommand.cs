@@ -13,11 +13,10 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         public override void Run(Uri url, UIContext context)
         {
             FriendLinkResult result = new FriendLinkResult();
-            // The callback ignores every message, so nothing the manager form reports is shown or
-            // logged by this command.
+            // What the manager form reports goes to the window.
             result.ResultResponseCallback = delegate(string message)
             {
-                return;
+                context.CompletedEvent(message);
             };
             
             //进入友链管理器
@@ -29,7 +28,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public override string Schema
         {
-            get { return ""; }
+            get { return "addfriendlink"; }
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using Valletor.SharpSeoMaster.SeoSpirit;
 using System.Windows.Forms;
-using Valletor.ValmeTro.HtmlDataSource;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
@@ -9,12 +8,12 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
     {
         public override void Run(Uri url, UIContext context)
         {
-            // Clearing happens only after Yes; no save follows here, so the stored list is not
-            // rewritten by this command.
+            // Clearing happens only after Yes, and the cleared list is saved.
             if (MessageBox.Show("确认删除全部友情链接", "删除友情链接", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 //删除链接
                 context.FriendLinkData.Clear();
+                context.Host.SaveFriendlink();
             }
         }
 
@@ -23,7 +22,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public override string Schema
         {
-            get { return ""; }
+            get { return "clearfriendlink"; }
         }
     }
 }

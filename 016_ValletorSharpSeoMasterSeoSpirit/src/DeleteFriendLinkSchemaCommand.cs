@@ -2,7 +2,6 @@ using System;
 using Valletor.SharpSeoMaster.SeoSpirit;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Valletor.ValmeTro.HtmlDataSource;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
@@ -33,7 +32,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public override string Schema
         {
-            get { return ""; }
+            get { return "deletefriendlink"; }
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using Valletor.SharpSeoMaster.SeoSpirit;
 using System.Windows.Forms;
-using Valletor.ValmeTro.HtmlDataSource;
 using Valletor.SharpSeoMaster.SeoSpirit.UI;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
@@ -34,7 +33,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public override string Schema
         {
-            get { return ""; }
+            get { return "editfriendlink"; }
         }
     }
 }

@@ -147,6 +147,11 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             webBrowser.DocumentText = sb.ToString();
         }
 
+        public void SaveFriendlink()
+        {
+            FriendLinkMan.Instance.Save();
+        }
+
         private void menuOption1_Click(object sender, EventArgs e)
         {
             new OptionForm().ShowDialog(this);

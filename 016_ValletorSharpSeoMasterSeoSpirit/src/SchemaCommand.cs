@@ -25,6 +25,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         public void Execute(Uri url, UIContext context)
         {
             this.context = context;
+            context.Argument = url.OriginalString.Substring(url.Scheme.Length + 1);
             Run(url, context);
         }
 

@@ -97,6 +97,27 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         }
 
         /// <summary>
+        /// What the link of the command being run names after its scheme (e.g. a friend link's address).
+        /// </summary>
+        public string Argument { get; set; }
+
+        /// <summary>
+        /// The current site's friend links.
+        /// </summary>
+        public FriendLinkData FriendLinkData
+        {
+            get { return Current == null ? null : new FriendLinkData(Current.ID, Argument); }
+        }
+
+        /// <summary>
+        /// The window, which keeps the friend links (SaveFriendlink).
+        /// </summary>
+        public MainForm Host
+        {
+            get { return _owner; }
+        }
+
+        /// <summary>
         /// Told the result of a command for the user.
         /// </summary>
         public Action<string> CompletedEvent { get; set; }

@@ -320,6 +320,25 @@ namespace Tests.Monitor
         }
 
         [Fact]
+        public void FriendLinkAddedByCommandIsDeletedByCommand()
+        {
+            AddSite("示例", "example.com");
+            UIContext context = Field<UIContext>("uicontext");
+            WhenDialog<StringInputForm>(f =>
+            {
+                ((TextBox)typeof(StringInputForm).GetField("txtValue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Text = "http://friend.example.com";
+                f.DialogResult = DialogResult.OK;
+            });
+            string[] added = WhenMessageBox();
+            SchemaCommand.Find("addfriendlinkbatch").Execute(new Uri("addfriendlinkbatch:"), context);
+            Assert.Contains("1", added[0]);
+            Assert.Single(FriendLinkMan.Instance.GetSiteFriendLinks(form.CurrentSite.ID));
+            WhenMessageBox(DialogResult.Yes);
+            SchemaCommand.Find("deletefriendlink").Execute(new Uri("deletefriendlink:http://friend.example.com"), context);
+            Assert.Empty(FriendLinkMan.Instance.GetSiteFriendLinks(form.CurrentSite.ID));
+        }
+
+        [Fact]
         public void ExitFromTheTrayMenuCloses()
         {
             Field<ToolStripMenuItem>("menuExit").PerformClick();
