@@ -18,8 +18,6 @@ namespace Valletor.ValmeTro.SmartCollector
         {
             get
             {
-                // InitializeInstance has an empty body, so this getter returns the static field as
-                // it stands, which nothing shown assigns and so stays null.
                 InitializeInstance();
                 return instance;
             }
@@ -27,15 +25,21 @@ namespace Valletor.ValmeTro.SmartCollector
 
         private static void InitializeInstance()
         {
+            if (instance == null && WorkbenchSingleton.Workbench != null)
+                instance = (TaskViewPad)WorkbenchSingleton.Workbench.GetPad(typeof(TaskViewPad)).PadContent;
         }
 
         public void Show()
         {
+            WorkbenchSingleton.Workbench.ShowPad(WorkbenchSingleton.Workbench.GetPad(typeof(TaskViewPad)));
+            viewControl.RefreshStatus();
         }
         
 
         public TaskViewPad()
         {
+            instance = this;
+            viewControl = new TaskViewControl();
         }
 
         public TaskViewControl TaskViewControl
@@ -50,8 +54,6 @@ namespace Valletor.ValmeTro.SmartCollector
         {
             get
             {
-                // Returns the viewControl field, which the empty constructor leaves null, so the
-                // host receives no control unless it is set elsewhere.
                 return this.viewControl;
             }
         }

@@ -176,20 +176,27 @@ namespace Tests.Collector
                     AddInTree.InsertAddIn(AddIn.Load(file));
             }
             WorkbenchSingleton.InitializeWorkbench();
+            ((Form)WorkbenchSingleton.Workbench).Show();
         }
 
         static DraftViewControl OpenDraftBox()
         {
             LoadAddIns();
-            ((Form)WorkbenchSingleton.Workbench).Show();
             return (DraftViewControl)DraftCommand.ShowDraft(new DraftContent()).Control;
         }
 
         static void Click(Control control, string button)
         {
-            foreach (ToolStrip strip in control.Controls.OfType<ToolStrip>())
-                foreach (ToolStripItem item in strip.Items)
-                    if (item.Name == button) item.PerformClick();
+            foreach (Control child in control.Controls)
+            {
+                ToolStrip strip = child as ToolStrip;
+                if (strip != null)
+                {
+                    foreach (ToolStripItem item in strip.Items)
+                        if (item.Name == button) item.PerformClick();
+                }
+                else Click(child, button);
+            }
         }
 
         [Fact]
@@ -352,6 +359,47 @@ namespace Tests.Collector
             Assert.Equal("香蕉", saved.Keywords);
             Assert.True(saved.NeedRewriteContent);
             Assert.Equal("http://news.example/search?q={0}", saved.EntryUrl);
+        }
+
+        [Fact]
+        public void CollectorTestViewListsLinksOfListRule()
+        {
+            LoadAddIns();
+            server.Page("http://news.example/list1.html", "<a href=\"/article/1.html\">苹果发布新品</a> <a href=\"/about.html\">关于</a>");
+            var site = new SiteConfig { Name = "rules", UseProxy = server.Proxy };
+            site.ListRules.Add(new CollectorItem { ListUrl = "http://news.example/list{$NO_DAY}.html", LinkPattern = "/article/" });
+            new CollectorTestCommand { Owner = new ValletorRes<SiteConfig>(site, "m_site", CollectorSetting.SiteFolder, "m_site_" + site.ID, "m_site") }.Run();
+            var view = WorkbenchSingleton.Workbench.ViewContentCollection.OfType<CollectorTestViewContent>().Last();
+            ListView list = (ListView)view.Control.Controls.Find("lvDocumentList", true)[0];
+
+            Click(view.Control, "tbtnCollect");
+            WaitFor(() => list.Items.Count > 0);
+            Assert.Equal("苹果发布新品", list.Items.Cast<ListViewItem>().Single().SubItems[1].Text);
+            Assert.Equal("http://news.example/article/1.html", list.Items[0].ToolTipText);
+        }
+
+        [Fact]
+        public void TaskManagerCollectsProcessesAndPublishesColumns()
+        {
+            CollectorSite site = Site();
+            ColumnConfig config = Column();
+            config.SearchEngineList = new List<string> { ColumnConfig.SOURCE_ZHIDAO };
+            config.Header = "<p>头</p>";
+            site.Columns[0].SaveConfig(config);
+            ((SiteConfig)site).SaveToDisk("m_site_" + ((SiteConfig)site).ID, "m_site", CollectorSetting.SiteFolder);
+            Webutil.Proxy = server.Proxy;
+            server.Page("http://zhidao.baidu.com/browse/0?lm=0&tag=%e8%8b%b9%e6%9e%9c", "<a href=\"/question/1.html\">苹果问题</a>");
+            server.Page("http://zhidao.baidu.com/question/1.html", Article);
+            server.Post = body => Reply("5");
+            TaskManager.Instance.Config = new TaskConfig { Columns = { new SiteColumn { Id = "c1", Name = "新闻", Domain = "myblog" } } };
+
+            TaskManager.Instance.Run();
+            WaitFor(() => server.Posts.Count == 1 && TaskManager.Instance.Status == TaskStatus.Stopped);
+
+            NewsDocument doc = LocalDocument.Instance.Load("http://zhidao.baidu.com/question/1.html");
+            Assert.StartsWith("<p>头</p>", doc.Content);
+            Assert.Equal(NewsDocument.STATUS_POST_DOCUMENT, doc.Status);
+            Assert.Contains("<string>苹果发布新品</string>", server.Posts.Single());
         }
 
         [Fact]
