@@ -201,15 +201,29 @@ namespace Tests.Tools
             Assert.Contains("tools.example,鞋子,百度,7", File.ReadAllText(Directory.GetFiles(dir).Single()));
         }
 
-        [Fact]
-        public void BatchQueryRefusesAnEmptyInputAndRunsAGivenOne()
+        // Runs a batch menu with that input and lets the engine's item finish.
+        void Batch(string handler, string input)
         {
-            When<FrmBatchQuery>(f => f.DialogResult = DialogResult.OK);
-            Call("批量查询综合指标ToolStripMenuItem_Click", null, EventArgs.Empty);
+            When<FrmBatchQuery>(f => { f.BatchQueryStr = input; f.DialogResult = DialogResult.OK; });
+            Call(handler, null, EventArgs.Empty);
+            for (int i = 0; i < 40; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+        }
+
+        [Fact]
+        public void BatchQueryRefusesAnEmptyInputAndAddsTheGivenSites()
+        {
+            Batch("批量查询综合指标ToolStripMenuItem_Click", "");
             Assert.Null(Get<Timer>(form, "timerStatus").Tag);
-            When<FrmBatchQuery>(f => { f.BatchQueryStr = "batch.example"; f.DialogResult = DialogResult.OK; });
-            Call("批量查询综合指标ToolStripMenuItem_Click", null, EventArgs.Empty);
-            Assert.NotNull(Get<Timer>(form, "timerStatus").Tag);
+            Batch("批量查询综合指标ToolStripMenuItem_Click", "batch.example\r\nhttp://www.more.example/a.html");
+            Assert.NotNull(form.StatForm.SiteManager.FindHost("batch.example"));
+            Assert.NotNull(form.StatForm.SiteManager.FindHost("more.example"));
+        }
+
+        [Fact]
+        public void BatchDeleteRemovesTheListedSites()
+        {
+            Batch("批量删除站点ToolStripMenuItem_Click", "tools.example");
+            Assert.Empty(form.StatForm.SiteManager.SiteList);
         }
 
         [Fact]
