@@ -73,7 +73,7 @@ namespace Valletor.ValmeTro.SmartCollector
 				return new Draft();
 			using (StreamReader sr = new StreamReader(DraftFile, Encoding.UTF8))
 			{
-				return (Draft)new XmlSerializer(typeof(Draft)).Deserialize(sr);
+				return (Draft)new System.Xml.Serialization.XmlSerializer(typeof(Draft)).Deserialize(sr);
 			}
 		}
 
@@ -84,7 +84,7 @@ namespace Valletor.ValmeTro.SmartCollector
 			{
 				using (StreamWriter sw = new StreamWriter(DraftFile, false, Encoding.UTF8))
 				{
-					new XmlSerializer(typeof(Draft)).Serialize(sw, draft);
+					new System.Xml.Serialization.XmlSerializer(typeof(Draft)).Serialize(sw, draft);
 				}
 			}
 		}

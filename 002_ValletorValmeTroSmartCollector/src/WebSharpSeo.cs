@@ -1,5 +1,4 @@
-using System.Web;
-using Valletor.ValmeTro.HtmlDataSource;
+using Valletor.SharpSeoMaster.Core;
 
 namespace Valletor.ValmeTro.SmartCollector
 {

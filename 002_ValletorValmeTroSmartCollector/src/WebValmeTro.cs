@@ -1,4 +1,4 @@
-using System.Web;
+using Valletor.SharpSeoMaster.Core;
 
 namespace Valletor.ValmeTro.SmartCollector
 {

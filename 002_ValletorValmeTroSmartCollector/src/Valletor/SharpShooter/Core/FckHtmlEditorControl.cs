@@ -80,7 +80,11 @@ namespace Valletor.SharpShooter.Core
         public FckHtmlEditorControl() {
             InitializeComponent();
         }
+        /// <summary>
+        /// 载入可编辑的空白页面
+        /// </summary>
         public void InitEditor() {
+            webBrowser1.DocumentText = "<html><head><meta charset=\"utf-8\"></head><body contenteditable=\"true\"></body></html>";
         }
 
         /// <summary>
