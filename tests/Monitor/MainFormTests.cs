@@ -339,6 +339,18 @@ namespace Tests.Monitor
         }
 
         [Fact]
+        public void RankedKeywordCommandListsTheSitesKeywordRanks()
+        {
+            WhenDialog<EditSiteForm>(f => { f.NameText = "示例"; f.HostText = "example.com"; f.SiteKeyword = "鞋子"; f.DialogResult = DialogResult.OK; });
+            form.menuAddSite_Click(null, EventArgs.Empty);
+            MeasureItem rank = form.StatForm.MeasureManager.MeasureItemList.Find(m => m.Host == "example.com" && m.Name == "网站关键字排名");
+            rank.MeasureValue = new MeasureValue { Value = "3" };
+            string[] message = WhenMessageBox();
+            SchemaCommand.Find("rankedkeyword").Execute(new Uri("rankedkeyword:"), Field<UIContext>("uicontext"));
+            Assert.Contains("鞋子：3", message[0]);
+        }
+
+        [Fact]
         public void ExitFromTheTrayMenuCloses()
         {
             Field<ToolStripMenuItem>("menuExit").PerformClick();
