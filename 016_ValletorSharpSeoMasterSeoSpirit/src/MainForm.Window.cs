@@ -50,12 +50,29 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             this.menuIntelliChart.Checked = Properties.Settings.Default.IntelliChartDisplay;
             MeasureFactory.MeasureStateChanged += delegate(MeasureItem mi, MeasureState oldState, MeasureState newState)
             {
+                // The value's html goes to its place on the site's page (written by timerUpdateHtml).
+                if (newState == MeasureState.成功 && mi.MeasureValue != null)
+                {
+                    this.uicontext.AddTagHtml(mi.Param.Site, mi.TagName, mi.GetMeasureValueHtml(mi.MeasureValue));
+                }
                 PostToWindow(new MeasureStateEventHandler(OnMeasureStateChanged), mi, oldState, newState);
             };
             MeasureChangeNotifierInstance.Instance.OnMeasureChange += delegate(MeasureChange change)
             {
-                PostToWindow(new MeasureChangeEventHandler(MeasureChangeNotifierInstance_OnMeasureChange), change);
+                PostToWindow(new MeasureChangeEventHandler(OnMeasureChange), change);
             };
+        }
+
+        /// <summary>
+        /// A change flashes the tray icon when the option says so, then is shown as the window shows changes.
+        /// </summary>
+        private void OnMeasureChange(MeasureChange change)
+        {
+            if (Properties.Settings.Default.FlashOnChange)
+            {
+                timerIcon.Start();
+            }
+            MeasureChangeNotifierInstance_OnMeasureChange(change);
         }
 
         /// <summary>

@@ -10,6 +10,15 @@ using Xunit;
 
 namespace Tests.Monitor
 {
+    // A measure whose value is fixed: what the window does with a refreshed value.
+    public class FixedItem : MeasureItem
+    {
+        protected override MeasureValue GetMeasureImpl() { return new MeasureValue { Value = "5" }; }
+        public override string GetMeasureValueHtml(MeasureValue mv) { return "<b>" + mv.Value + "</b>"; }
+        public override string Description { get { return "固定"; } }
+        public override bool NeedPersistence { get { return false; } }
+    }
+
     // The site monitor's main window under Xvfb, driven through its own handlers; the licence
     // service stand-in refuses, so the window runs unregistered.
     [Collection("Measure")]
@@ -348,6 +357,17 @@ namespace Tests.Monitor
             string[] message = WhenMessageBox();
             SchemaCommand.Find("rankedkeyword").Execute(new Uri("rankedkeyword:"), Field<UIContext>("uicontext"));
             Assert.Contains("鞋子：3", message[0]);
+        }
+
+        [Fact]
+        public void RefreshedValueGoesToItsPlaceOnTheSitesPage()
+        {
+            AddSite("示例", "example.com");
+            FixedItem item = new FixedItem { Param = new MeasureParam { Site = form.CurrentSite, MeasureType = "固定" }, TagName = "fixed" };
+            form.StatForm.MeasureManager.Refresh(item);
+            System.Collections.Generic.Dictionary<string, string> tags = (System.Collections.Generic.Dictionary<string, string>)typeof(UIContext)
+                .GetField("TagsUpdateList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Field<UIContext>("uicontext"));
+            Assert.Equal("<b>5</b>", tags["fixed"]);
         }
 
         [Fact]
