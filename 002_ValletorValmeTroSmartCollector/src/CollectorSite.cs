@@ -201,6 +201,22 @@ namespace Valletor.ValmeTro.SmartCollector
 			return config;
 		}
 
+		/// <summary>
+		/// 只知编号时，从网站文件夹中找出这个栏目
+		/// </summary>
+		public SiteColumn Resolve()
+		{
+			return Domain != null ? this : CollectorSetting.CollectionSchemes.Find(c => c.Id == Id) ?? this;
+		}
+
+		/// <summary>
+		/// 立即在后台采集本栏目（自动采集引擎）
+		/// </summary>
+		public void ExecExpression()
+		{
+			TaskManager.Instance.Run(new List<SiteColumn> { Resolve() });
+		}
+
 		public void SaveConfig(ColumnConfig config)
 		{
 			if (string.IsNullOrEmpty(ConfigLocation))

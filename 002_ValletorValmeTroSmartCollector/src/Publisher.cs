@@ -59,12 +59,14 @@ namespace Valletor.ValmeTro.SmartCollector
 		}
 
 		/// <summary>
-		/// 以 XML-RPC 发布栏目 id 下尚未发布的文章
+		/// 以 XML-RPC 发布分组（名为 id 的网站）各栏目尚未发布的文章
 		/// </summary>
 		public static int PublishGroup(string id)
 		{
-			SiteColumn column = CollectorSetting.CollectionSchemes.Find(c => c.Id == id);
-			return column == null ? 0 : Publisher.PublishColumn(column, int.MaxValue);
+			int count = 0;
+			foreach (SiteColumn column in CollectorSetting.CollectionSchemes.FindAll(c => c.Domain == id))
+				count += Publisher.PublishColumn(column, int.MaxValue);
+			return count;
 		}
 	}
 
@@ -194,7 +196,7 @@ namespace Valletor.ValmeTro.SmartCollector
 		/// </summary>
 		public static int PublishColumn(SiteColumn column, int count)
 		{
-			CollectorSite site = column.Domain == null ? null : FindSite(column.Domain);
+			CollectorSite site = FindSite(column.Resolve().Domain ?? "");
 			if (site == null)
 				return 0;
 			var docs = LocalDocument.Instance.LoadAll(site.Name, column.Id)

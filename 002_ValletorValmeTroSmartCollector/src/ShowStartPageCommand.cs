@@ -5,6 +5,7 @@ using ICSharpCode.Core;
 
 using ICSharpCode.SharpDevelop.Project;
 using ICSharpCode.SharpDevelop.Gui;
+using ICSharpCode.SharpDevelop.BrowserDisplayBinding;
 namespace Valletor.ValmeTro.SmartCollector
 {
 	/// <summary>
@@ -18,12 +19,33 @@ namespace Valletor.ValmeTro.SmartCollector
 		static bool isFirstStartPage = true;
 		public override void Run()
 		{
+			foreach (IViewContent view in WorkbenchSingleton.Workbench.ViewContentCollection)
+			{
+				BrowserPane pane = view as BrowserPane;
+				if (pane != null && pane.HtmlViewPane.Tag as string == StartPageUrl)
+				{
+					pane.WorkbenchWindow.SelectWindow();
+					pane.Navigate(StartPageUrl);
+					return;
+				}
+			}
+			if (isFirstStartPage)
+			{
+				isFirstStartPage = false;
+				ProjectService.SolutionClosed += onsolutionclose;
+			}
+			BrowserPane startPage = new BrowserPane(new Uri(StartPageUrl)) { TitleName = "起始页" };
+			startPage.HtmlViewPane.Tag = StartPageUrl;
+			WorkbenchSingleton.Workbench.ShowView(startPage);
 		}
+
+		public const string StartPageUrl = "startpage://start/";
 		/// <summary>
-		/// Shared static handler; it currently does nothing when a solution closes.
+		/// Shared static handler: shows the start page again when a solution closes.
 		/// </summary>
 		static EventHandler<ICSharpCode.SharpDevelop.Project.SolutionEventArgs>  onsolutionclose = (sender, e) =>
 			{
+				new ShowStartPageCommand().Run();
 			};
 	}
 }

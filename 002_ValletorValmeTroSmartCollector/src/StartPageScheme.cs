@@ -9,8 +9,6 @@ using ICSharpCode.SharpDevelop.BrowserDisplayBinding;
 using ICSharpCode.SharpDevelop.Gui;
 
 using Valletor.ValmeTro.Core;
-using Valletor.ValmeTro.DataWrapper;
-using Valletor.ValmeTro.SpiderTools;
 
 namespace Valletor.ValmeTro.SmartCollector
 {
@@ -25,7 +23,12 @@ namespace Valletor.ValmeTro.SmartCollector
             e.Cancel = true;
             string url = e.Url.ToString().Replace(@"%3A", ":").Replace(@"%2F", @"/");
 
-            if (url.StartsWith(@"publish://column/"))
+            if (url.StartsWith(@"startpage://"))
+            {
+                RefreshView(pane);
+            }
+
+            else if (url.StartsWith(@"publish://column/"))
             {
                 // 发布 
 
@@ -80,6 +83,7 @@ namespace Valletor.ValmeTro.SmartCollector
                 string id = ss[2];
                 SiteColumn column = new SiteColumn();
                 column.Id = id;
+                column.ExecExpression();
             }
 
             else if (url.StartsWith(@"interface://site/edit/"))
@@ -128,7 +132,7 @@ namespace Valletor.ValmeTro.SmartCollector
 
                 // This branch does not check the segment count, so a link with fewer than four
                 // parts throws here, outside the try below.
-                string siteFile = ss[3];
+                string siteFile = Path.Combine(CollectorSetting.SiteFolder, ss[3]);
                 if (!IsUnderSiteFolder(siteFile)) return;
                 if (!File.Exists(siteFile)) return;
 
@@ -161,7 +165,7 @@ namespace Valletor.ValmeTro.SmartCollector
 
                             // Only columns registered in the collection schemes under this site's
                             // name and the same id are published; others are skipped silently.
-                            SiteColumn column = CollectorSetting.CollectionSchemes.Find(m => m.Name == cs.Name && m.Id == s.Id);
+                            SiteColumn column = CollectorSetting.CollectionSchemes.Find(m => m.Domain == cs.Name && m.Id == s.Id);
                             if (column == null)
                             {
                                 continue;
@@ -183,7 +187,7 @@ namespace Valletor.ValmeTro.SmartCollector
 
                 // The segment count is not checked here either, and the file is not tested for
                 // existence before loading.
-                string siteFile = ss[3];
+                string siteFile = Path.Combine(CollectorSetting.SiteFolder, ss[3]);
                 if (!IsUnderSiteFolder(siteFile)) return;
                 CollectorSite cs = new CollectorSite();
                 cs.LoadXml(siteFile);
@@ -251,7 +255,7 @@ namespace Valletor.ValmeTro.SmartCollector
                 string[] ss = url.Split(new string[] { "/" }, StringSplitOptions.RemoveEmptyEntries);
                 if (ss.Length != 4) return;
 
-                string siteFile = ss[3];
+                string siteFile = Path.Combine(CollectorSetting.SiteFolder, ss[3]);
                 if (!IsUnderSiteFolder(siteFile)) return;
                 if (!File.Exists(siteFile)) return;
 

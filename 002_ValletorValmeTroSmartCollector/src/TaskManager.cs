@@ -131,10 +131,18 @@ namespace Valletor.ValmeTro.SmartCollector
         /// </summary>
         public void Run()
         {
+            Run(Config.Columns);
+        }
+
+        /// <summary>
+        /// 立即采集并发布指定的栏目
+        /// </summary>
+        public void Run(List<SiteColumn> columns)
+        {
             if (threadRunTask != null && threadRunTask.IsAlive)
                 return;
             stop = false;
-            threadRunTask = new System.Threading.Thread(Do);
+            threadRunTask = new System.Threading.Thread(() => Do(columns));
             threadRunTask.IsBackground = true;
             threadRunTask.Start();
         }
@@ -165,9 +173,14 @@ namespace Valletor.ValmeTro.SmartCollector
         /// </summary>
         private void Do()
         {
+            Do(Config.Columns);
+        }
+
+        private void Do(List<SiteColumn> columns)
+        {
             Status = TaskStatus.Running;
             int keywordcount = 0;
-            foreach (SiteColumn column in Config.Columns)
+            foreach (SiteColumn column in columns)
             {
                 if (stop)
                     break;

@@ -403,6 +403,21 @@ namespace Tests.Collector
         }
 
         [Fact]
+        public void StartPageListsSitesAndItsLinksPublish()
+        {
+            LoadAddIns();
+            CollectorSite site = Site();
+            server.Post = body => Reply("3");
+            LocalDocument.Instance.Save(new NewsDocument { Url = "http://news.example/article/1.html", Title = "起始页文章", Content = "c", SiteName = "myblog", ColumnID = "c1" });
+            new ShowStartPageCommand().Run();
+            var pane = WorkbenchSingleton.Workbench.ViewContentCollection.OfType<ICSharpCode.SharpDevelop.BrowserDisplayBinding.BrowserPane>().Last();
+            Assert.Equal("起始页", pane.TitleName);
+
+            pane.HtmlViewPane.Navigate("publish://column/c1");
+            Assert.Contains("<string>起始页文章</string>", server.Posts.Single());
+        }
+
+        [Fact]
         public void HotwordsBecomeLinks()
         {
             var config = new HotwordConfig { LimitKeywordNum = 5 };
