@@ -13,7 +13,8 @@ namespace Tests.Monitor
     // A measure whose value is fixed: what the window does with a refreshed value.
     public class FixedItem : MeasureItem
     {
-        protected override MeasureValue GetMeasureImpl() { return new MeasureValue { Value = "5" }; }
+        public static string Next = "5";
+        protected override MeasureValue GetMeasureImpl() { return new MeasureValue { Value = Next }; }
         public override string GetMeasureValueHtml(MeasureValue mv) { return "<b>" + mv.Value + "</b>"; }
         public override string Description { get { return "固定"; } }
         public override bool NeedPersistence { get { return false; } }
@@ -364,10 +365,28 @@ namespace Tests.Monitor
         {
             AddSite("示例", "example.com");
             FixedItem item = new FixedItem { Param = new MeasureParam { Site = form.CurrentSite, MeasureType = "固定" }, TagName = "fixed" };
+            FixedItem.Next = "5";
             form.StatForm.MeasureManager.Refresh(item);
             System.Collections.Generic.Dictionary<string, string> tags = (System.Collections.Generic.Dictionary<string, string>)typeof(UIContext)
                 .GetField("TagsUpdateList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Field<UIContext>("uicontext"));
             Assert.Equal("<b>5</b>", tags["fixed"]);
+        }
+
+        [Fact]
+        public void ChangeIsShownInTheStatusPanelAndThePopupAndFlashesTheIcon()
+        {
+            Settings.Default.PopupOnChange = true;
+            Settings.Default.FlashOnChange = true;
+            AddSite("示例", "example.com");
+            FixedItem item = new FixedItem { Param = new MeasureParam { Site = form.CurrentSite, MeasureType = "固定" }, TagName = "fixed" };
+            FixedItem.Next = "5";
+            form.StatForm.MeasureManager.Refresh(item);
+            FixedItem.Next = "6";
+            form.StatForm.MeasureManager.Refresh(item);
+            Application.DoEvents();
+            Assert.Contains("5 → 6", Field<Crownwood.DotNetMagic.Controls.StatusPanel>("statusPanel1").Text);
+            Assert.True(Field<NotifyBox>("StatusBarNotifyBox").Visible);
+            Assert.True(Field<Timer>("timerIcon").Enabled);
         }
 
         [Fact]
