@@ -5,8 +5,12 @@ using System.Windows.Forms;
 using ICSharpCode.Core;
 using ICSharpCode.Core.Services;
 using ICSharpCode.SharpDevelop.Gui;
+using Tests.Scrape;
 using Valletor.ValmeTro.Core;
+using Valletor.ValmeTro.DataStore;
+using Valletor.ValmeTro.HtmlDataSource;
 using Xunit;
+using Task = Valletor.ValmeTro.Core.Task;
 
 namespace Tests.SharpDevelop
 {
@@ -23,6 +27,7 @@ namespace Tests.SharpDevelop
         public void ShowMessage(string message, string caption) { }
     }
 
+    [Collection("Core")]
     public class WorkbenchTests
     {
         // The workbench program loads every .addin of its AddIns folder; every class they name exists and every
@@ -34,7 +39,7 @@ namespace Tests.SharpDevelop
             Valletor.ValmeTro.Workbench.Program.LoadAddIns(dir);
 
             string[] files = Directory.GetFiles(Path.Combine(dir, "AddIns"), "*.addin");
-            Assert.Equal(8, files.Length); // 001, 002, 005, 006, 008, 009, 010 and the workbench's own
+            Assert.Equal(9, files.Length); // 001, 002, 005, 006, 008, 009, 010, the stand-in's and the program's own
             foreach (string file in files) {
                 AddIn addIn = AddInTree.AddIns.Single(a => a.Name == AddIn.Load(file).Name);
                 foreach (string path in addIn.Paths.Keys) {
@@ -44,6 +49,41 @@ namespace Tests.SharpDevelop
                             Assert.True(codon.AddIn.FindType(codon.Properties["class"]) != null, codon.ToString());
                     Assert.Equal(node.Codons.Count, AddInTree.BuildItems<object>(path, null).Count);
                 }
+            }
+        }
+
+        // A task of the workspace runs from its context menu: its crawl fetches the pages of a local server and its
+        // database provider stores the rows.
+        [Fact]
+        public void TaskRunsFromItsWorkspaceMenu()
+        {
+            Valletor.ValmeTro.Workbench.Program.LoadAddIns(AppDomain.CurrentDomain.BaseDirectory);
+            using (PageServer server = new PageServer()) {
+                server.Pages["/list"] = "<ul><li><a href='/item/1'>1</a></li></ul>";
+                server.Pages["/item/1"] = "<html><body><h1>Item one</h1></body></html>";
+                Task task = new Task("run");
+                DatabaseProvider provider = Scrape.Scrape.TaskWithDatabase(task, "items:url,name");
+                Scrape.Scrape.CreateTable(provider, provider.Entites[0]);
+                HtmlDataSource source = new HtmlDataSource();
+                task.addChild(source);
+                HtmlUrlListPage list = new HtmlUrlListPage { Name = "list", Encoding = "utf-8" };
+                list.Urls.Add(server.Address + "list");
+                list.UrlBlock.Name = "links";
+                list.UrlBlock.TargetTable = "links";
+                source.addChild(list);
+                HtmlContentPage item = new HtmlContentPage { Name = "item", Encoding = "utf-8" };
+                item.addChild(Scrape.Scrape.Block("item", "items", "//h1", "name=."));
+                list.addChild(item);
+
+                MenuService.CreateContextMenu(task, "/ValmeTro/Workspace/ContextMenu/Task").Items["RunTask"].PerformClick();
+
+                System.Data.DataTable stored = null;
+                for (int i = 0; i < 200 && (stored == null || stored.Rows.Count == 0); i++) {
+                    System.Threading.Thread.Sleep(100);
+                    stored = Scrape.Scrape.Query(provider, "select name from items");
+                }
+                Assert.Equal("Item one", stored.Rows[0]["name"]);
+                Assert.Contains("/item/1", server.Requests);
             }
         }
 
