@@ -336,6 +336,12 @@ namespace Valletor.ValmeTro.SmartCollector
 	public static class GlobalSettings
 	{
 		public const string DATETIME_FORMATTER = "yyyy-MM-dd HH:mm:ss";
+		/// <summary>
+		/// 请求超时（秒）、路径分隔符与上传图片所在目录
+		/// </summary>
+		public static int TimeOut = 30;
+		public static char PathSeperater = System.IO.Path.DirectorySeparatorChar;
+		public static string UploadRoot = "/upload/";
 
 		public static class ResourceManager
 		{

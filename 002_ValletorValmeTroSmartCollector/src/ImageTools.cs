@@ -124,7 +124,7 @@ namespace Valletor.ValmeTro.SmartCollector {
                 // when the body is sent.
                 item.PostEncoding = Encoding.Default;//先编码，后发送
                 // TimeOut is in seconds, so 30 becomes 30000 ms.
-                item.Timeout = Global.GlobalSettings.TimeOut * 1000;
+                item.Timeout = GlobalSettings.TimeOut * 1000;
                 item.ResultType = NET.ResultType.String;
                 item.File = imagefile;
                 item.FileField = imagefieldname;
@@ -137,11 +137,11 @@ namespace Valletor.ValmeTro.SmartCollector {
                     if (paramIndex > -1) {
                         imageposturl = imageposturl.Substring(0, paramIndex);
                     }
-                    string filename = imagefile.Substring(imagefile.LastIndexOf(Global.GlobalSettings.PathSeperater) + 1);
+                    string filename = imagefile.Substring(imagefile.LastIndexOf(GlobalSettings.PathSeperater) + 1);
                     // Turns the script fragment "(' + dy + '/" into an absolute path under
                     // UploadRoot and "') + '" into a double quote, so the response can be used as
                     // literal text.
-                    html = html.Replace("(' + dy + '/", "(" + Global.GlobalSettings.UploadRoot).Replace("') + '", "\"");
+                    html = html.Replace("(' + dy + '/", "(" + GlobalSettings.UploadRoot).Replace("') + '", "\"");
                     // Looks for the last comment({id:"...") call. The id text is taken as
                     // dateString, and a thumbnail URL argument is inserted after it. The id must
                     // be at least two characters long and a closing ") must follow it, otherwise

@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using Valletor.ValmeTro.WebExtractor;
-using Valletor.ValmeTro.WebExtractor.Xstandard;
-using Valletor.ValmeTro.Extractor;
+using Valletor.ValmeTro.SmartCollector.NET;
 using System.Text.RegularExpressions;
 
 namespace Valletor.ValmeTro.SmartCollector {
@@ -325,9 +323,9 @@ namespace Valletor.ValmeTro.SmartCollector {
                 try {
                     HttpHelper httpHelper = new HttpHelper();
                     httpHelper.DefaultCookie = txtCookie.Text.Trim();
-                    HttpResultType resultType;
+                    ResultType resultType;
                     string html = httpHelper.GetHtml(new HttpItem { URL = url }, out resultType);
-                    if ((resultType == HttpResultType.OK || resultType == HttpResultType.Redirect) && html.Length > 0) {
+                    if ((resultType == ResultType.OK || resultType == ResultType.Redirect) && html.Length > 0) {
                         // Singleline lets ".*?" span line breaks, so a meta tag split across lines
                         // still matches. The charset stops at a quote, space, semicolon, comma,
                         // bracket or angle bracket, which handles both charset=utf-8 and

@@ -19,12 +19,12 @@ namespace Valletor.ValmeTro.SmartCollector {
         /// this type.
         /// </summary>
         static void InitializeInstance() {
-            instance = (TemplateTestViewPad)WorkbenchSingleton.Workbench.GetPad(typeof(TemplateTestViewPad));
+            instance = (TemplateTestViewPad)WorkbenchSingleton.Workbench.GetPad(typeof(TemplateTestViewPad)).PadContent;
         }
 
         private static TemplateTestViewPad instance;
         public void Show() {
-            WorkbenchSingleton.Workbench.ShowPad(this);
+            WorkbenchSingleton.Workbench.ShowPad(WorkbenchSingleton.Workbench.GetPad(typeof(TemplateTestViewPad)));
             // Runs after ShowPad so the view refreshes once the pad is visible.
             TaskViewControl.GetCurrentView();
         }

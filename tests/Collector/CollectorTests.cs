@@ -418,6 +418,28 @@ namespace Tests.Collector
         }
 
         [Fact]
+        public void TemplateTestShowsMatchAndFilteredPage()
+        {
+            server.Page("/article/1.html", Article);
+            var template = new DocumentTemplate { Name = "内容模板", UrlRegex = new List<string> { "/article/" }, UrlSample = "http://" + server.Proxy + "/article/1.html" };
+            var filter = new DocumentFilter { TemplateID = template.ID, FilterList = new List<string> { "<a href=\"http://news.example/other.html\">相关</a>" } };
+            Valletor.ValmeTro.Core.CacheManager<DocumentTemplate>.Instance.Save(template);
+            filter.Save();
+            try {
+                var control = new TemplateTestViewControl();
+                control.GetCurrentView();
+                ((ToolStripComboBox)control.Controls.OfType<ToolStrip>().Single().Items["cbTemplates"]).SelectedItem = Valletor.ValmeTro.Core.CacheManager<DocumentTemplate>.Instance.GetItem(template.ID);
+                control.TestTemplate();
+                string result = control.Controls["txtResult"].Text;
+                Assert.Contains("匹配模板：是", result);
+                Assert.Contains("苹果今天发布了新品。</p>", result);
+            } finally {
+                Valletor.ValmeTro.Core.CacheManager<DocumentTemplate>.Instance.Remove(template);
+                Valletor.ValmeTro.Core.CacheManager<DocumentFilter>.Instance.Remove(filter);
+            }
+        }
+
+        [Fact]
         public void HotwordsBecomeLinks()
         {
             var config = new HotwordConfig { LimitKeywordNum = 5 };
