@@ -190,6 +190,14 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             return 0;
         }
 
+        private static void PostIndex(string keyword, int index)
+        {
+            BaiduIndexPostFactory bipm = null;
+            bipm = new BaiduIndexPostFactory(NumberToBaiduIndexType.B);
+
+            bipm.GetBaiduIndex(keyword);
+        }
+
         /// <summary>
         /// Needs a WhoisInfoMeasureParam; any other parameter type gives no value.
         /// </summary>
@@ -214,16 +222,19 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             }
             else if (index == 30)
             {
+                PostIndex(wimp.Key, index);
                 mv.Class = "bg_yellow";
                 subject = "30";
             }
             else if (index == 31)
             {
+                PostIndex(wimp.Key, index);
                 mv.Class = "bg_yellow";
                 subject = "31";
             }
             else if (index > 0)
             {
+                PostIndex(wimp.Key, index);
                 subject = index.ToString();
                 mv.Class = "bg_green";
 
