@@ -1036,7 +1036,6 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                         {
                             try
                             {
-                                StatForm.FriendLinkManager.DeleteAll();
                                 DoTamperproof();
                                 Settings.Default.LastTamperproofDateTime = Program.NetTime.Now;
                                 Settings.Default.Save();
@@ -1592,6 +1591,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             else
             {
                 VIPForm f = new VIPForm();
+                f.Show();
             }
         }
 

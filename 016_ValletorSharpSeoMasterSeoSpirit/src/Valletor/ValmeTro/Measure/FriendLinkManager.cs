@@ -41,13 +41,5 @@ namespace Valletor.ValmeTro.Measure
                 changedHosts.Remove(host);
             }
         }
-
-        public void DeleteAll()
-        {
-            lock (changedHosts)
-            {
-                changedHosts.Clear();
-            }
-        }
     }
 }
