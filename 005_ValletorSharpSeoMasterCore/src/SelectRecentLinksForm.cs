@@ -32,7 +32,6 @@ namespace Valletor.SharpSeoMaster.Core
         public string SiteName
         {
             get { return cbSites.Text.Trim(); }
-            set { cbSites.Text = value; }
         }
 
         void InitializeComponent()

@@ -6,8 +6,8 @@ namespace Valletor.ValmeTro.Measure
   public enum MeasureRankType
     {
       从大到小, 从小到大, 无,
-      Value = 从大到小, 分数 = 从大到小,
+      Value = 从大到小,
       Cost = 从小到大, 排名 = 从小到大, 关键词排名 = 从小到大,
-      D = 无, 网站统计数据 = 无
+      D = 无
   }
 }

@@ -69,11 +69,6 @@ namespace Crownwood.DotNetMagic.Controls
                 get { return ((System.Windows.Forms.TabControl)owner).TabPages; }
             }
 
-            public int Count
-            {
-                get { return Pages.Count; }
-            }
-
             public TabPage this[int index]
             {
                 get { return (TabPage)Pages[index]; }

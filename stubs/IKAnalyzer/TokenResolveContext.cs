@@ -9,17 +9,13 @@ namespace IKAnalyzer
     public class TokenInfo
     {
         private readonly string tokenText;
-        private readonly int start;
 
-        public TokenInfo(string tokenText, int start)
+        public TokenInfo(string tokenText)
         {
             this.tokenText = tokenText;
-            this.start = start;
         }
 
         public string TokenText { get { return tokenText; } }
-
-        public int Start { get { return start; } }
     }
 
     /// <summary>Walks the words of a text: Token is the current word while Success is true.</summary>
@@ -40,7 +36,7 @@ namespace IKAnalyzer
                 }
                 foreach (JiebaNet.Segmenter.Token word in segmenter.Tokenize(content ?? "", TokenizerMode.Default))
                 {
-                    tokens.Add(new TokenInfo(word.Word, word.StartIndex));
+                    tokens.Add(new TokenInfo(word.Word));
                 }
             }
         }

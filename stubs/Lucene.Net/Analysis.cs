@@ -16,10 +16,6 @@ namespace Lucene.Net.Analysis
     public abstract class TokenStream
     {
         public abstract Token Next();
-
-        public virtual void Close()
-        {
-        }
     }
 
     /// <summary>A term with its offsets in the source text.</summary>
@@ -49,11 +45,6 @@ namespace Lucene.Net.Analysis
         public int EndOffset()
         {
             return endOffset;
-        }
-
-        public override string ToString()
-        {
-            return "(" + termText + "," + startOffset + "," + endOffset + ")";
         }
     }
 }

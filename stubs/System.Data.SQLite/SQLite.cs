@@ -16,11 +16,6 @@ namespace System.Data.SQLite
             Inner = new SqliteConnection(connectionString);
         }
 
-        public ConnectionState State
-        {
-            get { return Inner.State; }
-        }
-
         public void Open()
         {
             Inner.Open();
@@ -42,7 +37,7 @@ namespace System.Data.SQLite
         }
     }
 
-    public class SQLiteTransaction : IDisposable
+    public class SQLiteTransaction
     {
         internal readonly SqliteTransaction Inner;
 
@@ -57,16 +52,6 @@ namespace System.Data.SQLite
         public void Commit()
         {
             Inner.Commit();
-        }
-
-        public void Rollback()
-        {
-            Inner.Rollback();
-        }
-
-        public void Dispose()
-        {
-            Inner.Dispose();
         }
     }
 

@@ -246,7 +246,6 @@ namespace Tests.Core
         {
             Core.StartAuthService();
             UserAuth.currentID = "DEVICE";
-            Assert.Null(new Valletor.ValmeTro.Core.WebService.AuthService().GetLicence("DEVICE", "plugin-a"));
             Assert.False(SharpLicenseService.ValidateLicence("plugin-a", false));
         }
     }

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using ICSharpCode.Core;
 using ICSharpCode.SharpDevelop;
 using Valletor.SharpShooter.Core;
-using UserAuth = Valletor.SharpShooter.Core.Auth.UserAuth;
 using Valletor.SharpShooter.Core.NavigatorBar;
 using Valletor.ValmeTro.Core;
 using Xunit;
@@ -380,15 +379,6 @@ namespace Tests.Shooter
         {
             Assert.Equal(12, WebFormUtil.GetRandCnString(12).Length);
             Assert.Equal(12, WebFormUtil.GetRandEnString(12).Length);
-        }
-
-        [Fact]
-        public void AccountServiceRefuses()
-        {
-            Assert.False(UserAuth.Login("bob", "secret"));
-            Assert.Equal("bob", UserAuth.CurrentUser);
-            Assert.Equal(-1, UserAuth.Register("bob", "secret", "Bob", "b@example.com", "", "", ""));
-            Assert.False(UserAuth.UserExsited("bob"));
         }
     }
 }

@@ -24,31 +24,22 @@ namespace Valletor.SharpShooter.Core.CyleroTools.Auth
 
 	public class LoginCompletedEventArgs : AsyncCompletedEventArgs
 	{
-		public LoginCompletedEventArgs(bool result) : base(null, false, null)
+		private LoginCompletedEventArgs() : base(null, false, null)
 		{
-			Result = result;
 		}
-
-		public bool Result { get; private set; }
 	}
 
 	public class RegisterUserCompletedEventArgs : AsyncCompletedEventArgs
 	{
-		public RegisterUserCompletedEventArgs(long result) : base(null, false, null)
+		private RegisterUserCompletedEventArgs() : base(null, false, null)
 		{
-			Result = result;
 		}
-
-		public long Result { get; private set; }
 	}
 
 	public class UserExsitedCompletedEventArgs : AsyncCompletedEventArgs
 	{
-		public UserExsitedCompletedEventArgs(bool result) : base(null, false, null)
+		private UserExsitedCompletedEventArgs() : base(null, false, null)
 		{
-			Result = result;
 		}
-
-		public bool Result { get; private set; }
 	}
 }
