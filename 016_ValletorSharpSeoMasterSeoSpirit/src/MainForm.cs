@@ -950,7 +950,8 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         #region 防篡改函数
         private void InvokeTamperproofWarnForm()
         {
-            Thread t = new Thread(new ThreadStart(delegate()
+            // Called from the check's thread: the warning window is made and shown on the window's thread.
+            BeginInvoke(new MethodInvoker(delegate()
             {
                 if (tamperproofWarnForm == null)
                 {
@@ -990,9 +991,6 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                 }
 
             }));
-            t.IsBackground = true;
-            t.Start();
-            timerTamperproof.Tag = t;
         }
 
         private void DoTamperproof()
