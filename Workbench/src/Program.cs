@@ -8,7 +8,7 @@ using Valletor.ValmeTro.Core;
 namespace Valletor.ValmeTro.Workbench
 {
     /// <summary>
-    /// 工作台程序：载入 AddIns 目录下各插件的 .addin，运行自启动项，显示工作台。
+    /// 工作台程序：载入 AddIns 目录下各插件的 .addin，显示工作台，运行自启动项。
     /// </summary>
     public static class Program
     {
@@ -25,21 +25,22 @@ namespace Valletor.ValmeTro.Workbench
             LoadAddIns(installDirectory);
             WorkbenchSingleton.InitializeWorkbench();
             WorkbenchSingleton.Workbench.Title = "ValmeTro";
+            // 自启动项（如起始页）在工作台建成后运行
+            foreach (ICommand command in AddInTree.BuildItems<ICommand>("/Workspace/Autostart", null, false))
+            {
+                command.Run();
+            }
             Application.Run(WorkbenchSingleton.MainForm);
         }
 
         /// <summary>
-        /// 载入插件，运行 /Workspace/Autostart 下的命令，设置产品编号。
+        /// 载入插件，设置产品编号。
         /// </summary>
         public static void LoadAddIns(string installDirectory)
         {
             string[] addInFiles = Directory.GetFiles(Path.Combine(installDirectory, "AddIns"), "*.addin");
             Array.Sort(addInFiles, StringComparer.Ordinal);
             AddInTree.Load(addInFiles);
-            foreach (ICommand command in AddInTree.BuildItems<ICommand>("/Workspace/Autostart", null, false))
-            {
-                command.Run();
-            }
             // 插件列表按产品编号筛选可安装的插件
             ProductionService.ProductNumber = PropertyService.Get("ValmeTro.ProductionService.ProductNumber", "ValmeTro");
         }
