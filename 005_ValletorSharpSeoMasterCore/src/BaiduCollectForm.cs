@@ -98,13 +98,11 @@ namespace Valletor.SharpSeoMaster.Core
         public string WordFile
         {
             get { return txtWordFile.Text; }
-            set { txtWordFile.Text = value; }
         }
 
         public string OutputPath
         {
             get { return txtOutput.Text; }
-            set { txtOutput.Text = value; }
         }
 
         /// <summary>
