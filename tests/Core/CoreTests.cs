@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
-using System.Threading;
 using ICSharpCode.Core;
 using ICSharpCode.Core.Services;
 using ICSharpCode.SharpZipLib.Zip;
@@ -26,38 +25,6 @@ namespace Tests.Core
         public bool AskQuestion(string question, string caption) { Shown.Add(question); return Answer; }
         public string ShowInputBox(string caption, string dialogText, string defaultValue) { Shown.Add(dialogText + defaultValue); return Input; }
         public void ShowMessage(string message, string caption) { Shown.Add(message); }
-    }
-
-    // Serves the files the test puts under a path, on 127.0.0.1.
-    class FileServer : IDisposable
-    {
-        readonly HttpListener listener = new HttpListener();
-        public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
-        public readonly string Address;
-
-        public FileServer()
-        {
-            Address = "http://127.0.0.1:" + Core.FreePort() + "/plugin/";
-            listener.Prefixes.Add(Address);
-            listener.Start();
-            new Thread(Run) { IsBackground = true }.Start();
-        }
-
-        void Run()
-        {
-            while (true) {
-                HttpListenerContext c;
-                try { c = listener.GetContext(); } catch { return; }
-                byte[] body;
-                c.Response.StatusCode = Files.TryGetValue(c.Request.Url.AbsolutePath, out body) ? 200 : 404;
-                body = body ?? new byte[0];
-                c.Response.ContentLength64 = body.Length;
-                c.Response.OutputStream.Write(body, 0, body.Length);
-                c.Response.Close();
-            }
-        }
-
-        public void Dispose() { listener.Close(); }
     }
 
     static class Core
@@ -267,10 +234,10 @@ namespace Tests.Core
             PluginItem item = new PluginItem { Name = "任务包", PluginType = PluginType.Package };
             list.Items.Add(item);
 
-            using (FileServer server = new FileServer()) {
+            using (Tests.Scrape.PageServer server = new Tests.Scrape.PageServer()) {
                 server.Files["/plugin/pluginlist.xml"] = Encoding.UTF8.GetBytes(XmlSerializationHelper.SerializeObject(list));
                 server.Files["/plugin/" + item.ID + ".rar"] = zip.ToArray();
-                PropertyService.Set("ValmeTro.PluginService.Url", server.Address);
+                PropertyService.Set("ValmeTro.PluginService.Url", server.Address + "plugin/");
                 ScriptedMessages m = Core.Messages(null);
 
                 PluginManagerForm form = new PluginManagerForm();

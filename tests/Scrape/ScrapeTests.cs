@@ -17,11 +17,12 @@ using Task = Valletor.ValmeTro.Core.Task;
 
 namespace Tests.Scrape
 {
-    // Serves the pages the test writes (path and query → html) on 127.0.0.1 and notes each request.
+    // Serves the pages (path and query → html) and files (→ bytes) the test writes on 127.0.0.1 and notes each request.
     class PageServer : IDisposable
     {
         readonly HttpListener listener = new HttpListener();
         public readonly Dictionary<string, string> Pages = new Dictionary<string, string>();
+        public readonly Dictionary<string, byte[]> Files = new Dictionary<string, byte[]>();
         public readonly List<string> Requests = new List<string>();
         public readonly string Address;
 
@@ -39,9 +40,12 @@ namespace Tests.Scrape
                 HttpListenerContext c;
                 try { c = listener.GetContext(); } catch { return; }
                 string html;
+                byte[] body;
                 lock (Requests) Requests.Add(c.Request.Url.PathAndQuery);
-                c.Response.StatusCode = Pages.TryGetValue(c.Request.Url.PathAndQuery, out html) ? 200 : 404;
-                byte[] body = System.Text.Encoding.UTF8.GetBytes(html ?? "");
+                if (!Files.TryGetValue(c.Request.Url.PathAndQuery, out body) && Pages.TryGetValue(c.Request.Url.PathAndQuery, out html))
+                    body = System.Text.Encoding.UTF8.GetBytes(html);
+                c.Response.StatusCode = body != null ? 200 : 404;
+                body = body ?? new byte[0];
                 c.Response.ContentLength64 = body.Length;
                 c.Response.OutputStream.Write(body, 0, body.Length);
                 c.Response.Close();
