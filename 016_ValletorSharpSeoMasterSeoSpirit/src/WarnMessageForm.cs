@@ -122,9 +122,8 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             bool showflash = false;
             foreach (ListViewItem item in lvMessage.Items)
             {
-                // Unboxes each Tag as bool; rows whose Tag is a TamperproofMessage or a string
-                // throw InvalidCastException here.
-                if ((bool)item.Tag == true)
+                // A handled row is greyed; any other row makes the title flash.
+                if (item.ForeColor == Color.Gray)
                     continue;
                 showflash = true;
                 break;
@@ -458,9 +457,12 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                
                 foreach (ListViewItem item in lvMessage.Items)
                 {
-                    // Outbound-link rows hold a string Tag, so record is null for them and the
-                    // following calls throw.
+                    // Outbound-link rows hold a string Tag and have no record to reset.
                     TamperproofMessage record = (item.Tag as TamperproofMessage);
+                    if (record == null)
+                    {
+                        continue;
+                    }
                     DatabaseMaintenance db = new DatabaseMaintenance();
                     db.DealTamperproofMsg(record.SiteName,Convert.ToInt32(record.MeasureType), "修改为" + record.MeasureInfo, record.MeasureInfo );
                     db.SetMeterResultAlarm(false, record.SiteName, record.MeterType);
@@ -499,22 +501,16 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing && components != null)
+            {
+                components.Dispose();
+            }
             base.Dispose(disposing);
         }
 
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.Windows.Forms.ListViewItem listViewItem1 = new System.Windows.Forms.ListViewItem(new string[] {
-            "sample.com",
-            "散链接增多",
-            "48",
-            "6-30 12:20"}, -1);
-            System.Windows.Forms.ListViewItem listViewItem2 = new System.Windows.Forms.ListViewItem(new string[] {
-            "sample.com",
-            "散链接增多1",
-            "48",
-            "6-30 12:20"}, -1);
             this.btnOK = new Crownwood.DotNetMagic.Controls.ButtonWithStyle();
             this.btnCanel = new Crownwood.DotNetMagic.Controls.ButtonWithStyle();
             this.lvMessage = new System.Windows.Forms.ListView();
@@ -572,9 +568,6 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             this.lvMessage.FullRowSelect = true;
             this.lvMessage.GridLines = true;
             this.lvMessage.HideSelection = false;
-            this.lvMessage.Items.AddRange(new System.Windows.Forms.ListViewItem[] {
-            listViewItem1,
-            listViewItem2});
             this.lvMessage.Location = new System.Drawing.Point(12, 32);
             this.lvMessage.MultiSelect = false;
             this.lvMessage.Name = "lvMessage";

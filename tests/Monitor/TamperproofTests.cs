@@ -76,3 +76,42 @@ namespace Tests.Monitor
         }
     }
 }
+
+namespace Tests.Monitor
+{
+    // The tamper warning list: only real messages, and "reset all" over rows of every kind.
+    [Collection("Measure")]
+    public class WarnMessageFormTests
+    {
+        [Fact]
+        public void ResetAllClearsTheWarningsIncludingOutlinkRows()
+        {
+            using (Valletor.SharpSeoMaster.SeoSpirit.WarnMessageForm form = new Valletor.SharpSeoMaster.SeoSpirit.WarnMessageForm())
+            {
+                form.AddMessage(new TamperproofMessage { SiteName = "example.com", MeasureType = (int)TamperproofMessage.EMeasureType.OutputLinkCount, MeasureInfo = "12", CheckDate = DateTime.Now });
+                form.AddMessage(new TamperproofMessage { SiteName = "example.com", MeasureType = (int)TamperproofMessage.EMeasureType.IframeNumber, MeasureInfo = "2", CheckDate = DateTime.Now });
+                System.Windows.Forms.ListView list = (System.Windows.Forms.ListView)typeof(Valletor.SharpSeoMaster.SeoSpirit.WarnMessageForm)
+                    .GetField("lvMessage", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
+                Assert.Equal(2, list.Items.Count);
+                System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 50 };
+                t.Tick += delegate
+                {
+                    System.Windows.Forms.Form[] open = new System.Windows.Forms.Form[System.Windows.Forms.Application.OpenForms.Count];
+                    ((System.Collections.ICollection)System.Windows.Forms.Application.OpenForms).CopyTo(open, 0);
+                    foreach (System.Windows.Forms.Form f in open)
+                    {
+                        if (f.GetType().Name.Contains("MessageBox") && f.Visible && f.DialogResult == System.Windows.Forms.DialogResult.None)
+                        {
+                            f.DialogResult = System.Windows.Forms.DialogResult.Yes;
+                        }
+                    }
+                };
+                t.Start();
+                typeof(Valletor.SharpSeoMaster.SeoSpirit.WarnMessageForm).GetMethod("miRefresh_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { null, EventArgs.Empty });
+                t.Stop();
+                Assert.Empty(list.Items);
+            }
+        }
+    }
+}
