@@ -28,7 +28,7 @@ namespace Tests.Scrape
 
         public PageServer()
         {
-            Address = "http://127.0.0.1:" + new Random().Next(41000, 49000) + "/";
+            Address = "http://127.0.0.1:" + Tests.Core.Core.FreePort() + "/";
             listener.Prefixes.Add(Address);
             listener.Start();
             new Thread(Run) { IsBackground = true }.Start();

@@ -1,9 +1,6 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography;
-using System.Threading;
 using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 
@@ -13,34 +10,11 @@ namespace Tests.Updater
     public class UpdaterTests : IDisposable
     {
         readonly string root = Path.Combine(Path.GetTempPath(), "upd" + Guid.NewGuid().ToString("N"));
-        readonly HttpListener listener = new HttpListener();
-        readonly string baseUrl;
-        byte[] zip;
-        string versionFile;
+        readonly Tests.Scrape.PageServer server = new Tests.Scrape.PageServer();
 
         public UpdaterTests()
         {
             Directory.CreateDirectory(Path.Combine(root, "Data"));
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            baseUrl = "http://127.0.0.1:" + port + "/";
-            listener.Prefixes.Add(baseUrl);
-            listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
-        }
-
-        void Serve()
-        {
-            while (listener.IsListening)
-            {
-                HttpListenerContext ctx;
-                try { ctx = listener.GetContext(); } catch { return; }
-                byte[] body = ctx.Request.Url.AbsolutePath.EndsWith(".zip") ? zip : System.Text.Encoding.UTF8.GetBytes(versionFile);
-                ctx.Response.OutputStream.Write(body, 0, body.Length);
-                ctx.Response.Close();
-            }
         }
 
         void Publish(int version, string md5)
@@ -53,14 +27,15 @@ namespace Tests.Updater
                 byte[] data = System.Text.Encoding.UTF8.GetBytes("patched");
                 z.Write(data, 0, data.Length);
             }
-            zip = ms.ToArray();
+            byte[] zip = ms.ToArray();
             md5 = md5 ?? BitConverter.ToString(MD5.Create().ComputeHash(zip)).Replace("-", "");
-            versionFile = version + "|" + baseUrl + "patch.zip|" + md5;
+            server.Files["/patch.zip"] = zip;
+            server.Pages["/version.txt"] = version + "|" + server.Address + "patch.zip|" + md5;
         }
 
         global::Update.Updater NewUpdater()
         {
-            return new global::Update.Updater(baseUrl + "version.txt", Path.Combine(root, "Data"), @"\startpage\version.txt");
+            return new global::Update.Updater(server.Address + "version.txt", Path.Combine(root, "Data"), @"\startpage\version.txt");
         }
 
         [Fact]
@@ -86,7 +61,7 @@ namespace Tests.Updater
 
         public void Dispose()
         {
-            listener.Close();
+            server.Dispose();
             try { Directory.Delete(root, true); } catch { }
         }
     }
