@@ -8,11 +8,17 @@ namespace Valletor.ValmeTro.Measure.Function
 {
     /// <summary>
     /// The weekly tamper check: runs every site's tamper-proof measure and keeps the changes it
-    /// finds for the warning window.
+    /// finds in the message box for the warning window.
     /// </summary>
     public static class Tamperproof
     {
-        private static readonly List<TamperproofMessage> messages = new List<TamperproofMessage>();
+        /// <summary>
+        /// The messages found and not shown yet, kept in the tamper-proof message box.
+        /// </summary>
+        private static List<TamperproofMessage> messages
+        {
+            get { return TamperproofMessageBox.Instance.Messages; }
+        }
 
         /// <summary>
         /// Returns the text of the changes found, or null when no site changed.
@@ -50,6 +56,8 @@ namespace Valletor.ValmeTro.Measure.Function
                 foreach (MeasureChange change in changes)
                 {
                     TamperproofMessage msg = new TamperproofMessage();
+                    msg.SiteID = change.Site.ID;
+                    msg.SiteUrl = change.Site.Url;
                     msg.SiteName = change.Site.Host;
                     msg.MeasureType = (int)TamperproofMessage.EMeasureType.IndexContent;
                     msg.MeasureResult = change.OldValue.Value;
@@ -62,6 +70,7 @@ namespace Valletor.ValmeTro.Measure.Function
                     messages.Add(msg);
                     lines.Add(change.ToString());
                 }
+                TamperproofMessageBox.Instance.Save();
             }
             return lines.Count == 0 ? null : string.Join("\r\n", lines.ToArray());
         }
@@ -83,6 +92,7 @@ namespace Valletor.ValmeTro.Measure.Function
                     form.AddMessage(msg);
                 }
                 messages.Clear();
+                TamperproofMessageBox.Instance.Save();
                 return form;
             }
         }
