@@ -13,13 +13,10 @@ namespace Valletor.ValmeTro.SmartCollector
 		Control viewControl;
 		
 		#region 接口实现
-		/// <summary>
-		/// The content argument is not stored, so getContent returns null even when one is passed
-		/// in.
-		/// </summary>
 		public KeywordsViewContent(IContent content)
 		{
-			
+			this.content = content;
+			TitleName = "关键词";
 		}
 		/// <summary>
 		/// Empty file name and untitled name; this view is not backed by a file.
@@ -30,15 +27,25 @@ namespace Valletor.ValmeTro.SmartCollector
 		public override string UntitledName{
 			get { return ""; }
 		}
-		/// <summary>
-		/// Null control, so the workbench has nothing to display for this view.
-		/// </summary>
 		public override Control Control {
-			get { return null; }
+			get
+			{
+				if (viewControl == null)
+					viewControl = new KeywordsViewControl((KeywordsContent)content, this);
+				return viewControl;
+			}
+		}
+
+		/// <summary>
+		/// 视图顶部的共用工具栏
+		/// </summary>
+		public TopSharedControl TopSharedControl
+		{
+			get { return TopSharedControl.Instance; }
 		}
 		public IContent getContent()
 		{
-			return null;
+			return content;
 		}
 		#endregion
 		public override void Save()

@@ -102,6 +102,7 @@ namespace Valletor.ValmeTro.SmartCollector
         /// 当前列表
         /// </summary>
         List<KeywordInfo> currentList;
+        List<KeywordInfo> pendingList;
 
         /// <summary>
         /// 标识当前的线程是否可以接受关键词项
@@ -337,11 +338,14 @@ namespace Valletor.ValmeTro.SmartCollector
 			this.viewContent = viewContent;
 			this.content = content;
             InitializeComponent();
+            Application.ApplicationExit += Application_ApplicationExit;
             DelayLoad(null);
         }
 
 		void Application_ApplicationExit(object sender, EventArgs e)
 		{
+			if (keywordThread != null && keywordThread.IsAlive)
+				keywordThread.Abort();
 		}
 
         /// <summary>
@@ -387,7 +391,7 @@ namespace Valletor.ValmeTro.SmartCollector
                         // Sub-items are keyed by attribute name, so each one is added once and
                         // only its text is overwritten later.
                         if (li.SubItems.ContainsKey(kv.Key) == false)
-                            li.SubItems.Add(kv.Key, "");
+                            li.SubItems.Add(new ListViewItem.ListViewSubItem(li, "") { Name = kv.Key });
                         li.SubItems[kv.Key].Text = kv.Value;
                         li.SubItems[kv.Key].BackColor = info.Color;
 			        }
@@ -404,6 +408,7 @@ namespace Valletor.ValmeTro.SmartCollector
 			    
 			}
 			
+            pendingList = list;
             keywordThread = new Thread(ProcessKeywords);
             keywordThread.Start();
             }
@@ -424,7 +429,7 @@ namespace Valletor.ValmeTro.SmartCollector
             // duplicating them.
             toolStrip.Items.Clear();
             
-            ViewContent.TopSharedControl.TopToolBar.FixToolStrip(toolStrip);
+            viewContent.TopSharedControl.TopToolBar.FixToolStrip(toolStrip);
 
 
             lblKeyword = new ToolStripLabel();
@@ -483,7 +488,7 @@ namespace Valletor.ValmeTro.SmartCollector
             txtKeyword.Items.Clear();
             // Index 0 is always the "select all" entry, and the stored keywords follow it in their
             // stored order.
-            txtKeyword.Items.Add(Language.GetActiveTranslation("Misc", "selectall"));
+            txtKeyword.Items.Add(content.ProjectBrowser.currentProjectHandler.Language.GetActiveTranslation("Misc", "selectall"));
 
             foreach (String s in content.Keywords)
             {
@@ -546,7 +551,7 @@ namespace Valletor.ValmeTro.SmartCollector
 					foreach (var kv in info.Attributes)
 					{
 					    if (li.SubItems.ContainsKey(kv.Key) == false)
-                            li.SubItems.Add(kv.Key, "");
+                            li.SubItems.Add(new ListViewItem.ListViewSubItem(li, "") { Name = kv.Key });
 					    li.SubItems[kv.Key].Text = kv.Value;
 					    li.SubItems[kv.Key].BackColor = info.Color;
 					}
@@ -629,7 +634,25 @@ namespace Valletor.ValmeTro.SmartCollector
 
         private void ProcessKeywords()
         {
-            return;
+            // 新加入列表的词，加上工具栏所选的词（第一项为词库中全部）与左侧输入的词
+            List<KeywordInfo> list = pendingList ?? new List<KeywordInfo>();
+            List<string> words = new List<string>(txtKeywords.Lines);
+            if (txtKeyword.SelectedIndex == 0)
+                words.AddRange(content.Keywords);
+            else
+                words.Add(txtKeyword.Text);
+            List<KeywordInfo> known = new List<KeywordInfo>(currentList ?? new List<KeywordInfo>());
+            foreach (string word in words)
+            {
+                string k = word.Trim();
+                if (k.Length > 0 && !list.Exists(i => i.Keyword == k) && !known.Exists(i => i.Keyword == k))
+                    list.Add(new KeywordInfo { Keyword = k });
+            }
+            foreach (KeywordInfo info in list)
+                info.Query();
+            known.AddRange(list);
+            currentList = known;
+            ShowList(currentList, null);
         }
         #endregion
 		void lvKeyword_DoubleClick(object sender, EventArgs e)

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Valletor.ValmeTro.Collector.Forms;
 using Valletor.ValmeTro.Core;
 using Valletor.ValmeTro.Wcf.Search;
 using Valletor.ValmeTro.Client.Web;
@@ -379,12 +378,14 @@ namespace Valletor.ValmeTro.SmartCollector
     {
         public bool CanCreateContent(IContent content)
         {
-            return true;
+            return content is KeywordsContent || content is SitekeywordsContent;
         }
 
         public ITaskViewContent CreateContent(IContent content)
         {
-            return null;
+            if (content is KeywordsContent)
+                return new KeywordsViewContent(content);
+            return new SiteKeywordsViewContent(content);
         }
     }
 
@@ -393,7 +394,31 @@ namespace Valletor.ValmeTro.SmartCollector
     /// </summary>
     public class KeywordsContent : IContent
     {
-        public string ContentType { get { return ""; } }
+        public string ContentType { get { return Constants.DISPLAY_KEYWORDS; } }
+
+        /// <summary>
+        /// 关键词界面的文件夹（文字表 trans.cfg）
+        /// </summary>
+        public string SaveToPath = Path.Combine(CollectorSetting.DataFolder, "keywords");
+        private KeywordsProjectBrowser projectBrowser;
+
+        public KeywordsProjectBrowser ProjectBrowser
+        {
+            get
+            {
+                if (projectBrowser == null)
+                    projectBrowser = new KeywordsProjectBrowser(SaveToPath);
+                return projectBrowser;
+            }
+        }
+
+        /// <summary>
+        /// 词库中的关键词
+        /// </summary>
+        public IEnumerable<string> Keywords
+        {
+            get { return DataDictFactory.Current.GetKeywords(); }
+        }
 
         public override int GetHashCode()
         {
@@ -416,6 +441,6 @@ namespace Valletor.ValmeTro.SmartCollector
 
     public class SitekeywordsContent : IContent
     {
-        public string ContentType { get { return ""; } }
+        public string ContentType { get { return Constants.DISPLAY_SITEKEYWORDS; } }
     }
 }

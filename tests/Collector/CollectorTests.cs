@@ -439,6 +439,54 @@ namespace Tests.Collector
             }
         }
 
+        static void ClickText(Control control, string text)
+        {
+            foreach (Control child in control.Controls)
+            {
+                ToolStrip strip = child as ToolStrip;
+                if (strip != null)
+                {
+                    foreach (ToolStripItem item in strip.Items)
+                        if (item.Text == text) item.PerformClick();
+                }
+                else ClickText(child, text);
+            }
+        }
+
+        [Fact]
+        public void KeywordsViewAddsAndQueriesKeywords()
+        {
+            LoadAddIns();
+            Webutil.Proxy = server.Proxy;
+            Valletor.ValmeTro.SmartCollector._1258z.KeywordInfo.SearchUrl = "http://search.example/search?q=";
+            server.Page("http://search.example/search?q=%e8%8b%b9%e6%9e%9c", "<div>About 12,345 results</div>");
+            new KeywordsCommand().Run();
+            Control view = WorkbenchSingleton.Workbench.ViewContentCollection.OfType<KeywordsViewContent>().Last().Control;
+            ListView list = (ListView)view.Controls.Find("lvKeyword", true)[0];
+
+            Answer<AddKeywordsDialog>(f => { f.txtKeyword.Text = "苹果"; ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick(); });
+            ((Button)view.Controls.Find("btnAddKeywords", true)[0]).PerformClick();
+            ClickText(view, "查询");
+            WaitFor(() => list.Items.Count == 1 && list.Items[0].SubItems.Count > 2);
+            Assert.Equal("苹果", list.Items[0].Text);
+            Assert.Equal("1", list.Items[0].SubItems[1].Text);
+            Assert.Equal("12345", list.Items[0].SubItems[2].Text);
+        }
+
+        [Fact]
+        public void SiteKeywordsPanelReadsSiteKeywords()
+        {
+            LoadAddIns();
+            Site();
+            Webutil.Proxy = server.Proxy;
+            server.Page("http://blog.example/", "<html><head><meta name=\"keywords\" content=\"苹果,手机\"></head></html>");
+            new SiteKeywordsCommand().Run();
+            Control view = WorkbenchSingleton.Workbench.ViewContentCollection.OfType<SiteKeywordsViewContent>().Last().Control;
+            ClickText(view, "查询");
+            ListView list = view.Controls.Find("lvKeyword", true).OfType<ListView>().Single();
+            Assert.Equal(new[] { "苹果", "手机" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+        }
+
         [Fact]
         public void HotwordsBecomeLinks()
         {
