@@ -378,13 +378,15 @@ namespace Valletor.ValmeTro.SmartCollector
     {
         public bool CanCreateContent(IContent content)
         {
-            return content is KeywordsContent || content is SitekeywordsContent;
+            return content is KeywordsContent || content is SitekeywordsContent || content is HotwordsContent;
         }
 
         public ITaskViewContent CreateContent(IContent content)
         {
             if (content is KeywordsContent)
                 return new KeywordsViewContent(content);
+            if (content is HotwordsContent)
+                return new HotwordsViewContent(content);
             return new SiteKeywordsViewContent(content);
         }
     }
@@ -431,7 +433,7 @@ namespace Valletor.ValmeTro.SmartCollector
     /// </summary>
     public class HotwordsContent : IContent
     {
-        public string ContentType { get { return ""; } }
+        public string ContentType { get { return Constants.DISPLAY_HOTWORDS; } }
 
         public override int GetHashCode()
         {

@@ -488,6 +488,46 @@ namespace Tests.Collector
         }
 
         [Fact]
+        public void HotwordsViewKeepsGroupsAndWords()
+        {
+            LoadAddIns();
+            new HotwordsCommand().Run();
+            Control view = WorkbenchSingleton.Workbench.ViewContentCollection.OfType<HotwordsViewContent>().Last().Control;
+            string name = "g" + Guid.NewGuid().ToString("N");
+            view.Controls.Find("txtGroup", true)[0].Text = name;
+            ((Button)view.Controls.Find("btnAddGroup", true)[0]).PerformClick();
+            view.Controls.Find("txtKeyword", true)[0].Text = "苹果";
+            view.Controls.Find("txtAddress", true)[0].Text = "http://a.example/";
+            ((Button)view.Controls.Find("btnAddItem", true)[0]).PerformClick();
+            HotwordGroup group = Valletor.ValmeTro.Core.CacheManager<HotwordGroup>.Instance.GetAll().Single(g => g.Name == name);
+            try {
+                Assert.Equal("[苹果(http://a.example/)]", group.Items.Single().GetLink());
+            } finally {
+                Valletor.ValmeTro.Core.CacheManager<HotwordGroup>.Instance.Remove(group);
+            }
+        }
+
+        [Fact]
+        public void DynamicKeywordPluginGivesTopKeywords()
+        {
+            LoadAddIns();
+            Webutil.Proxy = server.Proxy;
+            server.Page("http://top.baidu.com/category.php?word=hot", "<tr><td class=\"keyword\" x=\"1\"><a href=\"#\">苹果</a></td><td class=\"last\"><a href=\"/detail/a1\">详情</a></td></tr>");
+            Assert.Equal(new[] { "苹果" }, DynamicKeywordManager.Instance.GetKeywords("hot"));
+        }
+
+        [Fact]
+        public void AboutShowsCollectorText()
+        {
+            LoadAddIns();
+            string text = null;
+            // the message box draws its text; it is kept in one of its string fields
+            Answer<Form>(f => { text = string.Join(" ", f.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Where(x => x.FieldType == typeof(string)).Select(x => (string)x.GetValue(f))); f.Close(); }, f => f.GetType().Name.Contains("MessageBox"));
+            new AboutCommand().Run();
+            Assert.Contains("智能采集器", text);
+        }
+
+        [Fact]
         public void HotwordsBecomeLinks()
         {
             var config = new HotwordConfig { LimitKeywordNum = 5 };
