@@ -44,7 +44,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         /// <summary>
         /// The images named by url(...) in a style text, as absolute addresses.
         /// </summary>
-        private static void CollectImages(Uri baseUri, string css, List<string> images)
+        internal static void CollectImages(Uri baseUri, string css, List<string> images)
         {
             foreach (Match m in Regex.Matches(css, "url\\(\\s*[\"']?([^\"')]+)[\"']?\\s*\\)", RegexOptions.IgnoreCase))
             {

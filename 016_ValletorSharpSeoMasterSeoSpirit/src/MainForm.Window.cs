@@ -164,9 +164,16 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             webBrowser.DocumentText = sb.ToString();
         }
 
+        /// <summary>
+        /// Saves the friend links; the current site's new links get their tracking measures.
+        /// </summary>
         public void SaveFriendlink()
         {
             FriendLinkMan.Instance.Save();
+            if (CurrentSite != null)
+            {
+                StatForm.DataPreparer.AddSiteMeasures(CurrentSite);
+            }
         }
 
         private void menuOption1_Click(object sender, EventArgs e)
