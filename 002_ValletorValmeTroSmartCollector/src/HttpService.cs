@@ -433,13 +433,17 @@ namespace Valletor.ValmeTro.SmartCollector
 
         public static bool DownloadFile(string url, string LocalPath)
         {
-            // A failed fetch gives null, so an empty line is written and the method still returns
-            // true.
-            string pagesource = GetHtml(url, "UTF-8");
-            StreamWriter sw = new StreamWriter(LocalPath);
-            sw.WriteLine(pagesource);
-            sw.Close();
-            return true;
+            // The body is saved byte for byte; a failed fetch writes nothing and returns false.
+            try
+            {
+                new WebClient().DownloadFile(url, LocalPath);
+                return true;
+            }
+            catch (Exception e)
+            {
+                Tracer.Error("HttpService.DownloadFile: " + url + " " + e.Message);
+                return false;
+            }
         }
 #pragma warning restore 0618
     }
