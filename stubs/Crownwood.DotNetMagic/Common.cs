@@ -11,9 +11,4 @@ namespace Crownwood.DotNetMagic.Common
     {
         Form
     }
-
-    public enum ImageScalingMethod
-    {
-        ResizeImage
-    }
 }

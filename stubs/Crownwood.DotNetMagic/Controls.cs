@@ -22,8 +22,6 @@ namespace Crownwood.DotNetMagic.Controls
 
         public ButtonStyle ButtonStyle { get; set; }
 
-        public bool AntiAlias { get; set; }
-
         public ButtonState State { get; set; }
 
         public System.Drawing.Drawing2D.DashStyle BorderStyle { get; set; }
@@ -39,22 +37,6 @@ namespace Crownwood.DotNetMagic.Controls
 
     public class TabControl : System.Windows.Forms.TabControl, ISupportInitialize
     {
-        public class ColorMap
-        {
-            public Color DotColor { get; set; }
-            public Color DotDotColor { get; set; }
-            public Color Lines { get; set; }
-            public Color ScrollBarBackDark { get; set; }
-            public Color ScrollBarBackLight { get; set; }
-            public Color ScrollButtonBackDark { get; set; }
-            public Color ScrollButtonBackLight { get; set; }
-            public Color ScrollButtonBorderDark { get; set; }
-            public Color ScrollButtonBorderLight { get; set; }
-            public Color TabBackColor { get; set; }
-            public Color Text { get; set; }
-            public Color TextSelected { get; set; }
-        }
-
         public class TabPageCollection : IEnumerable<TabPage>
         {
             private readonly TabControl owner;
@@ -127,7 +109,6 @@ namespace Crownwood.DotNetMagic.Controls
         public new TabPage SelectedTab
         {
             get { return (TabPage)base.SelectedTab; }
-            set { base.SelectedTab = value; }
         }
 
         public VisualStyle Style { get; set; }
@@ -137,10 +118,6 @@ namespace Crownwood.DotNetMagic.Controls
             get { return Style; }
             set { Style = value; }
         }
-
-        public ColorMap VisualStyleColors { get; set; }
-
-        public bool IDEPixelArea { get; set; }
 
         public Color NodeNormalColor { get; set; }
 
@@ -223,21 +200,8 @@ namespace Crownwood.DotNetMagic.Controls
         }
     }
 
-    public enum StatusPanelOverflow
-    {
-        Truncate
-    }
-
     public class StatusBarControl : StatusStrip
     {
-        public class PanelStyleSettings
-        {
-            public Color Color2 { get; set; }
-            public Font MenuFont { get; set; }
-            public Color MenuForeColor { get; set; }
-            public int ShadowSize { get; set; }
-        }
-
         public class StatusPanelCollection
         {
             private readonly StatusBarControl owner;
@@ -254,7 +218,6 @@ namespace Crownwood.DotNetMagic.Controls
         }
 
         private readonly StatusPanelCollection panels;
-        private readonly PanelStyleSettings panelStyle = new PanelStyleSettings();
 
         public StatusBarControl()
         {
@@ -265,21 +228,6 @@ namespace Crownwood.DotNetMagic.Controls
         {
             get { return panels; }
         }
-
-        public PanelStyleSettings PanelStyle
-        {
-            get { return panelStyle; }
-        }
-
-        public Font CaptionFont
-        {
-            get { return Font; }
-            set { Font = value; }
-        }
-
-        public StatusPanelOverflow Overflow { get; set; }
-
-        public new Size PreferredSize { get; set; }
 
         public bool ShowPanels
         {

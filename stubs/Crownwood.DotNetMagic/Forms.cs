@@ -18,8 +18,6 @@ namespace Crownwood.DotNetMagic.Forms
 
         public ButtonStyle ButtonStyle { get; set; }
 
-        public ImageScalingMethod ImageScaling { get; set; }
-
         public Size FormMinimumSize
         {
             get { return MinimumSize; }
