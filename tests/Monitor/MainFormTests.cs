@@ -313,11 +313,7 @@ namespace Tests.Monitor
             try
             {
                 AddSite("示例", "example.com");
-                WhenDialog<StringInputForm>(f =>
-                {
-                    ((TextBox)typeof(StringInputForm).GetField("txtValue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Text = site;
-                    f.DialogResult = DialogResult.OK;
-                });
+                WhenDialog<Valletor.ValmeTro.Utility.InputBoxForm>(f => { f.Value = site; f.DialogResult = DialogResult.OK; });
                 string[] message = WhenMessageBox();
                 SchemaCommand.Find("extraimgfromcss").Execute(new Uri("extraimgfromcss:"), Field<UIContext>("uicontext"));
                 Assert.Contains(site + "img/a.gif", message[0]);
@@ -334,18 +330,14 @@ namespace Tests.Monitor
         {
             AddSite("示例", "example.com");
             UIContext context = Field<UIContext>("uicontext");
-            WhenDialog<StringInputForm>(f =>
-            {
-                ((TextBox)typeof(StringInputForm).GetField("txtValue", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Text = "http://friend.example.com";
-                f.DialogResult = DialogResult.OK;
-            });
+            WhenDialog<Valletor.ValmeTro.Utility.InputBoxForm>(f => { f.Value = "http://friend.example.com\r\nhttp://other.example.com"; f.DialogResult = DialogResult.OK; });
             string[] added = WhenMessageBox();
             SchemaCommand.Find("addfriendlinkbatch").Execute(new Uri("addfriendlinkbatch:"), context);
-            Assert.Contains("1", added[0]);
-            Assert.Single(FriendLinkMan.Instance.GetSiteFriendLinks(form.CurrentSite.ID));
+            Assert.Contains("2", added[0]);
+            Assert.Equal(2, FriendLinkMan.Instance.GetSiteFriendLinks(form.CurrentSite.ID).Count);
             WhenMessageBox(DialogResult.Yes);
             SchemaCommand.Find("deletefriendlink").Execute(new Uri("deletefriendlink:http://friend.example.com"), context);
-            Assert.Empty(FriendLinkMan.Instance.GetSiteFriendLinks(form.CurrentSite.ID));
+            Assert.Equal("http://other.example.com", Assert.Single(FriendLinkMan.Instance.GetSiteFriendLinks(form.CurrentSite.ID)).LinkSiteUrl);
         }
 
         [Fact]
