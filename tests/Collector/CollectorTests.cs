@@ -528,6 +528,43 @@ namespace Tests.Collector
         }
 
         [Fact]
+        public void DeleteSiteRemovesNodeAndFile()
+        {
+            WorkbenchSingleton.InitializeWorkbench();
+            var folder = (ValletorResFolder)SmartCollectorPad.Workspace.Namespace.Nodes[0];
+            var site = new SiteConfig { Name = "todelete" };
+            string dir = SmartCollectorPad.Workspace.Namespace.DataDirectory;
+            site.SaveToDisk("m_site_" + site.ID, "m_site", dir);
+            var node = new ValletorRes<SiteConfig>(site, "m_site", dir, "m_site_" + site.ID, "m_site");
+            folder.AddNode("site" + folder.Nodes.Count, node);
+            WorkbenchSingleton.Workbench.ShowView(new SmartCollectorPad());
+
+            // answers the confirmation with 是 (Yes)
+            Answer<Form>(f => { f.DialogResult = DialogResult.Yes; f.Close(); }, f => f.GetType().Name.Contains("MessageBox"));
+            new DeleteSiteCommand { Owner = node }.Run();
+            Assert.DoesNotContain(node, folder.Nodes);
+            Assert.False(File.Exists(Path.Combine(dir, "m_site_" + site.ID + ".xml")));
+        }
+
+        [Fact]
+        public void DocumentProcessRewritesAddsSourceAndLinks()
+        {
+            string dict = FakeEngine.DictFile;
+            Directory.CreateDirectory(Path.GetDirectoryName(dict));
+            File.WriteAllText(dict, "发布=推出\r\n");
+            try {
+                FakeEngine.Instance.Reset();
+                var doc = new NewsDocument { Title = "t", Content = "<p>苹果发布新品</p>", Keyword = "苹果" };
+                var config = new ColumnConfig { NeedRewriteContent = true, RefererSource = true, AddLink = true, DefaultLink = "http://a.example/", Footer = "<p>尾</p>" };
+                TaskManager.Instance.DocumentProcess("http://news.example/article/1.html", doc, config);
+                Assert.Equal("<p><a href=\"http://a.example/\">苹果</a>推出新品</p><p>来源：<a href=\"http://news.example/article/1.html\">http://news.example/article/1.html</a></p><p>尾</p>", doc.Content);
+            } finally {
+                File.Delete(dict);
+                FakeEngine.Instance.Reset();
+            }
+        }
+
+        [Fact]
         public void HotwordsBecomeLinks()
         {
             var config = new HotwordConfig { LimitKeywordNum = 5 };
