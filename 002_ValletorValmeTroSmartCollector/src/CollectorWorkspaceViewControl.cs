@@ -11,6 +11,7 @@ namespace Valletor.ValmeTro.SmartCollector
 	public class CollectorWorkspaceViewControl : UserControl
 	{
 		public const string ContextMenuPath = "/ValmeTro/SmartCollector/Workspace/ContextMenu";
+		public const string RootMenuPath = "/ValmeTro/SmartCollector/Workspace/RootMenu";
 		private readonly TreeView tvSites = new TreeView();
 		private readonly SmartCollectorPad pad;
 
@@ -24,6 +25,16 @@ namespace Valletor.ValmeTro.SmartCollector
 			tvSites.Dock = DockStyle.Fill;
 			tvSites.NodeMouseClick += tvSites_NodeMouseClick;
 			tvSites.NodeMouseDoubleClick += tvSites_NodeMouseDoubleClick;
+			tvSites.MouseUp += delegate(object sender, MouseEventArgs e)
+			{
+				if (e.Button == MouseButtons.Right && tvSites.GetNodeAt(e.Location) == null && SmartCollectorPad.CheckDevice())
+				{
+					ContextMenuStrip menu = new ContextMenuStrip();
+					menu.Items.AddRange(MenuService.CreateMenuItems(null, RootMenuPath));
+					menu.Closed += delegate { Refresh(); };
+					menu.Show(tvSites, e.Location);
+				}
+			};
 			Controls.Add(tvSites);
 			Refresh();
 		}
@@ -59,6 +70,8 @@ namespace Valletor.ValmeTro.SmartCollector
 		void tvSites_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
 		{
 			tvSites.SelectedNode = e.Node;
+			if (e.Button != MouseButtons.Right || !SmartCollectorPad.CheckDevice())
+				return;
 			SiteColumn column = e.Node.Tag as SiteColumn;
 			if (e.Button == MouseButtons.Right && column != null)
 			{
@@ -80,7 +93,7 @@ namespace Valletor.ValmeTro.SmartCollector
 		void tvSites_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
 		{
 			SiteColumn column = e.Node.Tag as SiteColumn;
-			if (column != null)
+			if (column != null && SmartCollectorPad.CheckDevice())
 				OpenCollectorRunner(((ValletorResNode)e.Node.Parent.Tag).Location.TagToSiteConfig(), column);
 		}
 

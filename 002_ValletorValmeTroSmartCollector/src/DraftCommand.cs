@@ -11,7 +11,8 @@ namespace Valletor.ValmeTro.SmartCollector
 	{
 		public override void Run()
 		{
-			ShowDraft(new DraftContent());
+			if (SmartCollectorPad.CheckDevice())
+				ShowDraft(new DraftContent());
 		}
 
 		public static IViewContent ShowDraft(DraftContent content)

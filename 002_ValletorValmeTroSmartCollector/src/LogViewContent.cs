@@ -56,6 +56,12 @@ namespace Valletor.ValmeTro.SmartCollector
 	{
 		public override void Run()
 		{
+			if (SmartCollectorPad.CheckDevice())
+				Show();
+		}
+
+		public static void Show()
+		{
 			LogContent content = new LogContent();
 			WorkbenchSingleton.Workbench.ShowView((IViewContent)ContentBindingService.GetBinding(content).CreateContent(content));
 		}

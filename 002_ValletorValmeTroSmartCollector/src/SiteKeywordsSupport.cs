@@ -138,7 +138,12 @@ namespace Valletor.ValmeTro.SmartCollector
 
 		public override void Run()
 		{
-			IContent content = CreateContent();
+			if (SmartCollectorPad.CheckDevice())
+				Show(CreateContent());
+		}
+
+		public static void Show(IContent content)
+		{
 			WorkbenchSingleton.Workbench.ShowView((IViewContent)ContentBindingService.GetBinding(content).CreateContent(content));
 		}
 	}

@@ -54,6 +54,17 @@ namespace Valletor.ValmeTro.SmartCollector
 			}
 		}
 
+		/// <summary>
+		/// 设备已登记时为真；否则请用户登记（同 OpenOrCreate）
+		/// </summary>
+		public static bool CheckDevice()
+		{
+			if (IsDeviceRegistered())
+				return true;
+			OpenOrCreate();
+			return false;
+		}
+
 		public static void OpenOrCreate()
 		{
 			if (!IsDeviceRegistered())

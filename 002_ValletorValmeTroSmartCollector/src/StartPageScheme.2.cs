@@ -16,7 +16,10 @@ namespace Valletor.ValmeTro.SmartCollector
 			RecordsForm.NeedReload = false;
 			StringBuilder sb = new StringBuilder();
 			sb.Append("<html><head><meta charset=\"utf-8\"><title>起始页</title></head><body><h1>智能采集器</h1>");
-			if (Directory.Exists(CollectorSetting.SiteFolder))
+			// 设备未登记时只显示提示，不给采集与发布的链接
+			if (!SmartCollectorPad.IsDeviceRegistered())
+				sb.Append("<p>请先在“打开采集器”中登记设备ID。</p>");
+			else if (Directory.Exists(CollectorSetting.SiteFolder))
 			{
 				foreach (string file in Directory.GetFiles(CollectorSetting.SiteFolder, "*.xml"))
 				{

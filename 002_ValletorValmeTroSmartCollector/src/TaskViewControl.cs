@@ -21,13 +21,14 @@ namespace Valletor.ValmeTro.SmartCollector
 			lvLog.Columns.Add("时间", 140);
 			lvLog.Columns.Add("任务", 220);
 			lvLog.Columns.Add("结果", 260);
-			toolStrip.Items.Add(new ToolStripButton("立即运行", null, delegate { manager.Run(); }) { Name = "btnRun" });
-			toolStrip.Items.Add(new ToolStripButton("定时运行", null, delegate { manager.Reset(); }) { Name = "btnReset" });
+			// 采集与发布须已登记设备
+			toolStrip.Items.Add(new ToolStripButton("立即运行", null, delegate { if (SmartCollectorPad.CheckDevice()) manager.Run(); }) { Name = "btnRun" });
+			toolStrip.Items.Add(new ToolStripButton("定时运行", null, delegate { if (SmartCollectorPad.CheckDevice()) manager.Reset(); }) { Name = "btnReset" });
 			toolStrip.Items.Add(new ToolStripButton("暂停", null, delegate { manager.Pause(); }) { Name = "btnPause" });
 			toolStrip.Items.Add(new ToolStripButton("停止", null, delegate { manager.Stop(); }) { Name = "btnStop" });
 			toolStrip.Items.Add(new ToolStripSeparator());
 			toolStrip.Items.Add(cbSites);
-			toolStrip.Items.Add(new ToolStripButton("选择栏目", null, delegate { SelectColumns(); }) { Name = "btnColumns" });
+			toolStrip.Items.Add(new ToolStripButton("选择栏目", null, delegate { if (SmartCollectorPad.CheckDevice()) SelectColumns(); }) { Name = "btnColumns" });
 			toolStrip.Items.Add(lblStatus);
 			cbSites.DropDown += delegate { FillSites(); };
 			Controls.Add(lvLog);
@@ -91,7 +92,8 @@ namespace Valletor.ValmeTro.SmartCollector
 	{
 		public override void Run()
 		{
-			TaskManager.Instance.ShowMonitor();
+			if (SmartCollectorPad.CheckDevice())
+				TaskManager.Instance.ShowMonitor();
 		}
 	}
 }

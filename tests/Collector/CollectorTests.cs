@@ -338,7 +338,7 @@ namespace Tests.Collector
         {
             LoadAddIns();
             new DraftContent().CollectCustomDocument("http://news.example/gone.html");
-            new LogCommand().Run();
+            LogCommand.Show();
             var log = (ListView)WorkbenchSingleton.Workbench.ViewContentCollection.OfType<LogViewContent>().Last().Control;
             Assert.Equal("文章页面无法打开：http://news.example/gone.html", log.Items[0].SubItems[2].Text);
         }
@@ -460,7 +460,7 @@ namespace Tests.Collector
             Webutil.Proxy = server.Proxy;
             Valletor.ValmeTro.SmartCollector._1258z.KeywordInfo.SearchUrl = "http://search.example/search?q=";
             server.Page("http://search.example/search?q=%e8%8b%b9%e6%9e%9c", "<div>About 12,345 results</div>");
-            new KeywordsCommand().Run();
+            KeywordsCommand.Show(new KeywordsContent());
             Control view = WorkbenchSingleton.Workbench.ViewContentCollection.OfType<KeywordsViewContent>().Last().Control;
             ListView list = (ListView)view.Controls.Find("lvKeyword", true)[0];
 
@@ -480,7 +480,7 @@ namespace Tests.Collector
             Site();
             Webutil.Proxy = server.Proxy;
             server.Page("http://blog.example/", "<html><head><meta name=\"keywords\" content=\"苹果,手机\"></head></html>");
-            new SiteKeywordsCommand().Run();
+            KeywordsCommand.Show(new SitekeywordsContent());
             Control view = WorkbenchSingleton.Workbench.ViewContentCollection.OfType<SiteKeywordsViewContent>().Last().Control;
             ClickText(view, "查询");
             ListView list = view.Controls.Find("lvKeyword", true).OfType<ListView>().Single();
@@ -491,7 +491,7 @@ namespace Tests.Collector
         public void HotwordsViewKeepsGroupsAndWords()
         {
             LoadAddIns();
-            new HotwordsCommand().Run();
+            KeywordsCommand.Show(new HotwordsContent());
             Control view = WorkbenchSingleton.Workbench.ViewContentCollection.OfType<HotwordsViewContent>().Last().Control;
             string name = "g" + Guid.NewGuid().ToString("N");
             view.Controls.Find("txtGroup", true)[0].Text = name;
