@@ -45,11 +45,6 @@ namespace Valletor.ValmeTro.Core
             ShowPlugins();
         }
 
-        public ListView Plugins
-        {
-            get { return lvPlugins; }
-        }
-
         void ShowPlugins()
         {
             lvPlugins.Items.Clear();

@@ -74,7 +74,6 @@ namespace Valletor.ValmeTro.HtmlDataSource
 
 		public HtmlPageViewContent ViewContent {
 			get { return viewContent; }
-			set { viewContent = value; }
 		}
 
 		void PropertyChanged(object sender, EventArgs e)

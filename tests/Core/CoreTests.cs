@@ -257,7 +257,7 @@ namespace Tests.Core
 
         static System.Windows.Forms.ListViewItem ListViewItemFor(PluginManagerForm form, string id)
         {
-            foreach (System.Windows.Forms.ListViewItem lvi in form.Plugins.Items)
+            foreach (System.Windows.Forms.ListViewItem lvi in form.Controls.OfType<System.Windows.Forms.ListView>().Single().Items)
                 if (((PluginItem)lvi.Tag).ID == id) return lvi;
             throw new Exception("plugin not listed");
         }
