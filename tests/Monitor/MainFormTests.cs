@@ -382,6 +382,46 @@ namespace Tests.Monitor
         }
 
         [Fact]
+        public void AutoExtractFriendLinkImportsTheHomepagesLinksToOtherSitesAfterAChange()
+        {
+            System.Net.HttpListener server = new System.Net.HttpListener();
+            int port = new Random().Next(20000, 40000);
+            server.Prefixes.Add("http://+:" + port + "/");
+            server.Start();
+            System.Threading.ThreadPool.QueueUserWorkItem(delegate
+            {
+                while (server.IsListening)
+                {
+                    try
+                    {
+                        System.Net.HttpListenerContext c = server.GetContext();
+                        byte[] bytes = System.Text.Encoding.UTF8.GetBytes("<html><body><a href=\"/about\">关于</a><a href=\"http://friend.example.org/\">友站</a></body></html>");
+                        c.Response.ContentType = "text/html; charset=utf-8";
+                        c.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                        c.Response.Close();
+                    }
+                    catch (Exception) { }
+                }
+            });
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:" + port);
+            try
+            {
+                AddSite("示例", "example.com");
+                SiteInfo si = form.CurrentSite;
+                FixedItem tracking = new FixedItem { Param = new MeasureParam { Site = si, MeasureType = "友链跟踪" } };
+                MeasureChangeNotifierInstance.Instance.Notify(new MeasureChange { MeasureItem = tracking, OldValue = new MeasureValue { Value = "1" }, NewValue = new MeasureValue { Value = "0" } });
+                WhenMessageBox();
+                SchemaCommand.Find("autoextractfriendlink").Execute(new Uri("autoextractfriendlink:"), Field<UIContext>("uicontext"));
+                Assert.Equal("http://friend.example.org/", Assert.Single(FriendLinkMan.Instance.GetSiteFriendLinks(si.ID)).LinkSiteUrl);
+                Assert.False(form.StatForm.FriendLinkManager.IsChange(si.Host));
+            }
+            finally
+            {
+                server.Stop();
+            }
+        }
+
+        [Fact]
         public void ExitFromTheTrayMenuCloses()
         {
             Field<ToolStripMenuItem>("menuExit").PerformClick();
