@@ -28,8 +28,10 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             Application.SetCompatibleTextRenderingDefault(false);
             string dataDir = Path.Combine(Application.StartupPath, "Data");
             PropertyService.InitializeService(Path.Combine(Application.StartupPath, "Config"), dataDir, "SeoSpirit");
+            // Update.exe (beside this program) keeps the installed version in the Data folder above its own folder.
+            string updateDataDir = Path.Combine(new FileInfo(Application.StartupPath).Directory.FullName, "Data");
             if (Array.IndexOf(args, "update:false") < 0 && Settings.Default.UpgradeUrl != ""
-                && UpgradeService.NeedUpgrade(dataDir, Settings.Default.UpgradeUrl))
+                && UpgradeService.NeedUpgrade(updateDataDir, Settings.Default.UpgradeUrl))
             {
                 Process.Start(Path.Combine(Application.StartupPath, "Update.exe"), "\"" + Application.ExecutablePath + "\" \"" + Settings.Default.UpgradeUrl + "\"");
                 return;
