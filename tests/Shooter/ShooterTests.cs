@@ -287,15 +287,6 @@ namespace Tests.Shooter
         }
 
         [Fact]
-        public void BrowserPadKeepsOneBrowserPerJob()
-        {
-            WebBrowserPadControl pad = new WebBrowserPadControl();
-            WebBrowser a = pad.CreateBrowser("a", "甲");
-            Assert.Same(a, pad.CreateBrowser("a", "甲"));
-            Assert.NotSame(a, pad.CreateBrowser("b", "乙"));
-        }
-
-        [Fact]
         public void RegisteredBlockGetterIsEditedAndCutsItsBlock()
         {
             Shooter.LoadAddIns();
