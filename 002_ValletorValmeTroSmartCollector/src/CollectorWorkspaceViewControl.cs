@@ -116,7 +116,7 @@ namespace Valletor.ValmeTro.SmartCollector
 		}
 
 		/// <summary>
-		/// 栏目的更多选项；确定后保存栏目配置
+		/// 栏目的更多选项；确定后保存栏目配置与网站（从博客取来的栏目、自定义采集）
 		/// </summary>
 		public static void OpenColumnConfigForm(CollectorSite site, SiteColumn column)
 		{
@@ -124,7 +124,12 @@ namespace Valletor.ValmeTro.SmartCollector
 			using (ColumnConfigForm form = new ColumnConfigForm(site, config))
 			{
 				if (form.ShowDialog() == DialogResult.OK)
+				{
 					column.SaveConfig(form.Config);
+					SiteConfig siteConfig = site as SiteConfig;
+					if (siteConfig != null)
+						siteConfig.SaveToDisk("m_site_" + siteConfig.ID, "m_site", SmartCollectorPad.Workspace.Namespace.DataDirectory);
+				}
 			}
 		}
 

@@ -565,6 +565,27 @@ namespace Tests.Collector
         }
 
         [Fact]
+        public void ColumnOptionsRefreshTakesBlogCategoriesAsColumns()
+        {
+            CollectorSite site = Site();
+            server.Post = body => body.Contains("metaWeblog.getCategories")
+                ? "<?xml version=\"1.0\"?><methodResponse><params><param><value><array><data><value><struct><member><name>categoryId</name><value><string>9</string></value></member><member><name>title</name><value><string>科技</string></value></member></struct></value></data></array></value></param></params></methodResponse>"
+                : null;
+            string[] names = null;
+            Answer<ColumnConfigForm>(f => {
+                Button refresh = (Button)f.Controls.Find("btnRefresh", true)[0];
+                for (Control c = refresh; c != null; c = c.Parent)
+                    if (c is TabPage) ((TabControl)c.Parent).SelectedTab = (TabPage)c;
+                refresh.PerformClick();
+                names = ((ComboBox)f.Controls.Find("cbColumnList", true)[0]).Items.Cast<string>().ToArray();
+                f.Close();
+            });
+            CollectorWorkspaceViewControl.OpenColumnConfigForm(site, site.Columns[0]);
+            Assert.Equal(new[] { "新闻", "科技" }, names);
+            Assert.Equal("9", site.Columns[1].Id);
+        }
+
+        [Fact]
         public void HotwordsBecomeLinks()
         {
             var config = new HotwordConfig { LimitKeywordNum = 5 };
