@@ -22,6 +22,7 @@ namespace Valletor.ValmeTro.SmartCollector
         }
         
         const string SearchUrl = "http://blogsearch.baidu.com/s?wd=";
+
         public String GetContent(String url)
         {
             string html = Webutil.FindWebpage(url).Text;

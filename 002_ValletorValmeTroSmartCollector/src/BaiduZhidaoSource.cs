@@ -22,13 +22,13 @@ namespace Valletor.ValmeTro.SmartCollector
                 return failedCounter;
             }
         }
+        const string BrowseUrl = "http://zhidao.baidu.com/browse/0?lm=0&tag=";
+
         /// <summary>
         /// 上下文有数据，不是去爬url啊
         /// </summary>
         /// <param name="url"></param>
         /// <returns></returns>
-        const string BrowseUrl = "http://zhidao.baidu.com/browse/0?lm=0&tag=";
-
         public string GetContent(string url)
         {
             string html = Webutil.FindWebpage(url).Text;

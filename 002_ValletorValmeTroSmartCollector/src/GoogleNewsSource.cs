@@ -7,7 +7,7 @@ namespace Valletor.ValmeTro.SmartCollector
     public class GoogleNewsSource : NewsSource
     {
         /// <summary>
-        /// Nothing shown ever increments this, so it stays at 0.
+        /// Counts search pages that came back empty.
         /// </summary>
         private static int failedCounter;
         static GoogleNewsSource()
