@@ -267,7 +267,10 @@ namespace Tests.Kinds
         [Fact]
         public void EveryDefinedMeasureMakesItsItem()
         {
-            Settings.Default.SiteList = new List<SiteInfo> { new SiteInfo { Name = "all", Host = "all.example", Keywordlist = "鞋" } };
+            SiteInfo all = new SiteInfo { Name = "all", Host = "all.example", Keywordlist = "鞋" };
+            Settings.Default.SiteList = new List<SiteInfo> { all };
+            FriendLinkMan.Instance.InitSite(all.ID);
+            FriendLinkMan.Instance.AddLink(all.ID, "友站", "http://f.example/");
             using (StatForm hub = new StatForm(new Valletor.ValmeTro.Dal.DalFactory(dir)))
             {
                 System.Xml.XmlDocument doc = new System.Xml.XmlDocument();

@@ -1,12 +1,13 @@
 using System;
 using System.Xml;
+using Valletor.SharpSeoMaster.SeoSpirit;
 
 namespace Valletor.ValmeTro.Measure
 {
     /// <summary>
     /// Reads the measure definitions (Measures.xml, shipped in the program) and gives each site
-    /// its measure items in the engine; {host} in a parameter is the site's host, and {keyword}
-    /// makes one item per keyword of the site.
+    /// its measure items in the engine; {host} in a parameter is the site's host, {keyword}
+    /// makes one item per keyword of the site and {friendlink} one per friend link of the site.
     /// </summary>
     public class DataPreparer
     {
@@ -50,9 +51,14 @@ namespace Valletor.ValmeTro.Measure
                 {
                     keywords = (si.SiteKeywordFinal ?? "").Split(new char[] { ' ', '\r', '\n', Valletor.ValmeTro.Dal.Constant.SpliterChar }, StringSplitOptions.RemoveEmptyEntries);
                 }
+                else if (param.Contains("{friendlink}"))
+                {
+                    FriendLinkMan.Instance.InitSite(si.ID);
+                    keywords = FriendLinkMan.Instance.GetSiteFriendLinks(si.ID).ConvertAll(l => l.LinkSiteUrl).ToArray();
+                }
                 foreach (string keyword in keywords)
                 {
-                    string p = param.Replace("{keyword}", keyword);
+                    string p = param.Replace("{keyword}", keyword).Replace("{friendlink}", keyword);
                     if (owner.MeasureManager.MeasureItemList.Exists(mi => mi.Host == si.Host && mi.Name == type && mi.Param.Serialize() == p))
                     {
                         continue;
