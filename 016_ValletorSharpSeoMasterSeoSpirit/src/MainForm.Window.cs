@@ -189,8 +189,10 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         /// </summary>
         public void CalibrationLabel(Label label)
         {
-            label.Left = pnlMenu.ClientSize.Width - label.Width - 8;
-            label.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            EventHandler place = delegate { label.Left = pnlMenu.ClientSize.Width - label.PreferredWidth - 8; };
+            label.TextChanged += place;
+            pnlMenu.SizeChanged += place;
+            place(null, EventArgs.Empty);
         }
 
         private void OnActionHappened(FunctionIndex index, object arg)
