@@ -422,6 +422,26 @@ namespace Tests.Monitor
         }
 
         [Fact]
+        public void LogOnFromTheMenuIsRefusedAndTheProgramStaysOffline()
+        {
+            Call("ceshiToolStripMenuItem_Click", null, EventArgs.Empty);
+            LoginForm2 login = null;
+            foreach (Form f in Application.OpenForms)
+            {
+                if (f is LoginForm2) login = (LoginForm2)f;
+            }
+            Label answer = null;
+            foreach (Control c in login.Controls)
+            {
+                if (c is Button) ((Button)c).PerformClick();
+                if (c is Label) answer = (Label)c;
+            }
+            login.Close();
+            Assert.Contains("拒绝", answer.Text);
+            Assert.Equal(Valletor.ValmeTro.Online.OnlineState.离线并计算过期时间失败, Valletor.ValmeTro.Online.RemoteProxy.OnlineState);
+        }
+
+        [Fact]
         public void ExitFromTheTrayMenuCloses()
         {
             Field<ToolStripMenuItem>("menuExit").PerformClick();
