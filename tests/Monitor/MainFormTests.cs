@@ -442,6 +442,71 @@ namespace Tests.Monitor
         }
 
         [Fact]
+        public void WeeklyTamperCheckWarnsOfAChangedPage()
+        {
+            string[] page = { "<html><body><script src=\"a.js\"></script></body></html>" };
+            System.Net.HttpListener server = new System.Net.HttpListener();
+            int port = new Random().Next(20000, 40000);
+            server.Prefixes.Add("http://+:" + port + "/");
+            server.Start();
+            System.Threading.ThreadPool.QueueUserWorkItem(delegate
+            {
+                while (server.IsListening)
+                {
+                    try
+                    {
+                        System.Net.HttpListenerContext c = server.GetContext();
+                        byte[] bytes = System.Text.Encoding.UTF8.GetBytes(page[0]);
+                        c.Response.OutputStream.Write(bytes, 0, bytes.Length);
+                        c.Response.Close();
+                    }
+                    catch (Exception) { }
+                }
+            });
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:" + port);
+            Settings.Default.TamperproofServiceUrl = new Uri(Path.Combine(Path.GetTempPath(), "tp" + Guid.NewGuid().ToString("N"))).AbsoluteUri;
+            TimeSpan offset = Valletor.ValmeTro.Online.RemoteProxy.NetTime.Offset;
+            try
+            {
+                AddSite("示例", "example.com");
+                Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.Tamperproof record = Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.TamperproofManager.Instance.GetTamperproof(form.CurrentSite.ID);
+                Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint point = new Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint { Url = "http://example.com/", Status = Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchStatus.Watching };
+                point.SnapshotContent = page[0];
+                record.WatchPointList.Add(point);
+                record.Save();
+                MeasureItem check = form.StatForm.MeasureManager.MeasureItemList.Find(m => m.Host == "example.com" && m.Name == "防篡改监控");
+                form.StatForm.MeasureManager.Refresh(check);
+                page[0] = page[0].Replace("a.js", "evil.js");
+                // Sunday, 17:30 by the licence server's clock.
+                DateTime now = DateTime.Now;
+                DateTime sunday = now.Date.AddDays((7 - (int)now.DayOfWeek) % 7).AddHours(17.5);
+                Valletor.ValmeTro.Online.RemoteProxy.NetTime.Offset = sunday - now;
+                Settings.Default.EnableTamperproof = true;
+                Settings.Default.LastTamperproofDateTime = DateTime.MinValue;
+                int rows = -1;
+                WhenDialog<WarnMessageForm>(f =>
+                {
+                    rows = ((ListView)typeof(WarnMessageForm).GetField("lvMessage", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Items.Count;
+                    f.DialogResult = DialogResult.Cancel;
+                });
+                Call("timerTamperproof_Tick", null, EventArgs.Empty);
+                for (int i = 0; i < 200 && rows < 0; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(50);
+                }
+                Assert.Equal(1, rows);
+            }
+            finally
+            {
+                Valletor.ValmeTro.Online.RemoteProxy.NetTime.Offset = offset;
+                Settings.Default.EnableTamperproof = false;
+                Settings.Default.TamperproofServiceUrl = "";
+                server.Stop();
+            }
+        }
+
+        [Fact]
         public void ExitFromTheTrayMenuCloses()
         {
             Field<ToolStripMenuItem>("menuExit").PerformClick();
