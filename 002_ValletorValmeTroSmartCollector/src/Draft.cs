@@ -321,11 +321,13 @@ namespace Valletor.ValmeTro.SmartCollector
 			}
 		}
 
-		public static DataTable GetTable(string dbFile, string sql)
+		public static DataTable GetTable(string dbFile, string sql, params object[] values)
 		{
 			using (SQLiteConnection conn = Open(dbFile))
 			using (SQLiteCommand cmd = new SQLiteCommand(sql, conn))
 			{
+				foreach (object value in values)
+					cmd.Parameters.Add(new SQLiteParameter(value));
 				DataSet ds = new DataSet();
 				new SQLiteDataAdapter(cmd).Fill(ds);
 				return ds.Tables[0];

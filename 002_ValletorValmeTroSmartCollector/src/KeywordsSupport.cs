@@ -163,7 +163,7 @@ namespace Valletor.ValmeTro.SmartCollector
 		/// </summary>
 		public long GetHot(string keyword)
 		{
-			System.Data.DataTable table = SqLiteHelper.GetTable(FileName, "select sum(hot) as hot from dict where k = '" + keyword.Replace("'", "''") + "'");
+			System.Data.DataTable table = SqLiteHelper.GetTable(FileName, "select sum(hot) as hot from dict where k = ?", keyword);
 			object hot = table.Rows.Count == 0 ? null : table.Rows[0]["hot"];
 			return hot == null || hot is DBNull ? 0 : Convert.ToInt64(hot);
 		}
