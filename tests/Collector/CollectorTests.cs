@@ -586,6 +586,29 @@ namespace Tests.Collector
         }
 
         [Fact]
+        public void RecommendFileHashIsComparedWithServer()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data/recommend.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            File.WriteAllText(file, "苹果|http://a.example/\r\n");
+            string hash;
+            using (var md5 = System.Security.Cryptography.MD5.Create())
+                hash = BitConverter.ToString(md5.ComputeHash(File.ReadAllBytes(file))).Replace("-", "").ToLower();
+            server.Page("/recommend.md5", hash);
+            PropertyService.Set("SmartCollector.RecommendHashUrl", "http://" + server.Proxy + "/recommend.md5");
+            try {
+                RecommendManager.Instance.Init();
+                new CollectorWorkspaceViewPad();
+                new GetRecommendFileHashCommand().Run();
+                Assert.Contains("推荐关键词文件已是最新。", messages.Shown.Single());
+                Assert.Contains(hash, messages.Shown.Single());
+            } finally {
+                PropertyService.Set("SmartCollector.RecommendHashUrl", "");
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void HotwordsBecomeLinks()
         {
             var config = new HotwordConfig { LimitKeywordNum = 5 };
