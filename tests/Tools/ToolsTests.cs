@@ -73,9 +73,18 @@ namespace Tests.Tools
             t.Start();
         }
 
-        static void WhenMessageBox()
+        // Answers OK to the next message boxes (up to count of them).
+        static void WhenMessageBox(int count = 1)
         {
-            When<Form>(f => { if (f.GetType().Name.Contains("MessageBox")) f.DialogResult = DialogResult.OK; });
+            Timer t = new Timer { Interval = 50 };
+            t.Tick += delegate
+            {
+                Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name.Contains("MessageBox") && x.DialogResult == DialogResult.None);
+                if (f == null) return;
+                f.DialogResult = DialogResult.OK;
+                if (--count == 0) t.Stop();
+            };
+            t.Start();
         }
 
         void AddSite(string name, string host, string keywords)
@@ -237,6 +246,53 @@ namespace Tests.Tools
             form.ShowChart(rank);
             FrmIntellChart chart = Application.OpenForms.OfType<FrmIntellChart>().Last();
             Assert.Equal("3", Assert.Single(chart.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>()).SubItems[1].Text);
+        }
+
+        [Fact]
+        public void BaiduCookieMenuLogsOnAndKeepsTheSessionCookie()
+        {
+            // The account pages answer with the session cookie.
+            System.Net.Sockets.TcpListener baidu = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+            baidu.Start();
+            string site = "http://127.0.0.1:" + ((IPEndPoint)baidu.LocalEndpoint).Port + "/";
+            new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                        using (System.Net.Sockets.TcpClient c = baidu.AcceptTcpClient())
+                        using (System.Net.Sockets.NetworkStream stream = c.GetStream())
+                        {
+                            StreamReader reader = new StreamReader(stream);
+                            while (!string.IsNullOrEmpty(reader.ReadLine())) { }
+                            byte[] head = System.Text.Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nSet-Cookie: ab_sr=1.abc; path=/\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                            stream.Write(head, 0, head.Length);
+                        }
+                }
+                catch (Exception) { }
+            }) { IsBackground = true }.Start();
+            WebRequest.DefaultWebProxy = new WebProxy(server.Address, true);
+            string[] keys = { "BaiduAnalysisUrl", "BaiduBfbUrl", "BaiduLogonName", "BaiduCookie", "BaiduAccountValid" };
+            object[] kept = keys.Select(k => Settings.Default[k]).ToArray();
+            Settings.Default.BaiduAnalysisUrl = site + "logon";
+            Settings.Default.BaiduBfbUrl = site + "bfb";
+            Settings.Default.BaiduLogonName = "u";
+            string file = Path.Combine(Application.StartupPath, "baidu.cookie");
+            try
+            {
+                WhenMessageBox();
+                Call("重新获取BaiduCookieToolStripMenuItem_Click", null, EventArgs.Empty);
+                uint version;
+                Assert.StartsWith("ab_sr=1.abc", CookieManager.GetBaiduCookieValue(out version));
+                Assert.Equal(CookieManager.GetBaiduCookieValue(out version), Settings.Default.BaiduCookie);
+                Assert.NotNull(form.StatForm.TrendGetter);
+            }
+            finally
+            {
+                baidu.Stop();
+                File.Delete(file);
+                for (int i = 0; i < keys.Length; i++) Settings.Default[keys[i]] = kept[i];
+            }
         }
     }
 }
