@@ -11,7 +11,6 @@ using Crownwood.DotNetMagic.Controls;
 
 using Valletor.ValmeTro.Core;
 using Valletor.ValmeTro.Online;
-using Valletor.SharpSeoMaster.Sda;
 
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
@@ -159,7 +158,6 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             // 
             // pnlWaiting
             // 
-            this.pnlWaiting.Controls.Add(this.lvKeyword);
             this.pnlWaiting.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pnlWaiting.Location = new System.Drawing.Point(0, 25);
             this.pnlWaiting.Name = "pnlWaiting";
@@ -282,6 +280,13 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         private bool canGetKeywords;
 
         /// <summary>
+        /// The page the words are scanned from.
+        /// </summary>
+        private string url;
+
+        private delegate void ProcessHotwords( List<KeywordInfo> hotwords );
+
+        /// <summary>
         /// Starts with the category tree filling the window. LoadHotword re-docks it once the
         /// user's level is known.
         /// </summary>
@@ -301,6 +306,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         public void LoadHotword( string url )
         {
             Uri uri = new Uri( url );
+            this.url = url;
             string host = uri.Host;
             bool isRegistered = UserService.Instance.IsRegistered;
             // Professional users get a 150-pixel category tree on the left. Keywords then load per
@@ -463,6 +469,23 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             } ), hotwords );
 
 
+        }
+
+        /// <summary>
+        /// Shows the words with their counts.
+        /// </summary>
+        private void LoadHotwords( List<KeywordInfo> hotwords )
+        {
+            lvKeyword.BeginUpdate();
+            lvKeyword.Items.Clear();
+            foreach ( KeywordInfo k in hotwords )
+            {
+                ListViewItem item = lvKeyword.Items.Add( k.Word );
+                item.SubItems.Add( k.Count.ToString( ) );
+                item.Tag = k;
+            }
+            lvKeyword.EndUpdate();
+            lblCount.Text = hotwords.Count.ToString( );
         }
         #endregion
 

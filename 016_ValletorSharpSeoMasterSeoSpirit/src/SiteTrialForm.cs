@@ -11,7 +11,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
     public class SiteTrialForm : ToolForm
     {
         public SiteTrialForm()
-            : base(null, "从CSS中获取图片", "网址：", null, "图片", "来自")
+            : base(null, "从CSS中获取图片", "网址：", null, "图片")
         {
         }
 
@@ -20,24 +20,15 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             Uri page = new Uri(ToUrl(input));
             string html = HttpService.GetHtml(page.ToString());
             List<string> images = new List<string>();
-            AddImages(page, html, images);
+            ExtraImgFromCssSchemaCommand.CollectImages(page, html, images);
             foreach (Match m in Regex.Matches(html, "<link[^>]+href\\s*=\\s*[\"']?([^\"' >]+\\.css[^\"' >]*)", RegexOptions.IgnoreCase))
             {
                 Uri css = new Uri(page, m.Groups[1].Value);
-                AddImages(css, HttpService.GetHtml(css.ToString()), images);
+                ExtraImgFromCssSchemaCommand.CollectImages(css, HttpService.GetHtml(css.ToString()), images);
             }
-        }
-
-        private void AddImages(Uri from, string css, List<string> images)
-        {
-            foreach (Match m in Regex.Matches(css, "url\\(\\s*[\"']?([^\"')]+)[\"']?\\s*\\)", RegexOptions.IgnoreCase))
+            foreach (string image in images)
             {
-                string image = new Uri(from, m.Groups[1].Value.Trim()).ToString();
-                if (!images.Contains(image))
-                {
-                    images.Add(image);
-                    AddRow(image, from);
-                }
+                AddRow(image);
             }
         }
     }

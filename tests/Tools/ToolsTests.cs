@@ -132,7 +132,13 @@ namespace Tests.Tools
         public void HotKeywordsAreThePagesMostFrequentPhrases()
         {
             server.Page("http://tools.example/", Page);
-            Assert.Equal(new[] { "鞋子", "3" }, Tool<HotKeywordForm>("热门关键词ToolStripMenuItem_Click", null)[0]);
+            Call("热门关键词ToolStripMenuItem_Click", null, EventArgs.Empty);
+            HotKeywordForm hot = Application.OpenForms.OfType<HotKeywordForm>().Last();
+            ListView words = Get<ListView>(hot, "lvKeyword");
+            for (int i = 0; i < 100 && words.Items.Count == 0; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            Assert.Equal(new[] { "鞋子", "3" }, words.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text));
+            Assert.True(words.Visible);
+            hot.Close();
         }
 
         [Fact]

@@ -19,6 +19,19 @@ namespace Valletor.SharpSeoMaster
         }
 
         /// <summary>
+        /// How the windows' tool strips are drawn.
+        /// </summary>
+        public static System.Windows.Forms.ToolStripRenderer ToolStripRender
+        {
+            get { return System.Windows.Forms.ToolStripManager.Renderer; }
+        }
+
+        /// <summary>
+        /// The texts of the hot-word view (Properties/SeoResource.resx).
+        /// </summary>
+        public static readonly System.Resources.ResourceManager SeoResource = new System.Resources.ResourceManager("Valletor.SharpSeoMaster.SeoSpirit.Properties.SeoResource", typeof(Global).Assembly);
+
+        /// <summary>
         /// The file the settings are written to.
         /// </summary>
         public static string ConfigFile
