@@ -95,12 +95,12 @@ namespace Tests.SharpDevelop
             if (!AddInTree.AddIns.Any(a => a.FileName == Path.GetFullPath(file)))
                 AddInTree.InsertAddIn(AddIn.Load(file));
             LicenseTag before = LicenseTag.DefaultTag;
-            IMessageService old = ServiceManager.Instance.MessageService;
             TypedAnswers user = new TypedAnswers { Answer = "TAG-" + Guid.NewGuid().ToString("N") };
             ServiceManager.Instance.MessageService = user;
             try {
-                WorkbenchSingleton.InitializeWorkbench();
-                MenuStrip menu = ((DefaultWorkbench)WorkbenchSingleton.Workbench).MainMenu;
+                DefaultWorkbench workbench = new DefaultWorkbench();
+                workbench.InitializeWorkspace();
+                MenuStrip menu = workbench.MainMenu;
                 ToolStripMenuItem help = (ToolStripMenuItem)menu.Items["Help"];
                 help.DropDownItems["ImportLicenseTag"].PerformClick();
 
@@ -108,7 +108,6 @@ namespace Tests.SharpDevelop
                 Assert.Equal("导入授权码", user.Caption);
                 Assert.Equal(user.Answer, LicenseTag.DefaultTag.Tag);
             } finally {
-                ServiceManager.Instance.MessageService = old;
                 if (before == null && LicenseTag.DefaultTag != null) CacheManager<LicenseTag>.Instance.Remove(LicenseTag.DefaultTag);
                 else if (before != null) before.Save();
             }
