@@ -1,31 +1,21 @@
 using System;
 
-using Valletor.ValmeTro.Ctrl;
-using Valletor.ValmeTro.Core;
-
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// 挖掘热搜词
+    /// 挖掘热搜词（热门关键词窗口）
     /// </summary>
     public class KeywordHotSchemaCommand : SchemaCommand
     {
         public override void Run(Uri url, UIContext context)
         {
             this.ExecuteBlockMessage = "正在分析相关搜索词，请等待。。。";
-
-            KeyWordResultIconModule module = (KeyWordResultIconModule)WorkArea.Instance.CreateModule("KeyWordResultIconModule",
-                                    new Object[] { WorkArea.Instance, 
-                                        Target.GetTarget<SynonymRankCheckIconModel>("SynonymRankCheck3x3TableModel") });
-            WorkArea.Instance.SelectModule(module);
-
-            module.HotWord();
+            new HotKeywordForm(context.MainForm.StatForm).Show();
         }
 
         public override string Schema
         {
-            get { return ""; }
+            get { return "keywordhot"; }
         }
-
     }
 }
