@@ -15,7 +15,6 @@ namespace Valletor.ValmeTro.SmartCollector
 	public class CollectorRule
 	{
 		public const int CL_STATE_ACTIVED = 1;
-		public const int CL_STATE_DISABLED = 0;
 		[XmlAttribute]
 		public string ID = Guid.NewGuid().ToString("N");
 		public int State = CL_STATE_ACTIVED;

@@ -89,15 +89,6 @@ namespace Valletor.ValmeTro.SmartCollector
 			}
 		}
 
-		public void SaveXml(string file)
-		{
-			Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(file)));
-			using (StreamWriter sw = new StreamWriter(file, false, System.Text.Encoding.UTF8))
-			{
-				new XmlSerializer(typeof(CollectorSite)).Serialize(sw, this);
-			}
-		}
-
 		public ColumnConfig GetColumnConfigByName(string name)
 		{
 			SiteColumn column = Columns.Find(c => c.Name == name);

@@ -109,7 +109,7 @@ namespace Valletor.ValmeTro.SmartCollector
 
 		public string ContentType
 		{
-			get { return Constants.DISPLAY_DRAFT; }
+			get { return ""; }
 		}
 
 		/// <summary>

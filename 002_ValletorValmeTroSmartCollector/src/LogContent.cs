@@ -14,7 +14,7 @@ namespace Valletor.ValmeTro.SmartCollector
 
         public string ContentType
         {
-            get { return Constants.DISPLAY_LOG; }
+            get { return ""; }
         }
     }
 }

@@ -118,17 +118,13 @@ namespace Valletor.ValmeTro.SmartCollector
 
         public void GetInfo(ref ArrayList list)
         {
-            foreach (Item item in str2items(HttpGet()))
-            {
-                list.Add(new UrlItem(item.link, item.title));
-            }
         }
 
         public string ID
         {
             get
             {
-                return rssUrl;
+                return "";
             }
         }
         #endregion

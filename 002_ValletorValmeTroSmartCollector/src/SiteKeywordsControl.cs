@@ -396,7 +396,7 @@ namespace Valletor.ValmeTro.SmartCollector
     /// </summary>
     public class KeywordsContent : IContent
     {
-        public string ContentType { get { return Constants.DISPLAY_KEYWORDS; } }
+        public string ContentType { get { return ""; } }
 
         /// <summary>
         /// 关键词界面的文件夹（文字表 trans.cfg）
@@ -433,7 +433,7 @@ namespace Valletor.ValmeTro.SmartCollector
     /// </summary>
     public class HotwordsContent : IContent
     {
-        public string ContentType { get { return Constants.DISPLAY_HOTWORDS; } }
+        public string ContentType { get { return ""; } }
 
         public override int GetHashCode()
         {
@@ -443,6 +443,6 @@ namespace Valletor.ValmeTro.SmartCollector
 
     public class SitekeywordsContent : IContent
     {
-        public string ContentType { get { return Constants.DISPLAY_SITEKEYWORDS; } }
+        public string ContentType { get { return ""; } }
     }
 }

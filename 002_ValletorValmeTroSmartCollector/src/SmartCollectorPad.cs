@@ -94,7 +94,6 @@ namespace Valletor.ValmeTro.SmartCollector
 
 		public string Title
 		{
-			get { return TitleName; }
 			set { TitleName = value; }
 		}
 

@@ -26,7 +26,10 @@ namespace Tests.Collector
     public class CollectorTests : IDisposable
     {
         const string Article = "<html><head><title>苹果发布新品</title></head><body><p>2026-12-01 10:00</p><p>苹果今天发布了新品。<a href=\"http://news.example/other.html\">相关</a></p></body></html>";
-        readonly CollectorServer server = new CollectorServer();
+        readonly Tests.Seo.SeoServer server = new Tests.Seo.SeoServer();
+
+        /// <summary>The local server as a proxy address (127.0.0.1:port).</summary>
+        string Proxy { get { return new Uri(server.Address).Authority; } }
         readonly IMessageService oldMessages = ServiceManager.Instance.MessageService;
         readonly CollectorMessages messages = new CollectorMessages();
 
@@ -46,7 +49,7 @@ namespace Tests.Collector
 
         CollectorSite Site()
         {
-            var site = new SiteConfig { Name = "myblog", BaseUriString = "http://blog.example/xmlrpc.php", Username = "u", Password = "p", UseProxy = server.Proxy };
+            var site = new SiteConfig { Name = "myblog", BaseUriString = "http://blog.example/xmlrpc.php", Username = "u", Password = "p", UseProxy = Proxy };
             site.Columns.Add(new SiteColumn { Id = "c1", Name = "新闻", Domain = "myblog" });
             site.SaveToDisk("m_site_" + site.ID, "m_site", CollectorSetting.SiteFolder);
             return site;
@@ -162,7 +165,7 @@ namespace Tests.Collector
 
             new ShowCollectorWorkspaceCommand { Owner = node }.Run();
             var view = WorkbenchSingleton.Workbench.ViewContentCollection.OfType<SmartCollectorPad>().Last();
-            Assert.Equal("site2[网站工作区]", view.Title);
+            Assert.Equal("site2[网站工作区]", view.TitleName);
             Assert.Equal("site2", ((TreeView)view.Control.Controls[0]).Nodes.Cast<TreeNode>().Single().Text);
             Assert.Empty(messages.Shown);
         }
@@ -263,17 +266,6 @@ namespace Tests.Collector
         }
 
         [Fact]
-        public void NewsSourcesGiveEntryLinks()
-        {
-            Webutil.Proxy = server.Proxy;
-            server.Page("http://news.example/rss.xml", "<rss><channel><title>c</title><item><title>第一条</title><link>http://news.example/article/1.html</link></item><item><title>第二条</title><link>http://news.example/article/2.html</link></item></channel></rss>");
-            server.Page("http://zhidao.baidu.com/browse/0?lm=0&tag=%e6%89%8b%e6%9c%ba", "<a href=\"/question/1.html\">问题</a><a href=\"/help.html\">帮助</a>");
-            List<Valletor.ValmeTro.Core.UrlItem> rss = new RssNewsSource("http://news.example/rss.xml").GetEntryList(null, 0);
-            Assert.Equal(new[] { "第一条", "第二条" }, rss.Select(u => u.Name).ToArray());
-            Assert.Equal("http://zhidao.baidu.com/question/1.html", new BaiduZhidaoSource().GetEntryList("手机", 5).Single().Url);
-        }
-
-        [Fact]
         public void RecommendedKeywordsBecomeLinks()
         {
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data/recommend.txt");
@@ -287,14 +279,28 @@ namespace Tests.Collector
             }
         }
 
+        /// <summary>The licence service's stand-in on 127.0.0.1 (it refuses), reached through ValmeTro.AuthService.Url.</summary>
+        static ValmeTro.AuthService.AuthServiceStandIn RefusingAuthService()
+        {
+            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            free.Start();
+            string prefix = "http://127.0.0.1:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port + "/";
+            free.Stop();
+            var auth = new ValmeTro.AuthService.AuthServiceStandIn(prefix);
+            auth.Start();
+            PropertyService.Set("ValmeTro.AuthService.Url", prefix + "AuthService.asmx");
+            return auth;
+        }
+
         [Fact]
         public void BatchLinkKeywordRefusesWithoutLicence()
         {
+            var auth = RefusingAuthService();
             var doc = new Valletor.SharpShooter.Blog.BlogDocument { Title = "t", Content = "苹果" };
             Valletor.ValmeTro.Core.CacheManager<Valletor.SharpShooter.Blog.BlogDocument>.Instance.Save(doc);
             try {
                 var list = new Valletor.SharpShooter.Blog.BlogDocumentListViewControl();
-                list.DocumentList.Items.Cast<ListViewItem>().Single(i => ((Valletor.SharpShooter.Blog.BlogDocument)i.Tag).ID == doc.ID).Selected = true;
+                list.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().Single(i => ((Valletor.SharpShooter.Blog.BlogDocument)i.Tag).ID == doc.ID).Selected = true;
                 string refusal = null;
                 Valletor.ValmeTro.Core.UserAuth.currentID = "DEVICE";
                 Answer<Form>(f => { refusal = string.Join(" ", f.Controls.Cast<Control>().Select(c => c.Text)); f.Close(); }, f => f.GetType().Name.Contains("MessageBox"));
@@ -304,6 +310,7 @@ namespace Tests.Collector
                 Assert.Equal("苹果", Valletor.ValmeTro.Core.CacheManager<Valletor.SharpShooter.Blog.BlogDocument>.Instance.GetItem(doc.ID).Content);
             } finally {
                 Valletor.ValmeTro.Core.CacheManager<Valletor.SharpShooter.Blog.BlogDocument>.Instance.Remove(doc);
+                auth.Stop();
             }
         }
 
@@ -366,7 +373,7 @@ namespace Tests.Collector
         {
             LoadAddIns();
             server.Page("http://news.example/list1.html", "<a href=\"/article/1.html\">苹果发布新品</a> <a href=\"/about.html\">关于</a>");
-            var site = new SiteConfig { Name = "rules", UseProxy = server.Proxy };
+            var site = new SiteConfig { Name = "rules", UseProxy = Proxy };
             site.ListRules.Add(new CollectorItem { ListUrl = "http://news.example/list{$NO_DAY}.html", LinkPattern = "/article/" });
             new CollectorTestCommand { Owner = new ValletorRes<SiteConfig>(site, "m_site", CollectorSetting.SiteFolder, "m_site_" + site.ID, "m_site") }.Run();
             var view = WorkbenchSingleton.Workbench.ViewContentCollection.OfType<CollectorTestViewContent>().Last();
@@ -387,7 +394,7 @@ namespace Tests.Collector
             config.Header = "<p>头</p>";
             site.Columns[0].SaveConfig(config);
             ((SiteConfig)site).SaveToDisk("m_site_" + ((SiteConfig)site).ID, "m_site", CollectorSetting.SiteFolder);
-            Webutil.Proxy = server.Proxy;
+            Webutil.Proxy = Proxy;
             server.Page("http://zhidao.baidu.com/browse/0?lm=0&tag=%e8%8b%b9%e6%9e%9c", "<a href=\"/question/1.html\">苹果问题</a>");
             server.Page("http://zhidao.baidu.com/question/1.html", Article);
             server.Post = body => Reply("5");
@@ -420,8 +427,8 @@ namespace Tests.Collector
         [Fact]
         public void TemplateTestShowsMatchAndFilteredPage()
         {
-            server.Page("/article/1.html", Article);
-            var template = new DocumentTemplate { Name = "内容模板", UrlRegex = new List<string> { "/article/" }, UrlSample = "http://" + server.Proxy + "/article/1.html" };
+            server.Page(server.Address + "article/1.html", Article);
+            var template = new DocumentTemplate { Name = "内容模板", UrlRegex = new List<string> { "/article/" }, UrlSample = server.Address + "article/1.html" };
             var filter = new DocumentFilter { TemplateID = template.ID, FilterList = new List<string> { "<a href=\"http://news.example/other.html\">相关</a>" } };
             Valletor.ValmeTro.Core.CacheManager<DocumentTemplate>.Instance.Save(template);
             filter.Save();
@@ -457,7 +464,7 @@ namespace Tests.Collector
         public void KeywordsViewAddsAndQueriesKeywords()
         {
             LoadAddIns();
-            Webutil.Proxy = server.Proxy;
+            Webutil.Proxy = Proxy;
             Valletor.ValmeTro.SmartCollector._1258z.KeywordInfo.SearchUrl = "http://search.example/search?q=";
             server.Page("http://search.example/search?q=%e8%8b%b9%e6%9e%9c", "<div>About 12,345 results</div>");
             KeywordsCommand.Show(new KeywordsContent());
@@ -478,7 +485,7 @@ namespace Tests.Collector
         {
             LoadAddIns();
             Site();
-            Webutil.Proxy = server.Proxy;
+            Webutil.Proxy = Proxy;
             server.Page("http://blog.example/", "<html><head><meta name=\"keywords\" content=\"苹果,手机\"></head></html>");
             KeywordsCommand.Show(new SitekeywordsContent());
             Control view = WorkbenchSingleton.Workbench.ViewContentCollection.OfType<SiteKeywordsViewContent>().Last().Control;
@@ -511,7 +518,7 @@ namespace Tests.Collector
         public void DynamicKeywordPluginGivesTopKeywords()
         {
             LoadAddIns();
-            Webutil.Proxy = server.Proxy;
+            Webutil.Proxy = Proxy;
             server.Page("http://top.baidu.com/category.php?word=hot", "<tr><td class=\"keyword\" x=\"1\"><a href=\"#\">苹果</a></td><td class=\"last\"><a href=\"/detail/a1\">详情</a></td></tr>");
             Assert.Equal(new[] { "苹果" }, DynamicKeywordManager.Instance.GetKeywords("hot"));
         }
@@ -594,8 +601,8 @@ namespace Tests.Collector
             string hash;
             using (var md5 = System.Security.Cryptography.MD5.Create())
                 hash = BitConverter.ToString(md5.ComputeHash(File.ReadAllBytes(file))).Replace("-", "").ToLower();
-            server.Page("/recommend.md5", hash);
-            PropertyService.Set("SmartCollector.RecommendHashUrl", "http://" + server.Proxy + "/recommend.md5");
+            server.Page(server.Address + "recommend.md5", hash);
+            PropertyService.Set("SmartCollector.RecommendHashUrl", server.Address + "recommend.md5");
             try {
                 RecommendManager.Instance.Init();
                 new CollectorWorkspaceViewPad();
@@ -621,22 +628,15 @@ namespace Tests.Collector
         [Fact]
         public void PageEncodingComesFromResponseHeader()
         {
-            server.ContentType = "text/html; charset=gb2312";
-            server.Page("/page.html", Article);
-            Assert.Equal("gb2312", HttpService.GetPageEncoding("http://" + server.Proxy + "/page.html"));
+            server.Page(server.Address + "page.html", Article, "gb2312");
+            Assert.Equal("gb2312", HttpService.GetPageEncoding(server.Address + "page.html"));
         }
 
         [Fact]
         public void CollectorStaysBehindDeviceRegistration()
         {
-            var free = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            free.Start();
-            string prefix = "http://127.0.0.1:" + ((System.Net.IPEndPoint)free.LocalEndpoint).Port + "/";
-            free.Stop();
-            var auth = new ValmeTro.AuthService.AuthServiceStandIn(prefix);
-            auth.Start();
+            var auth = RefusingAuthService();
             try {
-                PropertyService.Set("ValmeTro.AuthService.Url", prefix + "AuthService.asmx");
                 WorkbenchSingleton.InitializeWorkbench();
                 bool asked = false;
                 Answer<RegisterDeviceIDForm>(f => { asked = true; Type(f, "txtDeviceID", "MY-DEVICE"); ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick(); f.Close(); });

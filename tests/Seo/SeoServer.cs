@@ -9,8 +9,8 @@ using System.Threading;
 namespace Tests.Seo
 {
     /// <summary>
-    /// A local HTTP proxy on 127.0.0.1 that answers every request with the page the test put under
-    /// its absolute address, or 404. The engines reach it through WebRequest.DefaultWebProxy.
+    /// A local HTTP proxy on 127.0.0.1 that answers every GET with the page the test put under
+    /// its absolute address, or 404, and every POST with Post's reply. The engines reach it through WebRequest.DefaultWebProxy.
     /// </summary>
     public class SeoServer : IDisposable
     {
@@ -18,6 +18,9 @@ namespace Tests.Seo
         readonly Dictionary<string, byte[]> pages = new Dictionary<string, byte[]>();
         readonly Dictionary<string, string> charsets = new Dictionary<string, string>();
         public readonly List<string> Requests = new List<string>();
+        /// <summary>Bodies POSTed (an XML-RPC endpoint); Post gives the reply to each (null: 404).</summary>
+        public readonly List<string> Posts = new List<string>();
+        public Func<string, string> Post = body => null;
 
         public SeoServer()
         {
@@ -62,32 +65,55 @@ namespace Tests.Seo
             using (client)
             using (NetworkStream stream = client.GetStream())
             {
-                StreamReader reader = new StreamReader(stream, Encoding.ASCII);
-                string[] request = (reader.ReadLine() ?? "").Split(' ');
+                string[] request = ReadLine(stream).Split(' ');
                 string host = "";
+                int length = 0;
                 string line;
-                while (!string.IsNullOrEmpty(line = reader.ReadLine()))
+                while ((line = ReadLine(stream)) != "")
+                {
                     if (line.StartsWith("Host:", StringComparison.OrdinalIgnoreCase)) host = line.Substring(5).Trim();
+                    if (line.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase)) length = int.Parse(line.Substring(15).Trim());
+                }
                 if (request.Length < 2) return;
+                byte[] data = new byte[length];
+                for (int read = 0; read < length; ) read += stream.Read(data, read, length - read);
                 string url = request[1].StartsWith("http") ? request[1] : "http://" + host + request[1];
                 byte[] body = null;
                 string charset = null;
+                string type = "text/html";
                 lock (pages)
                 {
                     Requests.Add(url);
                     string key = Find(url);
-                    if (key != null)
+                    if (request[0] == "POST")
+                    {
+                        string posted = Encoding.UTF8.GetString(data);
+                        Posts.Add(posted);
+                        string reply = Post(posted);
+                        body = reply == null ? null : Encoding.UTF8.GetBytes(reply);
+                        charset = "utf-8";
+                        type = "text/xml";
+                    }
+                    else if (key != null)
                     {
                         body = pages[key];
                         charset = charsets[key];
                     }
                 }
                 string head = body == null ? "HTTP/1.0 404 Not Found\r\nContent-Length: 0\r\n"
-                    : "HTTP/1.0 200 OK\r\nContent-Type: text/html; charset=" + charset + "\r\nContent-Length: " + body.Length + "\r\n";
+                    : "HTTP/1.0 200 OK\r\nContent-Type: " + type + "; charset=" + charset + "\r\nContent-Length: " + body.Length + "\r\n";
                 byte[] headBytes = Encoding.ASCII.GetBytes(head + "Connection: close\r\n\r\n");
                 stream.Write(headBytes, 0, headBytes.Length);
                 if (body != null) stream.Write(body, 0, body.Length);
             }
+        }
+
+        static string ReadLine(Stream s)
+        {
+            var sb = new StringBuilder();
+            int b;
+            while ((b = s.ReadByte()) >= 0 && b != '\n') if (b != '\r') sb.Append((char)b);
+            return sb.ToString();
         }
 
         public void Dispose()

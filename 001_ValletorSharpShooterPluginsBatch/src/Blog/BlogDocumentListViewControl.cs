@@ -32,11 +32,6 @@ namespace Valletor.SharpShooter.Blog
 			}
 		}
 
-		public ListView DocumentList
-		{
-			get { return lvDocuments; }
-		}
-
 		public List<BlogDocument> SelectedDocuments
 		{
 			get
