@@ -82,6 +82,16 @@ namespace ICSharpCode.SharpDevelop.Gui
 			Text = "SharpDevelop";
 			Size = new Size(1000, 700);
 			StartPosition = FormStartPosition.CenterScreen;
+			// windows the add-ins open with MdiParent = MainForm show over the view tabs while one is open
+			IsMdiContainer = true;
+			MdiChildActivate += delegate {
+				if (ActiveMdiChild == null) return;
+				foreach (Control c in Controls)
+					if (c is MdiClient) c.BringToFront();
+				ActiveMdiChild.FormClosed += delegate {
+					BeginInvoke(new MethodInvoker(delegate { if (ActiveMdiChild == null) viewTabs.BringToFront(); }));
+				};
+			};
 			Controls.Add(viewTabs);
 			foreach (string side in new[] { "Bottom", "Top", "Left", "Right" }) {
 				TabControl area = new TabControl { Visible = false };
@@ -99,6 +109,7 @@ namespace ICSharpCode.SharpDevelop.Gui
 			}
 			Controls.Add(mainMenu);
 			MainMenuStrip = mainMenu;
+			viewTabs.BringToFront();
 			viewTabs.SelectedIndexChanged += delegate {
 				if (ActiveWorkbenchWindowChanged != null) ActiveWorkbenchWindowChanged(this, EventArgs.Empty);
 			};
@@ -146,6 +157,7 @@ namespace ICSharpCode.SharpDevelop.Gui
 
 		internal void SelectWindow(WorkbenchWindow window)
 		{
+			viewTabs.BringToFront();
 			viewTabs.SelectedTab = window;
 		}
 
