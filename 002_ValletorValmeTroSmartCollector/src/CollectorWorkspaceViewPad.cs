@@ -1,5 +1,6 @@
 using ICSharpCode.SharpDevelop.Gui;
 using System.Windows.Forms;
+using Valletor.ValmeTro.Core;
 
 namespace Valletor.ValmeTro.SmartCollector {
     /// <summary>
@@ -23,7 +24,7 @@ namespace Valletor.ValmeTro.SmartCollector {
             // The last collected site is checked before the pad is shown and refreshed, so Refresh
             // sees the state after that check.
             Valletor.ValmeTro.SmartCollector.CollectControlCommands.CheckLastCollectorSite();
-            WorkbenchSingleton.Workbench.ShowPad(WorkbenchSingleton.Workbench.GetPad(typeof(CollectorWorkspaceViewPad)));
+            PadService.ShowPad(this);
             WorkspaceViewControl.Refresh();
         }
         #region Constructors

@@ -1,5 +1,6 @@
 using ICSharpCode.SharpDevelop.Gui;
 using System.Windows.Forms;
+using Valletor.ValmeTro.Core;
 
 namespace Valletor.ValmeTro.SmartCollector {
     /// <summary>
@@ -24,7 +25,7 @@ namespace Valletor.ValmeTro.SmartCollector {
 
         private static TemplateTestViewPad instance;
         public void Show() {
-            WorkbenchSingleton.Workbench.ShowPad(WorkbenchSingleton.Workbench.GetPad(typeof(TemplateTestViewPad)));
+            PadService.ShowPad(this);
             // Runs after ShowPad so the view refreshes once the pad is visible.
             TaskViewControl.GetCurrentView();
         }
