@@ -9,7 +9,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
     /// </summary>
     public partial class FunctionStateManager
     {
-        public FunctionStateManager()
+        private FunctionStateManager()
         {
             ButtonStyle = ButtonStyle.Form;
         }

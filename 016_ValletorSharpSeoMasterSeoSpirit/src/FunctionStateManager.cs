@@ -3,14 +3,23 @@ using System.Windows.Forms;
 using Crownwood.DotNetMagic.Controls;
 using Valletor.ValmeTro.Measure;
 using System.Collections.Generic;
-using Valletor.Common.CollectionExtend;
-using Valletor.ValmeTro.Core;
 
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     public partial class FunctionStateManager
     {
+        /// <summary>
+        /// The measures each function button shows on the site's page; 概要 shows them all.
+        /// </summary>
+        private static readonly Dictionary<string, string[]> functionMeasures = new Dictionary<string, string[]>
+        {
+            { "关键词", new string[] { "网站关键词", "网站关键字排名", "百度关键字指数", "关键词访问量" } },
+            { "友链", new string[] { "友链跟踪", "外链数量", "反向链接总数", "PR输出值", "内链有效性" } },
+            { "流量", new string[] { "网站流量统计", "关键词访问量" } },
+            { "防篡改", new string[] { "防篡改监控" } },
+        };
+
         private ButtonWithStyle currentButton;
         private UIContext context;
         private SeoFunction currentFunction;
@@ -19,19 +28,35 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             get { return currentFunction; }
         }
         public FunctionStateManager(UIContext context)
+            : this()
         {
             this.context = context;
         }
 
+        /// <summary>
+        /// Whether the page of the checked function shows a measure of that kind.
+        /// </summary>
+        public bool Shows(string measureName)
+        {
+            string[] kinds;
+            return currentButton == null || !functionMeasures.TryGetValue(currentButton.Tag.ToString(), out kinds) || Array.IndexOf(kinds, measureName) >= 0;
+        }
+
         public void OnSiteChanged(SiteInfo site)
         {
-            this.context.DocumentForm.TabOnline.RefreshSeoSu();
-            if (site.State == SiteState.Browsering)
-                this.context.DocumentForm.BrowseHtml(site.HomeUrl);
+            this.context.MainForm.ShowSitePage(site);
         }
 
         public void Reload()
         {
+            if (this.context.Current != null)
+                this.context.MainForm.ShowSitePage(this.context.Current);
+        }
+
+        private void SelectFunction(ButtonWithStyle btn)
+        {
+            currentButton = btn;
+            Reload();
         }
 
         public void ButtonClick(object sender, EventArgs e)
@@ -39,41 +64,33 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             ButtonWithStyle btn=sender as ButtonWithStyle;
             if(btn==null)
                 return;
+            // The toolbox button drops down the toolbox's windows.
+            if (btn.Tag.ToString() == "工具箱")
+            {
+                this.context.MainForm.ShowToolbox(btn);
+                return;
+            }
             // Clicking a button that is already checked jumps to the overview page instead of
             // selecting the function again.
             if (btn.State == ButtonState.Checked)
             {
-                this.context.DocumentForm.FocusPage("概要");
-                return;
-            }
-            // Walks the view menu from the last item to the first. Items whose Tag matches the
-            // button's Tag are checked and counted, and every other item is unchecked. btn.Tag
-            // must be non-null.
-            int idx1 = this.context.DocumentForm.mnuexRightViews.Items.Count - 1;
-            for (int i = idx1; i >= 0; i--)
-            {
-
-                if (ConvertUtil.ToString(context.DocumentForm.mnuexRightViews.Items[i].Tag) == btn.Tag.ToString())
+                foreach (Control c in btn.Parent.Controls)
                 {
-                    this.context.DocumentForm.mnuexRightViews.Items[i].Checked = true;
-                    this.context.DocumentForm.CountClick(btn.Tag.ToString());
-                }
-                else
-                {
-                    this.context.DocumentForm.mnuexRightViews.Items[i].Checked = false;
+                    if ("概要".Equals(c.Tag))
+                        btn = (ButtonWithStyle)c;
                 }
             }
-            switch (btn.Tag.ToString())
+            // Walks the function buttons from the last to the first. The button whose Tag matches
+            // the clicked one's is checked, and every other one is unchecked. btn.Tag must be non-null.
+            Control.ControlCollection views = btn.Parent.Controls;
+            for (int i = views.Count - 1; i >= 0; i--)
             {
-                case "ViewEdit":
-                    //优化指南
-                    this.context.DocumentForm.RestoreOrMaximizeRightPage(false);
-                    this.context.SeoFunc.SelectFunction(btn);
-                    break;
-                default:
-                    this.context.SeoFunc.SelectFunction(btn);
-                    break;
+                ButtonWithStyle view = views[i] as ButtonWithStyle;
+                if (view == null || view.Tag == null)
+                    continue;
+                view.State = Convert.ToString(view.Tag) == btn.Tag.ToString() ? ButtonState.Checked : ButtonState.Normal;
             }
+            this.SelectFunction(btn);
         }
     }
     public class KeywordEditSchemaCommand : SchemaCommand
@@ -81,11 +98,12 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public override void Run(Uri url, UIContext context)
         {
+            context.MainForm.KeywordEdit();
         }
 
         public override string Schema
         {
-            get { return ""; }
+            get { return "keywordedit"; }
         }
     }
 
@@ -94,45 +112,35 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public override void Run(Uri url, UIContext context)
         {
-            if (context.CurrentSite == null)
+            if (context.Current == null)
                 return;
-            SelectFileForm select = new SelectFileForm(context.CurrentSite.LocalPath);
-            if (select.ShowDialog(context.DocumentForm) != DialogResult.OK)
+            FolderBrowserDialog select = new FolderBrowserDialog();
+            if (select.ShowDialog(context.MainForm) != DialogResult.OK)
                 return;
             string path = select.SelectedPath;
-            bool copyimages = select.CopyImages;
 
-            // Builds the export name from the domain plus the long date and time. Colons and
+            // Builds the export name from the host plus the long date and time. Colons and
             // slashes become dashes and backslashes are removed, so a time such as 12:30:05
             // becomes 12-30-05.
-            string s = context.CurrentSite.Domain +"_"+ DateTime.Now.ToLongDateString() + DateTime.Now.ToLongTimeString();
+            string s = context.Current.Host +"_"+ DateTime.Now.ToLongDateString() + DateTime.Now.ToLongTimeString();
             s=s.Replace(":","-");
             s=s.Replace("/","-");
             s=s.Replace("\\","");
-            s = path + "\\" + s;
-            // The folder receives copies of the site's files. The CSV is written beside it, with
-            // the same base name plus ".csv".
-            string tgpath = s + "\\";
-            if (System.IO.Directory.Exists(tgpath))
+            s = System.IO.Path.Combine(path, s);
+            // One line per keyword measure of the site: its kind, its keyword and its last value.
+            System.Text.StringBuilder csv = new System.Text.StringBuilder();
+            foreach (MeasureItem mi in context.MainForm.StatForm.MeasureManager.MeasureItemList)
             {
-                System.IO.Directory.Delete(tgpath);
+                if (mi.Host == context.Current.Host && Array.IndexOf(new string[] { "网站关键字排名", "百度关键字指数", "关键词访问量" }, mi.Name) >= 0)
+                    csv.AppendLine(mi.Name + "," + mi.Param.Serialize() + "," + (mi.MeasureValue == null ? "" : mi.MeasureValue.Value));
             }
-            System.IO.Directory.CreateDirectory(tgpath);
-            foreach (System.IO.FileInfo fi in context.CurrentSite.Storage.Files)
-            {
-                // Images are skipped unless CopyImages was chosen. The extension is lower-cased
-                // first, so ".JPG" is also skipped.
-                if (!copyimages && (fi.Extension.ToLower() == ".jpg" || fi.Extension.ToLower() == ".png" || fi.Extension.ToLower() == ".gif"))
-                    continue;
-                // File.Copy is called without overwrite, into the folder created just above.
-                System.IO.File.Copy(fi.FullName, tgpath + fi.Name);
-            }
-            System.IO.File.WriteAllText(s + ".csv", context.CurrentSite.ExportKeywordStatus());
+            System.IO.File.WriteAllText(s + ".csv", csv.ToString(), System.Text.Encoding.UTF8);
+            CompletedEvent("关键词数据已导出到 " + s + ".csv");
         }
 
         public override string Schema
         {
-            get { return ""; }
+            get { return "keyworddataexport"; }
         }
     }
     public class KeywordSortSchemaCommand : SchemaCommand
@@ -140,59 +148,48 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public override void Run(Uri url, UIContext context)
         {
-            List<string> keywords=new List<string>();
-            foreach (Keyword  k in context.CurrentSite.Keywords)
-            {
-                keywords.Add(k.Word);
-            }
+            if (string.IsNullOrEmpty(context.Current?.Keywordlist))
+                return;
+            List<string> keywords=new List<string>(context.Current.Keywordlist.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries));
             // Sorting happens before the confirmation, but nothing is stored unless the user
             // presses OK.
             keywords.Sort(delegate(string a, string b) { return string.Compare(a, b); });
             if (MessageBox.Show("您确定要对关键词进行排序？排序后可能导致曾经作的关联信息丢失。", "警告", MessageBoxButtons.OKCancel) != DialogResult.OK)
                 return;
             string[] ss=keywords.ToArray();
-            // The sorted words are re-parsed into new Keyword objects. Storage is updated first,
-            // then the in-memory list is refilled from the same array.
-            Keyword[] kk = new KeywordParser().GetKeywordsByString(string.Join("\r\n",ss));
-            context.CurrentSite.Storage.Execute(RefreshKeywordList.Methods.UPDATE_KEYWORDS, kk);
-            context.CurrentSite.Keywords.CopyItems(kk);
+            context.Current.Keywordlist = string.Join("\r\n",ss);
+            context.MainForm.StatForm.SiteManager.Save();
+            context.ReLoad();
         }
 
         public override string Schema
         {
-            get { return ""; }
+            get { return "keywordsort"; }
         }
     }
 
     public class SelectSESchemaCommand : SchemaCommand
     {
+        /// <summary>
+        /// Queries the ranks of the keyword the link names (after '#'; all keywords when none)
+        /// for the current site, one keyword after another.
+        /// </summary>
         public override void Run(Uri url, UIContext context)
         {
-            SelectSEForm select = new SelectSEForm(context.CurrentSite);
-            if (select.ShowDialog() != DialogResult.OK)
+            if (context.Current == null)
                 return;
-            switch (select.Action)
+            string keyword = url.Fragment.TrimStart('#');
+            foreach (MeasureItem mi in context.MainForm.StatForm.MeasureManager.MeasureItemList.ToArray())
             {
-                case SelectSEActions.ONCE:
-                    for (int i = 0; i < select.SelectedKeys.Length; i++)
-                    {
-                        // Runs one search query per selected keyword, one after another.
-                        context.DocumentForm.SearchQueryService.Query(context.CurrentSite.GetSiteSearchQuery(select.SelectedKeys[i]), context.CurrentSite,false);
-                    }
-                    break;
-                case SelectSEActions.AUTO:
-                    // Automatic ranking starts only when the site's query monitor is not running,
-                    // so a second run is not started. The URL fragment is passed on without its
-                    // leading '#'.
-                    if (context.CurrentSite.SearchQueryMonitor.State!=TaskMonitorState.Running)
-                        context.AutoGetSERank(url.Fragment.TrimStart('#'));
-                    break;
+                if (mi.Host == context.Current.Host && mi.Name == "网站关键字排名" && (keyword.Length == 0 || mi.Param.Serialize().EndsWith("|" + keyword)))
+                    context.MainForm.StatForm.MeasureManager.Refresh(mi);
             }
+            context.ReLoad();
         }
 
         public override string Schema
         {
-            get { return ""; }
+            get { return "selectse"; }
         }
     }
     public class RemoveKeywordSchemaCommand : SchemaCommand
@@ -200,19 +197,24 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public override void Run(Uri url, UIContext context)
         {
+            if (context.Current == null || string.IsNullOrEmpty(context.Current.Keywordlist))
+                return;
             if (MessageBox.Show("您确定要批量删除所选的关键词吗？", "警告", MessageBoxButtons.OKCancel) != DialogResult.OK)
                 return;
-            // The same selection is removed from the context, the current list and the site, and
-            // then the view is refreshed.
-            context.RemoveKeywords(context.DocumentForm.TabOnline.SelectedKeywords);
-            context.CurrentKeywordList.Remove(context.DocumentForm.TabOnline.SelectedKeywords);
-            context.CurrentSite.RemoveKeyword(context.DocumentForm.TabOnline.SelectedKeywords);
-            context.DocumentForm.TabOnline.RefreshSeoSu();
+            // The keywords the link names (comma-separated) leave the site's list and their
+            // measures leave the engine; then the view is refreshed.
+            List<string> selected = new List<string>(Uri.UnescapeDataString(context.Argument).Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries));
+            List<string> keywords = new List<string>(context.Current.Keywordlist.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries));
+            keywords.RemoveAll(k => selected.Contains(k));
+            context.Current.Keywordlist = string.Join("\r\n", keywords.ToArray());
+            context.MainForm.StatForm.MeasureManager.MeasureItemList.RemoveAll(mi => mi.Host == context.Current.Host && selected.Exists(k => mi.Param.Serialize() == k || mi.Param.Serialize().EndsWith("|" + k)));
+            context.MainForm.StatForm.SiteManager.Save();
+            context.ReLoad();
         }
 
         public override string Schema
         {
-            get { return ""; }
+            get { return "removekeyword"; }
         }
     }
 }

@@ -33,6 +33,13 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             this.uicontext = new UIContext(this);
             this.uicontext.Browser = this.webBrowser;
             this.uicontext.CompletedEvent = delegate(string message) { this.statusPanel1.Text = message; };
+            this.StateManager = new FunctionStateManager(this.uicontext);
+            this.OnSiteChanged += this.StateManager.OnSiteChanged;
+            foreach (Crownwood.DotNetMagic.Controls.ButtonWithStyle btn in new Crownwood.DotNetMagic.Controls.ButtonWithStyle[] { btnStat, btnKeywordRank, btnFriendLink, btnWebStat, btnTamperproof, btnToolbox })
+            {
+                btn.Tag = btn.Text;
+                btn.Click += this.StateManager.ButtonClick;
+            }
             this.webBrowser.Navigating += delegate(object sender, WebBrowserNavigatingEventArgs e)
             {
                 SchemaCommand command = e.Url == null ? null : SchemaCommand.Find(e.Url.Scheme);
@@ -135,7 +142,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             {
                 OnSiteChanged(site);
             }
-            if (reload || changed)
+            else if (reload || changed)
             {
                 ShowSitePage(site);
             }
@@ -143,16 +150,17 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         /// <summary>
         /// The site's page: each of its measures with the html of its value, in an element whose
-        /// key attribute is the measure's tag (UIContext.UpdateTags writes new values there).
+        /// key attribute is the measure's tag (UIContext.UpdateTags writes new values there); only
+        /// the measures of the checked function button.
         /// </summary>
-        private void ShowSitePage(SiteInfo site)
+        public void ShowSitePage(SiteInfo site)
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<html><head><meta charset=\"utf-8\"><title>").Append(HttpUtility.HtmlEncode(site.Name)).Append("</title></head><body>");
             sb.Append("<h3>").Append(HttpUtility.HtmlEncode(site.Name + " (" + site.Host + ")")).Append("</h3><table>");
             foreach (MeasureItem mi in StatForm.MeasureManager.MeasureItemList)
             {
-                if (mi.Host != site.Host)
+                if (mi.Host != site.Host || !StateManager.Shows(mi.Name))
                 {
                     continue;
                 }
@@ -162,6 +170,14 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             }
             sb.Append("</table></body></html>");
             webBrowser.DocumentText = sb.ToString();
+        }
+
+        /// <summary>
+        /// Drops down the toolbox's windows below the button.
+        /// </summary>
+        public void ShowToolbox(Control button)
+        {
+            工具箱ToolStripMenuItem.DropDown.Show(button, new Point(0, button.Height));
         }
 
         /// <summary>

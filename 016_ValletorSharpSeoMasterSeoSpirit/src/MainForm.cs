@@ -50,7 +50,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         private bool flash = false;
         private bool startflash = true;
         private bool exit = false;
-        public FunctionStateManager StateManager = new FunctionStateManager();
+        public FunctionStateManager StateManager;
         private int currentVersion;
         private Thread measureRefreshThread;
         private Thread tamperproofThread;

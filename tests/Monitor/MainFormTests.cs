@@ -194,6 +194,37 @@ namespace Tests.Monitor
         }
 
         [Fact]
+        public void FunctionButtonShowsItsMeasuresAndClickedAgainTheOverview()
+        {
+            WhenDialog<EditSiteForm>(f => { f.NameText = "示例"; f.HostText = "example.com"; f.SiteKeyword = "鞋子"; f.DialogResult = DialogResult.OK; });
+            form.menuAddSite_Click(null, EventArgs.Empty);
+            Crownwood.DotNetMagic.Controls.ButtonWithStyle keywords = Field<Crownwood.DotNetMagic.Controls.ButtonWithStyle>("btnKeywordRank");
+            keywords.PerformClick();
+            // The site's page (written by ShowSitePage; Mono's browser shows nothing) keeps only the function's measures.
+            Assert.True(form.StateManager.Shows("网站关键字排名"));
+            Assert.False(form.StateManager.Shows("Whois"));
+            Assert.Equal(ButtonState.Checked, keywords.State);
+            keywords.PerformClick();
+            Assert.True(form.StateManager.Shows("Whois"));
+            Assert.Equal(ButtonState.Checked, Field<Crownwood.DotNetMagic.Controls.ButtonWithStyle>("btnStat").State);
+        }
+
+        [Fact]
+        public void KeywordCommandsSortAndRemoveTheSitesKeywords()
+        {
+            WhenDialog<EditSiteForm>(f => { f.NameText = "示例"; f.HostText = "example.com"; f.SiteKeyword = "鞋子\r\n帽子"; f.DialogResult = DialogResult.OK; });
+            form.menuAddSite_Click(null, EventArgs.Empty);
+            UIContext context = Field<UIContext>("uicontext");
+            WhenMessageBox();
+            SchemaCommand.Find("keywordsort").Execute(new Uri("keywordsort:"), context);
+            Assert.Equal("帽子\r\n鞋子", form.CurrentSite.Keywordlist);
+            WhenMessageBox();
+            SchemaCommand.Find("removekeyword").Execute(new Uri("removekeyword:" + Uri.EscapeDataString("鞋子")), context);
+            Assert.Equal("帽子", form.CurrentSite.Keywordlist);
+            Assert.DoesNotContain(form.StatForm.MeasureManager.MeasureItemList, m => m.Host == "example.com" && m.Param.Serialize().EndsWith("鞋子"));
+        }
+
+        [Fact]
         public void LookAndFeelIsSavedAndRestoredAtTheNextStart()
         {
             Call("office2007黑色系ToolStripMenuItem_Click", null, EventArgs.Empty);
