@@ -188,6 +188,7 @@ namespace Tests.Collector
             return (DraftViewControl)DraftCommand.ShowDraft(new DraftContent()).Control;
         }
 
+        /// <summary>Clicks the tool strip item of that name or text.</summary>
         static void Click(Control control, string button)
         {
             foreach (Control child in control.Controls)
@@ -196,7 +197,7 @@ namespace Tests.Collector
                 if (strip != null)
                 {
                     foreach (ToolStripItem item in strip.Items)
-                        if (item.Name == button) item.PerformClick();
+                        if (item.Name == button || item.Text == button) item.PerformClick();
                 }
                 else Click(child, button);
             }
@@ -344,6 +345,7 @@ namespace Tests.Collector
         public void LogViewListsCollectFailures()
         {
             LoadAddIns();
+            CollectControlCommands.LastCollectorSite = Site().Name;
             new DraftContent().CollectCustomDocument("http://news.example/gone.html");
             LogCommand.Show();
             var log = (ListView)WorkbenchSingleton.Workbench.ViewContentCollection.OfType<LogViewContent>().Last().Control;
@@ -446,20 +448,6 @@ namespace Tests.Collector
             }
         }
 
-        static void ClickText(Control control, string text)
-        {
-            foreach (Control child in control.Controls)
-            {
-                ToolStrip strip = child as ToolStrip;
-                if (strip != null)
-                {
-                    foreach (ToolStripItem item in strip.Items)
-                        if (item.Text == text) item.PerformClick();
-                }
-                else ClickText(child, text);
-            }
-        }
-
         [Fact]
         public void KeywordsViewAddsAndQueriesKeywords()
         {
@@ -473,7 +461,7 @@ namespace Tests.Collector
 
             Answer<AddKeywordsDialog>(f => { f.txtKeyword.Text = "苹果"; ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick(); });
             ((Button)view.Controls.Find("btnAddKeywords", true)[0]).PerformClick();
-            ClickText(view, "查询");
+            Click(view, "查询");
             WaitFor(() => list.Items.Count == 1 && list.Items[0].SubItems.Count > 2);
             Assert.Equal("苹果", list.Items[0].Text);
             Assert.Equal("1", list.Items[0].SubItems[1].Text);
@@ -489,7 +477,7 @@ namespace Tests.Collector
             server.Page("http://blog.example/", "<html><head><meta name=\"keywords\" content=\"苹果,手机\"></head></html>");
             KeywordsCommand.Show(new SitekeywordsContent());
             Control view = WorkbenchSingleton.Workbench.ViewContentCollection.OfType<SiteKeywordsViewContent>().Last().Control;
-            ClickText(view, "查询");
+            Click(view, "查询");
             ListView list = view.Controls.Find("lvKeyword", true).OfType<ListView>().Single();
             Assert.Equal(new[] { "苹果", "手机" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
         }
