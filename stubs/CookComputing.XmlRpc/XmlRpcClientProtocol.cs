@@ -29,24 +29,10 @@ namespace CookComputing.XmlRpc
 		public XmlRpcException(string message) : base(message) { }
 	}
 
-	public class XmlRpcFaultException : XmlRpcException
-	{
-		public XmlRpcFaultException(int faultCode, string faultString)
-			: base("Server returned a fault exception: [" + faultCode + "] " + faultString)
-		{
-			FaultCode = faultCode;
-			FaultString = faultString;
-		}
-		public int FaultCode { get; private set; }
-		public string FaultString { get; private set; }
-	}
-
 	public class XmlRpcClientProtocol
 	{
 		public string Url { get; set; }
 		public IWebProxy Proxy { get; set; }
-		public int Timeout { get; set; } = 100000;
-		public string UserAgent { get; set; } = "XML-RPC.NET";
 		public WebHeaderCollection Headers { get; } = new WebHeaderCollection();
 
 		public object Invoke(string MethodName, params object[] Parameters)
@@ -82,8 +68,6 @@ namespace CookComputing.XmlRpc
 			var req = (HttpWebRequest)WebRequest.Create(Url);
 			req.Method = "POST";
 			req.ContentType = "text/xml";
-			req.UserAgent = UserAgent;
-			req.Timeout = Timeout;
 			req.Headers.Add(Headers);
 			if (Proxy != null)
 				req.Proxy = Proxy;
@@ -100,7 +84,7 @@ namespace CookComputing.XmlRpc
 			{
 				var f = ReadValue(fault) as Hashtable;
 				int code = f != null && f["faultCode"] is int ? (int)f["faultCode"] : 0;
-				throw new XmlRpcFaultException(code, f == null ? "" : f["faultString"] as string);
+				throw new XmlRpcException("Server returned a fault exception: [" + code + "] " + (f == null ? "" : f["faultString"] as string));
 			}
 			XmlNode value = doc.SelectSingleNode("/methodResponse/params/param/value");
 			if (value == null)
