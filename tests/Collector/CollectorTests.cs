@@ -325,7 +325,7 @@ namespace Tests.Collector
                 var dlg = new Valletor.SharpShooter.Blog.SelectHotwordsForm(null);
                 Answer<Valletor.SharpShooter.Blog.SelectHotwordsForm>(f => { ((CheckedListBox)f.Controls.Find("clbGroups", true)[0]).SetItemChecked(0, true); ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick(); });
                 Assert.Equal(DialogResult.OK, dlg.ShowDialog());
-                Assert.Equal("买[苹果(http://a.example/)]", dlg.HotwordConfig.ReplaceKeyword("买苹果"));
+                Assert.Equal("买[苹果(http://a.example/)]，苹果", dlg.HotwordConfig.ReplaceKeyword("买苹果，苹果"));
             } finally {
                 Valletor.ValmeTro.Core.CacheManager<HotwordGroup>.Instance.Remove(group);
             }
@@ -601,16 +601,6 @@ namespace Tests.Collector
                 PropertyService.Set("SmartCollector.RecommendHashUrl", "");
                 File.Delete(file);
             }
-        }
-
-        [Fact]
-        public void HotwordsBecomeLinks()
-        {
-            var config = new HotwordConfig { LimitKeywordNum = 5 };
-            var group = new HotwordGroup();
-            group.AddItem(new HotwordItem("苹果", "http://a.example/"));
-            config.Groups.Add(group);
-            Assert.Equal("[苹果(http://a.example/)]发布，苹果", config.ReplaceKeyword("苹果发布，苹果"));
         }
 
         [Fact]
