@@ -360,6 +360,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                 esf.NameText = si.Name;
             }
             esf.HostText = si.Host;
+            esf.SiteKeyword = si.Keywordlist;
             esf.LimitKeyword = si.LimitKeyword;
             esf.LimitSite = si.LimitSite;
 

@@ -7,7 +7,7 @@ using Valletor.ValmeTro.Measure;
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// Placeholder reverse-link tracing command. Schema and Run are overridden but carry no logic.
+    /// Reverse-link tracing: the keywords visitors searched to reach the current site, to export.
     /// </summary>
     public class ReverseLinkTraceSchemaCommand : SchemaCommand
     {
@@ -19,9 +19,6 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             }
         }
 
-        /// <summary>
-        /// The URL and the UI context are accepted but unused, so any call returns without effect.
-        /// </summary>
         public override void Run(Uri url, UIContext context)
         {
             SiteInfo site = context.Current;

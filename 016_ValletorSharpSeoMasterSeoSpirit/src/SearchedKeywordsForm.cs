@@ -92,11 +92,13 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         private void Do()
         {
             List<string> keywords = new List<string>();
+            System.Text.StringBuilder csv = new System.Text.StringBuilder();
             foreach (ListViewItem lvi in lvKeywords.Items)
             {
                 if (lvi.Checked)
                 {
                     keywords.Add(lvi.SubItems[1].Text);
+                    csv.AppendLine(lvi.SubItems[1].Text + "," + lvi.SubItems[2].Text);
                 }
             }
             // Nothing checked: the warning is shown and the buttons are restored so the user can
@@ -113,7 +115,11 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                 }
                 return;
             }
-            MessageBox.Show("反链数据已成功导出", "提示");
+            // The checked keywords with their visits go to <host>_searchedkeywords.csv in the data folder.
+            string file = System.IO.Path.Combine(SqliteHelper.DataDirectory, host + "_searchedkeywords.csv");
+            System.IO.Directory.CreateDirectory(SqliteHelper.DataDirectory);
+            System.IO.File.WriteAllText(file, csv.ToString(), System.Text.Encoding.UTF8);
+            MessageBox.Show("反链数据已成功导出到 " + file, "提示");
             Hide();
         }
 

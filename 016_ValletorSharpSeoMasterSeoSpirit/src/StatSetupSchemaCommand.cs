@@ -5,7 +5,7 @@ using Valletor.SharpSeoMaster.Core;
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// Placeholder statistics-setup command. Both members are overridden with no behaviour.
+    /// Sets up the web-stat account of the current site.
     /// </summary>
     public class StatSetupSchemaCommand:SchemaCommand 
     {
@@ -17,9 +17,6 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             }
         }
 
-        /// <summary>
-        /// Both the URL and the UI context are ignored, so running this command changes nothing.
-        /// </summary>
         public override void Run(Uri url,UIContext context)
         {
             if (context.Current == null)

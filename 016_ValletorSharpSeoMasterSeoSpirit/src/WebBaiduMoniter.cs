@@ -9,17 +9,30 @@ using Valletor.ValmeTro.Core;
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// 百度统计 account: logs in for its cookies, and reads its pages as CnzzWebStat does.
+    /// 百度统计 account: logs in for its cookies, and reads its pages as CnzzWebStat does
+    /// (WebGoogleMonitor does the same at 谷歌分析's addresses).
     /// </summary>
     public class WebBaiduMoniter : WebStatInterface
     {
-        private const string LoginUrl = "https://tongji.baidu.com/web/welcome/login";
+        private readonly string LoginUrl;
+        private readonly string[] pageUrls;
 
         private readonly CookieContainer cookies;
 
         public WebBaiduMoniter(CookieContainer cookies)
+            : this(cookies, "https://tongji.baidu.com/web/welcome/login", "https://tongji.baidu.com/web/{0}/homepage/index",
+                "https://tongji.baidu.com/web/{0}/overview/index", "https://tongji.baidu.com/web/{0}/source/searchword")
+        {
+        }
+
+        /// <summary>
+        /// The login address and the formats (of the stat site id) of the site list, stat and keyword pages.
+        /// </summary>
+        protected WebBaiduMoniter(CookieContainer cookies, string loginUrl, params string[] pageUrls)
         {
             this.cookies = cookies;
+            this.LoginUrl = loginUrl;
+            this.pageUrls = pageUrls;
         }
 
         /// <summary>
@@ -58,17 +71,17 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public string GetSiteListUrl(SiteStatInfo ssi)
         {
-            return string.Format("https://tongji.baidu.com/web/{0}/homepage/index", ssi.StatSiteID);
+            return string.Format(pageUrls[0], ssi.StatSiteID);
         }
 
         public string GetStatUrl(SiteStatInfo ssi)
         {
-            return string.Format("https://tongji.baidu.com/web/{0}/overview/index", ssi.StatSiteID);
+            return string.Format(pageUrls[1], ssi.StatSiteID);
         }
 
         public string GetKeyworkStatUrl(SiteStatInfo ssi)
         {
-            return string.Format("https://tongji.baidu.com/web/{0}/source/searchword", ssi.StatSiteID);
+            return string.Format(pageUrls[2], ssi.StatSiteID);
         }
     }
 }

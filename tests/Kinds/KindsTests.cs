@@ -19,57 +19,11 @@ using Xunit;
 namespace Tests.Kinds
 {
     /// <summary>
-    /// A proxy on 127.0.0.1 answering each absolute address with the page put there (a key ending
-    /// in '*' serves every address it begins), else 404.
-    /// </summary>
-    public class KindsServer : IDisposable
-    {
-        readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        readonly Dictionary<string, byte[]> pages = new Dictionary<string, byte[]>();
-
-        public KindsServer()
-        {
-            listener.Start();
-            new Thread(() => { try { while (true) { TcpClient c = listener.AcceptTcpClient(); new Thread(() => Serve(c)) { IsBackground = true }.Start(); } } catch { } }) { IsBackground = true }.Start();
-        }
-
-        public string Address { get { return "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/"; } }
-
-        public void Page(string url, string html, string encoding = "utf-8")
-        {
-            lock (pages) pages[url] = Encoding.GetEncoding(encoding).GetBytes(html);
-        }
-
-        void Serve(TcpClient client)
-        {
-            using (client)
-            using (NetworkStream stream = client.GetStream())
-            {
-                StreamReader reader = new StreamReader(stream, Encoding.ASCII);
-                string[] request = (reader.ReadLine() ?? "").Split(' ');
-                while (!string.IsNullOrEmpty(reader.ReadLine())) { }
-                byte[] body = null;
-                lock (pages)
-                    foreach (KeyValuePair<string, byte[]> p in pages)
-                        if (request.Length > 1 && (p.Key == request[1] || p.Key.EndsWith("*") && request[1].StartsWith(p.Key.TrimEnd('*')))) body = p.Value;
-                byte[] head = Encoding.ASCII.GetBytes((body == null ? "HTTP/1.0 404 Not Found\r\nContent-Length: 0" : "HTTP/1.0 200 OK\r\nContent-Type: text/html\r\nContent-Length: " + body.Length) + "\r\nConnection: close\r\n\r\n");
-                stream.Write(head, 0, head.Length);
-                if (body != null) stream.Write(body, 0, body.Length);
-            }
-        }
-
-        public void Dispose()
-        {
-            listener.Stop();
-        }
-    }
-
-    /// <summary>
     /// The engines reach the local server through the default proxy and read 005's extraction rules.
     /// </summary>
     public class KindsFixture : IDisposable
     {
-        public readonly KindsServer Server = new KindsServer();
+        public readonly Tests.Seo.SeoServer Server = new Tests.Seo.SeoServer();
         readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
 
         public KindsFixture()
@@ -100,7 +54,7 @@ namespace Tests.Kinds
     [Collection("Measure")]
     public class KindsTests : IClassFixture<KindsFixture>, IDisposable
     {
-        readonly KindsServer server;
+        readonly Tests.Seo.SeoServer server;
         readonly string dir = Path.Combine(Path.GetTempPath(), "kinds" + Guid.NewGuid().ToString("N"));
         readonly MeasureEngine engine = new MeasureEngine();
 

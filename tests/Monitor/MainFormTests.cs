@@ -53,6 +53,11 @@ namespace Tests.Monitor
             return typeof(MainForm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
         }
 
+        static T Of<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
         T Field<T>(string name)
         {
             return (T)typeof(MainForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
@@ -110,6 +115,12 @@ namespace Tests.Monitor
             return text;
         }
 
+        // Types the answer into an input box.
+        static void Input(Form box, string text)
+        {
+            foreach (Control c in box.Controls) if (c is TextBox) c.Text = text;
+        }
+
         void AddSite(string name, string host)
         {
             WhenDialog<EditSiteForm>(f => { f.NameText = name; f.HostText = host; f.DialogResult = DialogResult.OK; });
@@ -148,8 +159,9 @@ namespace Tests.Monitor
         [Fact]
         public void EditSiteRenamesAndKeepsKeywords()
         {
-            AddSite("示例", "example.com");
-            WhenDialog<EditSiteForm>(f => { f.NameText = "新名"; f.SiteKeyword = "鞋子"; f.DialogResult = DialogResult.OK; });
+            WhenDialog<EditSiteForm>(f => { f.NameText = "示例"; f.HostText = "example.com"; f.SiteKeyword = "鞋子"; f.DialogResult = DialogResult.OK; });
+            form.menuAddSite_Click(null, EventArgs.Empty);
+            WhenDialog<EditSiteForm>(f => { f.NameText = "新名"; f.DialogResult = DialogResult.OK; });
             Call("btnEditSite_Click", null, EventArgs.Empty);
             Assert.Equal("新名", Settings.Default.SiteList[0].Name);
             Assert.Equal("鞋子", form.CurrentSite.Keywordlist);
@@ -222,6 +234,46 @@ namespace Tests.Monitor
             SchemaCommand.Find("removekeyword").Execute(new Uri("removekeyword:" + Uri.EscapeDataString("鞋子")), context);
             Assert.Equal("帽子", form.CurrentSite.Keywordlist);
             Assert.DoesNotContain(form.StatForm.MeasureManager.MeasureItemList, m => m.Host == "example.com" && m.Param.Serialize().EndsWith("鞋子"));
+        }
+
+        [Fact]
+        public void ReverseLinkTraceExportsTheCheckedSearchedKeywords()
+        {
+            WhenDialog<EditSiteForm>(f => { f.NameText = "示例"; f.HostText = "example.com"; f.SiteKeyword = "鞋子"; f.DialogResult = DialogResult.OK; });
+            form.menuAddSite_Click(null, EventArgs.Empty);
+            form.StatForm.MeasureManager.MeasureItemList.Find(m => m.Host == "example.com" && m.Name == "关键词访问量").MeasureValue = new MeasureValue { Value = "12" };
+            string file = Path.Combine(SqliteHelper.DataDirectory, "example.com_searchedkeywords.csv");
+            File.Delete(file);
+            string[] told = WhenMessageBox();
+            WhenDialog<SearchedKeywordsForm>(f =>
+            {
+                Of<ListView>(f, "lvKeywords").Items[0].Checked = true;
+                // What OK's worker thread runs, here on the window's thread.
+                f.GetType().GetMethod("Do", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, null);
+                f.DialogResult = DialogResult.OK;
+            });
+            SchemaCommand.Find("reverselinktrace").Execute(new Uri("reverselinktrace:"), Field<UIContext>("uicontext"));
+            Assert.Contains("已成功导出", told[0]);
+            Assert.Equal("鞋子,12", File.ReadAllText(file).Trim());
+        }
+
+        [Fact]
+        public void StatSetupKeepsTheSitesWebStatAccount()
+        {
+            AddSite("示例", "example.com");
+            WhenDialog<StatSetupForm>(f =>
+            {
+                Of<ComboBox>(f, "cbType").SelectedItem = StatType.CNZZ;
+                Of<TextBox>(f, "txtUser").Text = "user";
+                Of<TextBox>(f, "txtSiteId").Text = "42";
+                f.DialogResult = DialogResult.OK;
+            });
+            SchemaCommand.Find("statsetup").Execute(new Uri("statsetup:"), Field<UIContext>("uicontext"));
+            SiteStatInfo account = AppSettings.Current.WebStats.Find(a => a.SiteHost == "example.com");
+            AppSettings.Current.WebStats.Remove(account);
+            AppSettings.Current.Save();
+            Assert.Equal(StatType.CNZZ, account.StatType);
+            Assert.Equal("42", account.StatSiteID);
         }
 
         [Fact]
@@ -344,7 +396,7 @@ namespace Tests.Monitor
             try
             {
                 AddSite("示例", "example.com");
-                WhenDialog<Valletor.ValmeTro.Utility.InputBoxForm>(f => { f.Value = site; f.DialogResult = DialogResult.OK; });
+                WhenDialog<Valletor.ValmeTro.Utility.InputBoxForm>(f => { Input(f, site); f.DialogResult = DialogResult.OK; });
                 string[] message = WhenMessageBox();
                 SchemaCommand.Find("extraimgfromcss").Execute(new Uri("extraimgfromcss:"), Field<UIContext>("uicontext"));
                 Assert.Contains(site + "img/a.gif", message[0]);
@@ -361,7 +413,7 @@ namespace Tests.Monitor
         {
             AddSite("示例", "example.com");
             UIContext context = Field<UIContext>("uicontext");
-            WhenDialog<Valletor.ValmeTro.Utility.InputBoxForm>(f => { f.Value = "http://friend.example.com\r\nhttp://other.example.com"; f.DialogResult = DialogResult.OK; });
+            WhenDialog<Valletor.ValmeTro.Utility.InputBoxForm>(f => { Input(f, "http://friend.example.com\r\nhttp://other.example.com"); f.DialogResult = DialogResult.OK; });
             string[] added = WhenMessageBox();
             SchemaCommand.Find("addfriendlinkbatch").Execute(new Uri("addfriendlinkbatch:"), context);
             Assert.Contains("2", added[0]);

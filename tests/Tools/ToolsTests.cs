@@ -18,7 +18,7 @@ namespace Tests.Tools
     [Collection("Measure")]
     public class ToolsTests : IDisposable
     {
-        readonly KindsServer server = new KindsServer();
+        readonly Tests.Seo.SeoServer server = new Tests.Seo.SeoServer();
         readonly IWebProxy proxy = WebRequest.DefaultWebProxy;
         readonly MainForm form;
         readonly string dir = Path.Combine(Path.GetTempPath(), "tools" + Guid.NewGuid().ToString("N"));

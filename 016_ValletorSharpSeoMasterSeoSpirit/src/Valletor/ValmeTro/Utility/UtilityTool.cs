@@ -48,7 +48,6 @@ namespace Valletor.ValmeTro.Utility
         public string Value
         {
             get { return txtValue.Text; }
-            set { txtValue.Text = value; }
         }
     }
 }
