@@ -224,8 +224,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
             get
             {
-
-                return null;
+                return DomainManager.Instance.Groups.Find(g => g.Name == cbGroups.Text);
             }
         }
 

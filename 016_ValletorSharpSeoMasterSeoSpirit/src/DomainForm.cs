@@ -1,46 +1,58 @@
-using System.Collections.Generic;
+using System.Windows.Forms;
+using Crownwood.DotNetMagic.Forms;
 using Valletor.ValmeTro.Measure;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// The 域名批量管理器 window: the IP, homepage title and expiry date of many domains at once
-    /// (the monitored sites to begin with), kept in the domain manager's default group.
+    /// The 域名批量管理器 window: the domain manager's groups and domains with their IP, homepage
+    /// title and expiry date; domains are added in batches (BatchAddDomainInfoForm).
     /// </summary>
-    public class DomainForm : ToolForm
+    public class DomainForm : DotNetMagicForm
     {
+        private readonly ListView lvDomains = new ListView();
+
         public DomainForm(StatForm statForm)
-            : base(statForm, "域名批量管理器", "域名：", null, "域名", "IP", "标题", "到期日期")
         {
-            List<string> hosts = new List<string>();
-            foreach (SiteInfo si in statForm.SiteManager.SiteList)
+            Text = "域名批量管理器";
+            ClientSize = new System.Drawing.Size(560, 400);
+            Button btnAdd = new Button();
+            btnAdd.Text = "批量添加";
+            btnAdd.SetBounds(8, 8, 90, 24);
+            btnAdd.Click += delegate { AddDomains(); };
+            lvDomains.SetBounds(8, 40, 544, 352);
+            lvDomains.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            lvDomains.View = View.Details;
+            lvDomains.FullRowSelect = true;
+            foreach (string column in new string[] { "域名组", "域名", "IP", "标题", "到期日期" })
             {
-                hosts.Add(si.Host);
+                lvDomains.Columns.Add(column, 108);
             }
-            txtInput.Text = string.Join(",", hosts.ToArray());
+            Controls.Add(btnAdd);
+            Controls.Add(lvDomains);
+            ShowDomains();
         }
 
-        protected override void Query(string input, List<string> keywords)
+        public void AddDomains()
         {
-            DomainManager manager = DomainManager.Instance;
-            if (manager.DefaultGroup == null)
+            BatchAddDomainInfoForm f = new BatchAddDomainInfoForm();
+            if (f.ShowDialog(this) == DialogResult.OK)
             {
-                manager.DefaultGroup = new DomainGroup();
-                manager.DefaultGroup.Name = "默认分组";
-                manager.Groups.Add(manager.DefaultGroup);
+                DomainManager.Instance.Save();
+                ShowDomains();
             }
-            foreach (string domain in Split(input))
+        }
+
+        private void ShowDomains()
+        {
+            lvDomains.Items.Clear();
+            foreach (DomainGroup group in DomainManager.Instance.Groups)
             {
-                DomainInfo d = new DomainInfo();
-                d.Domain = DomainInfo.GetDomain(domain);
-                d.IP = DomainInfo.GetIP(d.Domain);
-                d.Title = DomainInfo.GetTitle(d.Domain);
-                d.Expiredate = DomainInfo.ExpiredDate(d.Domain);
-                manager.DefaultGroup.domains.RemoveAll(x => x.Domain == d.Domain);
-                manager.DefaultGroup.domains.Add(d);
-                AddRow(d.Domain, d.IP, d.Title, d.Expiredate.ToShortDateString());
+                foreach (DomainInfo d in group.domains)
+                {
+                    lvDomains.Items.Add(new ListViewItem(new string[] { group.Name, d.Domain, d.IP, d.Title, d.Expiredate.ToShortDateString() }));
+                }
             }
-            manager.Save();
         }
     }
 }

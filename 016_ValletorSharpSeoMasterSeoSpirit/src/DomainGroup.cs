@@ -7,7 +7,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
     /// <summary>
     /// 域名分组。
     /// </summary>
-    public class DomainGroup
+    public partial class DomainGroup
     {
         /// <summary>
         /// 分组标识符。

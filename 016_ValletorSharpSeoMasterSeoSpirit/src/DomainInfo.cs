@@ -10,7 +10,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
     /// <summary>
     /// 域名信息。
     /// </summary>
-    public class DomainInfo
+    public partial class DomainInfo
     {
         /// <summary>
         /// 域名

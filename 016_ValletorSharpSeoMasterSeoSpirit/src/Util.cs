@@ -45,5 +45,24 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
             get { return Path.Combine(Path.Combine(Application.StartupPath, "Data"), "reg.txt"); }
         }
+        /// <summary>
+        /// The domains named in a text (one a line, or split by commas or spaces), each once.
+        /// </summary>
+        public static System.Collections.Generic.List<DomainInfo> GetValidDomains(string text)
+        {
+            System.Collections.Generic.List<DomainInfo> domains = new System.Collections.Generic.List<DomainInfo>();
+            foreach (string s in text.Split(new char[] { '\r', '\n', ',', '，', ' ' }, System.StringSplitOptions.RemoveEmptyEntries))
+            {
+                string domain = DomainInfo.GetDomain(s.Trim()).ToLower();
+                if (System.Text.RegularExpressions.Regex.IsMatch(domain, @"^([\w-]+\.)+[\w-]+$") && !domains.Exists(d => d.Domain == domain))
+                {
+                    DomainInfo d = new DomainInfo();
+                    d.Domain = domain;
+                    domains.Add(d);
+                }
+            }
+            return domains;
+        }
+
     }
 }

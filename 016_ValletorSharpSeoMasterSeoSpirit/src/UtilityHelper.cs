@@ -12,6 +12,33 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
             MessageBox.Show(message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
+        public static void ShowError(System.Exception ex)
+        {
+            ShowError(ex.Message);
+        }
+
+        public static void ShowWarning(string message)
+        {
+            MessageBox.Show(message, "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        }
+
+        public static bool Confirm(string message)
+        {
+            return MessageBox.Show(message, "确认", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+        }
+
+        /// <summary>
+        /// Lists the domain manager's groups in the box.
+        /// </summary>
+        public static void FillDomainGroupCombox(ComboBox cb)
+        {
+            cb.Items.Clear();
+            foreach (DomainGroup group in DomainManager.Instance.Groups)
+            {
+                cb.Items.Add(group);
+            }
+        }
+
     }
 
     public static class Utility

@@ -26,6 +26,8 @@ namespace Crownwood.DotNetMagic.Controls
 
         public System.Drawing.Drawing2D.DashStyle BorderStyle { get; set; }
 
+        public bool AntiAlias { get; set; }
+
         public void BeginInit() { }
 
         public void EndInit() { }

@@ -74,14 +74,14 @@ namespace Tests.Tools
         }
 
         // Answers OK to the next message boxes (up to count of them).
-        static void WhenMessageBox(int count = 1)
+        static void WhenMessageBox(DialogResult answer = DialogResult.OK, int count = 1)
         {
             Timer t = new Timer { Interval = 50 };
             t.Tick += delegate
             {
                 Form f = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Visible && x.GetType().Name.Contains("MessageBox") && x.DialogResult == DialogResult.None);
                 if (f == null) return;
-                f.DialogResult = DialogResult.OK;
+                f.DialogResult = answer;
                 if (--count == 0) t.Stop();
             };
             t.Start();
@@ -169,15 +169,31 @@ namespace Tests.Tools
         }
 
         [Fact]
-        public void WhoisAndDomainManagerKeepTheRecord()
+        public void WhoisAndBatchAddedDomainsKeepTheirRecords()
         {
             server.Page("http://reg.registrar.example/info-domain.php?domain=tools.example",
                 "<?xml version=\"1.0\" encoding=\"gb2312\"?><domain><RegistrantName>张三</RegistrantName><ExpirationDate>2030-01-01</ExpirationDate></domain>", "gb2312");
             server.Page("http://tools.example/", Page);
             Assert.Contains(new[] { "注册人", "张三" }, Tool<WhoisForm>("wHOISToolStripMenuItem_Click", null));
-            string[] domain = Assert.Single(Tool<DomainForm>("域名批量管理器ToolStripMenuItem_Click", null));
-            Assert.Equal(new[] { "tools.example", "", "鞋子专卖", new DateTime(2030, 1, 1).ToShortDateString() }, domain);
-            Assert.Contains(DomainManager.Instance.DefaultGroup.domains, d => d.Domain == "tools.example");
+            string group = Guid.NewGuid().ToString("N");
+            DomainManager.Instance.Groups.Add(new DomainGroup { Name = group });
+            Call("域名批量管理器ToolStripMenuItem_Click", null, EventArgs.Empty);
+            DomainForm manager = Application.OpenForms.OfType<DomainForm>().Last();
+            When<BatchAddDomainInfoForm>(f =>
+            {
+                Get<ComboBox>(f, "cbGroups").Text = group;
+                Get<TextBox>(f, "txtDomain").Text = "http://tools.example/\r\nnot-a-domain";
+                Get<CheckBox>(f, "cbAutoGetDetail").Checked = true;
+                WhenMessageBox(DialogResult.Yes);
+                // The handler itself: under Mono the button's own DialogResult would close the dialog at once.
+                f.GetType().GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+            });
+            manager.AddDomains();
+            string[] row = Get<ListView>(manager, "lvDomains").Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text).ToArray()).Single(r => r[0] == group);
+            Assert.Equal(new[] { group, "tools.example", "", "鞋子专卖", new DateTime(2030, 1, 1).ToShortDateString() }, row);
+            DomainInfo kept = DomainInfoCol.GetDomainGroup(group).Single();
+            Assert.Equal("鞋子专卖", kept.site_name);
+            manager.Close();
         }
 
         [Fact]
