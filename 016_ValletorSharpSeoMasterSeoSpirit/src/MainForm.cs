@@ -549,7 +549,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         public string GetKeywordData(SiteInfo site, string keyword, int index)
         {
             List<MeasureValue> rs = StatForm.MeasureManager.FindDaily(KeywordRank.BuildMeasureName(site.Host, keyword), DateTime.Today.AddDays(-10 + 1), DateTime.Today);
-            List<MeasureValue> bs = StatForm.MeasureManager.FindDaily(BaiduKeyword.BuildMeasureName(keyword), DateTime.Today.AddDays(-10 + 1), DateTime.Today);
+            List<MeasureValue> bs = StatForm.MeasureManager.FindDaily(BaiduKeyword.BuildMeasureName(site.Host, keyword), DateTime.Today.AddDays(-10 + 1), DateTime.Today);
 
             //组织成Json格式
             StringBuilder sb = new StringBuilder();
@@ -611,7 +611,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             List<MeasureValue> rs;
             List<MeasureValue> bs;
             rs = StatForm.MeasureManager.FindDaily(KeywordRank.BuildMeasureName(this.CurrentSite.HostArray[0], this.CurrentSite.SiteKeywordFinal), DateTime.Today.AddMonths(-1), DateTime.Today);
-            bs = StatForm.MeasureManager.FindDaily(BaiduKeyword.BuildMeasureName(this.CurrentSite.SiteKeywordFinal), DateTime.Today.AddMonths(-1), DateTime.Today);
+            bs = StatForm.MeasureManager.FindDaily(BaiduKeyword.BuildMeasureName(this.CurrentSite.HostArray[0], this.CurrentSite.SiteKeywordFinal), DateTime.Today.AddMonths(-1), DateTime.Today);
             //组织成Json格式
             StringBuilder sb = new StringBuilder();
             sb.Append("[");

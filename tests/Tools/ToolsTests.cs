@@ -265,6 +265,9 @@ namespace Tests.Tools
             MeasureItem rank = form.StatForm.MeasureManager.MeasureItemList.First(mi => mi.Key == KeywordRank.BuildMeasureName("tools.example", "鞋子"));
             MeasureManager.Persistence.NewDailyRecord(rank.Param, 3, DateTime.Today);
             Assert.Equal("[[10,3]]", form.GetKeywordData(form.CurrentSite, "鞋子", 0));
+            MeasureItem index = form.StatForm.MeasureManager.MeasureItemList.First(mi => mi.Key == BaiduKeyword.BuildMeasureName("tools.example", "鞋子"));
+            MeasureManager.Persistence.NewDailyRecord(index.Param, 1200, DateTime.Today);
+            Assert.Equal("[[0,1200]]", form.GetKeywordData(form.CurrentSite, "鞋子", 1));
             form.ShowChart(rank);
             FrmIntellChart chart = Application.OpenForms.OfType<FrmIntellChart>().Last();
             Assert.Equal("3", Assert.Single(chart.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>()).SubItems[1].Text);

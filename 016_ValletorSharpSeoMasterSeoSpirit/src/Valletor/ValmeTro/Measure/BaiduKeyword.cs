@@ -3,11 +3,11 @@ namespace Valletor.ValmeTro.Measure
     public static class BaiduKeyword
     {
         /// <summary>
-        /// Key of the Baidu index measure of a keyword (not bound to a site).
+        /// Key of the Baidu index measure of a keyword of a site.
         /// </summary>
-        public static string BuildMeasureName(string keyword)
+        public static string BuildMeasureName(string host, string keyword)
         {
-            return MeasureItem.BuildKey("", "百度关键字指数", keyword);
+            return MeasureItem.BuildKey(host, "百度关键字指数", keyword);
         }
     }
 }
