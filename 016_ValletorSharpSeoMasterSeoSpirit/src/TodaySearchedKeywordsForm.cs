@@ -10,8 +10,8 @@ using System.Threading;
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// Dialog that lists keywords found today for host with their Google rank, and adds the checked
-    /// ones to the current project.
+    /// Dialog that lists the keywords visitors searched today to reach host, with their visits, and
+    /// adds the checked ones to the site's keywords.
     /// </summary>
     public class TodaySearchedKeywordsForm : Crownwood.DotNetMagic.Forms.DotNetMagicForm
     {
@@ -127,7 +127,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             // 
             // columnHeader4
             // 
-            this.columnHeader4.Text = "排名";
+            this.columnHeader4.Text = "访问量";
             // 
             // lblInfo
             // 
@@ -181,30 +181,23 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public TodaySearchedKeywordsForm(Valletor.ValmeTro.Measure.SiteInfo site ,String host)
         {
-            // The Waker is created and shown before InitializeComponent runs.
-            Waker form = new Waker(this,"如果你使用谷歌搜索这个站点的关键词，而恰好你的站点已经收录了某些关键词，设定这些关键词将会被发现。");
-            form.Show();
             InitializeComponent();
-            lvKeywords.StateImageList = Valletor.SharpSeoMaster.SeoSpirit.Resource.StateImageList;
-            this.Icon = IconResource.Indexed;
+            // The hint goes to the info line before the search starts.
+            lblInfo.Text = "今天访客搜索来到这个站点的关键词中，站点关键词里还没有的将被列出。";
+            this.site = site;
             this.host = host;
         }
-        
+
+        Valletor.ValmeTro.Measure.SiteInfo site;
+
         /// <summary>
-        /// Only checked rows are inserted into the project. Unchecked rows are ignored.
+        /// Only checked rows are added to the site's keywords. Unchecked rows are ignored.
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
             foreach (ListViewItem item in lvKeywords.CheckedItems)
             {
-                int index = item.ImageIndex;
-                // This swaps the state image between 0 and 1. Rows are created with 1, so an
-                // inserted row shows 0.
-                index = (index == 0 ? 1 : 0);
-                item.ImageIndex = index;
-                // Do sets Tag to a SearchedKeyword for every row.
-                SearchedKeyword keyword = item.Tag as SearchedKeyword;
-                SeoProject.CurrentProject.InsertSearchedKeyword(keyword);
+                site.Keywordlist = string.IsNullOrEmpty(site.Keywordlist) ? item.SubItems[1].Text : site.Keywordlist + "\r\n" + item.SubItems[1].Text;
             }
             // Setting DialogResult closes the dialog when it is shown modally.
             this.DialogResult = DialogResult.OK;
@@ -219,37 +212,34 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
             // This runs on the thread started in the Shown handler, so the list starts empty.
             lvKeywords.Items.Clear();
-            List<Valletor.ValmeTro.Measure.TodaySearchedKeyword> todayKeywords = Valletor.ValmeTro.Measure.AbsRankWebSearchCore.Instance.GetTodaySearchedKeywords(host);
-            foreach(Valletor.ValmeTro.Measure.TodaySearchedKeyword keyword in todayKeywords){
-                SearchedKeyword existsKeyword = SeoProject.CurrentProject.GetProcessKeyword(keyword.Keyword);
-                // A keyword is listed when the project lacks it, or when today's Google rank is a
-                // smaller number than the stored one. For example, rank 3 against a stored 8 is
-                // listed, and 8 against 3 is not.
-                if (existsKeyword == null || keyword.Rank < existsKeyword.GetRank(SearchEngineType.Google,true))
+            // Today's searched keywords with their visits, from the site's web-stat account.
+            SiteStatInfo ssi = SiteStatInfo.GetSiteStatInfo(host);
+            System.Data.DataSet ds = ssi == null ? null : ssi.GetWebStat().GetKeywordData(ssi);
+            List<string> known = new List<string>((site.Keywordlist ?? "").Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries));
+            if (ds != null && ds.Tables.Contains("keyword"))
+            {
+                foreach (System.Data.DataRow row in ds.Tables["keyword"].Rows)
                 {
-                    SearchedKeyword skw = new SearchedKeyword(keyword.Keyword);
-                    skw.SetRank(SearchEngineType.Google,keyword.Rank,true);
-                    ListViewItem item = new ListViewItem();
-                    item.ImageIndex =1;
-                    item.Tag = skw;
-                    item.SubItems[0].Text = skw.Keyword;
-                    // The landing-page argument is false when the keyword's best bound engine is
-                    // Google, and true otherwise.
-                    item.SubItems.Add(skw.GetLandingPage(skw.GetBestEngineBinded()==SearchEngineType.Google?false:true));
-                    item.SubItems.Add(skw.GetRank(SearchEngineType.Google, true).ToString());
-                    lvKeywords.Items.Add(item);
+                    string keyword = row["keyword"].ToString().Trim();
+                    // A keyword is listed when the site lacks it.
+                    if (keyword.Length > 0 && !known.Contains(keyword))
+                    {
+                        // The first column holds the checkbox; then keyword, visits and (no) landing page.
+                        ListViewItem item = new ListViewItem(new string[] { "", keyword, row["visits"].ToString().Trim(), "" });
+                        lvKeywords.Items.Add(item);
+                    }
                 }
             }
+            lblInfo.Text = ssi == null ? "这个站点还没有设置流量统计账户" : "共找到" + lvKeywords.Items.Count + "个关键词";
         }
 
         private void LinkKeywordsForm_Shown(object sender, EventArgs e)
         {
-            Waker form = new Waker(this, "正在寻找可能已经收录的关键词");
-            // The search runs off the UI thread after the form has appeared. The Waker is shown
-            // after the thread starts.
+            lblInfo.Text = "正在寻找今天搜索来的关键词";
+            // The search runs off the UI thread after the form has appeared.
             thread = new Thread(Do);
+            thread.IsBackground = true;
             thread.Start();
-            form.Show();
         }
 
         private void SearchedKeywordsForm_FormClosing(object sender, FormClosingEventArgs e)

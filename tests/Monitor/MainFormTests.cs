@@ -277,6 +277,39 @@ namespace Tests.Monitor
         }
 
         [Fact]
+        public void TodaySearchedKeywordsNewToTheSiteBecomeItsKeywords()
+        {
+            using (Tests.Kinds.KindsFixture web = new Tests.Kinds.KindsFixture())
+            {
+                web.Server.Page("http://new.cnzz.com/v1/main.php?siteid=78&s=keyword", "<html><body><table id=\"keyword\"><tr><td>鞋子</td><td>35</td></tr><tr><td>帽子</td><td>7</td></tr></table></body></html>");
+                WhenDialog<EditSiteForm>(f => { f.NameText = "示例"; f.HostText = "example.com"; f.SiteKeyword = "鞋子"; f.DialogResult = DialogResult.OK; });
+                form.menuAddSite_Click(null, EventArgs.Empty);
+                SiteStatInfo.NewSiteInfo(StatType.CNZZ, "user", "", "78", "example.com");
+                int listed = -1;
+                WhenDialog<TodaySearchedKeywordsForm>(f =>
+                {
+                    ListView lv = Of<ListView>(f, "lvKeywords");
+                    Timer t = new Timer { Interval = 50 };
+                    t.Tick += delegate
+                    {
+                        if (lv.Items.Count == 0) return;
+                        t.Stop();
+                        listed = lv.Items.Count;
+                        lv.Items[0].Checked = true;
+                        f.GetType().GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { null, EventArgs.Empty });
+                    };
+                    t.Start();
+                });
+                SchemaCommand.Find("todaysearchedkeyword").Execute(new Uri("todaysearchedkeyword:"), Field<UIContext>("uicontext"));
+                AppSettings.Current.WebStats.RemoveAll(a => a.SiteHost == "example.com");
+                AppSettings.Current.Save();
+                Assert.Equal(1, listed);
+                Assert.Equal("鞋子\r\n帽子", form.CurrentSite.Keywordlist);
+                Assert.Contains(form.StatForm.MeasureManager.MeasureItemList, m => m.Host == "example.com" && m.Param.Serialize() == "百度|帽子");
+            }
+        }
+
+        [Fact]
         public void LookAndFeelIsSavedAndRestoredAtTheNextStart()
         {
             Call("office2007黑色系ToolStripMenuItem_Click", null, EventArgs.Empty);
