@@ -1,14 +1,18 @@
+extern alias collector;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Forms;
-using HtmlAgilityPack;
-using Valletor.SharpSeoMaster.SeoSpirit.ValmetroKeywordService;
+using collector::Valletor.ValmeTro.SmartCollector;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
+    /// <summary>
+    /// The related-keywords view: a window around the collector's keyword view (KeywordsViewControl),
+    /// which lists the dictionary's keywords and those typed in with their index, result count, price and ad heat.
+    /// </summary>
     public class KeywordsViewForm : DotNetMagicForm
     {
         private ToolStrip toolStrip;
@@ -17,7 +21,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         private ToolStripLabel lblKeyword;
         private ToolStripComboBox txtKeyword;
         private ToolStripButton btnQuery;
-        private List<KeywordInfo> currentList;
+        private List<collector::Valletor.ValmeTro.SmartCollector._1258z.KeywordInfo> currentList;
         private bool canGetKeywords;
         private IContainer components;
         private ListView lvKeyword;
@@ -34,6 +38,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         private ToolTip toolTip1;
         private Panel pnlWaiting;
         private Label label1;
+        private KeywordsViewControl view;
 
         public KeywordsViewForm()
         {
@@ -70,8 +75,9 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         /// The caller supplies the comparer together with the list, so the order shown depends on
         /// the OrderField that comparer was built with.
         /// </summary>
-        public void ShowList(List<KeywordInfo> klist, CompareKeyword ck)
+        public void ShowList(List<collector::Valletor.ValmeTro.SmartCollector._1258z.KeywordInfo> klist, CompareKeyword ck)
         {
+            view.ShowList(klist, ck);
         }
 
         private void filterItem_Click(object sender, EventArgs e)
@@ -109,18 +115,25 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing && components != null)
+                components.Dispose();
+            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
         {
+            this.view = (KeywordsViewControl)new KeywordsViewContent(new KeywordsContent()).Control;
+            this.view.Dock = DockStyle.Fill;
+            this.Controls.Add(this.view);
+            this.ClientSize = new System.Drawing.Size(700, 450);
+            this.Text = "相关关键词";
         }
 
         /// <summary>
-        /// Orders KeywordInfo items by the field chosen at construction. Because it derives from
-        /// Comparer&lt;KeywordInfo&gt;, an instance can be passed straight to List&lt;T&gt;.Sort or
-        /// used as an IComparer&lt;KeywordInfo&gt;.
+        /// Orders KeywordInfo items by the field chosen at construction, through the collector view's
+        /// comparer, so an instance can be passed straight to List&lt;T&gt;.Sort or to ShowList.
         /// </summary>
-        public class CompareKeyword : Comparer<KeywordInfo>
+        public class CompareKeyword : KeywordsViewControl.CompareKeyword
         {
             /// <summary>
             /// Set once in the constructor and never reassigned, so sorting by another field needs
@@ -129,13 +142,9 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             private OrderField field;
 
             public CompareKeyword(OrderField f)
+                : base((KeywordsViewControl.OrderField)f)
             {
                 field = f;
-            }
-
-            public override int Compare(KeywordInfo x, KeywordInfo y)
-            {
-                return 0;
             }
         }
         /// <summary>

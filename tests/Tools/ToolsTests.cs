@@ -274,6 +274,24 @@ namespace Tests.Tools
         }
 
         [Fact]
+        public void RelatedKeywordsViewQueriesTheTypedKeywords()
+        {
+            Valletor.ValmeTro.SmartCollector.CollectorSetting.DataFolder = dir;
+            Valletor.ValmeTro.SmartCollector.Webutil.Proxy = new Uri(server.Address).Authority;
+            Valletor.ValmeTro.SmartCollector._1258z.KeywordInfo.SearchUrl = "http://search.example/search?q=";
+            server.Page("http://search.example/search?q=%e9%9e%8b%e5%ad%90", "<div>About 2,000 results</div>");
+            KeywordsViewForm view = new KeywordsViewForm();
+            view.Show();
+            view.Controls.Find("txtKeywords", true)[0].Text = "鞋子";
+            ToolStrip strip = (ToolStrip)view.Controls.Find("toolStrip", true)[0];
+            strip.Items.Cast<ToolStripItem>().First(i => i.Text == "查询").PerformClick();
+            ListView list = (ListView)view.Controls.Find("lvKeyword", true)[0];
+            for (int i = 0; i < 100 && !(list.Items.Count == 1 && list.Items[0].SubItems.Count > 2); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            Assert.Equal("2000", list.Items[0].SubItems[2].Text);
+            view.Close();
+        }
+
+        [Fact]
         public void BaiduCookieMenuLogsOnAndKeepsTheSessionCookie()
         {
             // The account pages answer with the session cookie.
