@@ -1,3 +1,5 @@
+// Stands in for SharpDevelop's host program (its start-up): sets up the property service, loads the .addin files of
+// the AddIns folder and shows the workbench.
 using System;
 using System.IO;
 using System.Windows.Forms;

@@ -47,8 +47,13 @@ namespace Tests.Scrape
                 c.Response.StatusCode = body != null ? 200 : 404;
                 body = body ?? new byte[0];
                 c.Response.ContentLength64 = body.Length;
-                c.Response.OutputStream.Write(body, 0, body.Length);
-                c.Response.Close();
+                // a client that gives up (its timeout) leaves an error on this thread, which must not end the test run
+                try {
+                    c.Response.OutputStream.Write(body, 0, body.Length);
+                    c.Response.Close();
+                } catch (HttpListenerException) {
+                } catch (IOException) {
+                }
             }
         }
 

@@ -56,7 +56,11 @@ namespace Tests.Seo
             {
                 TcpClient client;
                 try { client = listener.AcceptTcpClient(); } catch { return; }
-                new Thread(() => Serve(client)) { IsBackground = true }.Start();
+                new Thread(() =>
+                {
+                    // a client that gives up (its timeout) leaves an error on this thread, which must not end the test run
+                    try { Serve(client); } catch (IOException) { }
+                }) { IsBackground = true }.Start();
             }
         }
 

@@ -35,9 +35,7 @@ namespace Tests.Seo
             CacheManager<HtmlContentPage>.Instance.Reload();
             foreach (string name in new[] { "ValmeTro.Core.addin", "SharpShooter.Core.addin", "Valletor.SharpSeoMaster.Core.addin" })
             {
-                string file = Path.GetFullPath(Path.Combine(bin, name));
-                if (!AddInTree.AddIns.Any(a => a.FileName == file))
-                    AddInTree.InsertAddIn(AddIn.Load(file));
+                AddInTree.InsertAddIn(AddIn.Load(Path.Combine(bin, name)));
             }
             if (WorkbenchSingleton.Workbench == null)
                 WorkbenchSingleton.InitializeWorkbench();
@@ -287,7 +285,7 @@ namespace Tests.Seo
             new NavigatorCommand().Run();
             new WebSharpSeo().Run();
 
-            Assert.True(WorkbenchSingleton.Workbench.GetPad(typeof(SeoMasterNavigatorPad)).HasBeenCreated);
+            Assert.NotNull(WorkbenchSingleton.Workbench.GetPad(typeof(SeoMasterNavigatorPad)).PadContent.Control.Parent);
             Assert.Equal("http://www.seotool.example/", WorkbenchSingleton.Workbench.ViewContentCollection.OfType<ICSharpCode.SharpDevelop.BrowserDisplayBinding.BrowserPane>().Last().TitleName);
         }
 

@@ -41,7 +41,7 @@ namespace Tests.SharpDevelop
             string[] files = Directory.GetFiles(Path.Combine(dir, "AddIns"), "*.addin");
             Assert.Equal(9, files.Length); // 001, 002, 005, 006, 008, 009, 010, the stand-in's and the program's own
             foreach (string file in files) {
-                AddIn addIn = AddInTree.AddIns.Single(a => a.Name == AddIn.Load(file).Name);
+                AddIn addIn = AddIn.Load(file);
                 foreach (string path in addIn.Paths.Keys) {
                     AddInTreeNode node = AddInTree.GetTreeNode(path);
                     foreach (Codon codon in node.Codons)
@@ -92,15 +92,15 @@ namespace Tests.SharpDevelop
         public void MainMenuRunsCommandRegisteredInAddIn()
         {
             string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ValmeTro.Core.addin");
-            if (!AddInTree.AddIns.Any(a => a.FileName == Path.GetFullPath(file)))
-                AddInTree.InsertAddIn(AddIn.Load(file));
+            AddInTree.InsertAddIn(AddIn.Load(file)); // left out when already loaded
             LicenseTag before = LicenseTag.DefaultTag;
             TypedAnswers user = new TypedAnswers { Answer = "TAG-" + Guid.NewGuid().ToString("N") };
+            IMessageService old = ServiceManager.Instance.MessageService;
             ServiceManager.Instance.MessageService = user;
             try {
                 DefaultWorkbench workbench = new DefaultWorkbench();
                 workbench.InitializeWorkspace();
-                MenuStrip menu = workbench.MainMenu;
+                MenuStrip menu = workbench.MainMenuStrip;
                 ToolStripMenuItem help = (ToolStripMenuItem)menu.Items["Help"];
                 help.DropDownItems["ImportLicenseTag"].PerformClick();
 
@@ -108,6 +108,7 @@ namespace Tests.SharpDevelop
                 Assert.Equal("导入授权码", user.Caption);
                 Assert.Equal(user.Answer, LicenseTag.DefaultTag.Tag);
             } finally {
+                ServiceManager.Instance.MessageService = old;
                 if (before == null && LicenseTag.DefaultTag != null) CacheManager<LicenseTag>.Instance.Remove(LicenseTag.DefaultTag);
                 else if (before != null) before.Save();
             }

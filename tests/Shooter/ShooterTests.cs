@@ -38,9 +38,7 @@ namespace Tests.Shooter
         // 006's .addin (copied beside the tests) and one that registers a navigator function.
         public static void LoadAddIns()
         {
-            if (AddInTree.AddIns.Any(a => a.Name == "ShooterProbe")) return;
-            if (!AddInTree.AddIns.Any(a => a.Name == "Valletor.SharpShooter.Core"))
-                AddInTree.InsertAddIn(AddIn.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SharpShooter.Core.addin")));
+            AddInTree.InsertAddIn(AddIn.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SharpShooter.Core.addin")));
             string probe = Path.Combine(Path.GetTempPath(), "shooter-probe.addin");
             File.WriteAllText(probe, "<AddIn name=\"ShooterProbe\"><Runtime><Import assembly=\":Tests\"/></Runtime>"
                 + "<Path name=\"/SharpShooter/Function\"><FunctionItem id=\"Probe\" name=\"探针\" class=\"Tests.Shooter.ProbeFunction\"/></Path></AddIn>");
@@ -75,10 +73,10 @@ namespace Tests.Shooter
             return w.ToString();
         }
 
-        public static T Panel<T>(string id)
+        public static T Panel<T>()
         {
             LoadAddIns();
-            return (T)AddInTree.BuildItems<DialogPanelDescriptor>("/SharpDevelop/Dialogs/OptionsDialog", null).Single(d => d.ID == id).DialogPanel;
+            return AddInTree.BuildItems<DialogPanelDescriptor>("/SharpDevelop/Dialogs/OptionsDialog", null).Select(d => d.DialogPanel).OfType<T>().Single();
         }
 
         public static T Find<T>(Control parent, Func<T, bool> match) where T : Control
@@ -342,7 +340,7 @@ namespace Tests.Shooter
         public void RunnerOptionsAreStored()
         {
             int old = WebRunnerOption.Instance.LoginTimeout;
-            WebRunnerOptionPanel panel = Shooter.Panel<WebRunnerOptionPanel>("WebRunnerOptions");
+            WebRunnerOptionPanel panel = Shooter.Panel<WebRunnerOptionPanel>();
             panel.LoadPanelContents();
             Assert.Equal(old.ToString(), panel.Get<TextBox>("LoginTimeout").Text);
             panel.Get<TextBox>("LoginTimeout").Text = "1234";
@@ -355,7 +353,7 @@ namespace Tests.Shooter
         [Fact]
         public void SecurityOptionsAreStored()
         {
-            SecurityOptionPanel panel = Shooter.Panel<SecurityOptionPanel>("SecurityOptions");
+            SecurityOptionPanel panel = Shooter.Panel<SecurityOptionPanel>();
             panel.LoadPanelContents();
             Assert.False(panel.Get<CheckBox>("LocalLicense").Checked);
             panel.Get<CheckBox>("LocalLicense").Checked = true;

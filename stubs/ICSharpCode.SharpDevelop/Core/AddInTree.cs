@@ -24,8 +24,6 @@ namespace ICSharpCode.Core
 
 		public static IList<AddIn> AddIns { get { return addIns.AsReadOnly(); } }
 
-		public static Dictionary<string, IDoozer> Doozers { get { return doozers; } }
-
 		public static void Load(IEnumerable<string> addInFiles)
 		{
 			foreach (string file in addInFiles) InsertAddIn(AddIn.Load(file));
@@ -62,11 +60,6 @@ namespace ICSharpCode.Core
 			}
 		}
 
-		public static bool ExistsTreeNode(string path)
-		{
-			return GetTreeNode(path, false) != null;
-		}
-
 		public static AddInTreeNode GetTreeNode(string path)
 		{
 			return GetTreeNode(path, true);
@@ -90,17 +83,6 @@ namespace ICSharpCode.Core
 				return null;
 			}
 			return new AddInTreeNode(path, codons);
-		}
-
-		/// <summary>Builds the item registered at path (its last part is the codon's id).</summary>
-		public static object BuildItem(string path, object caller)
-		{
-			int pos = path.LastIndexOf('/');
-			string parent = path.Substring(0, pos), id = path.Substring(pos + 1);
-			AddInTreeNode node = GetTreeNode(parent);
-			foreach (Codon codon in node.Codons)
-				if (codon.Id == id) return node.BuildChildItem(codon, caller);
-			throw new TreePathNotFoundException(path);
 		}
 
 		public static List<T> BuildItems<T>(string path, object caller)

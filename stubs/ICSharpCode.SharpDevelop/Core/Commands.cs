@@ -8,38 +8,16 @@ namespace ICSharpCode.Core
 	{
 		object Owner { get; set; }
 		void Run();
-		event EventHandler OwnerChanged;
-	}
-
-	public interface IMenuCommand : ICommand
-	{
-		bool IsEnabled { get; set; }
 	}
 
 	public abstract class AbstractCommand : ICommand
 	{
-		object owner;
-
-		public virtual object Owner {
-			get { return owner; }
-			set {
-				owner = value;
-				if (OwnerChanged != null) OwnerChanged(this, EventArgs.Empty);
-			}
-		}
+		public virtual object Owner { get; set; }
 
 		public abstract void Run();
-
-		public event EventHandler OwnerChanged;
 	}
 
-	public abstract class AbstractMenuCommand : AbstractCommand, IMenuCommand
+	public abstract class AbstractMenuCommand : AbstractCommand
 	{
-		bool isEnabled = true;
-
-		public virtual bool IsEnabled {
-			get { return isEnabled; }
-			set { isEnabled = value; }
-		}
 	}
 }

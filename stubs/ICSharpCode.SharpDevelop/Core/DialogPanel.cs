@@ -9,11 +9,10 @@ namespace ICSharpCode.Core
 	public interface IDialogPanel
 	{
 		Control Control { get; }
-		object CustomizationObject { get; set; }
 		bool ReceiveDialogMessage(DialogMessage message);
 	}
 
-	public enum DialogMessage { OK, Cancel, Help, Next, Prev, Finish, Activated }
+	public enum DialogMessage { OK, Activated }
 
 	public class DialogPanelDescriptor
 	{
@@ -26,7 +25,6 @@ namespace ICSharpCode.Core
 			ChildDialogPanelDescriptors = subItems;
 		}
 
-		public string ID { get { return codon.Id; } }
 		public string Label { get { return StringParser.Parse(codon.Properties["label"]); } }
 		public ArrayList ChildDialogPanelDescriptors { get; private set; }
 

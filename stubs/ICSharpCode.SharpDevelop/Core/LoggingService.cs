@@ -21,6 +21,5 @@ namespace ICSharpCode.Core
 		public static void Warn(object message, Exception exception) { Write("WARN", message, exception); }
 		public static void Error(object message) { Write("ERROR", message, null); }
 		public static void Error(object message, Exception exception) { Write("ERROR", message, exception); }
-		public static void Fatal(object message, Exception exception) { Write("FATAL", message, exception); }
 	}
 }

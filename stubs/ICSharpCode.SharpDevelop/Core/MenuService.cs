@@ -80,11 +80,6 @@ namespace ICSharpCode.Core
 			menu.Items.AddRange(CreateMenuItems(owner, addInTreePath));
 			return menu;
 		}
-
-		public static void ShowContextMenu(object owner, string addInTreePath, Control parent, int x, int y)
-		{
-			CreateContextMenu(owner, addInTreePath).Show(parent, x, y);
-		}
 	}
 
 	public static class ToolbarService

@@ -19,11 +19,6 @@ namespace ICSharpCode.Core
 			ShowException(ex, message);
 		}
 
-		public static void ShowException(Exception ex)
-		{
-			ShowException(ex, null);
-		}
-
 		public static void ShowException(Exception ex, string message)
 		{
 			LoggingService.Error(message, ex);

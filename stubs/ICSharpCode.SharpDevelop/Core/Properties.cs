@@ -26,11 +26,6 @@ namespace ICSharpCode.Core
 			lock (values) return values.ContainsKey(key);
 		}
 
-		public bool Remove(string key)
-		{
-			lock (values) return values.Remove(key);
-		}
-
 		public object Get(string key)
 		{
 			object o;

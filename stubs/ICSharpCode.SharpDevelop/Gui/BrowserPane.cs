@@ -15,7 +15,6 @@ namespace ICSharpCode.SharpDevelop.BrowserDisplayBinding
 		void InterceptNavigate(HtmlViewPane pane, WebBrowserNavigatingEventArgs e);
 		void DocumentCompleted(HtmlViewPane pane, WebBrowserDocumentCompletedEventArgs e);
 		void GoHome(HtmlViewPane pane);
-		void GoSearch(HtmlViewPane pane);
 	}
 
 	public class DefaultSchemeExtension : ISchemeExtension
@@ -29,10 +28,6 @@ namespace ICSharpCode.SharpDevelop.BrowserDisplayBinding
 		}
 
 		public virtual void GoHome(HtmlViewPane pane)
-		{
-		}
-
-		public virtual void GoSearch(HtmlViewPane pane)
 		{
 		}
 	}
@@ -112,13 +107,6 @@ namespace ICSharpCode.SharpDevelop.BrowserDisplayBinding
 				if (e.Cancel) return;
 			}
 			browser.Navigate(url);
-		}
-
-		public void GoHome()
-		{
-			ISchemeExtension extension = GetScheme(Url);
-			if (extension != null) extension.GoHome(this);
-			else browser.GoHome();
 		}
 	}
 

@@ -17,8 +17,6 @@ namespace ICSharpCode.SharpDevelop.Gui
 	{
 		readonly Dictionary<string, Control> controlDictionary = new Dictionary<string, Control>();
 
-		public Dictionary<string, Control> ControlDictionary { get { return controlDictionary; } }
-
 		public T Get<T>(string name) where T : Control
 		{
 			Control c;
@@ -91,8 +89,6 @@ namespace ICSharpCode.SharpDevelop.Gui
 		bool wasActivated;
 
 		public Control Control { get { return this; } }
-
-		public object CustomizationObject { get; set; }
 
 		public virtual void LoadPanelContents()
 		{

@@ -1,4 +1,4 @@
-// Stands in for SharpDevelop: ICSharpCode.SharpDevelop.PadDescriptor, a Pad codon (class, title, category,
+// Stands in for SharpDevelop: ICSharpCode.SharpDevelop.PadDescriptor, a Pad codon (class, title,
 // defaultPosition) whose pad content is created on first use.
 using System;
 using System.Collections;
@@ -21,7 +21,6 @@ namespace ICSharpCode.SharpDevelop
 
 		public string Class { get { return codon.Properties["class"]; } }
 		public string Title { get { return StringParser.Parse(codon.Properties["title"]); } }
-		public string Category { get { return codon.Properties["category"]; } }
 		/// <summary>Left, Right, Top or Bottom (default Right).</summary>
 		public string DefaultPosition { get { return codon.Properties["defaultPosition"]; } }
 
@@ -32,16 +31,9 @@ namespace ICSharpCode.SharpDevelop
 			}
 		}
 
-		public bool HasBeenCreated { get { return padContent != null; } }
-
 		public void CreatePad()
 		{
 			if (padContent == null) padContent = (IPadContent)codon.AddIn.CreateObject(Class);
-		}
-
-		public void BringPadToFront()
-		{
-			WorkbenchSingleton.Workbench.ShowPad(this);
 		}
 
 		public void Dispose()

@@ -12,9 +12,7 @@ namespace ICSharpCode.SharpDevelop.Gui
 		string TitleName { get; set; }
 		string FileName { get; set; }
 		string UntitledName { get; set; }
-		bool IsUntitled { get; }
 		bool IsDirty { get; set; }
-		bool IsReadOnly { get; }
 		bool IsViewOnly { get; }
 		void Save();
 		void Save(string fileName);
@@ -28,19 +26,6 @@ namespace ICSharpCode.SharpDevelop.Gui
 	{
 		string titleName, fileName, untitledName = "";
 		bool isDirty;
-
-		protected AbstractViewContent() { }
-
-		protected AbstractViewContent(string titleName)
-		{
-			this.titleName = titleName;
-		}
-
-		protected AbstractViewContent(string titleName, string fileName)
-		{
-			this.titleName = titleName;
-			this.fileName = fileName;
-		}
 
 		public abstract Control Control { get; }
 
@@ -67,8 +52,6 @@ namespace ICSharpCode.SharpDevelop.Gui
 			set { untitledName = value; }
 		}
 
-		public virtual bool IsUntitled { get { return fileName == null; } }
-
 		public virtual bool IsDirty {
 			get { return isDirty; }
 			set {
@@ -78,7 +61,6 @@ namespace ICSharpCode.SharpDevelop.Gui
 			}
 		}
 
-		public virtual bool IsReadOnly { get { return false; } }
 		public virtual bool IsViewOnly { get { return false; } }
 
 		public virtual void Save()
@@ -122,13 +104,6 @@ namespace ICSharpCode.SharpDevelop.Gui
 
 		public virtual void Dispose()
 		{
-		}
-
-		/// <summary>Shows this pad in the workbench.</summary>
-		public void BringToFront()
-		{
-			PadDescriptor d = WorkbenchSingleton.Workbench.GetPad(GetType());
-			if (d != null) WorkbenchSingleton.Workbench.ShowPad(d);
 		}
 	}
 

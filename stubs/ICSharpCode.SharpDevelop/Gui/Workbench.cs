@@ -14,18 +14,11 @@ namespace ICSharpCode.SharpDevelop.Gui
 	{
 		string Title { get; set; }
 		List<IViewContent> ViewContentCollection { get; }
-		List<PadDescriptor> PadContentCollection { get; }
-		IWorkbenchWindow ActiveWorkbenchWindow { get; }
 		IViewContent ActiveContent { get; }
-		IViewContent ActiveViewContent { get; }
 		void ShowView(IViewContent content);
 		void ShowPad(PadDescriptor content);
 		PadDescriptor GetPad(Type type);
-		void CloseContent(IViewContent content);
-		void CloseAllViews();
-		event ViewContentEventHandler ViewOpened;
 		event ViewContentEventHandler ViewClosed;
-		event EventHandler ActiveWorkbenchWindowChanged;
 	}
 
 	public static class WorkbenchSingleton
@@ -57,12 +50,6 @@ namespace ICSharpCode.SharpDevelop.Gui
 		{
 			if (InvokeRequired) return MainForm.Invoke(method, arguments);
 			return method.DynamicInvoke(arguments);
-		}
-
-		public static void SafeThreadAsyncCall(Delegate method, params object[] arguments)
-		{
-			if (MainForm != null && MainForm.IsHandleCreated) MainForm.BeginInvoke(method, arguments);
-			else method.DynamicInvoke(arguments);
 		}
 	}
 
@@ -110,9 +97,6 @@ namespace ICSharpCode.SharpDevelop.Gui
 			Controls.Add(mainMenu);
 			MainMenuStrip = mainMenu;
 			viewTabs.BringToFront();
-			viewTabs.SelectedIndexChanged += delegate {
-				if (ActiveWorkbenchWindowChanged != null) ActiveWorkbenchWindowChanged(this, EventArgs.Empty);
-			};
 			viewTabs.MouseDoubleClick += delegate(object sender, MouseEventArgs e) {
 				for (int i = 0; i < viewTabs.TabCount; i++)
 					if (viewTabs.GetTabRect(i).Contains(e.Location))
@@ -128,23 +112,19 @@ namespace ICSharpCode.SharpDevelop.Gui
 			mainMenu.Items.AddRange(MenuService.CreateMenuItems(this, MainMenuPath));
 		}
 
-		public MenuStrip MainMenu { get { return mainMenu; } }
-
 		public string Title {
 			get { return Text; }
 			set { Text = value; }
 		}
 
 		public List<IViewContent> ViewContentCollection { get { return viewContents; } }
-		public List<PadDescriptor> PadContentCollection { get { return pads; } }
 
-		public IWorkbenchWindow ActiveWorkbenchWindow { get { return viewTabs.SelectedTab as WorkbenchWindow; } }
-
-		public IViewContent ActiveViewContent {
-			get { return ActiveWorkbenchWindow == null ? null : ActiveWorkbenchWindow.ViewContent; }
+		public IViewContent ActiveContent {
+			get {
+				WorkbenchWindow window = viewTabs.SelectedTab as WorkbenchWindow;
+				return window == null ? null : window.ViewContent;
+			}
 		}
-
-		public IViewContent ActiveContent { get { return ActiveViewContent; } }
 
 		public void ShowView(IViewContent content)
 		{
@@ -152,7 +132,6 @@ namespace ICSharpCode.SharpDevelop.Gui
 			viewContents.Add(content);
 			viewTabs.TabPages.Add(window);
 			window.SelectWindow();
-			if (ViewOpened != null) ViewOpened(this, new ViewContentEventArgs(content));
 		}
 
 		internal void SelectWindow(WorkbenchWindow window)
@@ -168,16 +147,6 @@ namespace ICSharpCode.SharpDevelop.Gui
 			if (ViewClosed != null) ViewClosed(this, new ViewContentEventArgs(window.ViewContent));
 			window.ViewContent.Dispose();
 			window.Dispose();
-		}
-
-		public void CloseContent(IViewContent content)
-		{
-			if (content.WorkbenchWindow != null) content.WorkbenchWindow.CloseWindow(true);
-		}
-
-		public void CloseAllViews()
-		{
-			foreach (IViewContent content in viewContents.ToArray()) CloseContent(content);
 		}
 
 		public PadDescriptor GetPad(Type type)
@@ -223,15 +192,14 @@ namespace ICSharpCode.SharpDevelop.Gui
 
 		protected override void OnFormClosed(FormClosedEventArgs e)
 		{
-			CloseAllViews();
+			foreach (IViewContent content in viewContents.ToArray())
+				if (content.WorkbenchWindow != null) content.WorkbenchWindow.CloseWindow(true);
 			foreach (PadDescriptor pad in pads) pad.Dispose();
 			PropertyService.Save();
 			base.OnFormClosed(e);
 		}
 
-		public event ViewContentEventHandler ViewOpened;
 		public event ViewContentEventHandler ViewClosed;
-		public event EventHandler ActiveWorkbenchWindowChanged;
 	}
 
 	/// <summary>The tab that holds one view content.</summary>

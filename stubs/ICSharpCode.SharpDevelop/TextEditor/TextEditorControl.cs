@@ -24,11 +24,6 @@ namespace ICSharpCode.TextEditor
 			set { textBox.Text = value; }
 		}
 
-		public bool IsReadOnly {
-			get { return textBox.ReadOnly; }
-			set { textBox.ReadOnly = value; }
-		}
-
 		public bool ShowEOLMarkers { get; set; }
 		public bool ShowHRuler { get; set; }
 		public bool ShowSpaces { get; set; }
