@@ -11,7 +11,6 @@ using Valletor.ValmeTro.Measure;
 using Valletor.ValmeTro.Online;
 using Valletor.ValmeTro.HtmlDataSource;
 using Valletor.SharpSeoMaster.Core;
-using Valletor.SharpSeoMaster.Sda;
 using Valletor.SharpShooter.Core;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
@@ -67,7 +66,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
 		/// <summary>
 		/// Closes every tag GetPKHeader left open. The ${id} and ${sid} replacements only take
-		/// effect if those placeholders appear in the literal, and si must not be null because DbID
+		/// effect if those placeholders appear in the literal, and si must not be null because ID
 		/// is read before the fallback applies.
 		/// </summary>
 		public string GetPKDiv(string id,SiteInfo si)
@@ -79,7 +78,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                 </td>
               </tr>
               
-            </table>".Replace("${id}", id).Replace("${sid}", si.DbID.ToString()?? "null");
+            </table>".Replace("${id}", id).Replace("${sid}", si.ID ?? "null");
 		}
 
 		/// <summary>
@@ -129,12 +128,12 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
 		/// <summary>
 		/// The order matters: header, three tables, then the closing block, so the nested tags open
-		/// and close in sequence. The PK block is built for SiteHelper.CurrentSite, whatever site
+		/// and close in sequence. The PK block is built for the window's current site, whatever site
 		/// that is at call time.
 		/// </summary>
 		public string GetHtmlTemplate(string id)
 		{
-			return GetPKHeader() + GetSiteAndLinkTable(id) + GetRankTable(id) + GetOtherTable(id) + GetPKDiv(id, SiteHelper.CurrentSite);
+			return GetPKHeader() + GetSiteAndLinkTable(id) + GetRankTable(id) + GetOtherTable(id) + GetPKDiv(id, Program.MainForm.CurrentSite);
 		}
 
 		public string GetSiteAndLinkTable(string id)

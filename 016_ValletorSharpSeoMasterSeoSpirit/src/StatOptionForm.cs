@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using Crownwood.DotNetMagic.Common;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Forms;
-using Valletor.SharpShooter.Helper;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
@@ -89,100 +88,45 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 		{
 			InitializeComponent();
 
-			// Every checkbox defaults to checked in InitializeComponent, so with no config file,
-			// or a file that fails to load, all options stay on.
-			FileStream fs = null;
-			try
-			{
-				if (File.Exists(Application.StartupPath + "\\Plugins\\Config\\Performances\\StatOptionForm.config"))
-				{
-					using (fs = File.OpenRead(Application.StartupPath + "\\Plugins\\Config\\Performances\\StatOptionForm.config"))
-					{
-						// Loading must follow InitializeComponent, since the saved state is
-						// applied onto the controls it creates.
-						SerializationHelper.LoadFromStream(fs, this);
-					}
-				}
-			}
-			catch (Exception ex)
-			{
-				Debug.WriteLine(ex.Message);
-			}
+			// Each box shows its switch of the comprehensive query's options (StatOption).
+			cbSEBaidu.Checked = StatOption.Instance.QueryBaidu;
+			cbSEYahoo.Checked = StatOption.Instance.QueryYahoo;
+			cbSEGoogle.Checked = StatOption.Instance.QueryGoogle;
+			cbSESogou.Checked = StatOption.Instance.QuerySogou;
+			cbSEBing.Checked = StatOption.Instance.QueryBing;
+			cbSESoso.Checked = StatOption.Instance.QuerySoso;
+			cbAlexaRank.Checked = StatOption.Instance.QueryAlexaRank;
+			cbGoogleRank.Checked = StatOption.Instance.QueryGoogleRank;
+			cbAlexaCnRank.Checked = StatOption.Instance.QueryAlexaCnRank;
+			cbSogouRank.Checked = StatOption.Instance.QuerySogouRank;
+			cbBaiduRank.Checked = StatOption.Instance.QueryBaiduRank;
+			cbSpeed.Checked = StatOption.Instance.QuerySpeed;
+			cbBaiduSnapshot.Checked = StatOption.Instance.QueryBaiduSnapshot;
+			cbValueEval.Checked = StatOption.Instance.SiteValueEval;
+			cbAlexaDetail.Checked = StatOption.Instance.AlexaDetail;
 		}
 
 		
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void btnOK_Click(object sender, EventArgs e)
 		{
-			// The tokens are added in a fixed order: engines, then rank figures, then extra
-			// checks.
-			List<string> list = new List<string>();
-			if (cbSEBaidu.Checked)
-			{
-				list.Add("btnBaidu");
-			}
-			if (cbSEYahoo.Checked)
-			{
-				list.Add("btnYahoo");
-			}
-			if (cbSEGoogle.Checked)
-			{
-				list.Add("btnGoogle");
-			}
-			if (cbSESogou.Checked)
-			{
-				list.Add("btnSogou");
-			}
-			if (cbSEBing.Checked)
-			{
-				list.Add("btnBing");
-			}
-			if (cbSESoso.Checked)
-			{
-				list.Add("btnSoso");
-			}
-			if (cbAlexaRank.Checked)
-			{
-				list.Add("alexaRank");
-			}
-			if (cbGoogleRank.Checked)
-			{
-				list.Add("googleRank");
-			}
-			if (cbAlexaCnRank.Checked)
-			{
-				list.Add("alexaCnRank");
-			}
-			if (cbSogouRank.Checked)
-			{
-				list.Add("sogouRank");
-			}
-			if (cbBaiduRank.Checked)
-			{
-				list.Add("baiduRank");
-			}
-			if (cbSpeed.Checked)
-			{
-				list.Add("btnSpeed");
-			}
-			if (cbBaiduSnapshot.Checked)
-			{
-				list.Add("btnBaiduSnapshot");
-			}
-			if (cbValueEval.Checked)
-			{
-				list.Add("btnValue");
-			}
-			if (cbAlexaDetail.Checked)
-			{
-				list.Add("btnAlexaDetail");
-			}
-			// A null value, not an empty array, stands for "nothing ticked"; the value is set
-			// before saving, so a failed save still leaves the session choice in place.
-			FileFind.CabInfo.StatOptionInfo = ((list.Count > 0) ? list.ToArray() : null);
-			// A failed save throws out of the handler, and the dialog then stays open without an
-			// OK result.
-			SerializationHelper.SaveToFile(Application.StartupPath + "\\Plugins\\Config\\Performances\\StatOptionForm.config", this);
+			// The switches go to the comprehensive query's options and are saved.
+			StatOption.Instance.QueryBaidu = cbSEBaidu.Checked;
+			StatOption.Instance.QueryYahoo = cbSEYahoo.Checked;
+			StatOption.Instance.QueryGoogle = cbSEGoogle.Checked;
+			StatOption.Instance.QuerySogou = cbSESogou.Checked;
+			StatOption.Instance.QueryBing = cbSEBing.Checked;
+			StatOption.Instance.QuerySoso = cbSESoso.Checked;
+			StatOption.Instance.QueryAlexaRank = cbAlexaRank.Checked;
+			StatOption.Instance.QueryGoogleRank = cbGoogleRank.Checked;
+			StatOption.Instance.QueryAlexaCnRank = cbAlexaCnRank.Checked;
+			StatOption.Instance.QuerySogouRank = cbSogouRank.Checked;
+			StatOption.Instance.QueryBaiduRank = cbBaiduRank.Checked;
+			StatOption.Instance.QuerySpeed = cbSpeed.Checked;
+			StatOption.Instance.QueryBaiduSnapshot = cbBaiduSnapshot.Checked;
+			StatOption.Instance.SiteValueEval = cbValueEval.Checked;
+			StatOption.Instance.AlexaDetail = cbAlexaDetail.Checked;
+			StatOption.Instance.Save();
 			DialogResult = DialogResult.OK;
 			Close();
 		}
