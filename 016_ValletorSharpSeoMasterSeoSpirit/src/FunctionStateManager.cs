@@ -172,7 +172,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
     {
         /// <summary>
         /// Queries the ranks of the keyword the link names (after '#'; all keywords when none)
-        /// for the current site, one keyword after another.
+        /// for the current site.
         /// </summary>
         public override void Run(Uri url, UIContext context)
         {
@@ -181,10 +181,10 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             string keyword = url.Fragment.TrimStart('#');
             foreach (MeasureItem mi in context.MainForm.StatForm.MeasureManager.MeasureItemList.ToArray())
             {
+                // Each rank is queried in the background; its value goes to the site's page when it comes.
                 if (mi.Host == context.Current.Host && mi.Name == "网站关键字排名" && (keyword.Length == 0 || mi.Param.Serialize().EndsWith("|" + keyword)))
-                    context.MainForm.StatForm.MeasureManager.Refresh(mi);
+                    context.MainForm.StatForm.MeasureManager.RefreshMeasure(mi.Key);
             }
-            context.ReLoad();
         }
 
         public override string Schema
