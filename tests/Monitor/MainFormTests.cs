@@ -237,6 +237,17 @@ namespace Tests.Monitor
         }
 
         [Fact]
+        public void KeywordEditCommandOpensTheKeywordEditorOfTheSite()
+        {
+            AddSite("示例", "example.com");
+            SchemaCommand.Find("keywordedit").Execute(new Uri("keywordedit:"), Field<UIContext>("uicontext"));
+            Form editor = null;
+            foreach (Form f in Application.OpenForms) if (f is KeywordEditForm) editor = f;
+            Assert.NotNull(editor);
+            editor.Close();
+        }
+
+        [Fact]
         public void ReverseLinkTraceExportsTheCheckedSearchedKeywords()
         {
             WhenDialog<EditSiteForm>(f => { f.NameText = "示例"; f.HostText = "example.com"; f.SiteKeyword = "鞋子"; f.DialogResult = DialogResult.OK; });
