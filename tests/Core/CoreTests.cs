@@ -161,19 +161,23 @@ namespace Tests.Core
             Core.StartAuthService();
             Core.Clear<AgentInfo>();
             new AgentInfo { AgentCode = "A01" }.Save();
-            UserAuth.currentID = "DEVICE";  // System.Management (WMI) is not implemented in Mono
+            UserAuth.currentID = null;
             ScriptedMessages m = Core.Messages(null);
             Core.Run(null, "/SharpDevelop/Workbench/MainMenu/Help", "ViewUserCode");
-            Assert.Contains("编码：DEVICE|A01", m.Shown);
+            Assert.False(string.IsNullOrEmpty(UserAuth.currentID));
+            Assert.Contains("编码：" + UserAuth.currentID + "|A01", m.Shown);
+            // the device is bound to the machine's network adapter
+            Assert.Matches("^([0-9A-F]{2}:){5}[0-9A-F]{2}$", UserRec.Instance.Username);
         }
 
         [Fact]
         public void OldUserCodeIsShown()
         {
-            UserAuth.currentOldID = "OLDDEVICE";  // System.Management (WMI) is not implemented in Mono
+            UserAuth.currentOldID = null;
             ScriptedMessages m = Core.Messages(null);
             Core.Run(null, "/SharpDevelop/Workbench/MainMenu/Help", "ViewUserCodeOld");
-            Assert.Contains("编码：OLDDEVICE", m.Shown);
+            Assert.False(string.IsNullOrEmpty(UserAuth.currentOldID));
+            Assert.Contains("编码：" + UserAuth.currentOldID, m.Shown);
         }
 
         [Fact]
