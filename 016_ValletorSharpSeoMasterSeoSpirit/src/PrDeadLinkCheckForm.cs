@@ -9,7 +9,6 @@ using System.Threading;
 using System.Collections;
 using Valletor.ValmeTro.Measure;
 using Valletor.SharpSeoMaster.Core;
-using Valletor.Utility;
 using System.Web;
 
 namespace Valletor.SharpSeoMaster.SeoSpirit
@@ -56,11 +55,11 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
             InitializeComponent();
 
-            // The cast assumes the site's DomainInfo is a GoogleSite. Any other type throws
-            // InvalidCastException here.
-            googlesite = (GoogleSite)site.DomainInfo;
-            linkCheckManager = googlesite.LinkCheckManager;
-            string[] urlPart = googlesite.GetSiteLinkUrlList();
+            // Google gives the pages' PR; the manager crawls the site from its home.
+            googlesite = new GoogleSite(GoogleCookie.GetGoogleCookie());
+            linkCheckManager = new LinkCheckManager(googlesite, site.Host);
+            txtUrl.Text = linkCheckManager.SpiderUrl;
+            string[] urlPart = linkCheckManager.GetSiteLinkUrlList();
             for (int i = 0; i < urlPart.Length; i++)
             {
                 if (i > 0)
@@ -132,7 +131,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                     //如果是以"/"开始的，那么加上网站地址
                     if (lc.LinkUrl.StartsWith("/"))
                     {
-                        lc.LinkUrl = googlesite.SpiderUrl + lc.LinkUrl;
+                        lc.LinkUrl = linkCheckManager.SpiderUrl + lc.LinkUrl;
                     }
                     else //如果以某个目录开始的，那么以当前链接所在页面的目录开头
                     {
@@ -158,7 +157,12 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
             // The row has three cells: the address, the failure text and the page it was found on.
             // The remaining dead-link columns stay empty.
-            lvDeadLinks.Items.Add(new ListViewItem(new string[3] { lc.LinkUrl, "连接失败", lc.InLinkUrl }));
+            // A link crawled twice (by the queue and by the pool) is listed once.
+            if (lvDeadLinks.Items.ContainsKey(lc.LinkUrl))
+            {
+                return;
+            }
+            lvDeadLinks.Items.Add(new ListViewItem(new string[3] { lc.LinkUrl, "连接失败", lc.InLinkUrl }) { Name = lc.LinkUrl });
         }
         #endregion
 
@@ -348,7 +352,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                         // An empty queue ends the run. Every row gets the Level3 icon, the form
                         // closes and the loop exits. All of this happens while the queue lock is
                         // held.
-                        if (linkCheckManager.processLinkQueue.Queue.Count == 0)
+                        if (linkCheckManager.processLinkQueue.Queue.Count == 0 && pool.Idle)
                         {
                             lvLinks.ItemForeach(delegate(ListViewItem lvi)
                             {
@@ -358,10 +362,19 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                             {
                                 lvi.ImageIndex = PageLevel.Level3;
                             });
-                            Close();
+                            BeginInvoke(new MethodInvoker(Close));
                             break;
                         }
-                        link = linkCheckManager.processLinkQueue.DeQueue();
+                        if (linkCheckManager.processLinkQueue.Queue.Count > 0)
+                        {
+                            link = linkCheckManager.processLinkQueue.DeQueue();
+                        }
+                    }
+                    // The pool is still crawling pages that may queue more links.
+                    if (link == null)
+                    {
+                        Thread.Sleep(100);
+                        continue;
                     }
                     ProcessNextLevelUrl(link);
                     InvokeAddDeadNode(link);
@@ -400,6 +413,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             #endregion
 
             #region 模拟加入请求
+            linkLevel = LinkLevel;
             Do();
             #endregion
         }
@@ -499,7 +513,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             ieForm.URL = txtDeadLinkUrl.Text;
             // The browser window is owned by the site's main form, not by this dialog, so closing
             // this dialog leaves it open.
-            ieForm.Show((DotNetMagicForm)googlesite.MainForm);
+            ieForm.Show(Program.MainForm);
             ieForm.Text = string.Format("{0}快照", txtDeadLinkUrl.Text);
         }
         #endregion
@@ -513,7 +527,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             }
             IEForm ieForm = new IEForm();
             ieForm.URL = lbInLinkList.SelectedItem.ToString();
-            ieForm.Show((DotNetMagicForm)googlesite.MainForm);
+            ieForm.Show(Program.MainForm);
             // The title uses the address of the link being inspected, not the source page that was
             // opened.
             ieForm.Text = string.Format("{0}快照", txtDeadLinkUrl.Text);
@@ -538,7 +552,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             {
                 IEForm ieForm = new IEForm();
                 ieForm.URL = lvLinks.SelectedItems[0].Text;
-                ieForm.Show((DotNetMagicForm)googlesite.MainForm);
+                ieForm.Show(Program.MainForm);
                 ieForm.Text = string.Format("{0}快照", ieForm.URL);
             }
         }
@@ -560,7 +574,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             {
                 IEForm ieForm = new IEForm();
                 ieForm.URL = lvDeadLinks.SelectedItems[0].Text;
-                ieForm.Show((DotNetMagicForm)googlesite.MainForm);
+                ieForm.Show(Program.MainForm);
                 ieForm.Text = string.Format("{0}快照", ieForm.URL);
             }
         }

@@ -5,13 +5,13 @@ using System.Windows.Forms;
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// Whole-site PR and dead-link check of the current site (the toolbox's PR window).
+    /// Dead-link check of the current site: its pages crawled from the home, each link checked.
     /// </summary>
     public class PrDlCheckSchemaCommand : SchemaCommand
     {
         public override void Run(Uri url,UIContext context)
         {
-            new PrForm().Show();
+            new PrDeadLinkCheckForm(context.Current).Show();
         }
 
         public override string Schema

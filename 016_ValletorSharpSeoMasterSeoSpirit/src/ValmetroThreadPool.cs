@@ -105,5 +105,94 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             System.Diagnostics.Debug.WriteLine("Thread:" + t.Name+" started with thread pool now!");
             return true;
         }
+
+        private readonly Queue<ThreadStart> work = new Queue<ThreadStart>();
+        private bool running;
+        private bool paused;
+        private int busy;
+
+        /// <summary>
+        /// 没有待执行和正在执行的工作项
+        /// </summary>
+        public bool Idle
+        {
+            get { lock (work) return work.Count == 0 && busy == 0; }
+        }
+
+        /// <summary>
+        /// 加入工作项：线程池启动后由池中线程依次执行
+        /// </summary>
+        public void QueueWorkItem(ThreadStart item)
+        {
+            lock (work)
+            {
+                work.Enqueue(item);
+                Monitor.PulseAll(work);
+            }
+        }
+
+        /// <summary>
+        /// 启动线程池：Size 个线程执行工作项
+        /// </summary>
+        public void Start()
+        {
+            lock (work) running = true;
+            for (int i = 0; i < size; i++)
+                StartThread(new Thread(Work));
+        }
+
+        /// <summary>
+        /// 停止：丢弃未执行的工作项，线程做完手头的工作后退出
+        /// </summary>
+        public void Stop()
+        {
+            lock (work)
+            {
+                running = false;
+                work.Clear();
+                Monitor.PulseAll(work);
+            }
+        }
+
+        public void Pause()
+        {
+            lock (work) paused = true;
+        }
+
+        public void Resume()
+        {
+            lock (work)
+            {
+                paused = false;
+                Monitor.PulseAll(work);
+            }
+        }
+
+        private void Work()
+        {
+            while (true)
+            {
+                ThreadStart item;
+                lock (work)
+                {
+                    while (running && (paused || work.Count == 0))
+                        Monitor.Wait(work);
+                    if (!running)
+                        return;
+                    item = work.Dequeue();
+                    busy++;
+                }
+                try
+                {
+                    item();
+                }
+                catch (Exception ex)
+                {
+                    // A failed item (e.g. its window closed meanwhile) must not end the program.
+                    System.Diagnostics.Debug.WriteLine(ex.Message);
+                }
+                lock (work) busy--;
+            }
+        }
     }
 }

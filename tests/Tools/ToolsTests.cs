@@ -154,6 +154,23 @@ namespace Tests.Tools
         }
 
         [Fact]
+        public void DeadLinkCheckCrawlsTheSiteFromTheCommand()
+        {
+            server.Page("http://tools.example/", Page);
+            server.Page("http://tools.example/a.html", "<a href=\"b.html\">b</a>");
+            server.Page("http://tools.example/b.html", "<a href=\"/gone.html\">x</a><a href=\"/lost.html\">y</a>");
+            SchemaCommand.Find("prdlcheck").Execute(new Uri("prdlcheck:"), Get<UIContext>(form, "uicontext"));
+            PrDeadLinkCheckForm check = Application.OpenForms.OfType<PrDeadLinkCheckForm>().Last();
+            List<string> dead = null;
+            check.FormClosing += delegate { dead = Get<ListView>(check, "lvDeadLinks").Items.Cast<ListViewItem>().Select(i => i.Text).ToList(); };
+            Get<Button>(check, "btnStart").PerformClick();
+            for (int i = 0; i < 200 && dead == null; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            // lost.html is only linked from b.html, two levels below the home
+            Assert.Contains("http://tools.example/lost.html", dead);
+            Assert.Single(dead, "http://tools.example/gone.html");
+        }
+
+        [Fact]
         public void PageAnalysisAccessAndCssImages()
         {
             server.Page("http://tools.example/", Page);
