@@ -39,7 +39,7 @@ namespace Tests.Shooter
         public static void LoadAddIns()
         {
             AddInTree.InsertAddIn(AddIn.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SharpShooter.Core.addin")));
-            string probe = Path.Combine(Path.GetTempPath(), "shooter-probe.addin");
+            string probe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "shooter-probe.addin");
             File.WriteAllText(probe, "<AddIn name=\"ShooterProbe\"><Runtime><Import assembly=\":Tests\"/></Runtime>"
                 + "<Path name=\"/SharpShooter/Function\"><FunctionItem id=\"Probe\" name=\"探针\" class=\"Tests.Shooter.ProbeFunction\"/></Path></AddIn>");
             AddInTree.InsertAddIn(AddIn.Load(probe));
