@@ -6,9 +6,6 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
         }
 
-        /// <summary>
-        /// Schema always returns the empty string for this command.
-        /// </summary>
         public override string Schema
         {
             get

@@ -13,9 +13,6 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             System.Windows.Forms.MessageBox.Show(mi == null || mi.MeasureValue == null ? "还没有网站关键词数据" : mi.MeasureValue.Value, "网页关键词");
         }
 
-        /// <summary>
-        /// Schema always returns the empty string for this command.
-        /// </summary>
         public override string Schema
         {
             get

@@ -20,9 +20,6 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             System.Windows.Forms.MessageBox.Show(sb.Length == 0 ? "还没有关键词排名数据" : sb.ToString(), "已排名关键词");
         }
 
-        /// <summary>
-        /// Schema always returns the empty string for this command.
-        /// </summary>
         public override string Schema
         {
             get
