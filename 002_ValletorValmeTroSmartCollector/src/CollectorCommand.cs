@@ -15,7 +15,7 @@ namespace Valletor.ValmeTro.SmartCollector
     public class CollectorCommand : AbstractMenuCommand
     {
         /// <summary>
-        /// Menu entry point; running it has no effect.
+        /// Menu entry point; opens the collector pad, asking for device registration first.
         /// </summary>
         public override void Run()
         {

@@ -16,7 +16,7 @@ namespace Valletor.ValmeTro.SmartCollector
 		
 		/// <summary>
 		/// Builds the control from the content, so content must be a CollectorTestContent or the
-		/// cast throws; the view is shown in the workbench as soon as it is constructed.
+		/// cast throws.
 		/// </summary>
 		public CollectorTestViewContent(Valletor.ValmeTro.Core.IContent content)
 		{

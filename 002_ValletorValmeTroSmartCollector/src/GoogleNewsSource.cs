@@ -34,9 +34,6 @@ namespace Valletor.ValmeTro.SmartCollector
             }
         }
 
-        /// <summary>
-        /// Both members return null rather than an empty list; callers must check for null.
-        /// </summary>
         const string SearchUrl = "http://news.google.com/news?q=";
 
         public List<UrlItem> Extract(string html)

@@ -54,7 +54,7 @@ namespace Valletor.ValmeTro.SmartCollector
 					var content = folder.Nodes[index2] as IViewContent;
 					if (content == null)
 					{
-						// A matching node that is not an IContent is ignored silently.
+						// A matching node that is not an IViewContent is ignored silently.
 						return;
 					}
 					WorkbenchSingleton.Workbench.ShowView(content);
