@@ -7,7 +7,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
     public class AutoExtractFriendLinkSchemaCommand : SchemaCommand
     {
         /// <summary>
-        /// Run has no body, so invoking this command changes nothing.
+        /// Offers to import the current site's changed friend links; without a site it does nothing.
         /// </summary>
         public override void Run(Uri url, UIContext context)
         {

@@ -349,7 +349,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                     link = null;
                     lock (linkCheckManager.processLinkQueue)
                     {
-                        // An empty queue ends the run. Every row gets the Level3 icon, the form
+                        // An empty queue with an idle pool ends the run. Every row gets the Level3 icon, the form
                         // closes and the loop exits. All of this happens while the queue lock is
                         // held.
                         if (linkCheckManager.processLinkQueue.Queue.Count == 0 && pool.Idle)

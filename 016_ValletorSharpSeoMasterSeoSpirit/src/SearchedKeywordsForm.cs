@@ -12,8 +12,8 @@ using Valletor.ValmeTro.Measure;
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// Dialog listing a site's searched keywords with their counts; checked keywords are handed to
-    /// a background thread for backlink collection, which Cancel or closing the form aborts.
+    /// Dialog listing a site's searched keywords with their counts; checked keywords are exported
+    /// to a CSV file on a background thread, which Cancel or closing the form aborts.
     /// </summary>
     public class SearchedKeywordsForm : DotNetMagicForm
     {

@@ -6,7 +6,7 @@ using Valletor.SharpSeoMaster.Core;
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// Placeholder indexed-page tracing command. Its Schema and Run overrides do no work.
+    /// Indexed-page tracing command: charts the current site's indexed-page measure.
     /// </summary>
     public class SiteBooksTraceSchemaCommand:SchemaCommand 
     {
@@ -18,9 +18,6 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             }
         }
 
-        /// <summary>
-        /// Neither argument is read, so running this command has no effect.
-        /// </summary>
         public override void Run(Uri url,UIContext context)
         {
             // The indexed pages of the current site over the last days.

@@ -496,8 +496,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         }
 
         /// <summary>
-        /// Does not dispose the components container, so the timer and menu it owns are not
-        /// disposed here.
+        /// Disposes the components container, with the timer and menu it owns.
         /// </summary>
         protected override void Dispose(bool disposing)
         {

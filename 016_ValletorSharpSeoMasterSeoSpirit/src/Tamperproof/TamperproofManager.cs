@@ -6,7 +6,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
     public class TamperproofManager
     {
         /// <summary>
-        /// Created eagerly once when the class is first used; the class keeps no other state.
+        /// Created eagerly once when the class is first used; it keeps the records loaded so far.
         /// </summary>
         private static TamperproofManager instance = new TamperproofManager();
       
