@@ -18,6 +18,8 @@ namespace Tests.Monitor
         {
             SiteInfo si = new SiteInfo { Name = "示例", Host = "example.com" };
             Settings.Default.SiteList = new System.Collections.Generic.List<SiteInfo> { si };
+            // The program's own data folder, where the start path looks.
+            SqliteHelper.DataDirectory = new Valletor.ValmeTro.Dal.DalFactory().DataDirectory;
             SqliteHelper.ExecuteNonQuery(null, "insert into daily_record (id, measuredate, value, param, type, site, updatetime) values(?,?,?,?,?,?,?)",
                 Guid.NewGuid(), DateTime.Today, 7, "", "网站排名", si.Url, DateTime.Now);
             Assert.True(DbUpgradeForm.NeedUpgrade());

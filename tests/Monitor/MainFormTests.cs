@@ -27,15 +27,18 @@ namespace Tests.Monitor
     {
         readonly MainForm form;
         readonly System.Net.IWebProxy proxy = System.Net.WebRequest.DefaultWebProxy;
+        readonly string dir = Path.Combine(Path.GetTempPath(), "monitor" + Guid.NewGuid().ToString("N"));
 
         public MainFormTests()
         {
             // The measures a new site starts go nowhere: no page answers on this port.
             System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:9");
+            Settings.Default.Reset();
             Settings.Default.SiteList = new System.Collections.Generic.List<SiteInfo>();
             Settings.Default.Style = "";
             Settings.Default.IsRegister = false;
             form = new MainForm();
+            SqliteHelper.DataDirectory = dir;
             Program.MainForm = form;
             form.Show();
             Application.DoEvents();
@@ -46,6 +49,7 @@ namespace Tests.Monitor
             Call("btnCloseApplication_Click", null, EventArgs.Empty);
             form.Dispose();
             System.Net.WebRequest.DefaultWebProxy = proxy;
+            try { Directory.Delete(dir, true); } catch { }
         }
 
         object Call(string handler, params object[] args)

@@ -26,6 +26,7 @@ namespace Tests.Tools
         public ToolsTests()
         {
             WebRequest.DefaultWebProxy = new WebProxy(server.Address);
+            Settings.Default.Reset();
             Settings.Default.SiteList = new List<SiteInfo>();
             Settings.Default.IsRegister = false;
             form = new MainForm();
@@ -337,7 +338,10 @@ namespace Tests.Tools
             Settings.Default.BaiduAnalysisUrl = site + "logon";
             Settings.Default.BaiduBfbUrl = site + "bfb";
             Settings.Default.BaiduLogonName = "u";
+            // The account was valid before: the fetched cookie replaces the kept one.
+            Settings.Default.BaiduAccountValid = true;
             string file = Path.Combine(Application.StartupPath, "baidu.cookie");
+            File.Delete(file);
             try
             {
                 WhenMessageBox();
