@@ -20,6 +20,10 @@ namespace Tests.Monitor
             Settings.Default.SiteList = new System.Collections.Generic.List<SiteInfo> { si };
             // The program's own data folder, where the start path looks.
             SqliteHelper.DataDirectory = new Valletor.ValmeTro.Dal.DalFactory().DataDirectory;
+            // What a run stopped before its end left there would count too.
+            Directory.CreateDirectory(SqliteHelper.DataDirectory);
+            File.Delete(SqliteHelper.GetDbFile(si));
+            File.Delete(SqliteHelper.GetDbFile(null));
             SqliteHelper.ExecuteNonQuery(null, "insert into daily_record (id, measuredate, value, param, type, site, updatetime) values(?,?,?,?,?,?,?)",
                 Guid.NewGuid(), DateTime.Today, 7, "", "网站排名", si.Url, DateTime.Now);
             Assert.True(DbUpgradeForm.NeedUpgrade());
