@@ -515,26 +515,9 @@ namespace Tests.Monitor
         [Fact]
         public void AutoExtractFriendLinkImportsTheHomepagesLinksToOtherSitesAfterAChange()
         {
-            System.Net.HttpListener server = new System.Net.HttpListener();
-            int port = new Random().Next(20000, 40000);
-            server.Prefixes.Add("http://+:" + port + "/");
-            server.Start();
-            System.Threading.ThreadPool.QueueUserWorkItem(delegate
-            {
-                while (server.IsListening)
-                {
-                    try
-                    {
-                        System.Net.HttpListenerContext c = server.GetContext();
-                        byte[] bytes = System.Text.Encoding.UTF8.GetBytes("<html><body><a href=\"/about\">关于</a><a href=\"http://friend.example.org/\">友站</a></body></html>");
-                        c.Response.ContentType = "text/html; charset=utf-8";
-                        c.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                        c.Response.Close();
-                    }
-                    catch (Exception) { }
-                }
-            });
-            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:" + port);
+            Tests.Seo.SeoServer server = new Tests.Seo.SeoServer();
+            server.Page("http://*", "<html><body><a href=\"/about\">关于</a><a href=\"http://friend.example.org/\">友站</a></body></html>");
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(server.Address);
             try
             {
                 AddSite("示例", "example.com");
@@ -548,7 +531,7 @@ namespace Tests.Monitor
             }
             finally
             {
-                server.Stop();
+                server.Dispose();
             }
         }
 
@@ -576,25 +559,9 @@ namespace Tests.Monitor
         public void WeeklyTamperCheckWarnsOfAChangedPage()
         {
             string[] page = { "<html><body><script src=\"a.js\"></script></body></html>" };
-            System.Net.HttpListener server = new System.Net.HttpListener();
-            int port = new Random().Next(20000, 40000);
-            server.Prefixes.Add("http://+:" + port + "/");
-            server.Start();
-            System.Threading.ThreadPool.QueueUserWorkItem(delegate
-            {
-                while (server.IsListening)
-                {
-                    try
-                    {
-                        System.Net.HttpListenerContext c = server.GetContext();
-                        byte[] bytes = System.Text.Encoding.UTF8.GetBytes(page[0]);
-                        c.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                        c.Response.Close();
-                    }
-                    catch (Exception) { }
-                }
-            });
-            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:" + port);
+            Tests.Seo.SeoServer server = new Tests.Seo.SeoServer();
+            server.Page("http://*", page[0]);
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(server.Address);
             Settings.Default.TamperproofServiceUrl = new Uri(Path.Combine(Path.GetTempPath(), "tp" + Guid.NewGuid().ToString("N"))).AbsoluteUri;
             TimeSpan offset = Valletor.ValmeTro.Online.RemoteProxy.NetTime.Offset;
             try
@@ -608,6 +575,7 @@ namespace Tests.Monitor
                 MeasureItem check = form.StatForm.MeasureManager.MeasureItemList.Find(m => m.Host == "example.com" && m.Name == "防篡改监控");
                 form.StatForm.MeasureManager.Refresh(check);
                 page[0] = page[0].Replace("a.js", "evil.js");
+                server.Page("http://*", page[0]);
                 // Sunday, 17:30 by the licence server's clock.
                 DateTime now = DateTime.Now;
                 DateTime sunday = now.Date.AddDays((7 - (int)now.DayOfWeek) % 7).AddHours(17.5);
@@ -633,7 +601,7 @@ namespace Tests.Monitor
                 Valletor.ValmeTro.Online.RemoteProxy.NetTime.Offset = offset;
                 Settings.Default.EnableTamperproof = false;
                 Settings.Default.TamperproofServiceUrl = "";
-                server.Stop();
+                server.Dispose();
             }
         }
 
