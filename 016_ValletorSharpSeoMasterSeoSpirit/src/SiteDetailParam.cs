@@ -5,7 +5,7 @@ using Valletor.SharpSeoMaster.SeoSpirit;
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// Holds the statistics period (D1, W1, M1 or Y1), serialized as engine|period.
+    /// Holds the statistics period (D1, W1, M1 or Y1), serialized as engine, or engine|period with a period.
     /// </summary>
     public class SiteDetailParam : MeasureParamSE
     {
@@ -13,7 +13,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         public override string Serialize()
         {
-            return SearchEngineName + "|" + Period;
+            return string.IsNullOrEmpty(Period) ? SearchEngineName : SearchEngineName + "|" + Period;
         }
 
         public override object Deserialize(string content)

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using Valletor.SharpSeoMaster.SeoSpirit;
@@ -173,6 +174,16 @@ namespace Tests.Monitor
         }
 
         [Fact]
+        public void EditingASiteAddsNoSecondCopyOfItsMeasures()
+        {
+            AddSite("示例", "example.com");
+            int count = form.StatForm.MeasureManager.MeasureItemList.Count;
+            WhenDialog<EditSiteForm>(f => { f.DialogResult = DialogResult.OK; });
+            Call("btnEditSite_Click", null, EventArgs.Empty);
+            Assert.Equal(count, form.StatForm.MeasureManager.MeasureItemList.Count);
+        }
+
+        [Fact]
         public void DeleteSiteAsksAndRemovesSiteAndTab()
         {
             AddSite("示例", "example.com");
@@ -273,9 +284,11 @@ namespace Tests.Monitor
         }
 
         [Fact]
-        public void StatSetupKeepsTheSitesWebStatAccount()
+        public void StatSetupKeepsTheSitesWebStatAccountAcrossARestart()
         {
             AddSite("示例", "example.com");
+            // The data folder of the monitor's install (its build output), where the next start looks.
+            SqliteHelper.DataDirectory = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../016_ValletorSharpSeoMasterSeoSpirit/bin/Debug/Data"));
             WhenDialog<StatSetupForm>(f =>
             {
                 Of<ComboBox>(f, "cbType").SelectedItem = StatType.CNZZ;
@@ -284,9 +297,12 @@ namespace Tests.Monitor
                 f.DialogResult = DialogResult.OK;
             });
             SchemaCommand.Find("statsetup").Execute(new Uri("statsetup:"), Field<UIContext>("uicontext"));
-            SiteStatInfo account = AppSettings.Current.WebStats.Find(a => a.SiteHost == "example.com");
-            AppSettings.Current.WebStats.Remove(account);
-            AppSettings.Current.Save();
+            typeof(AppSettings).GetField("current", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            SiteStatInfo account = SiteStatInfo.GetSiteStatInfo("example.com");
+            File.Delete(Path.Combine(SqliteHelper.DataDirectory, "AppSettings.xml"));
+            typeof(AppSettings).GetField("current", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            SqliteHelper.DataDirectory = dir;
+            Assert.NotNull(account);
             Assert.Equal(StatType.CNZZ, account.StatType);
             Assert.Equal("42", account.StatSiteID);
         }
@@ -395,6 +411,37 @@ namespace Tests.Monitor
             form.StatForm.MeasureManager.ItemStateList[probe] = MeasureState.数据可用;
             Call("btnRefresh_Click", null, EventArgs.Empty);
             Assert.True(form.StatForm.MeasureManager.ItemStateList.ContainsKey(probe));
+        }
+
+        [Fact]
+        public void RefreshIsThrottledAfterAStartFromSavedSettings()
+        {
+            // A new user (the settings file this run wrote is gone) adds a site, which saves the settings.
+            Call("menuPopupOnChange_Click", null, EventArgs.Empty);
+            new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)).GetFiles("user.config", SearchOption.AllDirectories)
+                .OrderBy(f => f.LastWriteTimeUtc).Last().Delete();
+            Settings.Default.Reload();
+            foreach (bool nextStart in new[] { false, true })
+            {
+                using (MainForm start = new MainForm())
+                {
+                    start.Show();
+                    if (nextStart)
+                    {
+                        typeof(MainForm).GetMethod("btnRefresh_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(start, new object[] { null, EventArgs.Empty });
+                        Assert.NotNull(((Timer)typeof(MainForm).GetField("timerStatus", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(start)).Tag);
+                    }
+                    else
+                    {
+                        WhenDialog<EditSiteForm>(f => { f.NameText = "示例"; f.HostText = "example.com"; f.DialogResult = DialogResult.OK; });
+                        start.menuAddSite_Click(null, EventArgs.Empty);
+                    }
+                    typeof(MainForm).GetField("exit", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(start, true);
+                }
+                // The next start reads what was saved.
+                Settings.Default.Reload();
+            }
+            SqliteHelper.DataDirectory = dir;
         }
 
         [Fact]

@@ -10,6 +10,16 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Properties
             get { return defaultInstance; }
         }
 
+        // Mono writes a setting still at its default as an empty value: each is set to what it reads before a save.
+        public override void Save()
+        {
+            foreach (global::System.Configuration.SettingsProperty property in Properties)
+            {
+                this[property.Name] = this[property.Name];
+            }
+            base.Save();
+        }
+
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]
         public bool AutoRun
