@@ -178,7 +178,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
             if (context.Current == null)
                 return;
-            string keyword = url.Fragment.TrimStart('#');
+            string keyword = Uri.UnescapeDataString(url.Fragment.TrimStart('#'));
             foreach (MeasureItem mi in context.MainForm.StatForm.MeasureManager.MeasureItemList.ToArray())
             {
                 // Each rank is queried in the background; its value goes to the site's page when it comes.

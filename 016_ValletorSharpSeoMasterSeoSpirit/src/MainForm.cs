@@ -267,7 +267,8 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                         this.uicontext.ReLoad();
                         foreach (string s in ((BatchQueryResult)measure.BatchQueryResult).TemplateResults.Values)
                         {
-                            this.StatForm.SiteManager.AddSite(s, "", true);
+                            this.StatForm.SiteManager.AddSite(s, "", false);
+                            this.StatForm.MeasureEngine.MeasureManager.RefreshMeasureDaily(s);
                         }
                     }
 
@@ -1462,6 +1463,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         private void btnAbout_MouseUp(object sender, MouseEventArgs e)
         {
+            menuAbout_Click(sender, e);
         }
 
         private void menuAbout_Click(object sender, EventArgs e)

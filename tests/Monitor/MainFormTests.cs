@@ -252,6 +252,18 @@ namespace Tests.Monitor
         }
 
         [Fact]
+        public void SelectSearchEngineQueriesTheRankOfTheKeywordItNames()
+        {
+            WhenDialog<EditSiteForm>(f => { f.NameText = "示例"; f.HostText = "example.com"; f.SiteKeyword = "鞋子\r\n帽子"; f.DialogResult = DialogResult.OK; });
+            form.menuAddSite_Click(null, EventArgs.Empty);
+            MeasureItem rank = form.StatForm.MeasureManager.MeasureItemList.Find(m => m.Host == "example.com" && m.Name == "网站关键字排名" && m.Param.Serialize() == "百度|鞋子");
+            form.StatForm.MeasureManager.ItemStateList.Clear();
+            SchemaCommand.Find("selectse").Execute(new Uri("selectse:#鞋子"), Field<UIContext>("uicontext"));
+            for (int i = 0; i < 40 && !form.StatForm.MeasureManager.ItemStateList.ContainsKey(rank); i++) System.Threading.Thread.Sleep(50);
+            Assert.Equal(new[] { rank }, form.StatForm.MeasureManager.ItemStateList.Keys.ToArray());
+        }
+
+        [Fact]
         public void KeywordEditCommandOpensTheKeywordEditorOfTheSite()
         {
             AddSite("示例", "example.com");
@@ -389,7 +401,7 @@ namespace Tests.Monitor
         {
             string title = null;
             WhenDialog<AboutForm>(f => { title = f.Text; f.DialogResult = DialogResult.OK; });
-            Call("menuAbout_Click", null, EventArgs.Empty);
+            Call("btnAbout_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
             Assert.Contains("光芒", title);
         }
 
@@ -416,30 +428,20 @@ namespace Tests.Monitor
         [Fact]
         public void RefreshIsThrottledAfterAStartFromSavedSettings()
         {
-            // A new user (the settings file this run wrote is gone) adds a site, which saves the settings.
+            // A new user (the settings file this run wrote is gone) saves the settings; the next start reads them.
             Call("menuPopupOnChange_Click", null, EventArgs.Empty);
             new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)).GetFiles("user.config", SearchOption.AllDirectories)
                 .OrderBy(f => f.LastWriteTimeUtc).Last().Delete();
             Settings.Default.Reload();
-            foreach (bool nextStart in new[] { false, true })
+            Call("menuPopupOnChange_Click", null, EventArgs.Empty);
+            Settings.Default.Reload();
+            using (MainForm next = new MainForm())
             {
-                using (MainForm start = new MainForm())
-                {
-                    start.Show();
-                    if (nextStart)
-                    {
-                        typeof(MainForm).GetMethod("btnRefresh_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(start, new object[] { null, EventArgs.Empty });
-                        Assert.NotNull(((Timer)typeof(MainForm).GetField("timerStatus", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(start)).Tag);
-                    }
-                    else
-                    {
-                        WhenDialog<EditSiteForm>(f => { f.NameText = "示例"; f.HostText = "example.com"; f.DialogResult = DialogResult.OK; });
-                        start.menuAddSite_Click(null, EventArgs.Empty);
-                    }
-                    typeof(MainForm).GetField("exit", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(start, true);
-                }
-                // The next start reads what was saved.
-                Settings.Default.Reload();
+                next.Show();
+                next.StatForm.MeasureManager.MeasureItemList.Add(new FixedItem { Param = new MeasureParam { Site = new SiteInfo { Host = "example.com" }, MeasureType = "固定" } });
+                typeof(MainForm).GetMethod("btnRefresh_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(next, new object[] { null, EventArgs.Empty });
+                Assert.NotNull(((Timer)typeof(MainForm).GetField("timerStatus", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(next)).Tag);
+                typeof(MainForm).GetField("exit", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(next, true);
             }
             SqliteHelper.DataDirectory = dir;
         }

@@ -263,9 +263,37 @@ namespace Tests.Tools
         {
             Batch("批量查询综合指标ToolStripMenuItem_Click", "");
             Assert.Null(Get<Timer>(form, "timerStatus").Tag);
+            // The added sites' whois lookups find their records (a failed one stops its refresh with an error box).
+            server.Page("http://reg.registrar.example/*", "<domain><ExpirationDate>2030-01-01</ExpirationDate></domain>", "gb2312");
             Batch("批量查询综合指标ToolStripMenuItem_Click", "batch.example\r\nhttp://www.more.example/a.html");
             Assert.NotNull(form.StatForm.SiteManager.FindHost("batch.example"));
             Assert.NotNull(form.StatForm.SiteManager.FindHost("more.example"));
+            // The added sites' measures are refreshed, not only their keywords; the test waits until they are done.
+            List<MeasureItem> added = form.StatForm.MeasureManager.MeasureItemList.FindAll(mi => mi.Host == "batch.example" || mi.Host == "more.example");
+            MeasureState state;
+            for (int i = 0; i < 200 && !added.All(mi => form.StatForm.MeasureManager.ItemStateList.TryGetValue(mi, out state) && state != MeasureState.正在刷新数据); i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+            Assert.All(added, mi => Assert.True(form.StatForm.MeasureManager.ItemStateList.ContainsKey(mi)));
+        }
+
+        [Fact]
+        public void SiteBatchQueriesRefreshWhatTheirNamesSay()
+        {
+            server.Page("http://tools.example/", Page);
+            When<Valletor.ValmeTro.Utility.InputBoxForm>(f => { foreach (Control c in f.Controls) if (c is TextBox) c.Text = "http://partner.example"; f.DialogResult = DialogResult.OK; });
+            WhenMessageBox();
+            SchemaCommand.Find("addfriendlinkbatch").Execute(new Uri("addfriendlinkbatch:"), Get<UIContext>(form, "uicontext"));
+            foreach (string[] batch in new[] { new[] { "vIP批量查询友链监控ToolStripMenuItem_Click", "友链跟踪" },
+                new[] { "vIP批量查询网站防篡改ToolStripMenuItem_Click", "防篡改监控" }, new[] { "vIP批量自动提取关键词ToolStripMenuItem_Click", "网站关键词" } })
+            {
+                Batch(batch[0], "tools.example");
+                Assert.Contains(form.StatForm.MeasureManager.ItemStateList.Keys, mi => mi.Host == "tools.example" && mi.Name == batch[1]);
+            }
+            Assert.Equal("鞋子 运动鞋", form.CurrentSite.MixedKeyword);
+            foreach (Form f in Application.OpenForms.OfType<AllChangeRecordForm>().ToList()) f.Close();
         }
 
         [Fact]

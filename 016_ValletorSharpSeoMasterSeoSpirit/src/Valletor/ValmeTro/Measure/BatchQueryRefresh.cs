@@ -16,17 +16,17 @@ namespace Valletor.ValmeTro.Measure
 
         public static Thread RefreshBatchQueryF(this MeasureManager mm, List<string> lines)
         {
-            return RunBatch(mm, Constant.MC_批量查询友链, Hosts(lines));
+            return RunBatch(mm, Constant.MC_批量查询友链, Hosts(lines), "友链跟踪");
         }
 
         public static Thread RefreshBatchQueryT(this MeasureManager mm, List<string> lines)
         {
-            return RunBatch(mm, Constant.MC_批量查询防篡改, Hosts(lines));
+            return RunBatch(mm, Constant.MC_批量查询防篡改, Hosts(lines), Constant.MC_防篡改监控);
         }
 
         public static Thread RefreshBatchQueryAK(this MeasureManager mm, List<string> lines)
         {
-            return RunBatch(mm, Constant.MC_批量查询自动提取关键词, Hosts(lines));
+            return RunBatch(mm, Constant.MC_批量查询自动提取关键词, Hosts(lines), Constant.MC_网站关键词);
         }
 
         /// <summary>
@@ -65,7 +65,11 @@ namespace Valletor.ValmeTro.Measure
             return hosts;
         }
 
-        private static Thread RunBatch(MeasureManager mm, string name, List<string> hosts)
+        /// <summary>
+        /// Refreshes the listed sites' items of that kind (none for null), then the batch item, whose
+        /// success the main window acts on.
+        /// </summary>
+        private static Thread RunBatch(MeasureManager mm, string name, List<string> hosts, string kind = null)
         {
             BatchQueryResult result = new BatchQueryResult();
             foreach (string host in hosts)
@@ -80,7 +84,16 @@ namespace Valletor.ValmeTro.Measure
             BatchQueryMeasureItem item = new BatchQueryMeasureItem();
             item.Param = mp;
             item.BatchQueryResult = result;
-            Thread t = new Thread(() => mm.Refresh(item));
+            List<MeasureItem> items;
+            lock (mm.MeasureItemList)
+            {
+                items = mm.MeasureItemList.FindAll(mi => mi.Name == kind && hosts.Contains(mi.Host));
+            }
+            Thread t = new Thread(() =>
+            {
+                mm.Refresh(items);
+                mm.Refresh(item);
+            });
             t.IsBackground = true;
             t.Start();
             return t;
