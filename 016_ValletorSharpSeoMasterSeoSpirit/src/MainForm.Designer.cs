@@ -368,7 +368,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             this.btnBatchQuery.Text = "批量查询";
             this.btnBatchQuery.SetBounds(420, 6, 60, 28);
             this.pnlMenu.Controls.Add(this.btnBatchQuery);
-            this.btnRefresh.Name = "btnRefresh";
+            this.btnRefresh.Name = "buttonReload";
             this.btnRefresh.Text = "刷新";
             this.btnRefresh.SetBounds(482, 6, 60, 28);
             this.pnlMenu.Controls.Add(this.btnRefresh);
