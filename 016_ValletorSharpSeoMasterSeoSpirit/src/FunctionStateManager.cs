@@ -20,6 +20,18 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             { "防篡改", new string[] { "防篡改监控" } },
         };
 
+        /// <summary>
+        /// The commands on each function's page (scheme, then link text); 概要 has those of every function.
+        /// </summary>
+        private static readonly Dictionary<string, string[]> functionCommands = new Dictionary<string, string[]>
+        {
+            { "概要", new string[] { "refresh", "刷新", "whois", "域名信息查询", "seoanalysis", "域名分析", "extraimgfromcss", "css中的图片" } },
+            { "关键词", new string[] { "selectse", "查询关键词排名", "keywordsort", "关键词排序", "keyworddataexport", "导出关键词数据", "keyworddig", "长尾关键词挖掘", "keywordhot", "热门关键词", "pagekeywordthickness", "关键词密度", "pageanalyzed", "网页分词" } },
+            { "友链", new string[] { "addfriendlink", "添加友链", "addfriendlinkbatch", "批量添加友链", "clearfriendlink", "清空友链", "prdlcheck", "PR和死链检查" } },
+            { "流量", new string[] { "hackaccess", "广告投放管理" } },
+            { "防篡改", new string[] { "tamperproofeditwatchpoint", "添加监测目标", "tamperproofoption", "防篡改选项" } },
+        };
+
         private ButtonWithStyle currentButton;
         private UIContext context;
         private SeoFunction currentFunction;
@@ -40,6 +52,21 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
             string[] kinds;
             return currentButton == null || !functionMeasures.TryGetValue(currentButton.Tag.ToString(), out kinds) || Array.IndexOf(kinds, measureName) >= 0;
+        }
+
+        /// <summary>
+        /// The commands on the page of the checked function, as in functionCommands.
+        /// </summary>
+        public List<string> Commands()
+        {
+            string function = currentButton == null ? "概要" : currentButton.Tag.ToString();
+            List<string> commands = new List<string>();
+            foreach (KeyValuePair<string, string[]> f in functionCommands)
+            {
+                if (function == "概要" || f.Key == function)
+                    commands.AddRange(f.Value);
+            }
+            return commands;
         }
 
         public void OnSiteChanged(SiteInfo site)

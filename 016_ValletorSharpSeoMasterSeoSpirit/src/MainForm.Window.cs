@@ -149,15 +149,23 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         }
 
         /// <summary>
-        /// The site's page: each of its measures with the html of its value, in an element whose
-        /// key attribute is the measure's tag (UIContext.UpdateTags writes new values there); only
-        /// the measures of the checked function button.
+        /// The site's page: the links of the checked function's commands, then each of its measures
+        /// with the html of its value, in an element whose key attribute is the measure's tag
+        /// (UIContext.UpdateTags writes new values there), and the links that act on the friend link,
+        /// keyword or watch point of a row; only the measures of the checked function button.
+        /// Returns the page written.
         /// </summary>
-        public void ShowSitePage(SiteInfo site)
+        public string ShowSitePage(SiteInfo site)
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<html><head><meta charset=\"utf-8\"><title>").Append(HttpUtility.HtmlEncode(site.Name)).Append("</title></head><body>");
-            sb.Append("<h3>").Append(HttpUtility.HtmlEncode(site.Name + " (" + site.Host + ")")).Append("</h3><table>");
+            sb.Append("<h3>").Append(HttpUtility.HtmlEncode(site.Name + " (" + site.Host + ")")).Append("</h3><p>");
+            List<string> commands = StateManager.Commands();
+            for (int i = 0; i < commands.Count; i += 2)
+            {
+                sb.Append(CommandLink(commands[i] + ":", commands[i + 1]));
+            }
+            sb.Append("</p><table>");
             foreach (MeasureItem mi in StatForm.MeasureManager.MeasureItemList)
             {
                 if (mi.Host != site.Host || !StateManager.Shows(mi.Name))
@@ -166,10 +174,37 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                 }
                 sb.Append("<tr><td>").Append(HttpUtility.HtmlEncode(mi.Description)).Append("</td><td key=\"").Append(HttpUtility.HtmlAttributeEncode(mi.TagName)).Append("\">");
                 sb.Append(mi.MeasureValue == null ? "" : mi.GetMeasureValueHtml(mi.MeasureValue));
+                sb.Append("</td><td>");
+                string param = mi.Param.Serialize();
+                if (mi.Name == "友链跟踪")
+                {
+                    sb.Append(CommandLink("editfriendlink:" + param, "编辑")).Append(CommandLink("deletefriendlink:" + param, "删除"));
+                }
+                else if (mi.Name == "网站关键字排名")
+                {
+                    string keyword = Uri.EscapeDataString(param.Substring(param.IndexOf('|') + 1));
+                    sb.Append(CommandLink("selectse:#" + keyword, "查询排名")).Append(CommandLink("removekeyword:" + keyword, "删除"));
+                }
                 sb.Append("</td></tr>");
+                if (mi.Name == "防篡改监控")
+                {
+                    // The site's watch points, one row each.
+                    foreach (Tamperproof.WatchPoint wp in Tamperproof.TamperproofManager.Instance.GetTamperproof(site.ID).WatchPointList)
+                    {
+                        sb.Append("<tr><td>").Append(HttpUtility.HtmlEncode(wp.Url)).Append("</td><td>").Append(wp.WatchType).Append("</td><td>");
+                        sb.Append(CommandLink("tamperproofeditwatchpoint:" + wp.ID, "编辑")).Append(CommandLink("tamperproofviewillegalwatchpoint:" + wp.ID, "查看篡改"));
+                        sb.Append(CommandLink("tamperproofdeletewatchpoint:" + wp.ID, "删除")).Append("</td></tr>");
+                    }
+                }
             }
             sb.Append("</table></body></html>");
             webBrowser.DocumentText = sb.ToString();
+            return sb.ToString();
+        }
+
+        private static string CommandLink(string href, string text)
+        {
+            return "<a href=\"" + HttpUtility.HtmlAttributeEncode(href) + "\">" + HttpUtility.HtmlEncode(text) + "</a> ";
         }
 
         /// <summary>

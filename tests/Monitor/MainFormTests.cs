@@ -125,6 +125,20 @@ namespace Tests.Monitor
             foreach (Control c in box.Controls) if (c is TextBox) c.Text = text;
         }
 
+        // Runs a link of the site's page as the browser hands it to the window (Mono's browser loads no page).
+        void Navigate(string href)
+        {
+            typeof(WebBrowser).GetMethod("OnNavigating", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Field<WebBrowser>("webBrowser"), new object[] { new WebBrowserNavigatingEventArgs(new Uri(href), "") });
+        }
+
+        // The page of the function the button checks.
+        string PageOf(string button)
+        {
+            Field<Crownwood.DotNetMagic.Controls.ButtonWithStyle>(button).PerformClick();
+            return form.ShowSitePage(form.CurrentSite);
+        }
+
         void AddSite(string name, string host)
         {
             WhenDialog<EditSiteForm>(f => { f.NameText = name; f.HostText = host; f.DialogResult = DialogResult.OK; });
@@ -223,6 +237,33 @@ namespace Tests.Monitor
             keywords.PerformClick();
             Assert.True(form.StateManager.Shows("Whois"));
             Assert.Equal(ButtonState.Checked, Field<Crownwood.DotNetMagic.Controls.ButtonWithStyle>("btnStat").State);
+        }
+
+        [Fact]
+        public void EachFunctionPageHoldsItsCommandLinksAndNavigatingOneRunsIt()
+        {
+            WhenDialog<EditSiteForm>(f => { f.NameText = "示例"; f.HostText = "example.com"; f.SiteKeyword = "鞋子"; f.DialogResult = DialogResult.OK; });
+            form.menuAddSite_Click(null, EventArgs.Empty);
+            string[][] pages =
+            {
+                new string[] { "btnKeywordRank", "selectse:", "keywordsort:", "keyworddig:", "selectse:#%E9%9E%8B%E5%AD%90", "removekeyword:%E9%9E%8B%E5%AD%90" },
+                new string[] { "btnFriendLink", "addfriendlink:", "addfriendlinkbatch:", "clearfriendlink:", "prdlcheck:" },
+                new string[] { "btnWebStat", "hackaccess:" },
+                new string[] { "btnTamperproof", "tamperproofeditwatchpoint:", "tamperproofoption:" },
+                new string[] { "btnStat", "refresh:", "whois:", "keywordsort:", "addfriendlink:", "hackaccess:", "tamperproofoption:" },
+            };
+            foreach (string[] page in pages)
+            {
+                string html = PageOf(page[0]);
+                for (int i = 1; i < page.Length; i++) Assert.Contains("href=\"" + page[i] + "\"", html);
+                foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(html, "href=\"([^\"]+)\""))
+                    Assert.NotNull(SchemaCommand.Find(new Uri(m.Groups[1].Value).Scheme));
+            }
+            Assert.DoesNotContain("addfriendlink:", PageOf("btnKeywordRank"));
+            Settings.Default.EnableTamperproof = false;
+            WhenMessageBox(DialogResult.Yes);
+            Navigate("tamperproofoption:");
+            Assert.True(Settings.Default.EnableTamperproof);
         }
 
         [Fact]
