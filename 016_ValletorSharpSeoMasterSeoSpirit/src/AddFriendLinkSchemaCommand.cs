@@ -21,6 +21,8 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             
             //进入友链管理器
             FriendLinkManagerForm.Run(context, result);
+            //友链加入数据库
+            context.Host.SaveFriendlink();
         }
 
 

@@ -24,6 +24,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                 this.context.CompletedEvent = delegate(string message) { Console.WriteLine(message); };
             }
             FriendLinkInfoForm.Run(context, context.FriendLinkData.SelectedItem.Url,context.FriendLinkData);
+            context.Host.SaveFriendlink();
             return;
            
         }

@@ -216,14 +216,21 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         }
 
         /// <summary>
-        /// Saves the friend links; the current site's new links get their tracking measures.
+        /// Saves the friend links; the current site's tracking measures follow them and its page is drawn again.
         /// </summary>
         public void SaveFriendlink()
         {
             FriendLinkMan.Instance.Save();
             if (CurrentSite != null)
             {
+                // The site's tracking items follow its stored links: those of links gone leave.
+                List<string> links = FriendLinkMan.Instance.GetSiteFriendLinks(CurrentSite.ID).ConvertAll(l => l.LinkSiteUrl);
+                lock (StatForm.MeasureManager.MeasureItemList)
+                {
+                    StatForm.MeasureManager.MeasureItemList.RemoveAll(mi => mi.Host == CurrentSite.Host && mi.Name == "友链跟踪" && !links.Contains(mi.Param.Serialize()));
+                }
                 StatForm.DataPreparer.AddSiteMeasures(CurrentSite);
+                ShowSitePage(CurrentSite);
             }
         }
 

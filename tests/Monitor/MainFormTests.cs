@@ -267,6 +267,24 @@ namespace Tests.Monitor
         }
 
         [Fact]
+        public void FriendLinkChangesKeepTheSitesTrackingItemsInStep()
+        {
+            AddSite("示例", "example.com");
+            Func<System.Collections.Generic.List<string>> tracked = () => form.StatForm.MeasureManager.MeasureItemList
+                .FindAll(m => m.Host == "example.com" && m.Name == "友链跟踪").ConvertAll(m => m.Param.Serialize());
+            WhenDialog<FriendLinkManagerForm>(f => { Of<TextBox>(f, "txtUrl").Text = "http://friend.example.com/"; f.DialogResult = DialogResult.OK; });
+            Navigate("addfriendlink:");
+            Assert.Equal(new[] { "http://friend.example.com/" }, tracked());
+            Assert.Contains("editfriendlink:http://friend.example.com/", PageOf("btnFriendLink"));
+            WhenDialog<Valletor.SharpSeoMaster.SeoSpirit.UI.FriendLinkInfoForm>(f => { Of<TextBox>(f, "txtUrl").Text = "http://other.example.com/"; f.DialogResult = DialogResult.OK; });
+            Navigate("editfriendlink:http://friend.example.com/");
+            Assert.Equal(new[] { "http://other.example.com/" }, tracked());
+            WhenMessageBox(DialogResult.Yes);
+            Navigate("clearfriendlink:");
+            Assert.Empty(tracked());
+        }
+
+        [Fact]
         public void KeywordCommandsSortAndRemoveTheSitesKeywords()
         {
             WhenDialog<EditSiteForm>(f => { f.NameText = "示例"; f.HostText = "example.com"; f.SiteKeyword = "鞋子\r\n帽子"; f.DialogResult = DialogResult.OK; });
