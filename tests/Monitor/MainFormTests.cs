@@ -477,6 +477,38 @@ namespace Tests.Monitor
         }
 
         [Fact]
+        public void NewSnapshotWatchesATamperedPointAgain()
+        {
+            Tests.Seo.SeoServer server = new Tests.Seo.SeoServer();
+            server.Page("http://*", "<html><body><script src=\"b.js\"></script></body></html>");
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(server.Address);
+            Settings.Default.TamperproofServiceUrl = new Uri(Path.Combine(Path.GetTempPath(), "tp" + Guid.NewGuid().ToString("N"))).AbsoluteUri;
+            try
+            {
+                AddSite("示例", "example.com");
+                Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.Tamperproof record = Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.TamperproofManager.Instance.GetTamperproof(form.CurrentSite.ID);
+                Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint point = new Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint { Url = "http://example.com/", Status = Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchStatus.Suspend, Tamperproof = record };
+                point.SnapshotContent = "<html><body><script src=\"a.js\"></script></body></html>";
+                record.WatchPointList.Add(point);
+                record.Save();
+                WhenDialog<Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPointForm>(f =>
+                {
+                    Of<Crownwood.DotNetMagic.Controls.ButtonWithStyle>(f, "btnRefreshSnapshot").PerformClick();
+                    Of<Crownwood.DotNetMagic.Controls.ButtonWithStyle>(f, "btnOK").PerformClick();
+                });
+                Navigate("tamperproofeditwatchpoint:" + point.ID);
+                Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint read = Assert.Single(Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.TamperproofManager.Instance.GetTamperproof(form.CurrentSite.ID).WatchPointList);
+                Assert.Equal(Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchStatus.Watching, read.Status);
+                Assert.Contains("b.js", read.SnapshotContent);
+            }
+            finally
+            {
+                Settings.Default.TamperproofServiceUrl = "";
+                server.Dispose();
+            }
+        }
+
+        [Fact]
         public void ExtraImgFromCssListsTheImagesOfThePageStyles()
         {
             System.Net.HttpListener server = new System.Net.HttpListener();

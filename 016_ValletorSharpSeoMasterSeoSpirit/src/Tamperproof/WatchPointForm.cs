@@ -50,6 +50,8 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
         private void btnRefreshSnapshot_Click(object sender, EventArgs e)
         {
             watchPoint.Url = txtUrl.Text;
+            // The user accepts the page as it is now: the point is watched from this snapshot on (a suspended one again).
+            watchPoint.Status = WatchStatus.Watching;
             ShowSnapshot(watchPoint.GetContent(), DateTime.Now);
         }
 
