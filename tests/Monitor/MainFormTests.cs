@@ -477,6 +477,29 @@ namespace Tests.Monitor
         }
 
         [Fact]
+        public void WatchPointOfARecordSavedBeforeStartIsFoundByTheCommands()
+        {
+            Settings.Default.TamperproofServiceUrl = new Uri(Path.Combine(Path.GetTempPath(), "tp" + Guid.NewGuid().ToString("N"))).AbsoluteUri;
+            try
+            {
+                AddSite("示例", "example.com");
+                // The record an earlier run saved, not loaded by this one.
+                Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.Tamperproof record = new Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.Tamperproof { SiteID = form.CurrentSite.ID, WatchPointList = new System.Collections.Generic.List<Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint>() };
+                Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint point = new Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint { Url = "http://example.com/a.html" };
+                record.WatchPointList.Add(point);
+                record.Save();
+                string[] told = WhenMessageBox(DialogResult.Yes, 2);
+                Navigate("tamperproofdeletewatchpoint:" + point.ID);
+                Assert.Contains("确认删除", told[0]);
+                Assert.Empty(Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.TamperproofManager.Instance.GetTamperproof(form.CurrentSite.ID).WatchPointList);
+            }
+            finally
+            {
+                Settings.Default.TamperproofServiceUrl = "";
+            }
+        }
+
+        [Fact]
         public void NewSnapshotWatchesATamperedPointAgain()
         {
             Tests.Seo.SeoServer server = new Tests.Seo.SeoServer();

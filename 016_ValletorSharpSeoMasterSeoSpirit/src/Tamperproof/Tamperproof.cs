@@ -27,7 +27,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
 
 
         /// <summary>
-        /// The watch point of that id among the records loaded, or null.
+        /// The watch point of that id among the records loaded, else in the current site's record, or null.
         /// </summary>
         public static WatchPoint FindPoint(System.Guid id)
         {
@@ -42,7 +42,8 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
                     }
                 }
             }
-            return null;
+            Valletor.ValmeTro.Measure.SiteInfo site = Program.MainForm == null ? null : Program.MainForm.CurrentSite;
+            return site == null ? null : TamperproofManager.Instance.GetTamperproof(site.ID).GetWatchPoing(id);
         }
 
         public void Save()
