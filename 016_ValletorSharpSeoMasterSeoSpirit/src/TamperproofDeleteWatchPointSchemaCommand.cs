@@ -22,6 +22,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             {
                 point.Tamperproof.WatchPointList.Remove(point);
                 point.Tamperproof.Save();
+                context.FormState.Reload();
                 MessageBox.Show("删除成功！", "防篡改监测目标");
             }
         }

@@ -5,13 +5,18 @@ using Valletor.SharpSeoMaster.SeoSpirit.Tamperproof;
 namespace Valletor.SharpSeoMaster.SeoSpirit
 {
     /// <summary>
-    /// 编辑防篡改监测目标（链接带监测目标的编号）。
+    /// 编辑防篡改监测目标（链接带监测目标的编号）；不带编号时为当前站点添加监测目标。
     /// </summary>
     public class TamperproofEditWatchPointSchemaCommand : SchemaCommand
     {
         public override void Run(Uri url, UIContext context)
         {
             WatchPoint point = WatchPointOf(url);
+            if (point == null && context.Argument.Trim('/').Length == 0 && context.Current != null)
+            {
+                // A link without an id adds a watch point of the current site.
+                point = new WatchPoint { Url = context.Current.Url, Tamperproof = TamperproofManager.Instance.GetTamperproof(context.Current.ID) };
+            }
             if (point == null)
             {
                 MessageBox.Show("请选中其中一个防篡改监测目标。", "编辑防篡改监测目标");
@@ -19,7 +24,12 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             }
             if (new WatchPointForm(point, context.Current).ShowDialog() == DialogResult.OK)
             {
+                if (!point.Tamperproof.WatchPointList.Contains(point))
+                {
+                    point.Tamperproof.WatchPointList.Add(point);
+                }
                 point.Tamperproof.Save();
+                context.FormState.Reload();
             }
         }
 

@@ -477,6 +477,36 @@ namespace Tests.Monitor
         }
 
         [Fact]
+        public void TamperproofPageAddsAWatchPointOfTheSiteThroughTheEditor()
+        {
+            Tests.Seo.SeoServer server = new Tests.Seo.SeoServer();
+            server.Page("http://*", "<html><body>首页</body></html>");
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(server.Address);
+            Settings.Default.TamperproofServiceUrl = new Uri(Path.Combine(Path.GetTempPath(), "tp" + Guid.NewGuid().ToString("N"))).AbsoluteUri;
+            try
+            {
+                AddSite("示例", "example.com");
+                Assert.Contains("href=\"tamperproofeditwatchpoint:\"", PageOf("btnTamperproof"));
+                WhenDialog<Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPointForm>(f =>
+                {
+                    Of<Crownwood.DotNetMagic.Controls.ButtonWithStyle>(f, "btnRefreshSnapshot").PerformClick();
+                    Of<Crownwood.DotNetMagic.Controls.ButtonWithStyle>(f, "btnOK").PerformClick();
+                });
+                Navigate("tamperproofeditwatchpoint:");
+                Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint point = Assert.Single(Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.TamperproofManager.Instance.GetTamperproof(form.CurrentSite.ID).WatchPointList);
+                Assert.Equal("http://example.com", point.Url);
+                Assert.Equal("<html><body>首页</body></html>", point.SnapshotContent);
+                Assert.Equal(Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchStatus.Watching, point.Status);
+                Assert.Contains("tamperproofdeletewatchpoint:" + point.ID, form.ShowSitePage(form.CurrentSite));
+            }
+            finally
+            {
+                Settings.Default.TamperproofServiceUrl = "";
+                server.Dispose();
+            }
+        }
+
+        [Fact]
         public void WatchPointOfARecordSavedBeforeStartIsFoundByTheCommands()
         {
             Settings.Default.TamperproofServiceUrl = new Uri(Path.Combine(Path.GetTempPath(), "tp" + Guid.NewGuid().ToString("N"))).AbsoluteUri;
