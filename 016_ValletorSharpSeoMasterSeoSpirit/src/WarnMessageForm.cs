@@ -54,14 +54,15 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         }
 
         /// <summary>
-        /// The address of the site of the selected message, opened by the main window after OK.
+        /// The address of the page that changed (else of the site) of the selected message, opened
+        /// by the main window after OK.
         /// </summary>
         public string WarnUrl
         {
             get
             {
                 TamperproofMessage msg = lvMessage.SelectedItems.Count == 0 ? null : lvMessage.SelectedItems[0].Tag as TamperproofMessage;
-                return msg == null ? null : "http://" + msg.SiteName;
+                return msg == null ? null : msg.Url ?? "http://" + msg.SiteName;
             }
         }
 

@@ -700,7 +700,7 @@ namespace Tests.Monitor
         }
 
         [Fact]
-        public void WeeklyTamperCheckWarnsOfAChangedPage()
+        public void WeeklyTamperCheckWarnsOfAChangedPageAndLinksToIt()
         {
             string[] page = { "<html><body><script src=\"a.js\"></script></body></html>" };
             Tests.Seo.SeoServer server = new Tests.Seo.SeoServer();
@@ -727,9 +727,13 @@ namespace Tests.Monitor
                 Settings.Default.EnableTamperproof = true;
                 Settings.Default.LastTamperproofDateTime = DateTime.MinValue;
                 int rows = -1;
+                string link = null;
                 WhenDialog<WarnMessageForm>(f =>
                 {
-                    rows = ((ListView)typeof(WarnMessageForm).GetField("lvMessage", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Items.Count;
+                    ListView list = Of<ListView>(f, "lvMessage");
+                    rows = list.Items.Count;
+                    list.Items[0].Selected = true;
+                    link = f.WarnUrl;
                     f.DialogResult = DialogResult.Cancel;
                 });
                 Call("timerTamperproof_Tick", null, EventArgs.Empty);
@@ -739,6 +743,8 @@ namespace Tests.Monitor
                     System.Threading.Thread.Sleep(50);
                 }
                 Assert.Equal(1, rows);
+                // The warning's link opens the page that changed.
+                Assert.Equal("http://example.com/", link);
             }
             finally
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Valletor.SharpSeoMaster.Common;
 using Valletor.SharpSeoMaster.SeoSpirit;
 using Valletor.SharpSeoMaster.SeoSpirit.Tamperproof;
@@ -59,6 +60,9 @@ namespace Valletor.ValmeTro.Measure.Function
                     msg.SiteID = change.Site.ID;
                     msg.SiteUrl = change.Site.Url;
                     msg.SiteName = change.Site.Host;
+                    // The page that changed: the site's watch point tampered last.
+                    WatchPoint point = TamperproofManager.Instance.GetTamperproof(change.Site.ID).WatchPointList.FindAll(p => p.Status == WatchStatus.Suspend).OrderBy(p => p.LastTamperDate).LastOrDefault();
+                    msg.Url = point == null ? null : point.Url;
                     msg.MeasureType = (int)TamperproofMessage.EMeasureType.IndexContent;
                     msg.MeasureResult = change.OldValue.Value;
                     msg.MeasureInfo = change.NewValue.Value;
