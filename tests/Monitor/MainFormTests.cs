@@ -139,6 +139,16 @@ namespace Tests.Monitor
             return form.ShowSitePage(form.CurrentSite);
         }
 
+        // Answers the watch-point editor: 更新快照, then 确定.
+        static void WhenEditorSnapshotAndOk()
+        {
+            WhenDialog<Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPointForm>(f =>
+            {
+                Of<Crownwood.DotNetMagic.Controls.ButtonWithStyle>(f, "btnRefreshSnapshot").PerformClick();
+                Of<Crownwood.DotNetMagic.Controls.ButtonWithStyle>(f, "btnOK").PerformClick();
+            });
+        }
+
         void AddSite(string name, string host)
         {
             WhenDialog<EditSiteForm>(f => { f.NameText = name; f.HostText = host; f.DialogResult = DialogResult.OK; });
@@ -487,11 +497,7 @@ namespace Tests.Monitor
             {
                 AddSite("示例", "example.com");
                 Assert.Contains("href=\"tamperproofeditwatchpoint:\"", PageOf("btnTamperproof"));
-                WhenDialog<Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPointForm>(f =>
-                {
-                    Of<Crownwood.DotNetMagic.Controls.ButtonWithStyle>(f, "btnRefreshSnapshot").PerformClick();
-                    Of<Crownwood.DotNetMagic.Controls.ButtonWithStyle>(f, "btnOK").PerformClick();
-                });
+                WhenEditorSnapshotAndOk();
                 Navigate("tamperproofeditwatchpoint:");
                 Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint point = Assert.Single(Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.TamperproofManager.Instance.GetTamperproof(form.CurrentSite.ID).WatchPointList);
                 Assert.Equal("http://example.com", point.Url);
@@ -544,11 +550,7 @@ namespace Tests.Monitor
                 point.SnapshotContent = "<html><body><script src=\"a.js\"></script></body></html>";
                 record.WatchPointList.Add(point);
                 record.Save();
-                WhenDialog<Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPointForm>(f =>
-                {
-                    Of<Crownwood.DotNetMagic.Controls.ButtonWithStyle>(f, "btnRefreshSnapshot").PerformClick();
-                    Of<Crownwood.DotNetMagic.Controls.ButtonWithStyle>(f, "btnOK").PerformClick();
-                });
+                WhenEditorSnapshotAndOk();
                 Navigate("tamperproofeditwatchpoint:" + point.ID);
                 Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint read = Assert.Single(Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.TamperproofManager.Instance.GetTamperproof(form.CurrentSite.ID).WatchPointList);
                 Assert.Equal(Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchStatus.Watching, read.Status);
