@@ -126,6 +126,30 @@ namespace Tests.Monitor
             foreach (Control c in box.Controls) if (c is TextBox) c.Text = text;
         }
 
+        // Runs a link of the site's page as the browser hands it to the window (Mono's browser loads no page).
+        void Navigate(string href)
+        {
+            typeof(WebBrowser).GetMethod("OnNavigating", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(Field<WebBrowser>("webBrowser"), new object[] { new WebBrowserNavigatingEventArgs(new Uri(href), "") });
+        }
+
+        // The page of the function the button checks.
+        string PageOf(string button)
+        {
+            Field<Crownwood.DotNetMagic.Controls.ButtonWithStyle>(button).PerformClick();
+            return form.ShowSitePage(form.CurrentSite);
+        }
+
+        // Answers the watch-point editor: 更新快照, then 确定.
+        static void WhenEditorSnapshotAndOk()
+        {
+            WhenDialog<Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPointForm>(f =>
+            {
+                Of<Crownwood.DotNetMagic.Controls.ButtonWithStyle>(f, "btnRefreshSnapshot").PerformClick();
+                Of<Crownwood.DotNetMagic.Controls.ButtonWithStyle>(f, "btnOK").PerformClick();
+            });
+        }
+
         void AddSite(string name, string host)
         {
             WhenDialog<EditSiteForm>(f => { f.NameText = name; f.HostText = host; f.DialogResult = DialogResult.OK; });
@@ -234,6 +258,51 @@ namespace Tests.Monitor
             keywords.PerformClick();
             Assert.True(form.StateManager.Shows("Whois"));
             Assert.Equal(ButtonState.Checked, Field<Crownwood.DotNetMagic.Controls.ButtonWithStyle>("btnStat").State);
+        }
+
+        [Fact]
+        public void EachFunctionPageHoldsItsCommandLinksAndNavigatingOneRunsIt()
+        {
+            WhenDialog<EditSiteForm>(f => { f.NameText = "示例"; f.HostText = "example.com"; f.SiteKeyword = "鞋子"; f.DialogResult = DialogResult.OK; });
+            form.menuAddSite_Click(null, EventArgs.Empty);
+            string[][] pages =
+            {
+                new string[] { "btnKeywordRank", "selectse:", "keywordsort:", "keyworddig:", "selectse:#%E9%9E%8B%E5%AD%90", "removekeyword:%E9%9E%8B%E5%AD%90" },
+                new string[] { "btnFriendLink", "addfriendlink:", "addfriendlinkbatch:", "clearfriendlink:", "prdlcheck:" },
+                new string[] { "btnWebStat", "hackaccess:" },
+                new string[] { "btnTamperproof", "tamperproofeditwatchpoint:", "tamperproofoption:" },
+                new string[] { "btnStat", "refresh:", "whois:", "keywordsort:", "addfriendlink:", "hackaccess:", "tamperproofoption:" },
+            };
+            foreach (string[] page in pages)
+            {
+                string html = PageOf(page[0]);
+                for (int i = 1; i < page.Length; i++) Assert.Contains("href=\"" + page[i] + "\"", html);
+                foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(html, "href=\"([^\"]+)\""))
+                    Assert.NotNull(SchemaCommand.Find(new Uri(m.Groups[1].Value).Scheme));
+            }
+            Assert.DoesNotContain("addfriendlink:", PageOf("btnKeywordRank"));
+            Settings.Default.EnableTamperproof = false;
+            WhenMessageBox(DialogResult.Yes);
+            Navigate("tamperproofoption:");
+            Assert.True(Settings.Default.EnableTamperproof);
+        }
+
+        [Fact]
+        public void FriendLinkChangesKeepTheSitesTrackingItemsInStep()
+        {
+            AddSite("示例", "example.com");
+            Func<System.Collections.Generic.List<string>> tracked = () => form.StatForm.MeasureManager.MeasureItemList
+                .FindAll(m => m.Host == "example.com" && m.Name == "友链跟踪").ConvertAll(m => m.Param.Serialize());
+            WhenDialog<FriendLinkManagerForm>(f => { Of<TextBox>(f, "txtUrl").Text = "http://friend.example.com/"; f.DialogResult = DialogResult.OK; });
+            Navigate("addfriendlink:");
+            Assert.Equal(new[] { "http://friend.example.com/" }, tracked());
+            Assert.Contains("editfriendlink:http://friend.example.com/", PageOf("btnFriendLink"));
+            WhenDialog<Valletor.SharpSeoMaster.SeoSpirit.UI.FriendLinkInfoForm>(f => { Of<TextBox>(f, "txtUrl").Text = "http://other.example.com/"; f.DialogResult = DialogResult.OK; });
+            Navigate("editfriendlink:http://friend.example.com/");
+            Assert.Equal(new[] { "http://other.example.com/" }, tracked());
+            WhenMessageBox(DialogResult.Yes);
+            Navigate("clearfriendlink:");
+            Assert.Empty(tracked());
         }
 
         [Fact]
@@ -467,6 +536,83 @@ namespace Tests.Monitor
         }
 
         [Fact]
+        public void TamperproofPageAddsAWatchPointOfTheSiteThroughTheEditor()
+        {
+            Tests.Seo.SeoServer server = new Tests.Seo.SeoServer();
+            server.Page("http://*", "<html><body>首页</body></html>");
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(server.Address);
+            Settings.Default.TamperproofServiceUrl = new Uri(Path.Combine(Path.GetTempPath(), "tp" + Guid.NewGuid().ToString("N"))).AbsoluteUri;
+            try
+            {
+                AddSite("示例", "example.com");
+                Assert.Contains("href=\"tamperproofeditwatchpoint:\"", PageOf("btnTamperproof"));
+                WhenEditorSnapshotAndOk();
+                Navigate("tamperproofeditwatchpoint:");
+                Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint point = Assert.Single(Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.TamperproofManager.Instance.GetTamperproof(form.CurrentSite.ID).WatchPointList);
+                Assert.Equal("http://example.com", point.Url);
+                Assert.Equal("<html><body>首页</body></html>", point.SnapshotContent);
+                Assert.Equal(Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchStatus.Watching, point.Status);
+                Assert.Contains("tamperproofdeletewatchpoint:" + point.ID, form.ShowSitePage(form.CurrentSite));
+            }
+            finally
+            {
+                Settings.Default.TamperproofServiceUrl = "";
+                server.Dispose();
+            }
+        }
+
+        [Fact]
+        public void WatchPointOfARecordSavedBeforeStartIsFoundByTheCommands()
+        {
+            Settings.Default.TamperproofServiceUrl = new Uri(Path.Combine(Path.GetTempPath(), "tp" + Guid.NewGuid().ToString("N"))).AbsoluteUri;
+            try
+            {
+                AddSite("示例", "example.com");
+                // The record an earlier run saved, not loaded by this one.
+                Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.Tamperproof record = new Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.Tamperproof { SiteID = form.CurrentSite.ID, WatchPointList = new System.Collections.Generic.List<Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint>() };
+                Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint point = new Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint { Url = "http://example.com/a.html" };
+                record.WatchPointList.Add(point);
+                record.Save();
+                string[] told = WhenMessageBox(DialogResult.Yes, 2);
+                Navigate("tamperproofdeletewatchpoint:" + point.ID);
+                Assert.Contains("确认删除", told[0]);
+                Assert.Empty(Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.TamperproofManager.Instance.GetTamperproof(form.CurrentSite.ID).WatchPointList);
+            }
+            finally
+            {
+                Settings.Default.TamperproofServiceUrl = "";
+            }
+        }
+
+        [Fact]
+        public void NewSnapshotWatchesATamperedPointAgain()
+        {
+            Tests.Seo.SeoServer server = new Tests.Seo.SeoServer();
+            server.Page("http://*", "<html><body><script src=\"b.js\"></script></body></html>");
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(server.Address);
+            Settings.Default.TamperproofServiceUrl = new Uri(Path.Combine(Path.GetTempPath(), "tp" + Guid.NewGuid().ToString("N"))).AbsoluteUri;
+            try
+            {
+                AddSite("示例", "example.com");
+                Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.Tamperproof record = Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.TamperproofManager.Instance.GetTamperproof(form.CurrentSite.ID);
+                Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint point = new Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint { Url = "http://example.com/", Status = Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchStatus.Suspend, Tamperproof = record };
+                point.SnapshotContent = "<html><body><script src=\"a.js\"></script></body></html>";
+                record.WatchPointList.Add(point);
+                record.Save();
+                WhenEditorSnapshotAndOk();
+                Navigate("tamperproofeditwatchpoint:" + point.ID);
+                Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint read = Assert.Single(Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.TamperproofManager.Instance.GetTamperproof(form.CurrentSite.ID).WatchPointList);
+                Assert.Equal(Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchStatus.Watching, read.Status);
+                Assert.Contains("b.js", read.SnapshotContent);
+            }
+            finally
+            {
+                Settings.Default.TamperproofServiceUrl = "";
+                server.Dispose();
+            }
+        }
+
+        [Fact]
         public void ExtraImgFromCssListsTheImagesOfThePageStyles()
         {
             System.Net.HttpListener server = new System.Net.HttpListener();
@@ -605,7 +751,7 @@ namespace Tests.Monitor
         }
 
         [Fact]
-        public void WeeklyTamperCheckWarnsOfAChangedPage()
+        public void WeeklyTamperCheckWarnsOfAChangedPageAndLinksToIt()
         {
             string[] page = { "<html><body><script src=\"a.js\"></script></body></html>" };
             Tests.Seo.SeoServer server = new Tests.Seo.SeoServer();
@@ -632,9 +778,13 @@ namespace Tests.Monitor
                 Settings.Default.EnableTamperproof = true;
                 Settings.Default.LastTamperproofDateTime = DateTime.MinValue;
                 int rows = -1;
+                string link = null;
                 WhenDialog<WarnMessageForm>(f =>
                 {
-                    rows = ((ListView)typeof(WarnMessageForm).GetField("lvMessage", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f)).Items.Count;
+                    ListView list = Of<ListView>(f, "lvMessage");
+                    rows = list.Items.Count;
+                    list.Items[0].Selected = true;
+                    link = f.WarnUrl;
                     f.DialogResult = DialogResult.Cancel;
                 });
                 Call("timerTamperproof_Tick", null, EventArgs.Empty);
@@ -644,6 +794,8 @@ namespace Tests.Monitor
                     System.Threading.Thread.Sleep(50);
                 }
                 Assert.Equal(1, rows);
+                // The warning's link opens the page that changed.
+                Assert.Equal("http://example.com/", link);
             }
             finally
             {
