@@ -23,7 +23,7 @@ namespace Valletor.ValmeTro.Core
             lbItems.Dock = DockStyle.Left;
             lbItems.Width = 220;
             lbItems.FormattingEnabled = true;
-            lbItems.Format += delegate(object sender, ListControlConvertEventArgs e) { e.Value = itemType.GetField("Name").GetValue(e.ListItem); };
+            lbItems.Format += delegate(object sender, ListControlConvertEventArgs e) { e.Value = itemType.GetField("Name").GetValue(e.ListItem) ?? ""; };
             lbItems.SelectedIndexChanged += delegate { fields.Apply(); fields.Item = lbItems.SelectedItem; };
             FlowLayoutPanel buttons = new FlowLayoutPanel();
             buttons.Dock = DockStyle.Bottom;

@@ -293,6 +293,23 @@ namespace Tests.Core
             reopened.SaveTo(file);
             Assert.Equal("新产品", XmlSerializationHelper.DeserializeObject<ProductList>(file)[item.ID].Name);
         }
+
+        // 新建 lists an unnamed item, which is drawn and can be removed again.
+        [Fact]
+        public void MakerListsANewItem()
+        {
+            using (PluginMakerForm maker = new PluginMakerForm())
+            {
+                maker.Show();
+                System.Windows.Forms.ListBox list = maker.Controls.OfType<System.Windows.Forms.ListBox>().Single();
+                System.Windows.Forms.Control[] buttons = maker.Controls.OfType<System.Windows.Forms.FlowLayoutPanel>().Single().Controls.Cast<System.Windows.Forms.Control>().ToArray();
+                ((System.Windows.Forms.Button)buttons.Single(b => b.Text == "新建")).PerformClick();
+                list.Refresh();
+                Assert.Equal("", list.GetItemText(list.SelectedItem));
+                ((System.Windows.Forms.Button)buttons.Single(b => b.Text == "删除")).PerformClick();
+                Assert.Empty(list.Items);
+            }
+        }
     }
 
     [Collection("Core")]
