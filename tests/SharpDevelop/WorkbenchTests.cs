@@ -87,6 +87,24 @@ namespace Tests.SharpDevelop
             }
         }
 
+        // A view's tab closes while the focus is inside the view (the database store's 创建表 button).
+        [Fact]
+        public void ViewClosesWithTheFocusInside()
+        {
+            Valletor.ValmeTro.Workbench.Program.LoadAddIns(AppDomain.CurrentDomain.BaseDirectory);
+            WorkbenchSingleton.InitializeWorkbench();
+            WorkbenchSingleton.MainForm.Show();
+            ContentService.Open(Scrape.Scrape.TaskWithDatabase(new Task("view"), "items:url,name"));
+            IViewContent view = WorkbenchSingleton.Workbench.ActiveContent;
+            Func<Control, Control> create = null;
+            create = c => c.Text == "创建表" ? c : c.Controls.Cast<Control>().Select(create).FirstOrDefault(f => f != null);
+            Assert.True(create(view.Control).Focus());
+
+            view.WorkbenchWindow.CloseWindow(true);
+            Application.DoEvents();
+            Assert.Empty(WorkbenchSingleton.Workbench.ViewContentCollection);
+        }
+
         // 008's .addin puts Help > 导入授权码 (ImportLicenseTagCommand) into the main menu.
         [Fact]
         public void MainMenuRunsCommandRegisteredInAddIn()

@@ -142,6 +142,8 @@ namespace ICSharpCode.SharpDevelop.Gui
 
 		internal void RemoveWindow(WorkbenchWindow window)
 		{
+			// focus left inside the removed tab would enter the tab control while its selection still names that tab
+			if (window.ContainsFocus) viewTabs.Focus();
 			viewTabs.TabPages.Remove(window);
 			viewContents.Remove(window.ViewContent);
 			if (ViewClosed != null) ViewClosed(this, new ViewContentEventArgs(window.ViewContent));
