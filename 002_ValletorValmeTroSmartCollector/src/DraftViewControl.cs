@@ -185,7 +185,7 @@ namespace Valletor.ValmeTro.SmartCollector
 			{
 				if(((Keyword)li.Tag).Name == doc.info.key)
 				{
-					((Keyword)li.Tag).State = successed.ToString();
+					((Keyword)li.Tag).State = this.content.Draft.GetKeywordState(doc.info.key);
 					li.SubItems[1].Text = ((Keyword)li.Tag).State;
 				}
 			}
@@ -337,6 +337,7 @@ namespace Valletor.ValmeTro.SmartCollector
 		void btnOrder_Click(object sender, EventArgs e)
 		{
 			this.content.Order();
+			this.ShowDraft();
 		}
 		#endregion
 		

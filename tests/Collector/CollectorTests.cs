@@ -225,6 +225,29 @@ namespace Tests.Collector
             Assert.True(((NewsDocument)documents.Items[0].Tag).IsPublished);
         }
 
+        // Each keyword's row counts its own articles; 重排 shows the draft's new order (newest first).
+        [Fact]
+        public void DraftBoxCountsEachKeywordAndShowsTheReorderedList()
+        {
+            server.Page("http://news.example/search?q=%e5%92%96%e5%95%a1", "<a href=\"/article/2.html\">咖啡</a>");
+            server.Page("http://news.example/article/2.html", "<html><head><title>咖啡涨价</title></head><body><p>2027-01-05 09:00</p></body></html>");
+            CollectControlCommands.LastCollectorSite = Site().Name;
+            new ContentSettings().SetValue(ContentSettings.COLLECTPOINTS_KEY, "http://news.example/search?q={keyword}");
+            DraftViewControl draft = OpenDraftBox();
+            ListView documents = (ListView)draft.Controls.Find("lvDocumentList", true)[0];
+
+            Type(draft.FindForm(), "txtKeywords", "苹果\r\n咖啡");
+            Click(draft, "btnSaveKeywords");
+            Click(draft, "btnStart");
+            // the list is drawn again from the draft when the collection ends
+            WaitFor(() => draft.Controls.OfType<StatusStrip>().Single().Items["lblDraftCounter"].Text == "草稿箱:2");
+            ListView keywords = (ListView)draft.Controls.Find("lvKeywords", true)[0];
+            Assert.Equal(new[] { "1", "1" }, keywords.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+
+            Click(draft, "btnOrder");
+            Assert.Equal(new[] { "咖啡涨价", "苹果发布新品" }, documents.Items.Cast<ListViewItem>().Select(i => i.Text));
+        }
+
         [Fact]
         public void DraftBoxShowsWhyPublishingFailed()
         {
