@@ -25,7 +25,7 @@ namespace Valletor.ValmeTro.SmartCollector
 		}
 
 		/// <summary>
-		/// Defaults to 2; ReplaceKeyword keeps looping while the match total is above this value.
+		/// Defaults to 2; ReplaceKeyword keeps looping while the replacement total is above this value.
 		/// </summary>
 		private int limitKeywordNum = 2;
 		public int LimitKeywordNum
@@ -180,8 +180,9 @@ namespace Valletor.ValmeTro.SmartCollector
 
 
 		/// <summary>
-		/// Counts case-insensitive matches of each keyword in haveUpdateP. Counts go in RepTxt by
-		/// position after blanks are removed, and TotalCount is reset to their sum.
+		/// Counts the replacements each keyword will make in haveUpdateP: its case-insensitive matches,
+		/// one with SameWordOnce, none for a repeat of a keyword. Counts go in RepTxt by position after
+		/// blanks and repeats are removed, and TotalCount is reset to their sum.
 		/// </summary>
 		private void ProcessReplacedText(string haveUpdateP, string newArticleP, ref string[] RepTxt, ref int TotalCount)
 		{
@@ -194,15 +195,16 @@ namespace Valletor.ValmeTro.SmartCollector
 					lst.Add(str);
 				}
 			}
-			arrKey = lst.ToArray();
+			arrKey = lst.Distinct().ToArray();
 
 			TotalCount = 0;
 			for (int i = 0; i < arrKey.Length; i++)
 			{
 				//匹配此关键词在文章中的个数 
 				System.Text.RegularExpressions.MatchCollection mt = System.Text.RegularExpressions.Regex.Matches(haveUpdateP, "(" + System.Text.RegularExpressions.Regex.Escape(arrKey[i]) + ")", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-				RepTxt[i] = mt.Count.ToString();
-				TotalCount += mt.Count;
+				int count = SameWordOnce ? Math.Min(mt.Count, 1) : mt.Count;
+				RepTxt[i] = count.ToString();
+				TotalCount += count;
 			}
 		}
 	}

@@ -338,17 +338,19 @@ namespace Tests.Collector
             }
         }
 
+        // Each word is linked once (the dialog's default), which counts once against the links allowed per article (2).
         [Fact]
         public void BatchLinkKeywordRewritesDocumentBehindTheGate()
         {
             var group = new HotwordGroup { Name = "g" };
             group.AddItem(new HotwordItem("苹果", "http://a.example/"));
+            group.AddItem(new HotwordItem("咖啡", "http://c.example/"));
             Valletor.ValmeTro.Core.CacheManager<HotwordGroup>.Instance.Save(group);
             try {
                 var dlg = new Valletor.SharpShooter.Blog.SelectHotwordsForm(null);
                 Answer<Valletor.SharpShooter.Blog.SelectHotwordsForm>(f => { ((CheckedListBox)f.Controls.Find("clbGroups", true)[0]).SetItemChecked(0, true); ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick(); });
                 Assert.Equal(DialogResult.OK, dlg.ShowDialog());
-                Assert.Equal("买[苹果(http://a.example/)]，苹果", dlg.HotwordConfig.ReplaceKeyword("买苹果，苹果"));
+                Assert.Equal("买[苹果(http://a.example/)]，苹果，苹果和[咖啡(http://c.example/)]", dlg.HotwordConfig.ReplaceKeyword("买苹果，苹果，苹果和咖啡"));
             } finally {
                 Valletor.ValmeTro.Core.CacheManager<HotwordGroup>.Instance.Remove(group);
             }
