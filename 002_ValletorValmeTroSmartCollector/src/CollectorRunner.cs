@@ -413,8 +413,8 @@ namespace Valletor.ValmeTro.SmartCollector
 				};
 				// Non-ordered mode reports a single keyword.
 				context.KeywordsCountProvider = () => this.config.OrderCollect() ? this.config.GetRemainKeywordsCount() : 1;
-				context.KeywordProcessing = key => this.currentkeyword = key;
-				context.KeywordProcessingUI = key => txtKeywords.Text = key;
+				context.KeywordProcessing = key => this.currentkeyword = HttpUtility.UrlDecode(key);
+				context.KeywordProcessingUI = key => txtKeywords.Text = HttpUtility.UrlDecode(key);
 				context.KeywordProcessed = key => keywordcounter++;
 				context.KeywordProcessedUI = key => toolStripStatusLabel1.Text = string.Format("{0}/{1}/{2}/{3}", this.keywordcounter, lvDocumentList.Items.Count, this.successed, this.successed - lvDocumentList.CheckedItems.Count);
                 context.AutoPublish = config.AutoPublish;

@@ -101,6 +101,8 @@ namespace Tests.Collector
                 Assert.Contains("苹果今天发布了新品。相关", doc.Content);
                 Assert.Null(LocalDocument.Instance.Load("http://news.example/about.html"));
                 Assert.Equal(1, ((ListView)runner.Controls.Find("lvDocumentList", true)[0]).Items.Count);
+                // the keyword goes into the entry address encoded and is shown as typed
+                Assert.Equal("苹果", runner.Controls.Find("txtKeywords", true)[0].Text);
             }
         }
 
