@@ -48,6 +48,18 @@ namespace Tests.Seo
         }
     }
 
+    /// <summary>Made in a domain whose base is the workbench's install, its data folder set as the workbench's start sets it.</summary>
+    public class WorkbenchInstall : MarshalByRefObject
+    {
+        public string BaiduSiteCount(string proxy, string site)
+        {
+            string install = AppDomain.CurrentDomain.BaseDirectory;
+            PropertyService.InitializeService(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")), Path.Combine(install, "data"), "ValmeTroProperties");
+            WebRequest.DefaultWebProxy = new WebProxy(proxy, true);
+            return new BaiduSite().GetSiteCount(site);
+        }
+    }
+
     public class SeoTests : IClassFixture<SeoFixture>
     {
         readonly SeoServer server;
@@ -89,6 +101,25 @@ namespace Tests.Seo
             Assert.EndsWith("</span>6", view.Ranks["google2"]);
             Assert.Equal("4321", view.alexarank["POPULARITY"]);
             Assert.Contains(server.Requests, r => r.StartsWith("http://209.85.135.101/tbr?"));
+        }
+
+        // The workbench's engines read their extraction rules from its data folder (the build's Workbench/bin/<configuration>).
+        [Fact]
+        public void WorkbenchEnginesReadTheRulesInItsDataFolder()
+        {
+            server.Page("http://www.baidu.com/s?wd=site%3Ainstall.example", "<html><body><div>百度为您找到相关结果约<span class=\"nums\">4,321</span>个</div></body></html>", "gb2312");
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            string install = Path.GetFullPath(Path.Combine(bin, "..", "..", "..", "Workbench", "bin", new DirectoryInfo(bin).Name));
+            AppDomain domain = AppDomain.CreateDomain("workbench", null, new AppDomainSetup { ApplicationBase = install });
+            try
+            {
+                WorkbenchInstall workbench = (WorkbenchInstall)domain.CreateInstanceFromAndUnwrap(typeof(WorkbenchInstall).Assembly.Location, typeof(WorkbenchInstall).FullName);
+                Assert.Equal("4321", workbench.BaiduSiteCount(server.Address, "install.example"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
         }
 
         // A count page the rule finds nothing in gives "-"; a page that is not there gives PR 0.
