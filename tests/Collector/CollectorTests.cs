@@ -101,6 +101,8 @@ namespace Tests.Collector
                 Assert.Contains("苹果今天发布了新品。相关", doc.Content);
                 Assert.Null(LocalDocument.Instance.Load("http://news.example/about.html"));
                 Assert.Equal(1, ((ListView)runner.Controls.Find("lvDocumentList", true)[0]).Items.Count);
+                // the keyword goes into the entry address encoded and is shown as typed
+                Assert.Equal("苹果", runner.Controls.Find("txtKeywords", true)[0].Text);
             }
         }
 
@@ -225,6 +227,29 @@ namespace Tests.Collector
             Assert.True(((NewsDocument)documents.Items[0].Tag).IsPublished);
         }
 
+        // Each keyword's row counts its own articles; 重排 shows the draft's new order (newest first).
+        [Fact]
+        public void DraftBoxCountsEachKeywordAndShowsTheReorderedList()
+        {
+            server.Page("http://news.example/search?q=%e5%92%96%e5%95%a1", "<a href=\"/article/2.html\">咖啡</a>");
+            server.Page("http://news.example/article/2.html", "<html><head><title>咖啡涨价</title></head><body><p>2027-01-05 09:00</p></body></html>");
+            CollectControlCommands.LastCollectorSite = Site().Name;
+            new ContentSettings().SetValue(ContentSettings.COLLECTPOINTS_KEY, "http://news.example/search?q={keyword}");
+            DraftViewControl draft = OpenDraftBox();
+            ListView documents = (ListView)draft.Controls.Find("lvDocumentList", true)[0];
+
+            Type(draft.FindForm(), "txtKeywords", "苹果\r\n咖啡");
+            Click(draft, "btnSaveKeywords");
+            Click(draft, "btnStart");
+            // the list is drawn again from the draft when the collection ends
+            WaitFor(() => draft.Controls.OfType<StatusStrip>().Single().Items["lblDraftCounter"].Text == "草稿箱:2");
+            ListView keywords = (ListView)draft.Controls.Find("lvKeywords", true)[0];
+            Assert.Equal(new[] { "1", "1" }, keywords.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+
+            Click(draft, "btnOrder");
+            Assert.Equal(new[] { "咖啡涨价", "苹果发布新品" }, documents.Items.Cast<ListViewItem>().Select(i => i.Text));
+        }
+
         [Fact]
         public void DraftBoxShowsWhyPublishingFailed()
         {
@@ -315,17 +340,19 @@ namespace Tests.Collector
             }
         }
 
+        // Each word is linked once (the dialog's default), which counts once against the links allowed per article (2).
         [Fact]
         public void BatchLinkKeywordRewritesDocumentBehindTheGate()
         {
             var group = new HotwordGroup { Name = "g" };
             group.AddItem(new HotwordItem("苹果", "http://a.example/"));
+            group.AddItem(new HotwordItem("咖啡", "http://c.example/"));
             Valletor.ValmeTro.Core.CacheManager<HotwordGroup>.Instance.Save(group);
             try {
                 var dlg = new Valletor.SharpShooter.Blog.SelectHotwordsForm(null);
                 Answer<Valletor.SharpShooter.Blog.SelectHotwordsForm>(f => { ((CheckedListBox)f.Controls.Find("clbGroups", true)[0]).SetItemChecked(0, true); ((Button)f.Controls.Find("btnOK", true)[0]).PerformClick(); });
                 Assert.Equal(DialogResult.OK, dlg.ShowDialog());
-                Assert.Equal("买[苹果(http://a.example/)]，苹果", dlg.HotwordConfig.ReplaceKeyword("买苹果，苹果"));
+                Assert.Equal("买[苹果(http://a.example/)]，苹果，苹果和[咖啡(http://c.example/)]", dlg.HotwordConfig.ReplaceKeyword("买苹果，苹果，苹果和咖啡"));
             } finally {
                 Valletor.ValmeTro.Core.CacheManager<HotwordGroup>.Instance.Remove(group);
             }
