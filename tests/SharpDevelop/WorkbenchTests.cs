@@ -94,7 +94,8 @@ namespace Tests.SharpDevelop
             Valletor.ValmeTro.Workbench.Program.LoadAddIns(AppDomain.CurrentDomain.BaseDirectory);
             WorkbenchSingleton.InitializeWorkbench();
             WorkbenchSingleton.MainForm.Show();
-            ContentService.Open(Scrape.Scrape.TaskWithDatabase(new Task("view"), "items:url,name"));
+            // The database store's binding makes the view (ContentService's list of bindings is read once, maybe before 009's add-in).
+            WorkbenchSingleton.Workbench.ShowView((IViewContent)new DatabaseContentBinding().CreateContent(Scrape.Scrape.TaskWithDatabase(new Task("view"), "items:url,name")));
             IViewContent view = WorkbenchSingleton.Workbench.ActiveContent;
             Func<Control, Control> create = null;
             create = c => c.Text == "创建表" ? c : c.Controls.Cast<Control>().Select(create).FirstOrDefault(f => f != null);
