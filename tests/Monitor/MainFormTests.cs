@@ -50,6 +50,7 @@ namespace Tests.Monitor
             Call("btnCloseApplication_Click", null, EventArgs.Empty);
             form.Dispose();
             System.Net.WebRequest.DefaultWebProxy = proxy;
+            Settings.Default.TamperproofServiceUrl = "";
             try { Directory.Delete(dir, true); } catch { }
         }
 
@@ -118,6 +119,12 @@ namespace Tests.Monitor
             };
             t.Start();
             return text;
+        }
+
+        // The watch-point records go to a folder of their own (setting TamperproofServiceUrl); Dispose sets it back.
+        static void NewTamperproofFolder()
+        {
+            Settings.Default.TamperproofServiceUrl = new Uri(Path.Combine(Path.GetTempPath(), "tp" + Guid.NewGuid().ToString("N"))).AbsoluteUri;
         }
 
         // Types the answer into an input box.
@@ -518,21 +525,14 @@ namespace Tests.Monitor
         [Fact]
         public void DeleteWatchPointCommandRemovesThePointFromItsSiteRecord()
         {
-            Settings.Default.TamperproofServiceUrl = new Uri(Path.Combine(Path.GetTempPath(), "tp" + Guid.NewGuid().ToString("N"))).AbsoluteUri;
-            try
-            {
-                Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.Tamperproof record = Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.TamperproofManager.Instance.GetTamperproof("site 2");
-                Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint point = new Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint { Url = "http://example.com", Tamperproof = record };
-                record.WatchPointList.Add(point);
-                record.Save();
-                WhenMessageBox(DialogResult.Yes, 2);
-                SchemaCommand.Find("tamperproofdeletewatchpoint").Execute(new Uri("tamperproofdeletewatchpoint:" + point.ID), Field<UIContext>("uicontext"));
-                Assert.Empty(Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.TamperproofManager.Instance.GetTamperproof("site 2").WatchPointList);
-            }
-            finally
-            {
-                Settings.Default.TamperproofServiceUrl = "";
-            }
+            NewTamperproofFolder();
+            Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.Tamperproof record = Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.TamperproofManager.Instance.GetTamperproof("site 2");
+            Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint point = new Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint { Url = "http://example.com", Tamperproof = record };
+            record.WatchPointList.Add(point);
+            record.Save();
+            WhenMessageBox(DialogResult.Yes, 2);
+            SchemaCommand.Find("tamperproofdeletewatchpoint").Execute(new Uri("tamperproofdeletewatchpoint:" + point.ID), Field<UIContext>("uicontext"));
+            Assert.Empty(Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.TamperproofManager.Instance.GetTamperproof("site 2").WatchPointList);
         }
 
         [Fact]
@@ -541,7 +541,7 @@ namespace Tests.Monitor
             Tests.Seo.SeoServer server = new Tests.Seo.SeoServer();
             server.Page("http://*", "<html><body>首页</body></html>");
             System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(server.Address);
-            Settings.Default.TamperproofServiceUrl = new Uri(Path.Combine(Path.GetTempPath(), "tp" + Guid.NewGuid().ToString("N"))).AbsoluteUri;
+            NewTamperproofFolder();
             try
             {
                 AddSite("示例", "example.com");
@@ -556,7 +556,6 @@ namespace Tests.Monitor
             }
             finally
             {
-                Settings.Default.TamperproofServiceUrl = "";
                 server.Dispose();
             }
         }
@@ -564,24 +563,17 @@ namespace Tests.Monitor
         [Fact]
         public void WatchPointOfARecordSavedBeforeStartIsFoundByTheCommands()
         {
-            Settings.Default.TamperproofServiceUrl = new Uri(Path.Combine(Path.GetTempPath(), "tp" + Guid.NewGuid().ToString("N"))).AbsoluteUri;
-            try
-            {
-                AddSite("示例", "example.com");
-                // The record an earlier run saved, not loaded by this one.
-                Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.Tamperproof record = new Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.Tamperproof { SiteID = form.CurrentSite.ID, WatchPointList = new System.Collections.Generic.List<Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint>() };
-                Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint point = new Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint { Url = "http://example.com/a.html" };
-                record.WatchPointList.Add(point);
-                record.Save();
-                string[] told = WhenMessageBox(DialogResult.Yes, 2);
-                Navigate("tamperproofdeletewatchpoint:" + point.ID);
-                Assert.Contains("确认删除", told[0]);
-                Assert.Empty(Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.TamperproofManager.Instance.GetTamperproof(form.CurrentSite.ID).WatchPointList);
-            }
-            finally
-            {
-                Settings.Default.TamperproofServiceUrl = "";
-            }
+            NewTamperproofFolder();
+            AddSite("示例", "example.com");
+            // The record an earlier run saved, not loaded by this one.
+            Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.Tamperproof record = new Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.Tamperproof { SiteID = form.CurrentSite.ID, WatchPointList = new System.Collections.Generic.List<Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint>() };
+            Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint point = new Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.WatchPoint { Url = "http://example.com/a.html" };
+            record.WatchPointList.Add(point);
+            record.Save();
+            string[] told = WhenMessageBox(DialogResult.Yes, 2);
+            Navigate("tamperproofdeletewatchpoint:" + point.ID);
+            Assert.Contains("确认删除", told[0]);
+            Assert.Empty(Valletor.SharpSeoMaster.SeoSpirit.Tamperproof.TamperproofManager.Instance.GetTamperproof(form.CurrentSite.ID).WatchPointList);
         }
 
         [Fact]
@@ -590,7 +582,7 @@ namespace Tests.Monitor
             Tests.Seo.SeoServer server = new Tests.Seo.SeoServer();
             server.Page("http://*", "<html><body><script src=\"b.js\"></script></body></html>");
             System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(server.Address);
-            Settings.Default.TamperproofServiceUrl = new Uri(Path.Combine(Path.GetTempPath(), "tp" + Guid.NewGuid().ToString("N"))).AbsoluteUri;
+            NewTamperproofFolder();
             try
             {
                 AddSite("示例", "example.com");
@@ -607,7 +599,6 @@ namespace Tests.Monitor
             }
             finally
             {
-                Settings.Default.TamperproofServiceUrl = "";
                 server.Dispose();
             }
         }
@@ -757,7 +748,7 @@ namespace Tests.Monitor
             Tests.Seo.SeoServer server = new Tests.Seo.SeoServer();
             server.Page("http://*", page[0]);
             System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(server.Address);
-            Settings.Default.TamperproofServiceUrl = new Uri(Path.Combine(Path.GetTempPath(), "tp" + Guid.NewGuid().ToString("N"))).AbsoluteUri;
+            NewTamperproofFolder();
             TimeSpan offset = Valletor.ValmeTro.Online.RemoteProxy.NetTime.Offset;
             try
             {
@@ -801,7 +792,6 @@ namespace Tests.Monitor
             {
                 Valletor.ValmeTro.Online.RemoteProxy.NetTime.Offset = offset;
                 Settings.Default.EnableTamperproof = false;
-                Settings.Default.TamperproofServiceUrl = "";
                 server.Dispose();
             }
         }
