@@ -25,10 +25,10 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         /// </summary>
         private static readonly Dictionary<string, string[]> functionCommands = new Dictionary<string, string[]>
         {
-            { "概要", new string[] { "refresh", "刷新", "whois", "域名信息查询", "seoanalysis", "域名分析", "extraimgfromcss", "css中的图片" } },
-            { "关键词", new string[] { "selectse", "查询关键词排名", "keywordsort", "关键词排序", "keyworddataexport", "导出关键词数据", "keyworddig", "长尾关键词挖掘", "keywordhot", "热门关键词", "pagekeywordthickness", "关键词密度", "pageanalyzed", "网页分词" } },
-            { "友链", new string[] { "addfriendlink", "添加友链", "addfriendlinkbatch", "批量添加友链", "clearfriendlink", "清空友链", "prdlcheck", "PR和死链检查" } },
-            { "流量", new string[] { "hackaccess", "广告投放管理" } },
+            { "概要", new string[] { "refresh", "刷新", "whois", "域名信息查询", "seoanalysis", "域名分析", "extraimgfromcss", "css中的图片", "sitebookstrace", "收录走势" } },
+            { "关键词", new string[] { "selectse", "查询关键词排名", "keywordsort", "关键词排序", "keyworddataexport", "导出关键词数据", "keyworddig", "长尾关键词挖掘", "keywordhot", "热门关键词", "pagekeywordthickness", "关键词密度", "pageanalyzed", "网页分词", "keywordedit", "编辑关键词", "pagekeyword", "网页关键词", "rankedkeyword", "已排名关键词" } },
+            { "友链", new string[] { "addfriendlink", "添加友链", "addfriendlinkbatch", "批量添加友链", "clearfriendlink", "清空友链", "prdlcheck", "PR和死链检查", "autoextractfriendlink", "自动提取友链" } },
+            { "流量", new string[] { "hackaccess", "广告投放管理", "statsetup", "设置网站统计账户", "todaysearchedkeyword", "今日搜索关键词", "reverselinktrace", "来路关键词" } },
             { "防篡改", new string[] { "tamperproofeditwatchpoint", "添加监测目标", "tamperproofoption", "防篡改选项" } },
         };
 

@@ -276,7 +276,7 @@ namespace Tests.Monitor
             {
                 new string[] { "btnKeywordRank", "selectse:", "keywordsort:", "keyworddig:", "selectse:#%E9%9E%8B%E5%AD%90", "removekeyword:%E9%9E%8B%E5%AD%90" },
                 new string[] { "btnFriendLink", "addfriendlink:", "addfriendlinkbatch:", "clearfriendlink:", "prdlcheck:" },
-                new string[] { "btnWebStat", "hackaccess:" },
+                new string[] { "btnWebStat", "hackaccess:", "statsetup:", "todaysearchedkeyword:", "reverselinktrace:" },
                 new string[] { "btnTamperproof", "tamperproofeditwatchpoint:", "tamperproofoption:" },
                 new string[] { "btnStat", "refresh:", "whois:", "keywordsort:", "addfriendlink:", "hackaccess:", "tamperproofoption:" },
             };
@@ -292,6 +292,10 @@ namespace Tests.Monitor
             WhenMessageBox(DialogResult.Yes);
             Navigate("tamperproofoption:");
             Assert.True(Settings.Default.EnableTamperproof);
+            bool accountAsked = false;
+            WhenDialog<StatSetupForm>(f => { accountAsked = true; f.DialogResult = DialogResult.Cancel; });
+            Navigate("statsetup:");
+            Assert.True(accountAsked);
         }
 
         [Fact]
@@ -787,6 +791,10 @@ namespace Tests.Monitor
                 Assert.Equal(1, rows);
                 // The warning's link opens the page that changed.
                 Assert.Equal("http://example.com/", link);
+                // Once the user takes the page as it is now, the next check finds a recovery and warns of nothing.
+                WhenEditorSnapshotAndOk();
+                Navigate("tamperproofeditwatchpoint:" + point.ID);
+                Assert.Null(Valletor.ValmeTro.Measure.Function.Tamperproof.DoTamperproof());
             }
             finally
             {

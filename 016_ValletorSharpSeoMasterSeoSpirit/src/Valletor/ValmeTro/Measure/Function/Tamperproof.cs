@@ -8,8 +8,8 @@ using Valletor.SharpSeoMaster.SeoSpirit.Tamperproof;
 namespace Valletor.ValmeTro.Measure.Function
 {
     /// <summary>
-    /// The weekly tamper check: runs every site's tamper-proof measure and keeps the changes it
-    /// finds in the message box for the warning window.
+    /// The weekly tamper check: runs every site's tamper-proof measure and keeps the changes that
+    /// raise a site's count of tampered points in the message box for the warning window.
     /// </summary>
     public static class Tamperproof
     {
@@ -30,7 +30,11 @@ namespace Valletor.ValmeTro.Measure.Function
             List<MeasureChange> changes = new List<MeasureChange>();
             MeasureChangeEventHandler collect = delegate(MeasureChange change)
             {
-                if (change.Name == Constant.MC_防篡改监控)
+                // The value is the count of tampered points: only a rise is a new tampering, a drop a recovery.
+                int oldCount, newCount;
+                int.TryParse(change.OldValue.Value, out oldCount);
+                int.TryParse(change.NewValue.Value, out newCount);
+                if (change.Name == Constant.MC_防篡改监控 && newCount > oldCount)
                 {
                     lock (changes)
                     {
