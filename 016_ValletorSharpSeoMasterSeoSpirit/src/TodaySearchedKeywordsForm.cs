@@ -214,7 +214,17 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             lvKeywords.Items.Clear();
             // Today's searched keywords with their visits, from the site's web-stat account.
             SiteStatInfo ssi = SiteStatInfo.GetSiteStatInfo(host);
-            System.Data.DataSet ds = ssi == null ? null : ssi.GetWebStat().GetKeywordData(ssi);
+            System.Data.DataSet ds = null;
+            string failure = null;
+            try
+            {
+                ds = ssi == null ? null : ssi.GetWebStat().GetKeywordData(ssi);
+            }
+            catch (Exception ex)
+            {
+                // A stat service that refuses or can't be reached is told in the label, as a missing account is.
+                failure = ex.Message;
+            }
             List<string> known = new List<string>((site.Keywordlist ?? "").Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries));
             if (ds != null && ds.Tables.Contains("keyword"))
             {
@@ -230,7 +240,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                     }
                 }
             }
-            lblInfo.Text = ssi == null ? "这个站点还没有设置流量统计账户" : "共找到" + lvKeywords.Items.Count + "个关键词";
+            lblInfo.Text = failure ?? (ssi == null ? "这个站点还没有设置流量统计账户" : "共找到" + lvKeywords.Items.Count + "个关键词");
         }
 
         private void LinkKeywordsForm_Shown(object sender, EventArgs e)

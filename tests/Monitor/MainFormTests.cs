@@ -404,10 +404,28 @@ namespace Tests.Monitor
         {
             using (Tests.Kinds.KindsFixture web = new Tests.Kinds.KindsFixture())
             {
-                web.Server.Page("http://new.cnzz.com/v1/main.php?siteid=78&s=keyword", "<html><body><table id=\"keyword\"><tr><td>鞋子</td><td>35</td></tr><tr><td>帽子</td><td>7</td></tr></table></body></html>");
                 WhenDialog<EditSiteForm>(f => { f.NameText = "示例"; f.HostText = "example.com"; f.SiteKeyword = "鞋子"; f.DialogResult = DialogResult.OK; });
                 form.menuAddSite_Click(null, EventArgs.Empty);
                 SiteStatInfo.NewSiteInfo(StatType.CNZZ, "user", "", "78", "example.com");
+                // A stat service that can't answer is told in the window, and the program goes on.
+                string told = null;
+                WhenDialog<TodaySearchedKeywordsForm>(f =>
+                {
+                    Label info = Of<Label>(f, "lblInfo");
+                    DateTime end = DateTime.Now.AddSeconds(10);
+                    Timer t = new Timer { Interval = 50 };
+                    t.Tick += delegate
+                    {
+                        if (info.Text.StartsWith("正在") && DateTime.Now < end) return;
+                        t.Stop();
+                        told = info.Text;
+                        f.DialogResult = DialogResult.Cancel;
+                    };
+                    t.Start();
+                });
+                SchemaCommand.Find("todaysearchedkeyword").Execute(new Uri("todaysearchedkeyword:"), Field<UIContext>("uicontext"));
+                Assert.Contains("404", told);
+                web.Server.Page("http://new.cnzz.com/v1/main.php?siteid=78&s=keyword", "<html><body><table id=\"keyword\"><tr><td>鞋子</td><td>35</td></tr><tr><td>帽子</td><td>7</td></tr></table></body></html>");
                 int listed = -1;
                 WhenDialog<TodaySearchedKeywordsForm>(f =>
                 {
