@@ -689,6 +689,8 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                     try
                     {
                         StatForm.FriendLinkManager.Sync(host);
+                        // As after every friend-link command: the new links get their tracking and the page shows them.
+                        SaveFriendlink();
                     }
                     catch (Exception ex)
                     {

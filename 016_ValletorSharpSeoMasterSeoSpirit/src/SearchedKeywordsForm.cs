@@ -108,10 +108,14 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                 DialogResult result = MessageBox.Show("请至少选择一个关键词", "提示");
                 if (result == DialogResult.OK)
                 {
-                    lblInfo.Visible = false;
-                    lblInfo.Text = "反链收集中...";
-                    btnOK.Enabled = true;
-                    btnCanel.Enabled = true;
+                    // This runs on OK's worker thread: the window's controls are set on its own thread.
+                    BeginInvoke(new MethodInvoker(delegate()
+                    {
+                        lblInfo.Visible = false;
+                        lblInfo.Text = "反链收集中...";
+                        btnOK.Enabled = true;
+                        btnCanel.Enabled = true;
+                    }));
                 }
                 return;
             }
@@ -120,7 +124,8 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             System.IO.Directory.CreateDirectory(SqliteHelper.DataDirectory);
             System.IO.File.WriteAllText(file, csv.ToString(), System.Text.Encoding.UTF8);
             MessageBox.Show("反链数据已成功导出到 " + file, "提示");
-            Hide();
+            // Closed on the window's thread: under Mono a dialog that is only hidden leaves the other windows disabled.
+            BeginInvoke(new MethodInvoker(Close));
         }
 
         private void LinkKeywordsForm_Shown(object sender, EventArgs e)

@@ -437,12 +437,13 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         }
 
         /// <summary>
-        /// A user close only hides the window, keeping its alerts; other close reasons such as
-        /// shutdown let it close.
+        /// A user close of a window not shown by ShowDialog only hides it, keeping its alerts; other
+        /// close reasons such as shutdown let it close. Shown by ShowDialog it closes, undisposed with
+        /// its alerts, as under Mono a dialog that is only hidden leaves the other windows disabled.
         /// </summary>
         private void WarnMessageForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            if (e.CloseReason == CloseReason.UserClosing)
+            if (e.CloseReason == CloseReason.UserClosing && !Modal)
             {
                 e.Cancel = true;
                 Visible = false;

@@ -366,11 +366,11 @@ namespace Tests.Monitor
             WhenDialog<SearchedKeywordsForm>(f =>
             {
                 Of<ListView>(f, "lvKeywords").Items[0].Checked = true;
-                // What OK's worker thread runs, here on the window's thread.
-                f.GetType().GetMethod("Do", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, null);
-                f.DialogResult = DialogResult.OK;
+                Of<Crownwood.DotNetMagic.Controls.ButtonWithStyle>(f, "btnOK").PerformClick();
             });
+            // Returns once the export's worker has ended the dialog.
             SchemaCommand.Find("reverselinktrace").Execute(new Uri("reverselinktrace:"), Field<UIContext>("uicontext"));
+            Assert.True(form.Enabled);
             Assert.Contains("已成功导出", told[0]);
             Assert.Equal("鞋子,12", File.ReadAllText(file).Trim());
         }
@@ -735,6 +735,7 @@ namespace Tests.Monitor
                 WhenMessageBox();
                 SchemaCommand.Find("autoextractfriendlink").Execute(new Uri("autoextractfriendlink:"), Field<UIContext>("uicontext"));
                 Assert.Equal("http://friend.example.org/", Assert.Single(FriendLinkMan.Instance.GetSiteFriendLinks(si.ID)).LinkSiteUrl);
+                Assert.Contains("editfriendlink:http://friend.example.org/", PageOf("btnFriendLink"));
                 Assert.False(form.StatForm.FriendLinkManager.IsChange(si.Host));
             }
             finally
@@ -798,7 +799,7 @@ namespace Tests.Monitor
                     rows = list.Items.Count;
                     list.Items[0].Selected = true;
                     link = f.WarnUrl;
-                    f.DialogResult = DialogResult.Cancel;
+                    f.Close();
                 });
                 Call("timerTamperproof_Tick", null, EventArgs.Empty);
                 for (int i = 0; i < 200 && rows < 0; i++)
@@ -807,6 +808,7 @@ namespace Tests.Monitor
                     System.Threading.Thread.Sleep(50);
                 }
                 Assert.Equal(1, rows);
+                Assert.True(form.Enabled);
                 // The warning's link opens the page that changed.
                 Assert.Equal("http://example.com/", link);
                 // Once the user takes the page as it is now, the next check finds a recovery and warns of nothing.
