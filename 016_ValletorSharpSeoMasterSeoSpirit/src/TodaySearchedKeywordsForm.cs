@@ -210,8 +210,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         private void Do()
         {
-            // This runs on the thread started in the Shown handler, so the list starts empty.
-            lvKeywords.Items.Clear();
+            // This runs on the thread started in the Shown handler: the stat fetch stays here, the list is filled on the window's thread.
             // Today's searched keywords with their visits, from the site's web-stat account.
             SiteStatInfo ssi = SiteStatInfo.GetSiteStatInfo(host);
             System.Data.DataSet ds = null;
@@ -226,6 +225,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                 failure = ex.Message;
             }
             List<string> known = new List<string>((site.Keywordlist ?? "").Split(new string[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries));
+            List<ListViewItem> items = new List<ListViewItem>();
             if (ds != null && ds.Tables.Contains("keyword"))
             {
                 foreach (System.Data.DataRow row in ds.Tables["keyword"].Rows)
@@ -236,11 +236,18 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                     {
                         // The first column holds the checkbox; then keyword, visits and (no) landing page.
                         ListViewItem item = new ListViewItem(new string[] { "", keyword, row["visits"].ToString().Trim(), "" });
-                        lvKeywords.Items.Add(item);
+                        items.Add(item);
                     }
                 }
             }
-            lblInfo.Text = failure ?? (ssi == null ? "这个站点还没有设置流量统计账户" : "共找到" + lvKeywords.Items.Count + "个关键词");
+            // A dialog already closed (取消 during the fetch) has no window left to fill.
+            if (!IsHandleCreated) return;
+            BeginInvoke(new MethodInvoker(delegate()
+            {
+                lvKeywords.Items.Clear();
+                lvKeywords.Items.AddRange(items.ToArray());
+                lblInfo.Text = failure ?? (ssi == null ? "这个站点还没有设置流量统计账户" : "共找到" + lvKeywords.Items.Count + "个关键词");
+            }));
         }
 
         private void LinkKeywordsForm_Shown(object sender, EventArgs e)

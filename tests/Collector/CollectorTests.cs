@@ -217,7 +217,8 @@ namespace Tests.Collector
             Type(draft.FindForm(), "txtKeywords", "苹果");
             Click(draft, "btnSaveKeywords");
             Click(draft, "btnStart");
-            WaitFor(() => documents.Items.Count == 1);
+            // the list is drawn again from the draft when the collection ends
+            WaitFor(() => draft.Controls.OfType<StatusStrip>().Single().Items["lblDraftCounter"].Text == "草稿箱:1");
             Assert.Equal("苹果发布新品", documents.Items[0].Text);
             Assert.Equal("1", ((ListView)draft.Controls.Find("lvKeywords", true)[0]).Items[0].SubItems[1].Text);
 

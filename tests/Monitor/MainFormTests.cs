@@ -102,17 +102,18 @@ namespace Tests.Monitor
                     {
                         answered.Add(f);
                         if (--count == 0) t.Stop();
-                        if (text[0] != null)
+                        if (text[0] == null)
                         {
-                            f.DialogResult = answer;
-                            return;
+                            // Mono draws the message itself: take it from the form's text fields.
+                            foreach (FieldInfo fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                            {
+                                if (fi.FieldType == typeof(string)) text[0] += fi.GetValue(f);
+                            }
                         }
-                        // Mono draws the message itself: take it from the form's text fields.
-                        foreach (FieldInfo fi in f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
-                        {
-                            if (fi.FieldType == typeof(string)) text[0] += fi.GetValue(f);
-                        }
-                        f.DialogResult = answer;
+                        // A box shown from a worker thread is answered on that thread, as a user's click reaches it.
+                        Form box = f;
+                        MethodInvoker click = delegate { box.DialogResult = answer; };
+                        if (box.InvokeRequired) box.BeginInvoke(click); else click();
                         return;
                     }
                 }
