@@ -361,8 +361,8 @@ namespace Valletor.ValmeTro.SmartCollector
             // This runs after BuildToolbar, which creates txtKeyword; otherwise txtKeyword would
             // still be null here.
             BindKeywords ();
-            // 处理关键词
-            DoGetKeyword();
+            // 处理关键词 once the list has its window, so the worker's ShowList goes through Invoke
+            Load += delegate { DoGetKeyword(); };
         }
 
 		private void DoGetKeyword()
