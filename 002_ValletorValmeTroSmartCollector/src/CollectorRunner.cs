@@ -307,6 +307,9 @@ namespace Valletor.ValmeTro.SmartCollector
 		private void OnDocument(object sender, CollectEventArgs e)
 		{
 			//1.加入视图中
+			NewsDocument collectedDoc = e.Document as NewsDocument;
+			if (e.Succeessed && collectedDoc != null)
+				e.Document.RemoveHref(collectedDoc.Website);
 			this.BeginInvoke(new MethodInvoker(() =>
 			{
 				NewsDocument doc = e.Document as NewsDocument;
@@ -327,11 +330,11 @@ namespace Valletor.ValmeTro.SmartCollector
 					lvDocumentList.EndUpdate();
 
 					//2.保存文档
-                    e.Document.RemoveHref(doc.Website);
 					LocalDocument.Instance.Save(doc);
 				}
 				// Advanced for failed documents too, so it tracks attempts rather than successes.
-				progressBar.Value += 1;
+				if (progressBar.Value < progressBar.Maximum)
+					progressBar.Value += 1;
 				// The last figure is successful documents minus checked rows; it counts as
 				// "processed" only while no row carries a published status value.
 				toolStripStatusLabel1.Text = string.Format("{0}/{1}/{2}/{3}", this.keywordcounter, lvDocumentList.Items.Count, this.successed, this.successed - lvDocumentList.CheckedItems.Count);//注意此处假定了没有PUBED值
@@ -385,6 +388,7 @@ namespace Valletor.ValmeTro.SmartCollector
 			{
 				lvDocumentList.Items.Clear();
 				lblCount.Text = "";
+				progressBar.Value = 0;
 				// Sets Stop enabled and Start disabled in one expression; the assignment's value
 				// is true, so Start gets false.
 				btnStart.Enabled = !(btnStop.Enabled = true);
@@ -482,17 +486,17 @@ namespace Valletor.ValmeTro.SmartCollector
             // Stop is enabled during publishing, but its handler aborts only the collector thread,
             // not this publish thread.
             this.BeginInvoke(new MethodInvoker(() => { btnStart.Enabled = btnClear.Enabled = btnPublish.Enabled= !(btnStop.Enabled = true); }));
+			// Reads CheckedItems on the UI thread; the item list is snapshotted here so
+			// later UI changes do not shift the index pairing between items and docs.
+			List<ListViewItem> items = new List<ListViewItem>();
+			List<NewsDocument> docs = new List<NewsDocument>();
+			foreach (ListViewItem item in lvDocumentList.CheckedItems)
+			{
+				items.Add(item);
+				docs.Add(item.Tag as NewsDocument);
+			}
             publishThread = new Thread(() =>
             {
-				// Reads CheckedItems from a worker thread; the item list is snapshotted here so
-				// later UI changes do not shift the index pairing between items and docs.
-				List<ListViewItem> items = new List<ListViewItem>();
-				List<NewsDocument> docs = new List<NewsDocument>();
-				foreach (ListViewItem item in lvDocumentList.CheckedItems)
-				{
-					items.Add(item);
-					docs.Add(item.Tag as NewsDocument);
-				}
                 foreach (ListViewItem item in items)
                 {
                         this.BeginInvoke(new MethodInvoker(() => { item.ImageIndex = 0; item.SubItems[0].Text = "正在保存"; }));
