@@ -417,12 +417,16 @@ namespace Valletor.ValmeTro.SmartCollector
 
         private void btnLinkKeywords_Click(object sender, EventArgs e)
         {
+            string keywords = this.txtKeywords.Text;
             System.Threading.ThreadStart ts = delegate
             {
                 PageSearcher searcher = new PageSearcher();
-                List<string> groupWords = searcher.GetGroupWords(this.txtKeywords.Text);
-                foreach (string kw in groupWords)
-                    txtLinkKeywords.Text += kw + "\r\n";
+                List<string> groupWords = searcher.GetGroupWords(keywords);
+                this.Invoke((MethodInvoker)delegate
+                {
+                    foreach (string kw in groupWords)
+                        txtLinkKeywords.Text += kw + "\r\n";
+                });
             };
             System.Threading.Thread thread = new System.Threading.Thread(ts);
             thread.Start();
