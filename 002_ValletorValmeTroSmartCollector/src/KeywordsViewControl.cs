@@ -602,7 +602,7 @@ namespace Valletor.ValmeTro.SmartCollector
 		{
 			foreach (ColumnHeader li in lvKeyword.Columns)
 			{
-				if (lvKeyword.Items.Count > 0)
+				if (lvKeyword.Items.Count > 0 && lvKeyword.SmallImageList.Images.ContainsKey("G0"))
 				{
 				float isize = lvKeyword.SmallImageList.Images["G0"].Size.Width * 1.2f ;
 				}
@@ -615,7 +615,9 @@ namespace Valletor.ValmeTro.SmartCollector
 			// now checked.
 			if (e.Item.Checked == false)
 			{
+				cbSelectAll.CheckedChanged -= this.cbSelectAll_CheckedChanged;
 				cbSelectAll.Checked = false;
+				cbSelectAll.CheckedChanged += this.cbSelectAll_CheckedChanged;
 				return;
 			}
 			bool check = true;
