@@ -109,10 +109,14 @@ namespace Valletor.ValmeTro.SmartCollector
 
         private void lvKeyword_ItemCheck(object sender, ItemCheckEventArgs e)
         {
-            // Unchecking select-all also raises its CheckedChanged handler, which then unchecks
-            // every item.
-            if (e.CurrentValue != e.NewValue)
+            // Unchecking an item clears select-all without raising its CheckedChanged handler,
+            // so the other items keep their state.
+            if (e.CurrentValue != e.NewValue && e.NewValue == CheckState.Unchecked && this.cbSelectAll.Checked)
+            {
+                this.cbSelectAll.CheckedChanged -= new EventHandler(this.cbSelectAll_CheckedChanged);
                 this.cbSelectAll.Checked = false;
+                this.cbSelectAll.CheckedChanged += new EventHandler(this.cbSelectAll_CheckedChanged);
+            }
         }
 
         private void ProcessKeywords()
