@@ -230,8 +230,8 @@ namespace Valletor.ValmeTro.SmartCollector
                             {
                                 List<string> titles = dic[item];
                                 // Each topic key is looked up in the page mapping as well; a key
-                                // present only in the topic mapping throws, and the catch ends the
-                                // whole site, not just this column.
+                                // present only in the topic mapping is skipped.
+                                if (!dic2.ContainsKey(item)) continue;
                                 List<string> refers = dic2[item];
 
                                 // Titles and referrers are paired by position, and extra entries
