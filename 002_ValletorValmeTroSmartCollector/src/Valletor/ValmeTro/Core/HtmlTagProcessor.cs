@@ -21,9 +21,9 @@ namespace Valletor.ValmeTro.Core
             foreach (string tag in tags)
             {
                 // Each tag becomes a pattern matching opening and closing tags, e.g. "p" gives
-                // <\/?p[^>]*>, which also matches <pre> since nothing follows the name. Tag names
-                // go in unescaped, so regex characters act as pattern syntax.
-                HtmlStr = ReplaceHtml("<\\/?" + tag + "[^>]*>", HtmlStr, "");
+                // <\/?p(?=[\s/>])[^>]*>, so the name must end at whitespace, '/' or '>' and <pre>
+                // is kept. Tag names go in unescaped, so regex characters act as pattern syntax.
+                HtmlStr = ReplaceHtml("<\\/?" + tag + "(?=[\\s/>])[^>]*>", HtmlStr, "");
             }
             return HtmlStr;
         }
