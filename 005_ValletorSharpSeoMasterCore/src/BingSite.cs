@@ -37,9 +37,8 @@ namespace Valletor.SharpSeoMaster.Core
             int needcount = count / 50;
             int havepageindex = from / 50;
             
-            // The keyword is placed in the query without encoding, and Uri escapes it when
-            // AbsoluteUri is read.
-            Uri uri = new Uri("http://cn.bing.com/search?q=" + keyword + "&first=" );
+            // The keyword is escaped as a data string before it is placed in the query.
+            Uri uri = new Uri("http://cn.bing.com/search?q=" + Uri.EscapeDataString(keyword) + "&first=" );
             for (int i = 0; i < needcount; i++) { 
                 if ((i == 0) && (havepageindex == 0))
                 {
@@ -62,7 +61,7 @@ namespace Valletor.SharpSeoMaster.Core
         public override string GetSearchLinks(string keyword, int count)
         {
             StringBuilder result = new StringBuilder();
-            Uri uri = new Uri("http://cn.bing.com/search?q=" + keyword+"&first=");
+            Uri uri = new Uri("http://cn.bing.com/search?q=" + Uri.EscapeDataString(keyword)+"&first=");
             result.AppendLine("<a target='_blank' href='" + uri.AbsoluteUri + "0'>1-10</a>&nbsp;")
             .AppendLine("<a  target='_blank'href='" + uri.AbsoluteUri + "10'>11-20</a>&nbsp;")
             .AppendLine("<a  target='_blank'href='" + uri.AbsoluteUri + "20'>21-30</a>&nbsp;")
@@ -88,7 +87,7 @@ namespace Valletor.SharpSeoMaster.Core
 
         public override string GetSearchUrl(string keyword)
         {
-            Uri uri = new Uri("http://cn.bing.com/search?q=" + keyword);
+            Uri uri = new Uri("http://cn.bing.com/search?q=" + Uri.EscapeDataString(keyword));
             return uri.AbsoluteUri;
         }
 
