@@ -85,7 +85,7 @@ namespace Valletor.SharpSeoMaster.Core
             Uri uri = new Uri(url);
             HttpWebRequest req = (HttpWebRequest)HttpWebRequest.Create(uri);
             req.Accept = "*/*";
-            req.Headers.Add("Accept-Encoding", "gzip, deflate");
+            req.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
             req.UserAgent = "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 5.2;";
             HttpWebResponse res = (HttpWebResponse)req.GetResponse();
             // The group captures word characters and hyphens, so "text/html; charset=utf-8" yields
