@@ -71,7 +71,15 @@ namespace Valletor.SharpSeoMaster.Core
 
         public void DoSearch()
         {
-            string[] words = System.IO.File.ReadAllLines(@"c:\ciku_google.txt", Encoding.UTF8);
+            string[] words;
+            try
+            {
+                words = System.IO.File.ReadAllLines(@"c:\ciku_google.txt", Encoding.UTF8);
+            }
+            catch
+            {
+                return;
+            }
             BaiduSite site = new BaiduSite();
             // Each keyword is handled on its own so one failure does not stop the rest.
             for (int x = 0; x < words.Length; ++x)
@@ -113,7 +121,13 @@ namespace Valletor.SharpSeoMaster.Core
                 {
                     // Marks the keyword with an empty error file in the top-level folder instead
                     // of a numbered one.
-                    System.IO.File.WriteAllText(@"c:\domainlist_google\" + words[x] + @"_error.txt", "");
+                    try
+                    {
+                        System.IO.File.WriteAllText(@"c:\domainlist_google\" + words[x] + @"_error.txt", "");
+                    }
+                    catch
+                    {
+                    }
                 }
             }
         }
