@@ -46,15 +46,15 @@ namespace Valletor.SharpSeoMaster.Core
         }
 
         /// <summary>
-        /// Newest first. The key starts with long date text, so entries sort as strings, not by
-        /// time. The Guid suffix keeps equal timestamps from clashing.
+        /// Newest first. The key starts with zero-padded ticks, so string order matches time
+        /// order. The Guid suffix keeps equal timestamps from clashing.
         /// </summary>
         public List<RecentItem> SortedItems()
         {
             SortedList<string, RecentItem> list = new SortedList<string, RecentItem>();
             foreach(RecentItem item in Items)
             {
-                list.Add(item.LastTime.ToLongDateString() + "_" + item.LastTime.ToLongTimeString() + "_" + Guid.NewGuid().ToString(), item);    
+                list.Add(item.LastTime.Ticks.ToString("D19") + "_" + Guid.NewGuid().ToString(), item);    
             }
             List<RecentItem> items=new List<RecentItem>();
             for (int i = list.Count - 1; i >= 0; i--)
