@@ -136,6 +136,7 @@ namespace Valletor.SharpSeoMaster.Core
         /// </summary>
         private void ProcessTemplate(AbstractQueryEngine qe, string id, int count)
         {
+            Dictionary<string, string> results = keywordContents;
             DataTable data = qe.GetSearchResult(content.Keyword.Keyword, count);
             SortedList<int, DataRow> searchResult = qe.GetFilterResult(data, content.Keyword.Site);
             SortedList<int, DataRow> top10 = qe.GetTop(data, 10);
@@ -169,7 +170,10 @@ namespace Valletor.SharpSeoMaster.Core
             tpl = tpl.Replace("#top_10#", sbTop10.ToString());
             // Assigned only after the whole page fragment is built, so the timer never shows a
             // partial result.
-            keywordContents[id] = tpl;
+            lock (results)
+            {
+                results[id] = tpl;
+            }
         }
 
         public void GetBaiduKeyword()
@@ -314,7 +318,11 @@ namespace Valletor.SharpSeoMaster.Core
         {
 
             // Needs a loaded document that contains these ids.
+            if (browser.Document == null)
+                return;
             HtmlElement element = browser.Document.All["tag_website"];
+            if (element == null)
+                return;
             element.InnerHtml = content.Keyword.Site;
             element.SetAttribute("href", content.Keyword.Site);
 
@@ -399,6 +407,8 @@ namespace Valletor.SharpSeoMaster.Core
             try
             {
 
+                lock (keywordContents)
+                {
                 foreach (string key in keywordContents.Keys)
                 {
 
@@ -410,6 +420,7 @@ namespace Valletor.SharpSeoMaster.Core
                     {
                         isAllCompleted = false;
                     }
+                }
                 }
                 if (isAllCompleted)
                 {
