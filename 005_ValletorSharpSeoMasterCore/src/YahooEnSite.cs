@@ -57,8 +57,8 @@ namespace Valletor.SharpSeoMaster.Core
         }
 
         /// <summary>
-        /// The from argument is not used here, so this overload fetches the same pages as the
-        /// two-argument one.
+        /// Pages are fetched starting after the first "from" results; with from set to 0 this
+        /// overload fetches the same pages as the two-argument one.
         /// </summary>
         public override DataTable GetSearchResult(string keyword,int from, int count)
         {
@@ -68,7 +68,7 @@ namespace Valletor.SharpSeoMaster.Core
             for (int i = 0; i < num; i++)
             {
                 GetDataSet("b3246c05-578d-4daf-8853-d2467d9220be",
-                uri.AbsoluteUri + (i * 100 + 1).ToString(), "", ds);
+                uri.AbsoluteUri + (from + i * 100 + 1).ToString(), "", ds);
             }
             return ds.Tables["result"];
         }
