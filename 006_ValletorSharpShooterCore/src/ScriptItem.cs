@@ -99,6 +99,7 @@ namespace Valletor.SharpShooter.Core
         /// </summary>
         private string ProcessScriptValue(string value)
         {
+            value = value.Replace("\\", "\\\\");
             value = value.Replace("\"", "\\\"");
             value = value.Replace("\r\n", "\\r\\n");            
             value = value.Replace("\n", "\\r\\n");
