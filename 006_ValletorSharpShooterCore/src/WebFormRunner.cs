@@ -465,6 +465,12 @@ namespace Valletor.SharpShooter.Core
         /// <param name="e">事件参数</param>
         private void timer_Tick(object sender, EventArgs e)
         {            
+            // While paused the timer keeps running, so the step runs on the first tick after
+            // Continue.
+            if (this.pause && sender == this.timer)
+            {
+                return;
+            }
             // The Windows Forms timer repeats, so it is stopped first to make the fill-and-submit
             // step run only once per start.
             this.timer.Stop();
