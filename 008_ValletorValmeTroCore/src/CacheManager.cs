@@ -261,7 +261,7 @@ namespace Valletor.ValmeTro.Core
             foreach (T item in cache.Values)
             {
                 // Exact string match against the relative Location, for example "a\b".
-                if (item.Location.Equals(path))
+                if (string.Equals(item.Location, path))
                 {
                     result.Add(item);
                 }
