@@ -197,7 +197,7 @@ namespace Valletor.ValmeTro.Core
                 char[] bytes = postData.ToCharArray();
                 Uri urr = new Uri(url);
                 HttpWebRequest req = (HttpWebRequest)WebRequest.Create(urr);
-                req.ContentLength = bytes.Length;
+                req.ContentLength = enc.GetByteCount(bytes) + enc.GetPreamble().Length;
                 req.UserAgent = "Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.2)";
                 req.CookieContainer = new CookieContainer();
                 req.Method = "POST";
@@ -214,6 +214,7 @@ namespace Valletor.ValmeTro.Core
                 sw.Close();
                 HttpWebResponse res = (HttpWebResponse)req.GetResponse();
                 Console.WriteLine(req.CookieContainer.Count);
+                res.Close();
                 return req.CookieContainer;
             }
             catch (Exception e)
