@@ -46,7 +46,7 @@ namespace Valletor.ValmeTro.Core
 
             if (content[currentIndex] == '<')
             {
-                int blankIndex = content.IndexOf(' ', currentIndex);
+                int blankIndex = content.IndexOfAny(new char[] { ' ', '>' }, currentIndex);
                 if (blankIndex > 0)
                 {
                     tag.TagName = content.Substring(currentIndex + 1, blankIndex - currentIndex - 1);
@@ -71,20 +71,20 @@ namespace Valletor.ValmeTro.Core
             {
                 string str = content.Substring(beginTagIndex);
 
-                string beginTag = "(<" + tag.TagName + " )";
+                string beginTag = "(<" + tag.TagName + "[ >])";
                 string endTag = "(</" + tag.TagName + ">)";
 
-                string pattern = string.Format("{0}.*{1}",beginTag, endTag);
+                string pattern = string.Format("{0}(?>(?<d><{2}[ >])|(?<-d></{2}>)|(?!<{2}[ >]|</{2}>).)*(?(d)(?!)){1}",beginTag, endTag, tag.TagName);
 
-                Regex re = new Regex(pattern, RegexOptions.IgnoreCase);
-                Match m = re.Match(str.Replace("\n", "\\n"));
+                Regex re = new Regex(pattern, RegexOptions.IgnoreCase | RegexOptions.Singleline);
+                Match m = re.Match(str);
                 while (m.Success)
                 {
                     if (m.Groups.Count > 1)
                     {
                         Group g = m.Groups[2];
                         CaptureCollection capColl = g.Captures;
-                        return capColl[0].Index;
+                        return beginTagIndex + capColl[0].Index;
                     }
                     m = m.NextMatch();
 
