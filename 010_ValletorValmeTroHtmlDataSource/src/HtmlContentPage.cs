@@ -28,7 +28,7 @@ namespace Valletor.ValmeTro.HtmlDataSource
 					return new HttpDataReader();
 				}
 			}
-			if(this.CookieData != "")
+			if(!string.IsNullOrEmpty(this.CookieData))
 			{
 				dataSource.DataReader = new HttpDataReaderWithCookie(this.CookieData, this.Useragent);
 			}
