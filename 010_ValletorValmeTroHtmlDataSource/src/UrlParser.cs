@@ -65,13 +65,12 @@ namespace Valletor.ValmeTro.HtmlDataSource
         /// <returns></returns>
         public List<string> GetAllUrl()
         {
-            // Flattens each combination row, so the result holds every URL followed by the values
-            // used to build it, not URLs alone.
+            // Takes the first entry of each combination row, so the result holds URLs alone.
             List<List<string>> nums = this.GetAllUrl(null);
             List<string> urls = new List<string>();
             foreach (List<string> num in nums)
             {
-                urls.AddRange(num.ToArray());
+                urls.Add(num[0]);
             }
             return urls;
         }
