@@ -27,7 +27,7 @@ namespace Lorveto.RapidDevelopSuit.Utilities
             {
                 throw new ArgumentNullException("info");
             }
-            info = info.Replace(CR, "");
+            info = info.Replace(CR, "").Replace("\\", "\\\\").Replace("'", "\\'").Replace("\n", "\\n").Replace("\r", "\\r");
 
             string script = string.Format("alert('{0}');{1}", info, CR);
             return WarpScript(script);
