@@ -71,7 +71,7 @@ namespace Lorveto.RapidDevelopSuit.Utilities
                     Push(currentURL);
                 }
             }
-            else
+            else if (_position < 0 || _urlQueue[_position] != currentURL)
             {
                 Push(currentURL);
             }
