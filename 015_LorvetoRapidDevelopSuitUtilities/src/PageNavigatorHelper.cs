@@ -78,7 +78,7 @@ namespace Lorveto.RapidDevelopSuit.Utilities
 			{
 				if (Navigator.BackwardURL != null)
 				{
-					return string.Format("<a href={0}>{1}</a>", Navigator.BackwardURL, "返回");
+					return string.Format("<a href=\"{0}\">{1}</a>", HttpUtility.HtmlAttributeEncode(Navigator.BackwardURL), "返回");
 				}
 				else
 				{
