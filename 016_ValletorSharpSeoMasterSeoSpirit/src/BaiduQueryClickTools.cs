@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Windows.Forms;
 using Valletor.SharpShooter.Core;
 
@@ -20,7 +21,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             proviencelist = new List<string>();
             string gdlist = $"{AppGlobal.CacheRootDir}/gd.txt";
 
-            proviencelist.AddRange(gdlist.Split($"|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries));
+            proviencelist.AddRange(File.ReadAllText(gdlist).Split($"|".ToCharArray(), StringSplitOptions.RemoveEmptyEntries));
             rsakey = $"<RSAKeyValue><Modulus>n8i/DutOCavZB2hksuClbsl7DRjcbw40R1RVnFOEmU1DHTpRPZg2ygLDwshSaa+XvBLQ3UEQLFvtdRMlAbLDDjAg2BM1KPuBZss2x/5qhGc99wAu6pg951LX2NiSFqwqlxlPjCuJ6/2J+osCJ7qAe4s4oN63R0/HrKtuvVVADJk=</Modulus><Exponent>AQAB</Exponent></RSAKeyValue>";
             rsa = new Rsa2();
             rsa.FromXmlString(rsakey);
