@@ -381,7 +381,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                                 if (stop)
                                     break;
 
-                                if (child.getAttribute("key", 1) != null)
+                                if (child.getAttribute("key", 1) != null && !TagsUpdateList.ContainsKey(child.getAttribute("key", 1) as string))
                                 {
                                     if (measureElement.Name.ToLower() == "img")
                                         TagsUpdateList.Add(child.getAttribute("key", 1) as string, child.getAttribute("src", 1) as string);
@@ -422,6 +422,9 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         private void BatchQueryStatForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             stop = true;
+            MeasureFactory.MeasureStateChanged -= msHandler;
+            statform.OnRequestBatchQuery -= ShowStatForm;
+            statform.OnRequestBatchQueryChart -= ShowChart;
         }
         /// <summary>
         /// Applies pending updates at most once per tick. Clearing the flag afterwards means
