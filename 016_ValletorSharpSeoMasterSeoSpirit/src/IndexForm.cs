@@ -50,6 +50,14 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 		}
 		protected override void Dispose( bool disposing )
 		{
+			if( disposing )
+			{
+				if (components != null) 
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
 		}
 
 		#region Windows 窗体设计器生成的代码
