@@ -209,6 +209,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 					measureExtractor.MeasureItems["TITLE"] = mri;
 				else
 					measureExtractor.MeasureItems.Add("TITLE", mri);
+				timerDelay.Start();
 			}
 		}
 
