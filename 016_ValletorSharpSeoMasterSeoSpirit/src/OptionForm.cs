@@ -544,9 +544,14 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         private void btnOK_Click(object sender, EventArgs e)
         {
             string mescureInterval = cbMeasureInterval.Text;
-            // int.Parse throws FormatException on an empty or non-numeric entry, because the combo
-            // box is editable and accepts free text.
-            int interval = int.Parse(mescureInterval);
+            // The combo box is editable and accepts free text, so an empty or non-numeric entry
+            // is reported and nothing is saved.
+            int interval;
+            if (!int.TryParse(mescureInterval, out interval))
+            {
+                MessageBox.Show("指标刷新间隔必须为数字！");
+                return;
+            }
             // Intervals below five minutes are raised to five; for example, an entry of "2" is
             // saved as "5". Larger values pass through unchanged.
             interval = Math.Max(5, interval);
