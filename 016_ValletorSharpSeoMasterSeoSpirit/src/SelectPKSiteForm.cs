@@ -204,10 +204,12 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 			this.cbSelectAll.Text = "全选";
 			this.cbSelectAll.UseVisualStyleBackColor = true;
 			this.cbSelectAll.CheckedChanged += new System.EventHandler(cbSelectAll_CheckedChanged);
+			this.tvGroup.CheckBoxes = true;
 			this.tvGroup.Location = new System.Drawing.Point(6, 4);
 			this.tvGroup.Name = "tvGroup";
 			this.tvGroup.Size = new System.Drawing.Size(377, 192);
 			this.tvGroup.TabIndex = 2;
+			this.tvGroup.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(tvGroup_AfterCheck);
 			this.txtSite2.Location = new System.Drawing.Point(194, 36);
 			this.txtSite2.Name = "txtSite2";
 			this.txtSite2.ReadOnly = true;
@@ -553,6 +555,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 				}
 				else if (e.Node.Nodes.Count > 0)
 				{
+					List<TreeNode> added = new List<TreeNode>();
 					foreach (TreeNode node in e.Node.Nodes)
 					{
 						if (node.Tag is SiteInfo)
@@ -562,7 +565,12 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 							{
 								break;
 							}
+							added.Add(node);
 						}
+					}
+					foreach (TreeNode node in added)
+					{
+						node.Remove();
 					}
 				}
 				if (!ok)
