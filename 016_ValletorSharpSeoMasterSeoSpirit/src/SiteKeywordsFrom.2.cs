@@ -21,6 +21,11 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         /// false.
         /// </summary>
         private bool canGetKeywords;
+        /// <summary>
+        /// True while check states are being changed in code, so the check handlers skip their
+        /// own reactions.
+        /// </summary>
+        private bool checkingAll;
         private System.Windows.Forms.ToolStrip toolStrip;
         private System.Windows.Forms.ToolStripItem filterItem;
         private System.Windows.Forms.ToolStripLabel lblKeyword;
@@ -108,16 +113,19 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 
         /// <summary>
         /// ItemCheck fires before the check state changes, so CheckedItems still holds the old set;
-        /// the text is rebuilt from that set. It only runs once more than one item was already
-        /// checked, and it clears the select-all box, which unchecks every item.
+        /// the text is rebuilt after the change is applied. Once more than one item was already
+        /// checked, it clears the select-all box without unchecking the items.
         /// </summary>
         void lvKeyword_ItemCheck(object sender, ItemCheckEventArgs e)
         {
+            if (checkingAll) return;
             if (lvKeyword.CheckedItems.Count > 1)
             {
+                checkingAll = true;
                 cbSelectAll.Checked = false;
-                ProcessKeywords();
+                checkingAll = false;
             }
+            BeginInvoke(new MethodInvoker(ProcessKeywords));
         }
 
         /// <summary>
@@ -145,6 +153,8 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         /// </summary>
         void cbSelectAll_CheckedChanged(object sender, System.EventArgs e)
         {
+            if (checkingAll) return;
+            checkingAll = true;
             var cb = (CheckBox)sender;
             if (cb.Checked)
             {
@@ -166,6 +176,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                     item.Checked = false;
                 }
             }
+            checkingAll = false;
 
         }
 
