@@ -144,7 +144,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                             if (a.Trim().Length == 0) continue;  //没有数据
                             // Each piece is stored as name=value, in the form written below when
                             // the cookies are saved.
-                            String[] keyAndValue = a.Split('=');
+                            String[] keyAndValue = a.Split(new char[] { '=' }, 2);
                             cookies.Add(new Cookie(keyAndValue[0], keyAndValue[1], "/", site.SiteHost));
                         }
                     }
@@ -183,7 +183,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                         {
                             //遍历所有的cookies
                             if (a.Trim().Length == 0) continue;  //没有数据
-                            String[] keyAndValue = a.Split('=');
+                            String[] keyAndValue = a.Split(new char[] { '=' }, 2);
                             gcookies.Add(new Cookie(keyAndValue[0], keyAndValue[1], "/", site.SiteHost));
                         }
                     }
@@ -217,7 +217,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                 {
                     //遍历所有的cookies
                     if (a.Trim().Length == 0) continue;  //没有数据
-                    String[] keyAndValue = a.Split('=');
+                    String[] keyAndValue = a.Split(new char[] { '=' }, 2);
                     cookies.Add(new Cookie(keyAndValue[0], keyAndValue[1], "/", site.SiteHost));
                 }
             }
