@@ -151,6 +151,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 			AddLine(sb, ref line1, "<td align='center' colspan='4' style='font-size:16px'><span textValue='Icon'>&nbsp;</span><span  style='color:blue;margin-left:8px ' textValue='ICP'>无备案</span><span style='font-weight:bold;font-size:16px; margin-left:8px;' textValue='MeasureRank'><193 </span><span style='margin-left:15px' textValue='Key'>${Key}</span></td></tr><tr height='24'><td align='center' colspan='4'><span style='font-size:16px' textValue='SiteDetail'>本分检测时间为2010-1-1</span></td></tr>", true);
 			AddLineBar(sb);
 
+			sb.Append("</table>");
 			return sb.ToString();
 		}
 
@@ -183,6 +184,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 			// the spacer row is added.
 			AddLine(sb, ref line1, "<td align='center' textValue='AlexaCnRow'  width='25%' height='25' style='font-size:14px;background-color:white;'><b>Alexa中国排名</b></td><td width='25%' align='left' textValue='AlexaCn'  nowrap='nowrap' style='height:16px;background-color:white;'>${Alexa中国排名}</td>");
 			AddLineBar(sb);
+			sb.Append("</table>");
 			return sb.ToString();
 		}
 
@@ -199,6 +201,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
 			AddLine(sb, ref line1, "<td align='center' textValue='MozRankRow'  width='25%' height='25' style='font-size:14px;background-color:white;'><b>MozRank</b></td><td width='25%' align='left' textValue='MozRank'  nowrap='nowrap' style='height:16px;background-color:white;'>${MozRank}</td>");
 			AddLine(sb, ref line1, "<td align='center' textValue='HttpStateRow' width='25%' height='25' style='font-size:14px;background-color:#f0f8ff;'><b>HTTP状态</b></td><td width='25%' align='left' textValue='HttpState' nowrap='nowrap' style='height:16px;background-color:#f0f8ff;'>${HTTP状态}</td>");
 			AddLineBar(sb);
+			sb.Append("</table>");
 			return sb.ToString();
 		}
 
