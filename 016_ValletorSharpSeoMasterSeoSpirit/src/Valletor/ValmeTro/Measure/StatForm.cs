@@ -189,10 +189,9 @@ namespace Valletor.ValmeTro.Measure
                 lvi.SubItems.Add(p.MinValue.Host);
                 lvi.SubItems.Add("Min:" + p.MinValue.Value.ToString() + "μs " + "Max:" + p.MaxValue.Value.ToString() + "μs");
                 lvi.SubItems.Add("[" + p.@class + "]");
-                // Divides the group's total by the count of all values, not by the count in this
-                // group. For a group of 2 values totalling 400 ticks inside a list of 8, it shows
-                // 50 ticks.
-                lvi.SubItems.Add("Avg:" + new TimeSpan(p.Avg.Ticks / ms.Count).ToString() + "μs");
+                // Divides the group's total by the count of values in this group. For a group of
+                // 2 values totalling 400 ticks, it shows 200 ticks.
+                lvi.SubItems.Add("Avg:" + new TimeSpan(p.Avg.Ticks / ms.Count(x => x.Target != null && x.Target.GetType().Name == "RegexSearcher" && (x.Target as RegexSearcher).RegexTarget + (x.Target as RegexSearcher).Culture.Name == p.@class)).ToString() + "μs");
                 // The summary row takes today's date and a fixed Fast level, not values from its
                 // own measurements.
                 lvi.SubItems.Add(DateTime.Now.ToShortDateString());
@@ -329,8 +328,11 @@ namespace Valletor.ValmeTro.Measure
             this.lvData.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.columnHeader1,
             this.columnHeader2,
+            new System.Windows.Forms.ColumnHeader { Text = "Host" },
             this.columnHeader8,
-            this.columnHeader3});
+            this.columnHeader3,
+            new System.Windows.Forms.ColumnHeader { Text = "Date" },
+            new System.Windows.Forms.ColumnHeader { Text = "Level" }});
             this.lvData.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lvData.FullRowSelect = true;
             this.lvData.GridLines = true;
@@ -344,8 +346,8 @@ namespace Valletor.ValmeTro.Measure
             // 
             // columnHeader1
             // 
-            this.columnHeader1.Text = "No";
-            this.columnHeader1.Width = 28;
+            this.columnHeader1.Text = "No/Time";
+            this.columnHeader1.Width = 110;
             // 
             // columnHeader2
             // 
@@ -372,7 +374,11 @@ namespace Valletor.ValmeTro.Measure
             this.lvChanged.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.columnHeader4,
             this.columnHeader5,
+            new System.Windows.Forms.ColumnHeader { Text = "Host" },
             this.columnHeader7,
+            new System.Windows.Forms.ColumnHeader { Text = "From" },
+            new System.Windows.Forms.ColumnHeader { Text = "To" },
+            new System.Windows.Forms.ColumnHeader { Text = "Change" },
             this.columnHeader6});
             this.lvChanged.Dock = System.Windows.Forms.DockStyle.Fill;
             this.lvChanged.FullRowSelect = true;
