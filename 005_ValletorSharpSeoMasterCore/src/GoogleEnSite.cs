@@ -41,7 +41,7 @@ namespace Valletor.SharpSeoMaster.Core {
         /// this class uses them.
         /// </summary>
         public override string GetSearchUrl(string keyword) {
-            Uri uri = new Uri("http://www.google.com.hk/search?num=100&gl=US&pws=0&hl=en&q=" + keyword);
+            Uri uri = new Uri("http://www.google.com.hk/search?num=100&gl=US&pws=0&hl=en&q=" + Uri.EscapeDataString(keyword));
             return uri.AbsoluteUri;
         }
 
@@ -56,7 +56,7 @@ namespace Valletor.SharpSeoMaster.Core {
         public override DataTable GetSearchResult(string keyword, int from, int count) {
             DataSet dsresult = new DataSet();
             int page = count / 100;
-            Uri uri = new Uri("http://www.google.com.hk/search?num=100&gl=US&pws=0&hl=en&q=" + keyword + "&start=");
+            Uri uri = new Uri("http://www.google.com.hk/search?num=100&gl=US&pws=0&hl=en&q=" + Uri.EscapeDataString(keyword) + "&start=");
 
             for (int i = 0; i < page; i++) {
                 GetDataSet("9b39e45c-5f5f-4b0e-83dd-62d9b2aa46b1", uri.AbsoluteUri + (i * 100 + from), "", dsresult);
@@ -84,7 +84,7 @@ namespace Valletor.SharpSeoMaster.Core {
         /// </summary>
         public override string GetSearchLinks(string keyword, int count) {
             StringBuilder sb = new StringBuilder();
-            Uri uri = new Uri("http://www.google.com.hk/search?gl=US&pws=0&hl=en&q=" + keyword + "&num=100&start=");
+            Uri uri = new Uri("http://www.google.com.hk/search?gl=US&pws=0&hl=en&q=" + Uri.EscapeDataString(keyword) + "&num=100&start=");
 
             sb.AppendLine("<a target='_blank' href='" + uri.AbsoluteUri + "0'>1-100</a>&nbsp;")
                 .AppendLine("<a  target='_blank'href='" + uri.AbsoluteUri + "100'>101-200</a>&nbsp;")

@@ -82,7 +82,7 @@ namespace Valletor.SharpSeoMaster.Core {
         public override DataTable GetSearchResult(string keyword, int from, int count) {
             DataSet dsresult = new DataSet();
             int page = count / 100;
-            Uri uri = new Uri("http://www.google.com.hk/search?hl=zh-cn&q=" + keyword + "&num=100&start=");
+            Uri uri = new Uri("http://www.google.com.hk/search?hl=zh-cn&q=" + Uri.EscapeDataString(keyword) + "&num=100&start=");
 
             for (int i = 0; i < page; i++) {
                 GetDataSet("f5bfb311-5fc3-4183-b02e-6eba0ddd6a43", uri.AbsoluteUri + (i * 100 + from), "", dsresult);
@@ -125,7 +125,7 @@ namespace Valletor.SharpSeoMaster.Core {
         /// </summary>
         public override string GetSearchLinks(string keyword,int count) {
             StringBuilder sb = new StringBuilder();
-            Uri uri = new Uri("http://www.google.com.hk/search?hl=zh-cn&q=" + keyword + "&num=100&start=");
+            Uri uri = new Uri("http://www.google.com.hk/search?hl=zh-cn&q=" + Uri.EscapeDataString(keyword) + "&num=100&start=");
             
             sb.AppendLine("<a target='_blank' href='" + uri.AbsoluteUri + "0'>1-100</a>&nbsp;")
                 .AppendLine("<a  target='_blank'href='" + uri.AbsoluteUri + "100'>101-200</a>&nbsp;")
@@ -603,7 +603,7 @@ namespace Valletor.SharpSeoMaster.Core {
         /// <param name="keyword"></param>
         /// <returns></returns>
         public override string GetSearchUrl(string keyword) {
-            Uri uri = new Uri("http://www.google.com.hk/search?num=100&hl=zh-cn&q=" + keyword);
+            Uri uri = new Uri("http://www.google.com.hk/search?num=100&hl=zh-cn&q=" + Uri.EscapeDataString(keyword));
             return uri.AbsoluteUri;
         }
         /// <summary>

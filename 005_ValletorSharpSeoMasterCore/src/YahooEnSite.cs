@@ -43,9 +43,9 @@ namespace Valletor.SharpSeoMaster.Core
             // Integer division: a count under 100 fetches nothing, and 250 fetches two pages,
             // starting at 1 and 101.
             int num = count / 100;
-            // The keyword is concatenated unescaped; Uri.AbsoluteUri escapes characters such as
-            // spaces, and the page start offset is appended after it.
-            Uri uri = new Uri("http://search.yahoo.com/search?p=" + keyword + "&v=web&n=100&b=");
+            // The keyword is escaped as a data string, and the page start offset is appended
+            // after it.
+            Uri uri = new Uri("http://search.yahoo.com/search?p=" + Uri.EscapeDataString(keyword) + "&v=web&n=100&b=");
             for (int i = 0; i < num; i++)
             {
                 // Every page is merged into the same DataSet, so the "result" table accumulates
@@ -64,7 +64,7 @@ namespace Valletor.SharpSeoMaster.Core
         {
             DataSet ds = new DataSet();
             int num = count / 100;
-            Uri uri = new Uri("http://search.yahoo.com/search?p=" + keyword + "&v=web&n=100&b=");
+            Uri uri = new Uri("http://search.yahoo.com/search?p=" + Uri.EscapeDataString(keyword) + "&v=web&n=100&b=");
             for (int i = 0; i < num; i++)
             {
                 GetDataSet("b3246c05-578d-4daf-8853-d2467d9220be",
@@ -84,7 +84,7 @@ namespace Valletor.SharpSeoMaster.Core
 		public override string GetSearchLinks(string keyword,int count)
 		{
 			System.Text.StringBuilder sb=new System.Text.StringBuilder();
-			Uri uri=new Uri("http://search.yahoo.com/search?p="+keyword+"&v=web&n=100&b=");
+			Uri uri=new Uri("http://search.yahoo.com/search?p="+Uri.EscapeDataString(keyword)+"&v=web&n=100&b=");
 			// The five links always cover results 1 to 500 whatever count is passed, with b set to
 			// 0, 100, 200, 300 and 400.
 			sb.AppendLine("<a target='_blank' href='"+uri.AbsoluteUri+"0'>1-100</a>&nbsp;")
@@ -125,7 +125,7 @@ namespace Valletor.SharpSeoMaster.Core
 
         public override string GetSearchUrl(string keyword)
         {
-            Uri uri = new Uri ("http://search.yahoo.com/search?p=" + keyword);
+            Uri uri = new Uri ("http://search.yahoo.com/search?p=" + Uri.EscapeDataString(keyword));
             return uri.AbsoluteUri;
         }
 	}

@@ -49,7 +49,7 @@ namespace Valletor.SharpSeoMaster.Core
             // Pages of 100 are fetched; from shifts each start, so from 0 and count 200 request
             // b=1 and b=101.
             int num = count / 100;
-            Uri uri = new Uri("http://search.cn.yahoo.com/search?p=" + keyword + "&v=web&n=100&b=");
+            Uri uri = new Uri("http://search.cn.yahoo.com/search?p=" + Uri.EscapeDataString(keyword) + "&v=web&n=100&b=");
             for (int i = 0; i < num; i++)
             {
                 // All pages share one DataSet, so the "result" table holds the rows of every page,
@@ -69,7 +69,7 @@ namespace Valletor.SharpSeoMaster.Core
 		public override string GetSearchLinks(string keyword,int count)
 		{
 			System.Text.StringBuilder sb=new System.Text.StringBuilder();
-			Uri uri=new Uri("http://search.cn.yahoo.com/search?p="+keyword+"&v=web&n=100&b=");
+			Uri uri=new Uri("http://search.cn.yahoo.com/search?p="+Uri.EscapeDataString(keyword)+"&v=web&n=100&b=");
 			sb.AppendLine("<a target='_blank' href='"+uri.AbsoluteUri+"0'>1-100</a>&nbsp;")
 				.AppendLine("<a  target='_blank'href='"+uri.AbsoluteUri+"100'>101-200</a>&nbsp;")
 				.AppendLine("<a  target='_blank'href='"+uri.AbsoluteUri+"200'>201-300</a>&nbsp;")
@@ -155,7 +155,7 @@ namespace Valletor.SharpSeoMaster.Core
 
         public override string GetSearchUrl(string keyword)
         {
-            Uri uri = new Uri ("http://search.cn.yahoo.com/search?p=" + keyword);
+            Uri uri = new Uri ("http://search.cn.yahoo.com/search?p=" + Uri.EscapeDataString(keyword));
             return uri.AbsoluteUri;
         }
     }

@@ -37,7 +37,7 @@ namespace Valletor.SharpSeoMaster.Core
 			// and count under 10 gives none and a null table.
 			int pages=count/10;
 			
-			Uri uri=new Uri("http://www.youdao.com/search?q="+keyword+"&start=");
+			Uri uri=new Uri("http://www.youdao.com/search?q="+Uri.EscapeDataString(keyword)+"&start=");
 			for (int i=0;i<pages;i++) {
 				// Each page starts ten results further on, offset by from: from 0 fetches start=0,
 				// 10, 20. All pages merge into the one DataSet.
@@ -51,7 +51,7 @@ namespace Valletor.SharpSeoMaster.Core
 		{
 			StringBuilder m_SB=new StringBuilder();
 			
-			Uri uri=new Uri("http://www.youdao.com/search?q="+keyword+"&start=");
+			Uri uri=new Uri("http://www.youdao.com/search?q="+Uri.EscapeDataString(keyword)+"&start=");
 			// Always five fixed links for the first fifty results; count is not used.
 			m_SB.AppendLine("<a target='_blank' href='"+uri.AbsoluteUri+0+"'>1-10</a>&nbsp;")
 				.AppendLine("<a  target='_blank'href='"+uri.AbsoluteUri+10+"'>11-20</a>&nbsp;")
@@ -87,7 +87,7 @@ namespace Valletor.SharpSeoMaster.Core
 		
 		public override string GetSearchUrl(string keyword)
 		{
-			Uri uri=new Uri("http://www.youdao.com/search?q="+keyword);
+			Uri uri=new Uri("http://www.youdao.com/search?q="+Uri.EscapeDataString(keyword));
 			return uri.AbsoluteUri;
 		}
 		
