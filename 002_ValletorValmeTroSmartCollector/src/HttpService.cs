@@ -368,7 +368,7 @@ namespace Valletor.ValmeTro.SmartCollector
                 {
                     req.CookieContainer = new CookieContainer();
                     foreach (var c in cookie.Split(';'))
-                        req.CookieContainer.Add(new Cookie(c.Split('=')[0], c.Split('=')[1], null, u.Host));
+                        req.CookieContainer.Add(new Cookie(c.Split('=')[0], c.Split(new char[] { '=' }, 2)[1], null, u.Host));
                 }
 
                 if (postdata != null)
