@@ -494,6 +494,11 @@ namespace Tests.Collector
             Assert.Equal("苹果", list.Items[0].Text);
             Assert.Equal("1", list.Items[0].SubItems[1].Text);
             Assert.Equal("12345", list.Items[0].SubItems[2].Text);
+
+            // A checked row can be unchecked again.
+            list.Items[0].Checked = true;
+            list.Items[0].Checked = false;
+            Assert.False(list.Items[0].Checked);
         }
 
         [Fact]
@@ -508,6 +513,14 @@ namespace Tests.Collector
             Click(view, "查询");
             ListView list = view.Controls.Find("lvKeyword", true).OfType<ListView>().Single();
             Assert.Equal(new[] { "苹果", "手机" }, list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+
+            // Select-all checks every keyword, and unchecking one leaves the others checked.
+            CheckBox all = (CheckBox)view.Controls.Find("cbSelectAll", true)[0];
+            all.Checked = false;
+            all.Checked = true;
+            Assert.All(list.Items.Cast<ListViewItem>(), i => Assert.True(i.Checked));
+            list.Items[0].Checked = false;
+            Assert.True(list.Items[1].Checked);
         }
 
         [Fact]

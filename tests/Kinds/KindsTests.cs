@@ -194,6 +194,17 @@ namespace Tests.Kinds
             Assert.Equal("40", v.SearchEngineOutLink_BaiDu);
             Assert.Contains("<td>300</td>", mi.GetMeasureValueHtml(v));
             Assert.Equal("35", Stored(Refresh("关键词访问量", "鞋", "stat.example")));
+
+            // A login form posted in UTF-8 declares the length it sends, so the login gets its answer.
+            server.Post = body => "<ok/>";
+            try
+            {
+                Assert.NotNull(HttpService.GetCookie("http://login.example/", "username=u&password=pw", Encoding.UTF8));
+            }
+            finally
+            {
+                server.Post = body => null;
+            }
         }
 
         [Fact]

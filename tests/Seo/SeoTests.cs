@@ -142,6 +142,11 @@ namespace Tests.Seo
 
             DataTable table = baidu.GetSearchResult("测试", 100);
             Assert.Equal("http://b.example/x.html", baidu.GetTop(table, 10)[2]["url"]);
+
+            // The second hundred is fetched from its own offset, and a keyword with '#' is searched whole.
+            server.Page("http://search.yahoo.com/search?p=c#&v=web&n=100&b=1", Results("http://a.example/"));
+            server.Page("http://search.yahoo.com/search?p=c#&v=web&n=100&b=101", Results("http://b.example/", "http://www.rank.example/"));
+            Assert.Equal(102, new YahooEnSite().GetKeywordRank("c#", 200, "rank.example"));
         }
 
         // A result page without results: no table, and the filter and the top ten stay empty instead of failing.
