@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Text.RegularExpressions;
 
-namespace Valletor.ValmeTro.SmartCollector._1258z
+namespace Valletor.ValmeTro.SmartCollector
 {
 	/// <summary>
 	/// 一个关键词的数据：百度指数（词库热度）、谷歌结果数、定价与广告热度

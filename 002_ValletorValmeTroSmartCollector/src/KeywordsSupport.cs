@@ -5,7 +5,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using ICSharpCode.SharpDevelop.Gui;
-using Valletor.ValmeTro.SmartCollector._1258z;
 
 namespace Valletor.ValmeTro.SmartCollector
 {

@@ -14,7 +14,6 @@ namespace Valletor.ValmeTro.SmartCollector
 	
 	using ICSharpCode.Core;
 	
-	using Valletor.ValmeTro.SmartCollector._1258z;
 
 	using System.Reflection;
 

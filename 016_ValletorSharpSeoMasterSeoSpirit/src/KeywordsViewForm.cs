@@ -21,7 +21,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         private ToolStripLabel lblKeyword;
         private ToolStripComboBox txtKeyword;
         private ToolStripButton btnQuery;
-        private List<collector::Valletor.ValmeTro.SmartCollector._1258z.KeywordInfo> currentList;
+        private List<collector::Valletor.ValmeTro.SmartCollector.KeywordInfo> currentList;
         private bool canGetKeywords;
         private IContainer components;
         private ListView lvKeyword;
@@ -75,7 +75,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         /// The caller supplies the comparer together with the list, so the order shown depends on
         /// the OrderField that comparer was built with.
         /// </summary>
-        public void ShowList(List<collector::Valletor.ValmeTro.SmartCollector._1258z.KeywordInfo> klist, CompareKeyword ck)
+        public void ShowList(List<collector::Valletor.ValmeTro.SmartCollector.KeywordInfo> klist, CompareKeyword ck)
         {
             view.ShowList(klist, ck);
         }

@@ -481,7 +481,7 @@ namespace Tests.Collector
         {
             LoadAddIns();
             Webutil.Proxy = Proxy;
-            Valletor.ValmeTro.SmartCollector._1258z.KeywordInfo.SearchUrl = "http://search.example/search?q=";
+            Valletor.ValmeTro.SmartCollector.KeywordInfo.SearchUrl = "http://search.example/search?q=";
             server.Page("http://search.example/search?q=%e8%8b%b9%e6%9e%9c", "<div>About 12,345 results</div>");
             KeywordsCommand.Show(new KeywordsContent());
             Control view = WorkbenchSingleton.Workbench.ViewContentCollection.OfType<KeywordsViewContent>().Last().Control;

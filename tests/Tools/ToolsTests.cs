@@ -324,7 +324,7 @@ namespace Tests.Tools
         {
             Valletor.ValmeTro.SmartCollector.CollectorSetting.DataFolder = dir;
             Valletor.ValmeTro.SmartCollector.Webutil.Proxy = new Uri(server.Address).Authority;
-            Valletor.ValmeTro.SmartCollector._1258z.KeywordInfo.SearchUrl = "http://search.example/search?q=";
+            Valletor.ValmeTro.SmartCollector.KeywordInfo.SearchUrl = "http://search.example/search?q=";
             server.Page("http://search.example/search?q=%e9%9e%8b%e5%ad%90", "<div>About 2,000 results</div>");
             KeywordsViewForm view = new KeywordsViewForm();
             view.Show();
