@@ -16,7 +16,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
     {
         private string IntType;
         private string HostBak;
-        private int ZdScrollToVertical;
+        private int ScrollToVertical;
         private FormDispatcher formDispatcher;
 
         public FormDispatcher FormDispatcher
@@ -283,7 +283,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             lblVIP.BackColor = color;
         }
 
-        private int ZdGetScrollToVertical(HtmlDocument document)
+        private int GetScrollToVertical(HtmlDocument document)
         {
             return document == null || document.Body == null ? 0 : document.Body.ScrollTop;
         }

@@ -1074,7 +1074,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             if (CurrentSite != null)
             {
                 HostBak = CurrentSite.Host;
-                ZdScrollToVertical = ZdGetScrollToVertical(snapshotfunc.Document); 
+                ScrollToVertical = GetScrollToVertical(snapshotfunc.Document); 
             }
 
         }
