@@ -17,7 +17,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
     /// <summary>
     /// The anchor a link was found in.
     /// </summary>
-    public class HxObject
+    public class AnchorInfo
     {
         public string Title;
         public string TargetWindow = string.Empty;
@@ -36,7 +36,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         public LinkState State = LinkState.WaitProcess;
         public string ContentType = string.Empty;
         public long Length = -1;
-        public HxObject HxObject;
+        public AnchorInfo Anchor;
         public ArrayList InLinks = new ArrayList();
         public ArrayList OutLinks;
 
@@ -53,9 +53,9 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         /// <summary>
         /// A link found on the page of parent (null for an entry address), checked at once.
         /// </summary>
-        public static LinkCheck CreateLink(LinkCheck parent, HxObject hx, string url)
+        public static LinkCheck CreateLink(LinkCheck parent, AnchorInfo hx, string url)
         {
-            LinkCheck link = new LinkCheck { LinkUrl = url, HxObject = hx ?? new HxObject() };
+            LinkCheck link = new LinkCheck { LinkUrl = url, Anchor = hx ?? new AnchorInfo() };
             if (parent != null)
             {
                 link.InLinkUrl = parent.LinkUrl;

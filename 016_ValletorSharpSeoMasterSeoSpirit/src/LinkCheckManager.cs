@@ -119,7 +119,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                     continue;
                 Match title = Regex.Match(m.Value, "title\\s*=\\s*[\"']([^\"']*)", RegexOptions.IgnoreCase);
                 Match target = Regex.Match(m.Value, "target\\s*=\\s*[\"']?([^\"'\\s>]+)", RegexOptions.IgnoreCase);
-                HxObject hx = new HxObject { Title = title.Success ? title.Groups[1].Value : null, TargetWindow = target.Success ? target.Groups[1].Value : string.Empty };
+                AnchorInfo hx = new AnchorInfo { Title = title.Success ? title.Groups[1].Value : null, TargetWindow = target.Success ? target.Groups[1].Value : string.Empty };
                 LinkCheck outLink = LinkCheck.CreateLink(link, hx, uri.GetLeftPart(UriPartial.Query));
                 link.OutLinks.Add(outLink);
                 bool known;

@@ -296,22 +296,22 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                 // blank.
                 if (link.Length == -1)
                 {
-                    lvLinks.Items.Add(new ListViewItem(new string[6] { link.LinkUrl, "连接成功", string.Empty, string.Empty, link.HxObject.TargetWindow, string.Empty }));
+                    lvLinks.Items.Add(new ListViewItem(new string[6] { link.LinkUrl, "连接成功", string.Empty, string.Empty, link.Anchor.TargetWindow, string.Empty }));
                 }
                 else
                 {
-                    lvLinks.Items.Add(new ListViewItem(new string[6] { link.LinkUrl, "连接成功", link.ContentType, link.Length.ToString(), link.HxObject.TargetWindow, string.Empty }));
+                    lvLinks.Items.Add(new ListViewItem(new string[6] { link.LinkUrl, "连接成功", link.ContentType, link.Length.ToString(), link.Anchor.TargetWindow, string.Empty }));
                 }
             }
-            else if (link.IsValid && link.HxObject != null && link.HxObject.Title != null)
+            else if (link.IsValid && link.Anchor != null && link.Anchor.Title != null)
             {
                 if (link.Length == -1)
                 {
-                    lvLinks.Items.Add(new ListViewItem(new string[6] { link.LinkUrl, "连接失败", string.Empty, string.Empty, link.HxObject.TargetWindow, string.Empty }));
+                    lvLinks.Items.Add(new ListViewItem(new string[6] { link.LinkUrl, "连接失败", string.Empty, string.Empty, link.Anchor.TargetWindow, string.Empty }));
                 }
                 else
                 {
-                    lvLinks.Items.Add(new ListViewItem(new string[6] { link.LinkUrl, "连接失败", link.ContentType, link.Length.ToString(), link.HxObject.TargetWindow, string.Empty }));
+                    lvLinks.Items.Add(new ListViewItem(new string[6] { link.LinkUrl, "连接失败", link.ContentType, link.Length.ToString(), link.Anchor.TargetWindow, string.Empty }));
                 }
             }
         }
