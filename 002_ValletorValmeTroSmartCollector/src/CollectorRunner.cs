@@ -307,12 +307,11 @@ namespace Valletor.ValmeTro.SmartCollector
 		private void OnDocument(object sender, CollectEventArgs e)
 		{
 			//1.加入视图中
-			NewsDocument collectedDoc = e.Document as NewsDocument;
-			if (e.Succeessed && collectedDoc != null)
-				e.Document.RemoveHref(collectedDoc.Website);
+			NewsDocument doc = e.Document as NewsDocument;
+			if (e.Succeessed && doc != null)
+				e.Document.RemoveHref(doc.Website);
 			this.BeginInvoke(new MethodInvoker(() =>
 			{
-				NewsDocument doc = e.Document as NewsDocument;
 				if (e.Succeessed && doc != null)
 				{
 					// Updated only on the UI thread via BeginInvoke; the collector thread reads it
