@@ -68,7 +68,7 @@ namespace Valletor.SharpSeoMaster.Core {
             foreach (RecentKeywordRankItem item in Items) {
                 // The GUID suffix keeps keys unique so that items with identical timestamps do not
                 // make SortedList.Add throw.
-                sl.Add(item.LastTime.Ticks.ToString("D20") + "_" + Guid.NewGuid().ToString(), item);
+                sl.Add(item.LastTime.Ticks.ToString("D19") + "_" + Guid.NewGuid().ToString(), item);
             }
             List<RecentKeywordRankItem> lst = new List<RecentKeywordRankItem>();
             // The list is read backwards to return items in descending key order.
