@@ -9,6 +9,11 @@ namespace Update
         public static void  UnZip(string zipfile,string dirname)
         {
             ZipInputStream s = new ZipInputStream(File.OpenRead(zipfile));
+            string baseDir = Path.GetFullPath(dirname);
+            if (!baseDir.EndsWith(Path.DirectorySeparatorChar.ToString()))
+            {
+                baseDir += Path.DirectorySeparatorChar;
+            }
 
             ZipEntry theEntry;
             while ((theEntry = s.GetNextEntry()) != null)
@@ -24,9 +29,15 @@ namespace Update
                 if (fileName != String.Empty)
                 {
                     {
-                        directoryName = Path.GetDirectoryName(dirname + theEntry.Name);
+                        // An entry that would land outside the target folder (a "../" name) is skipped.
+                        string targetPath = Path.GetFullPath(dirname + theEntry.Name);
+                        if (!targetPath.StartsWith(baseDir, StringComparison.OrdinalIgnoreCase))
+                        {
+                            continue;
+                        }
+                        directoryName = Path.GetDirectoryName(targetPath);
                         Directory.CreateDirectory(directoryName);
-                        FileStream streamWriter = File.Create(dirname + theEntry.Name);
+                        FileStream streamWriter = File.Create(targetPath);
 
                         int size = 2048;
                         byte[] data = new byte[2048];

@@ -26,6 +26,8 @@ namespace Tests.Updater
                 z.PutNextEntry(new ZipEntry("bin/app.txt"));
                 byte[] data = System.Text.Encoding.UTF8.GetBytes("patched");
                 z.Write(data, 0, data.Length);
+                z.PutNextEntry(new ZipEntry("../" + Path.GetFileName(root) + ".txt"));
+                z.Write(data, 0, data.Length);
             }
             byte[] zip = ms.ToArray();
             md5 = md5 ?? BitConverter.ToString(MD5.Create().ComputeHash(zip)).Replace("-", "");
@@ -45,6 +47,8 @@ namespace Tests.Updater
             NewUpdater().Upgrade();
             Assert.Equal("patched", File.ReadAllText(Path.Combine(root, "bin", "app.txt")));
             Assert.True(File.Exists(Path.Combine(root, "empty.txt")));
+            // An entry naming a place outside the install is not written.
+            Assert.False(File.Exists(root + ".txt"));
             Assert.Equal("5", File.ReadAllText(Path.Combine(root, "Data", "startpage", "version.txt")));
         }
 
