@@ -40,7 +40,7 @@ namespace Valletor.ValmeTro.Core
         /// </summary>
         static string ServerUrl
         {
-            get { return PropertyService.Get("ValmeTro.PluginService.Url", "http://plugins.example/plugin/"); }
+            get { return PropertyService.Get("ValmeTro.PluginService.Url", "https://plugins.example/plugin/"); }
         }
 
         /// <summary>
