@@ -575,17 +575,16 @@ namespace Valletor.ValmeTro.SmartCollector
 		#region 采集定制的文章
 		public void StartToCollectCustom()
 		{
-			if(this.txtCustomArticleUrl.Text.Trim().Length == 0)
+			// The address is read and the error shown on the UI thread; the collection itself
+			// runs on this worker thread, as StartToCollect's does.
+			string url = (string)this.Invoke(new Func<string>(delegate { return this.txtCustomArticleUrl.Text; }));
+			if(url.Trim().Length == 0)
 			{
-				MessageService.ShowError("请先输入文章URL地址");
+				this.BeginInvoke(new MethodInvoker(delegate { MessageService.ShowError("请先输入文章URL地址"); }));
 				return;
 			}
 			
-			// The emptiness check runs on the worker thread, but the collection itself is
-			// marshalled back onto the UI thread.
-			this.BeginInvoke(new MethodInvoker(delegate{
-			                                   	this.content.CollectCustomDocument(this.txtCustomArticleUrl.Text);
-			                                   }));
+			this.content.CollectCustomDocument(url);
 		}
 		#endregion
 		

@@ -84,10 +84,13 @@ namespace Valletor.ValmeTro.SmartCollector
             xDoc.LoadXml(HttpGet());
 
             // The feed is processed only when its lastBuildDate is newer than LastModified, so a
-            // second call on an unchanged feed adds nothing to the table.
-            if (LastModified < DateTime.Parse(xDoc.SelectSingleNode("rss/channel/lastBuildDate").InnerText))
+            // second call on an unchanged feed adds nothing to the table. A feed without the
+            // optional lastBuildDate counts as built now and is always processed.
+            XmlNode lastBuildDate = xDoc.SelectSingleNode("rss/channel/lastBuildDate");
+            DateTime buildDate = lastBuildDate == null ? DateTime.Now : DateTime.Parse(lastBuildDate.InnerText);
+            if (LastModified < buildDate)
             {
-                LastModified = DateTime.Parse(xDoc.SelectSingleNode("rss/channel/lastBuildDate").InnerText);
+                LastModified = buildDate;
                 int i = 0;
                 int length = xDoc.SelectNodes("rss/channel/item").Count;
                 for (; ; i++)
