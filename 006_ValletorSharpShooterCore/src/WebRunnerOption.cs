@@ -17,16 +17,25 @@ namespace Valletor.SharpShooter.Core
         }
 
         /// <summary>
-        /// Fields parse one at a time with int.Parse. Empty or non-numeric text throws part way.
-        /// Earlier fields are then already changed on the instance, and Set is never reached.
+        /// Every interval box is parsed before any is stored. Empty or non-numeric text is refused
+        /// with a warning, and the options stay as they were.
         /// </summary>
         public override bool StorePanelContents()
         {
-            WebRunnerOption.Instance.WaittingForLoadInterval = int.Parse(base.Get<System.Windows.Forms.TextBox>("WaittingForLoadInterval").Text);
+            int waitting, login, blogSubmit, batch;
+            if (!int.TryParse(base.Get<System.Windows.Forms.TextBox>("WaittingForLoadInterval").Text, out waitting)
+                || !int.TryParse(base.Get<System.Windows.Forms.TextBox>("LoginTimeout").Text, out login)
+                || !int.TryParse(base.Get<System.Windows.Forms.TextBox>("BlogSubmitTimeout").Text, out blogSubmit)
+                || !int.TryParse(base.Get<System.Windows.Forms.TextBox>("BatchInterval").Text, out batch))
+            {
+                MessageService.ShowWarning("时间间隔必须为数字！");
+                return false;
+            }
+            WebRunnerOption.Instance.WaittingForLoadInterval = waitting;
                         
-            WebRunnerOption.Instance.LoginTimeout = int.Parse(base.Get<System.Windows.Forms.TextBox>("LoginTimeout").Text);
-            WebRunnerOption.Instance.BlogSubmitTimeout = int.Parse(base.Get<System.Windows.Forms.TextBox>("BlogSubmitTimeout").Text);
-            WebRunnerOption.Instance.BatchInterval = int.Parse(base.Get<System.Windows.Forms.TextBox>("BatchInterval").Text);
+            WebRunnerOption.Instance.LoginTimeout = login;
+            WebRunnerOption.Instance.BlogSubmitTimeout = blogSubmit;
+            WebRunnerOption.Instance.BatchInterval = batch;
             WebRunnerOption.Instance.AutoClose = base.Get<System.Windows.Forms.CheckBox>("AutoClose").Checked;
             
             // Writes the whole group back under the key it was read from.

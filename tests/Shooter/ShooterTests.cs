@@ -346,6 +346,13 @@ namespace Tests.Shooter
             panel.Get<TextBox>("LoginTimeout").Text = "1234";
             Assert.True(panel.StorePanelContents());
             Assert.Equal(1234, PropertyService.Get("CyleroTools.WebRunner", new Properties()).Get("LoginTimeout", 0));
+            // A box that is not a number is refused with a warning, and nothing is stored.
+            ICSharpCode.Core.Services.IMessageService messages = ICSharpCode.Core.Services.ServiceManager.Instance.MessageService;
+            ICSharpCode.Core.Services.ServiceManager.Instance.MessageService = new Tests.Core.ScriptedMessages();
+            panel.Get<TextBox>("LoginTimeout").Text = "abc";
+            Assert.False(panel.StorePanelContents());
+            ICSharpCode.Core.Services.ServiceManager.Instance.MessageService = messages;
+            Assert.Equal(1234, WebRunnerOption.Instance.LoginTimeout);
             WebRunnerOption.Instance.LoginTimeout = old;
             WebRunnerOption.Instance.Set();
         }
