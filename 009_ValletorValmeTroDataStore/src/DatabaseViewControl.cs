@@ -227,7 +227,7 @@ namespace Valletor.ValmeTro.DataStore
 		}
 		void Button1Click(object sender, EventArgs e)
 		{
-            XmlSerializationHelper.SerializeObject(dsItem, @"c:\ds.xml");
+            XmlSerializationHelper.SerializeObject(dsItem, Path.Combine(Path.GetTempPath(), "ds.xml"));
 			FolderBrowserDialog dia = new FolderBrowserDialog();
 			
 			if (dia.ShowDialog () == DialogResult.OK) {
