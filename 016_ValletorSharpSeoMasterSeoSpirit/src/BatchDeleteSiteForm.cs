@@ -40,7 +40,8 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                 // One group node per group name; sites sharing a group reuse the same node.
                 TreeNode tn = this.tvGroup.Nodes.EnsureNode(site.GroupName);
 
-                TreeNode siteNode = tn.Nodes.Add("");
+                // The node shows the site's name and is keyed by its id, which the checked ids are read from.
+                TreeNode siteNode = tn.Nodes.Add(site.ID, site.Name);
 
                 // Every site starts unticked, so nothing is deleted unless the user picks it.
                 siteNode.Checked = false;

@@ -2322,7 +2322,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                                 break;
                             }
                         }
-                        if (CurrentSite.Keyword == "")
+                        if (string.IsNullOrEmpty(CurrentSite.Keyword))
                         {
                             sb.Remove(sb.Length - 1, 1);
                             string keywordstr = sb.ToString();

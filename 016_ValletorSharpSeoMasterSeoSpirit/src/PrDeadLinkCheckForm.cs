@@ -169,7 +169,9 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         #region ProcessNextLevelUrl
         private void ProcessNextLevelUrl(LinkCheck link)
         {
-            if (link.LinkState == LinkState.WaitProcess)
+            // Pages down to the depth set in the depth box are crawled; the links found on the
+            // deepest of them are checked but not crawled.
+            if (link.LinkState == LinkState.WaitProcess && link.Level <= LinkLevel)
             {
                 link.LinkState = LinkState.Processing;
                 linkCheckManager.ProcessLinkCheck(link);
@@ -392,12 +394,16 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
             // The closing order is: hide the form, stop the pool, raise the stop flag, then wait
             // for the queue thread. Raising the flag keeps running items from queuing new work.
+            // While waiting, the window's messages are still handled, so a worker's Invoke can finish.
             this.Visible = false;
             pool.Stop();
             stop = true;
             if (thread != null)
             {
-                thread.Join();
+                while (!thread.Join(100))
+                {
+                    Application.DoEvents();
+                }
             }
         }
         #endregion

@@ -74,8 +74,9 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             if (thread != null)
             {
                 // Only a Running thread is aborted; a thread blocked in a wait or sleep reports
-                // another state and is left alone.
-                if (thread.ThreadState == System.Threading.ThreadState.Running)
+                // another state and is left alone. The worker is a background thread, so that flag
+                // is masked out first.
+                if ((thread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Running)
                 {
                     try
                     {
@@ -93,14 +94,18 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
             List<string> keywords = new List<string>();
             System.Text.StringBuilder csv = new System.Text.StringBuilder();
-            foreach (ListViewItem lvi in lvKeywords.Items)
+            // The checked rows are read on the window's thread.
+            Invoke(new MethodInvoker(delegate()
             {
-                if (lvi.Checked)
+                foreach (ListViewItem lvi in lvKeywords.Items)
                 {
-                    keywords.Add(lvi.SubItems[1].Text);
-                    csv.AppendLine(lvi.SubItems[1].Text + "," + lvi.SubItems[2].Text);
+                    if (lvi.Checked)
+                    {
+                        keywords.Add(lvi.SubItems[1].Text);
+                        csv.AppendLine(lvi.SubItems[1].Text + "," + lvi.SubItems[2].Text);
+                    }
                 }
-            }
+            }));
             // Nothing checked: the warning is shown and the buttons are restored so the user can
             // tick keywords and retry.
             if (keywords.Count == 0)
@@ -137,7 +142,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         {
             if (thread != null)
             {
-                if (thread.ThreadState == System.Threading.ThreadState.Running)
+                if ((thread.ThreadState & ~System.Threading.ThreadState.Background) == System.Threading.ThreadState.Running)
                 {
                     try
                     {

@@ -155,9 +155,9 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             {
                 TamperproofMessage record = (item.Tag as TamperproofMessage);
                 DatabaseMaintenance db = new DatabaseMaintenance();
-                // Outbound-link rows carry a string Tag; a row whose text is this marker is
-                // skipped before record is used.
-                if (item.Tag.ToString() == "被关键词盗链")//此项无法重设
+                // Outbound-link rows carry a string Tag and no message, so they are skipped (as is a
+                // row whose text is this marker) before record is used.
+                if (item.Tag.ToString() == "被关键词盗链" || record == null)//此项无法重设
                 {
                     continue;
                 }
@@ -191,7 +191,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             {
                 TamperproofMessage record = (item.Tag as TamperproofMessage);
                 DatabaseMaintenance db = new DatabaseMaintenance();
-                if (item.Tag.ToString() == "被关键词盗链")//此项无法重设
+                if (item.Tag.ToString() == "被关键词盗链" || record == null)//此项无法重设
                 {
                     continue;
                 }

@@ -93,6 +93,12 @@ namespace Tests.Monitor
                 System.Windows.Forms.ListView list = (System.Windows.Forms.ListView)typeof(Valletor.SharpSeoMaster.SeoSpirit.WarnMessageForm)
                     .GetField("lvMessage", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
                 Assert.Equal(2, list.Items.Count);
+                // Ignoring an outbound-link row (which holds no message) passes over it.
+                form.Show();
+                list.Items[0].Selected = true;
+                typeof(Valletor.SharpSeoMaster.SeoSpirit.WarnMessageForm).GetMethod("btnOK_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.NotEqual(System.Drawing.Color.Gray, list.Items[0].ForeColor);
                 System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 50 };
                 t.Tick += delegate
                 {

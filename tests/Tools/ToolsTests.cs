@@ -159,7 +159,8 @@ namespace Tests.Tools
         {
             server.Page("http://tools.example/", Page);
             server.Page("http://tools.example/a.html", "<a href=\"b.html\">b</a>");
-            server.Page("http://tools.example/b.html", "<a href=\"/gone.html\">x</a><a href=\"/lost.html\">y</a>");
+            server.Page("http://tools.example/b.html", "<a href=\"/gone.html\">x</a><a href=\"/lost.html\">y</a><a href=\"/c.html\">c</a>");
+            server.Page("http://tools.example/c.html", "<a href=\"/deeper.html\">z</a>");
             SchemaCommand.Find("prdlcheck").Execute(new Uri("prdlcheck:"), Get<UIContext>(form, "uicontext"));
             PrDeadLinkCheckForm check = Application.OpenForms.OfType<PrDeadLinkCheckForm>().Last();
             List<string> dead = null;
@@ -169,6 +170,8 @@ namespace Tests.Tools
             // lost.html is only linked from b.html, two levels below the home
             Assert.Contains("http://tools.example/lost.html", dead);
             Assert.Single(dead, "http://tools.example/gone.html");
+            // c.html lies below the depth of 3 pages, so it is checked but not crawled.
+            Assert.DoesNotContain("http://tools.example/deeper.html", dead);
         }
 
         [Fact]
@@ -293,6 +296,11 @@ namespace Tests.Tools
                 Assert.Contains(form.StatForm.MeasureManager.ItemStateList.Keys, mi => mi.Host == "tools.example" && mi.Name == batch[1]);
             }
             Assert.Equal("鞋子 运动鞋", form.CurrentSite.MixedKeyword);
+            // Left-clicking a site without its own keyword mixes the extracted keywords again.
+            form.CurrentSite.Keywordlist = null;
+            form.CurrentSite.MixedKeyword = null;
+            Call("tvSiteList_NodeMouseClick", null, new TreeNodeMouseClickEventArgs(new TreeNode { Tag = form.CurrentSite }, MouseButtons.Left, 1, 0, 0));
+            Assert.Contains("鞋子", form.CurrentSite.MixedKeyword);
             foreach (Form f in Application.OpenForms.OfType<AllChangeRecordForm>().ToList()) f.Close();
         }
 
