@@ -96,7 +96,9 @@ namespace Valletor.ValmeTro.SmartCollector
                 for (; ; i++)
                 {
                     if (i > length - 1) break;
-                    DateTime itemTime = DateTime.Parse(xDoc.DocumentElement.SelectNodes("/rss/channel/item")[i].SelectSingleNode("pubDate").InnerText);
+                    // An item without the optional pubDate counts as published now.
+                    XmlNode pubDate = xDoc.DocumentElement.SelectNodes("/rss/channel/item")[i].SelectSingleNode("pubDate");
+                    DateTime itemTime = pubDate == null ? DateTime.Now : DateTime.Parse(pubDate.InnerText);
                     // The loop stops at the first item older than the cutoff rather than skipping
                     // it, so this relies on items being listed newest first.
                     if (itemTime < dt0) break;
