@@ -74,6 +74,8 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                 // Entry URLs are lower-cased before use, so keys built from them are lower-case
                 // too.
                 LinkCheck link = LinkCheck.CreateLink(null, null, urlPart[i].ToLower());
+                // Registered like every found link, so its row's details can be looked up.
+                linkCheckManager.AllLinks[link.LinkUrl] = link;
                 AddNode(link);
                 ProcessNextLevelUrl(link);
             }

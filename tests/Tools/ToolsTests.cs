@@ -165,6 +165,10 @@ namespace Tests.Tools
             PrDeadLinkCheckForm check = Application.OpenForms.OfType<PrDeadLinkCheckForm>().Last();
             List<string> dead = null;
             check.FormClosing += delegate { dead = Get<ListView>(check, "lvDeadLinks").Items.Cast<ListViewItem>().Select(i => i.Text).ToList(); };
+            // The home row's details can be shown.
+            Get<ListView>(check, "lvLinks").Items[0].Selected = true;
+            typeof(PrDeadLinkCheckForm).GetMethod("lvLinks_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(check, new object[] { null, EventArgs.Empty });
+            Assert.Equal(Get<ListView>(check, "lvLinks").Items[0].Text, Get<TextBox>(check, "txtDeadLinkUrl").Text);
             Get<Button>(check, "btnStart").PerformClick();
             for (int i = 0; i < 200 && dead == null; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
             // lost.html is only linked from b.html, two levels below the home
