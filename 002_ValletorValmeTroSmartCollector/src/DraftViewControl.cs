@@ -575,16 +575,17 @@ namespace Valletor.ValmeTro.SmartCollector
 		#region 采集定制的文章
 		public void StartToCollectCustom()
 		{
-			// The address is read and the error shown on the UI thread; the collection itself
-			// runs on this worker thread, as StartToCollect's does.
-			string url = (string)this.Invoke(new Func<string>(delegate { return this.txtCustomArticleUrl.Text; }));
-			if(url.Trim().Length == 0)
+			// The address is read, and its error shown, on the UI thread. The collection is
+			// marshalled there too, because it shows its own failure dialog.
+			this.BeginInvoke(new MethodInvoker(delegate{
+			if(this.txtCustomArticleUrl.Text.Trim().Length == 0)
 			{
-				this.BeginInvoke(new MethodInvoker(delegate { MessageService.ShowError("请先输入文章URL地址"); }));
+				MessageService.ShowError("请先输入文章URL地址");
 				return;
 			}
 			
-			this.content.CollectCustomDocument(url);
+			                                   	this.content.CollectCustomDocument(this.txtCustomArticleUrl.Text);
+			                                   }));
 		}
 		#endregion
 		
