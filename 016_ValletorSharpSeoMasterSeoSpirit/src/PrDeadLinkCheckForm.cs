@@ -21,18 +21,18 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         #region 字段
 
         /// <summary>
-        /// Non-numeric text in the box makes Convert.ToInt32 throw a FormatException when this is
-        /// read.
+        /// Text in the box that is no number counts as the box's default of 10.
         /// </summary>
         private int ThreadCount
         {
             get
             {
-                return Convert.ToInt32(txtThreadCount.Text);
+                int count;
+                return int.TryParse(txtThreadCount.Text, out count) ? count : 10;
             }
         }
         private int LinkLevel
-        { get { return Convert.ToInt32(txtDeep.Text); } }
+        { get { int level; return int.TryParse(txtDeep.Text, out level) ? level : 3; } }
 
         private Thread thread;
         /// <summary>
@@ -328,6 +328,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
         #region Do
         private void Do()
         {
+            int threadCount = ThreadCount;
             thread = new Thread(delegate()
             {
                 int index = 0;
@@ -336,16 +337,19 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                 {
                     #region 每处理一批休息1秒
                     // This throttles the run. After ThreadCount links have been taken, the loop
-                    // sleeps one second and starts counting again. ThreadCount re-reads the text
-                    // box each time, so edits apply while the run is going.
-                    if (index == ThreadCount)
+                    // sleeps one second and starts counting again. The box is read on the window's
+                    // thread when the run starts.
+                    if (index == threadCount)
                     {
                         Thread.Sleep(1000);
                         index = 0;
                     }
                     #endregion
-                    // Pausing ends this loop as well as pausing the pool. Resuming only resumes
-                    // the pool, so no new links are taken from the queue.
+                    // A pause holds this loop until it is resumed or the window closes.
+                    while (pause && !stop)
+                    {
+                        Thread.Sleep(100);
+                    }
                     if (pause || stop)
                     {
                         return;
@@ -478,7 +482,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             // "0".
             if (link.InLinks != null && link.InLinks.Count > 0)
             {
-                lblOutLinks.Text = link.InLinks.Count.ToString();
+                lblInLinks.Text = link.InLinks.Count.ToString();
                 for (int i = 0; i < link.InLinks.Count; i++)
                 {
                     lbInLinkList.Items.Add(((LinkCheck)link.InLinks[i]).LinkUrl);
@@ -486,12 +490,12 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             }
             else
             {
-                lblOutLinks.Text = "0";
+                lblInLinks.Text = "0";
             }
-            lblInLinks.Text = "0";
+            lblOutLinks.Text = "0";
             if (link.OutLinks != null)
             {
-                lblInLinks.Text = link.OutLinks.Count.ToString();
+                lblOutLinks.Text = link.OutLinks.Count.ToString();
             }
             // The rank is fetched from the manager each time the panel opens, whether or not the
             // PR box is ticked.

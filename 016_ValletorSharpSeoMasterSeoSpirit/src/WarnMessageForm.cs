@@ -94,13 +94,6 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             ListViewItem item = new ListViewItem(items);
             item.Tag = msg;
             item.ImageIndex = 10;
-            // Outbound-link rows replace the Tag with the MeasureInfo string, so the "as
-            // TamperproofMessage" casts elsewhere yield null for them and those handlers return
-            // early.
-            if (msg.MeasureType == (int)TamperproofMessage.EMeasureType.OutputLinkCount)
-            {
-                item.Tag = msg.MeasureInfo;
-            }
             lvMessage.Items.Add(item);
             miRefresh.Visible = true;
         }
@@ -155,9 +148,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             {
                 TamperproofMessage record = (item.Tag as TamperproofMessage);
                 DatabaseMaintenance db = new DatabaseMaintenance();
-                // Outbound-link rows carry a string Tag and no message, so they are skipped (as is a
-                // row whose text is this marker) before record is used.
-                if (item.Tag.ToString() == "被关键词盗链" || record == null)//此项无法重设
+                if (item.Tag.ToString() == "被关键词盗链")//此项无法重设
                 {
                     continue;
                 }
@@ -191,7 +182,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             {
                 TamperproofMessage record = (item.Tag as TamperproofMessage);
                 DatabaseMaintenance db = new DatabaseMaintenance();
-                if (item.Tag.ToString() == "被关键词盗链" || record == null)//此项无法重设
+                if (item.Tag.ToString() == "被关键词盗链")//此项无法重设
                 {
                     continue;
                 }
@@ -228,8 +219,6 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
             this.miOutlink.Visible = false;
             this.toolStripMenuItem1.Visible = false;
             TamperproofMessage result = this.lvMessage.SelectedItems[0].Tag as TamperproofMessage;
-            // Outbound-link rows hold a string Tag, so they keep the default layout with only the
-            // full restore shown.
             if (result == null)
                 return;
             switch (result.MeasureType)
@@ -459,12 +448,7 @@ namespace Valletor.SharpSeoMaster.SeoSpirit
                
                 foreach (ListViewItem item in lvMessage.Items)
                 {
-                    // Outbound-link rows hold a string Tag and have no record to reset.
                     TamperproofMessage record = (item.Tag as TamperproofMessage);
-                    if (record == null)
-                    {
-                        continue;
-                    }
                     DatabaseMaintenance db = new DatabaseMaintenance();
                     db.DealTamperproofMsg(record.SiteName,Convert.ToInt32(record.MeasureType), "修改为" + record.MeasureInfo, record.MeasureInfo );
                     db.SetMeterResultAlarm(false, record.SiteName, record.MeterType);

@@ -784,6 +784,10 @@ namespace Tests.Monitor
                 record.Save();
                 MeasureItem check = form.StatForm.MeasureManager.MeasureItemList.Find(m => m.Host == "example.com" && m.Name == "防篡改监控");
                 form.StatForm.MeasureManager.Refresh(check);
+                // A page that can't be reached fails the check instead of passing as unchanged.
+                System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:1/");
+                Assert.Equal(MeasureStatus.失败, check.GetMeasure().Status);
+                System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy(server.Address);
                 page[0] = page[0].Replace("a.js", "evil.js");
                 server.Page("http://*", page[0]);
                 // Sunday, 17:30 by the licence server's clock.

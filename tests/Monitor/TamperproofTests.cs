@@ -79,12 +79,12 @@ namespace Tests.Monitor
 
 namespace Tests.Monitor
 {
-    // The tamper warning list: only real messages, and "reset all" over rows of every kind.
+    // The tamper warning list: an outbound-link row keeps its message, and "reset all" clears rows of every kind.
     [Collection("Measure")]
     public class WarnMessageFormTests
     {
         [Fact]
-        public void ResetAllClearsTheWarningsIncludingOutlinkRows()
+        public void OutlinkRowOffersItsResetAndIsDeletedAndResetAllClearsTheRest()
         {
             using (Valletor.SharpSeoMaster.SeoSpirit.WarnMessageForm form = new Valletor.SharpSeoMaster.SeoSpirit.WarnMessageForm())
             {
@@ -93,12 +93,12 @@ namespace Tests.Monitor
                 System.Windows.Forms.ListView list = (System.Windows.Forms.ListView)typeof(Valletor.SharpSeoMaster.SeoSpirit.WarnMessageForm)
                     .GetField("lvMessage", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form);
                 Assert.Equal(2, list.Items.Count);
-                // Ignoring an outbound-link row (which holds no message) passes over it.
                 form.Show();
                 list.Items[0].Selected = true;
-                typeof(Valletor.SharpSeoMaster.SeoSpirit.WarnMessageForm).GetMethod("btnOK_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Invoke(form, new object[] { null, EventArgs.Empty });
-                Assert.NotEqual(System.Drawing.Color.Gray, list.Items[0].ForeColor);
+                typeof(Valletor.SharpSeoMaster.SeoSpirit.WarnMessageForm).GetMethod("contextMenuStrip1_Opening", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { null, new System.ComponentModel.CancelEventArgs() });
+                Assert.True(((System.Windows.Forms.ToolStripMenuItem)typeof(Valletor.SharpSeoMaster.SeoSpirit.WarnMessageForm)
+                    .GetField("miOutlink", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(form)).Available);
                 System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 50 };
                 t.Tick += delegate
                 {
@@ -113,6 +113,10 @@ namespace Tests.Monitor
                     }
                 };
                 t.Start();
+                typeof(Valletor.SharpSeoMaster.SeoSpirit.WarnMessageForm).GetMethod("btnCanel_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.Equal(1, list.Items.Count);
+                Assert.Equal("修改为：2", list.Items[0].SubItems[3].Text);
                 typeof(Valletor.SharpSeoMaster.SeoSpirit.WarnMessageForm).GetMethod("miRefresh_Click", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
                     .Invoke(form, new object[] { null, EventArgs.Empty });
                 t.Stop();

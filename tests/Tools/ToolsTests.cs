@@ -169,7 +169,13 @@ namespace Tests.Tools
             Get<ListView>(check, "lvLinks").Items[0].Selected = true;
             typeof(PrDeadLinkCheckForm).GetMethod("lvLinks_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(check, new object[] { null, EventArgs.Empty });
             Assert.Equal(Get<ListView>(check, "lvLinks").Items[0].Text, Get<TextBox>(check, "txtDeadLinkUrl").Text);
+            Assert.Equal(new[] { "0", "3" }, new[] { Get<Label>(check, "lblInLinks").Text, Get<Label>(check, "lblOutLinks").Text });
+            // An emptied thread box counts as its default; a pause holds the run until it is resumed.
+            Get<TextBox>(check, "txtThreadCount").Text = "";
             Get<Button>(check, "btnStart").PerformClick();
+            Get<Button>(check, "btnPause").PerformClick();
+            for (int i = 0; i < 6; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            Get<Button>(check, "btnPause").PerformClick();
             for (int i = 0; i < 200 && dead == null; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
             // lost.html is only linked from b.html, two levels below the home
             Assert.Contains("http://tools.example/lost.html", dead);

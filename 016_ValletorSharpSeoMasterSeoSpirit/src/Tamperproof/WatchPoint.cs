@@ -253,8 +253,8 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
         }
 
         /// <summary>
-        /// On any failure the exception message is returned in place of page text, so a caller
-        /// cannot tell an error from a page and will parse the message as HTML.
+        /// A page that can't be fetched (a network error or an error status) throws, so no error
+        /// text is ever compared as the page.
         /// </summary>
         public string GetContent()
         { 
@@ -275,13 +275,13 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
 
                 result = reader.ReadToEnd();
             }
-            catch (WebException ex)
+            catch (WebException)
             {
-                result = ex.Message;
+                throw;
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
-                result = ex.Message;
+                throw;
             }
             finally
             {
