@@ -612,11 +612,11 @@ namespace Valletor.ValmeTro.SmartCollector
 			siteurl = siteurl.Replace(ContentSettings.HTTP_URLREGEX_BAK,"");
 			// Once the scheme is stripped, the prefix is the host before the first "/" and the
 			// suffix is the rest. For example, "news.example.com/a/b" gives prefix
-			// "news.example.com" and suffix "/a/b".
+			// "news.example.com" and suffix "/a/b"; an address without a path is all prefix.
 			siteurl = siteurl.ToLower().Replace("http://",""); 
 
 			//正规表达式前缀
-			string prefix = siteurl.Substring(0,siteurl.IndexOf("/"));
+			string prefix = siteurl.IndexOf("/") < 0 ? siteurl : siteurl.Substring(0,siteurl.IndexOf("/"));
 			//正规表达式后缀
 			string suffix = siteurl.Replace(prefix,"");
 			////文档协议http/https

@@ -251,6 +251,22 @@ namespace Tests.Collector
             Assert.Equal(new[] { "咖啡涨价", "苹果发布新品" }, documents.Items.Cast<ListViewItem>().Select(i => i.Text));
         }
 
+        // 采集来源内容过滤 opens the rule of the keyword's collect point, also of a point without a path.
+        [Fact]
+        public void CollectSourceFilterOpensTheRuleOfThePoint()
+        {
+            CollectControlCommands.LastCollectorSite = Site().Name;
+            new ContentSettings().SetValue(ContentSettings.COLLECTPOINTS_KEY, "http://news.example");
+            ContentUtil.SaveDraft(new Draft { Keywords = "苹果" });
+            DraftViewControl draft = OpenDraftBox();
+            ListView keywords = (ListView)draft.Controls.Find("lvKeywords", true)[0];
+            keywords.Items[0].Selected = true;
+            string title = null;
+            Answer<CollectSourceRange>(f => { title = f.Text; f.Close(); });
+            keywords.ContextMenuStrip.Items[1].PerformClick();
+            Assert.Equal("采集来源：news.example", title);
+        }
+
         [Fact]
         public void DraftBoxShowsWhyPublishingFailed()
         {
