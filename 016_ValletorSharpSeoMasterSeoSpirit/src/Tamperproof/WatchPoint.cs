@@ -275,14 +275,6 @@ namespace Valletor.SharpSeoMaster.SeoSpirit.Tamperproof
 
                 result = reader.ReadToEnd();
             }
-            catch (WebException)
-            {
-                throw;
-            }
-            catch (System.Exception)
-            {
-                throw;
-            }
             finally
             {
                 if (request != null)
